@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds the base name used to look up this assembly's localized string resources.
+/// </summary>
+internal class AssemblyRef
+{
+	public const string BaseResourceName = "Infragistics.Excel.strings";
+}

@@ -1,0 +1,3 @@
+namespace Infragistics.Win.UltraWinGrid.ExcelExport
+{
+}

@@ -1,0 +1,5 @@
+using Infragistics.Win;
+
+namespace Infragistics.Win.UltraWinStatusBar
+{
+}

@@ -1,0 +1,28 @@
+using System.ComponentModel;
+using System.Data.SqlClient;
+using Propraxis.Framework;
+using Propraxis.Framework.Core;
+using Propraxis.Framework.Validation;
+
+namespace EltaRia.BusinessLayer
+{
+    public enum OperatorValue
+    {
+        [Description("=")]
+        Equals,
+        [Description("Like")]
+        Like,
+        [Description("Between")]
+        Between,
+        [Description("In")]
+        In,
+        [Description(">")]
+        GreaterThan,
+        [Description("<")]
+        LessThan,
+        [Description(">=")]
+        GreaterThanEquals,
+        [Description("<=")]
+        LessThanEquals,
+    } 
+}
