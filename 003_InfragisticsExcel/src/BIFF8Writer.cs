@@ -108,7 +108,7 @@ namespace Infragistics.Excel
 		}
 
 		/// <summary>
-		/// Returns "?" whenever the principal has a non-empty name or when the lookup throws; the
+		/// Returns the principal's name, else the user name, or "?" when the lookup throws; the
 		/// name is used only in the error message.
 		/// </summary>
 		private static string GetUserIdentity()
@@ -120,10 +120,6 @@ namespace Infragistics.Excel
 				if (name.Length == 0)
 				{
 					name = System.Environment.UserName;
-				}
-				else
-				{
-					name = "?";
 				}
 			}
 			catch(Exception)
@@ -228,7 +224,8 @@ namespace Infragistics.Excel
 			wd.MainBIFFStream.Write(bigBS);
 
 			// now that we know the size of the stream we can align it to 512-byte boundaries
-			bigStream.Capacity = (int)(bigStream.Length + 511L) / 512 * 512;
+			// and make sure at least 4096 bytes go to the underlying stream
+			bigStream.Capacity = (int)Math.Max( (bigStream.Length + 511L) >> 9 << 9, 4096L );
 
 			// close the stuff
 			bigBS.Close();
@@ -924,9 +921,14 @@ namespace Infragistics.Excel
 
 		private static BaseRecord CreateIntegerRecord(ushort row, ushort column, ushort ixfe, object cellValue)
 		{
-			// Negative values go directly to RK, because Convert.ToUInt32 would throw for them.
+			// Negative values are checked here, because Convert.ToUInt32 would throw for them;
+			// below -2 to the power 29 they do not fit in an RK number either.
 			if (Convert.ToDouble(cellValue) < 0)
+			{
+				if (Convert.ToDouble(cellValue) < -536870912)
+					return new NUMBER(row, column, ixfe, Convert.ToDouble(cellValue));
 				return new RK(row, column, ixfe, new RKNumber(false, cellValue));
+			}
 
 			// values too large for an RK number are stored as NUMBER records
 			uint unsignedValue = Convert.ToUInt32(cellValue);

@@ -421,9 +421,9 @@ internal class Header {
 		// Now we pad out the space between the end of the BAT and the first properties block
 		for(int i = 1; i <= this.batCount; i++)
 		{
-			// Entry i points to block i + batBlockCount, which chains the data and then the
-			// property area. This does not match the chains built by Add.
-			System.BitConverter.GetBytes(i + batBlockCount).CopyTo(paddingBlock, padOffSet);	
+			// Entry i points to block i + batBlockCount, the next data block; the last data
+			// block ends the chain with -2.
+			System.BitConverter.GetBytes(i == this.batCount ? -2 : i + batBlockCount).CopyTo(paddingBlock, padOffSet);	
 			padOffSet += 4;
 		}
 

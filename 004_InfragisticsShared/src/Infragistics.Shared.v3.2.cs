@@ -343,9 +343,8 @@ namespace Infragistics.Shared {
 
         private void DeserializeTagHelper(object value) {
             // Accepts both wrapped and bare values, so either stored form can be read back.
-            Infragistics.Shared.Serialization.ObjectWrapper wrapper = value as Infragistics.Shared.Serialization.ObjectWrapper;
-            if (wrapper != null) {
-                value = wrapper.Value;
+            if (value is Infragistics.Shared.Serialization.ObjectWrapper) {
+                value = ((Infragistics.Shared.Serialization.ObjectWrapper)value).Value;
             }
             // Values that fail the check are dropped and the current tag is kept.
             if (value == null || Infragistics.Shared.Serialization.Utils.IsSafelySerializable(value)) {
