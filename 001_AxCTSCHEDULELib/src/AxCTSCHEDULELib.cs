@@ -229,33 +229,33 @@ namespace AxCTSCHEDULELib
         /// </summary>
         internal void RaiseOnPreLoad(object sender, _DctScheduleEvents_PreLoadEvent e)
         {
-            if ((this.a != null))
+            if ((this.preLoadHandler != null))
             {
-                this.a(sender, e);
+                this.preLoadHandler(sender, e);
             }
         }
         
         internal void RaiseOnSetTips(object sender, _DctScheduleEvents_SetTipsEvent e)
         {
-            if ((this.b != null))
+            if ((this.setTipsHandler != null))
             {
-                this.b(sender, e);
+                this.setTipsHandler(sender, e);
             }
         }
         
         internal void RaiseOnDropItem(object sender, _DctScheduleEvents_DropItemEvent e)
         {
-            if ((this.c != null))
+            if ((this.dropItemHandler != null))
             {
-                this.c(sender, e);
+                this.dropItemHandler(sender, e);
             }
         }
         
         internal void RaiseOnValuePoint(object sender, _DctScheduleEvents_ValuePointEvent e)
         {
-            if ((this.d != null))
+            if ((this.valuePointHandler != null))
             {
-                this.d(sender, e);
+                this.valuePointHandler(sender, e);
             }
         }
         
@@ -264,225 +264,225 @@ namespace AxCTSCHEDULELib
         /// </summary>
         internal void RaiseOnClickEvent(object sender, System.EventArgs e)
         {
-            if ((this.f != null))
+            if ((this.clickHandler != null))
             {
-                this.f(sender, e);
+                this.clickHandler(sender, e);
             }
         }
         
         internal void RaiseOnDblClick(object sender, System.EventArgs e)
         {
-            if ((this.g != null))
+            if ((this.dblClickHandler != null))
             {
-                this.g(sender, e);
+                this.dblClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnKeyDownEvent(object sender, _DctScheduleEvents_KeyDownEvent e)
         {
-            if ((this.h != null))
+            if ((this.keyDownHandler != null))
             {
-                this.h(sender, e);
+                this.keyDownHandler(sender, e);
             }
         }
         
         internal void RaiseOnKeyPressEvent(object sender, _DctScheduleEvents_KeyPressEvent e)
         {
-            if ((this.i != null))
+            if ((this.keyPressHandler != null))
             {
-                this.i(sender, e);
+                this.keyPressHandler(sender, e);
             }
         }
         
         internal void RaiseOnMouseUpEvent(object sender, _DctScheduleEvents_MouseUpEvent e)
         {
-            if ((this.j != null))
+            if ((this.mouseUpHandler != null))
             {
-                this.j(sender, e);
+                this.mouseUpHandler(sender, e);
             }
         }
         
         internal void RaiseOnMouseDownEvent(object sender, _DctScheduleEvents_MouseDownEvent e)
         {
-            if ((this.k != null))
+            if ((this.mouseDownHandler != null))
             {
-                this.k(sender, e);
+                this.mouseDownHandler(sender, e);
             }
         }
         
         internal void RaiseOnMouseMoveEvent(object sender, _DctScheduleEvents_MouseMoveEvent e)
         {
-            if ((this.l != null))
+            if ((this.mouseMoveHandler != null))
             {
-                this.l(sender, e);
+                this.mouseMoveHandler(sender, e);
             }
         }
         
         internal void RaiseOnKeyUpEvent(object sender, _DctScheduleEvents_KeyUpEvent e)
         {
-            if ((this.m != null))
+            if ((this.keyUpHandler != null))
             {
-                this.m(sender, e);
+                this.keyUpHandler(sender, e);
             }
         }
         
         internal void RaiseOnCtrlError(object sender, _DctScheduleEvents_CtrlErrorEvent e)
         {
-            if ((this.n != null))
+            if ((this.ctrlErrorHandler != null))
             {
-                this.n(sender, e);
+                this.ctrlErrorHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarRightClick(object sender, _DctScheduleEvents_BarRightClickEvent e)
         {
-            if ((this.o != null))
+            if ((this.barRightClickHandler != null))
             {
-                this.o(sender, e);
+                this.barRightClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarLeftClick(object sender, _DctScheduleEvents_BarLeftClickEvent e)
         {
-            if ((this.p != null))
+            if ((this.barLeftClickHandler != null))
             {
-                this.p(sender, e);
+                this.barLeftClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarDblClick(object sender, _DctScheduleEvents_BarDblClickEvent e)
         {
-            if ((this.q != null))
+            if ((this.barDblClickHandler != null))
             {
-                this.q(sender, e);
+                this.barDblClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnItemSelect(object sender, _DctScheduleEvents_ItemSelectEvent e)
         {
-            if ((this.r != null))
+            if ((this.itemSelectHandler != null))
             {
-                this.r(sender, e);
+                this.itemSelectHandler(sender, e);
             }
         }
         
         internal void RaiseOnListClick(object sender, _DctScheduleEvents_ListClickEvent e)
         {
-            if ((this.s != null))
+            if ((this.listClickHandler != null))
             {
-                this.s(sender, e);
+                this.listClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnListDblClick(object sender, _DctScheduleEvents_ListDblClickEvent e)
         {
-            if ((this.t != null))
+            if ((this.listDblClickHandler != null))
             {
-                this.t(sender, e);
+                this.listDblClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarAdded(object sender, _DctScheduleEvents_BarAddedEvent e)
         {
-            if ((this.u != null))
+            if ((this.barAddedHandler != null))
             {
-                this.u(sender, e);
+                this.barAddedHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarDeleted(object sender, _DctScheduleEvents_BarDeletedEvent e)
         {
-            if ((this.v != null))
+            if ((this.barDeletedHandler != null))
             {
-                this.v(sender, e);
+                this.barDeletedHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarSelect(object sender, _DctScheduleEvents_BarSelectEvent e)
         {
-            if ((this.w != null))
+            if ((this.barSelectHandler != null))
             {
-                this.w(sender, e);
+                this.barSelectHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarUnSelect(object sender, _DctScheduleEvents_BarUnSelectEvent e)
         {
-            if ((this.z != null))
+            if ((this.barUnSelectHandler != null))
             {
-                this.z(sender, e);
+                this.barUnSelectHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarPreSelect(object sender, _DctScheduleEvents_BarPreSelectEvent e)
         {
-            if ((this.aa != null))
+            if ((this.barPreSelectHandler != null))
             {
-                this.aa(sender, e);
+                this.barPreSelectHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarChanged(object sender, _DctScheduleEvents_BarChangedEvent e)
         {
-            if ((this.ab != null))
+            if ((this.barChangedHandler != null))
             {
-                this.ab(sender, e);
+                this.barChangedHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarSizing(object sender, _DctScheduleEvents_BarSizingEvent e)
         {
-            if ((this.ac != null))
+            if ((this.barSizingHandler != null))
             {
-                this.ac(sender, e);
+                this.barSizingHandler(sender, e);
             }
         }
         
         internal void RaiseOnUndoChanged(object sender, _DctScheduleEvents_UndoChangedEvent e)
         {
-            if ((this.ad != null))
+            if ((this.undoChangedHandler != null))
             {
-                this.ad(sender, e);
+                this.undoChangedHandler(sender, e);
             }
         }
         
         internal void RaiseOnScheduleOver(object sender, _DctScheduleEvents_ScheduleOverEvent e)
         {
-            if ((this.ae != null))
+            if ((this.scheduleOverHandler != null))
             {
-                this.ae(sender, e);
+                this.scheduleOverHandler(sender, e);
             }
         }
         
         internal void RaiseOnScrollTrack(object sender, _DctScheduleEvents_ScrollTrackEvent e)
         {
-            if ((this.af != null))
+            if ((this.scrollTrackHandler != null))
             {
-                this.af(sender, e);
+                this.scrollTrackHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarVertMove(object sender, _DctScheduleEvents_BarVertMoveEvent e)
         {
-            if ((this.ag != null))
+            if ((this.barVertMoveHandler != null))
             {
-                this.ag(sender, e);
+                this.barVertMoveHandler(sender, e);
             }
         }
         
         internal void RaiseOnBarPreDrop(object sender, _DctScheduleEvents_BarPreDropEvent e)
         {
-            if ((this.ah != null))
+            if ((this.barPreDropHandler != null))
             {
-                this.ah(sender, e);
+                this.barPreDropHandler(sender, e);
             }
         }
         
         internal void RaiseOnPrePrint(object sender, _DctScheduleEvents_PrePrintEvent e)
         {
-            if ((this.ai != null))
+            if ((this.prePrintHandler != null))
             {
-                this.ai(sender, e);
+                this.prePrintHandler(sender, e);
             }
         }
         
@@ -491,33 +491,33 @@ namespace AxCTSCHEDULELib
         /// </summary>
         internal void RaiseOnFirstDraw(object sender, System.EventArgs e)
         {
-            if ((this.aj != null))
+            if ((this.notifyHandler != null))
             {
-                this.aj(sender, e);
+                this.notifyHandler(sender, e);
             }
         }
         
         internal void RaiseOnScheduleClick(object sender, _DctScheduleEvents_ScheduleClickEvent e)
         {
-            if ((this.ak != null))
+            if ((this.scheduleClickHandler != null))
             {
-                this.ak(sender, e);
+                this.scheduleClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnCheckClick(object sender, _DctScheduleEvents_CheckClickEvent e)
         {
-            if ((this.al != null))
+            if ((this.checkClickHandler != null))
             {
-                this.al(sender, e);
+                this.checkClickHandler(sender, e);
             }
         }
         
         internal void RaiseOnListSize(object sender, _DctScheduleEvents_ListSizeEvent e)
         {
-            if ((this.am != null))
+            if ((this.listSizeHandler != null))
             {
-                this.am(sender, e);
+                this.listSizeHandler(sender, e);
             }
         }
         #endregion

@@ -13,7 +13,7 @@ namespace CTSCHEDULELib {
     [Guid("420C6489-7365-47E2-BC6E-914CCBB8A0D6")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FHidden)]
-    public interface _DctSchedule {
+    public partial interface _DctSchedule {
 
         /// <summary>
         /// PreserveSig is set on every member. The declared return type is the value handed back by
