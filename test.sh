@@ -1,12 +1,16 @@
 #!/usr/bin/env bash
 # Builds every project of EltaRia.sln, then runs every test assembly (tests/*/) with xunit's net48
-# console under Mono, on a virtual display. The output is kept in test-results.txt.
+# console under Mono, on a virtual display, with the SQL Server stand-in (stubs/SqlServer, over PostgreSQL)
+# running for the data tests. The output is kept in test-results.txt.
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build EltaRia.sln -nologo -v q -clp:ErrorsOnly
+bash stubs/SqlServer/start.sh
+trap 'bash stubs/SqlServer/stop.sh' EXIT
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
 mono --version >/dev/null
 status=0
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/*/bin/Debug/*.Tests.dll -noshadow -parallel none 2>&1 | tee test-results.txt || status=$?
+dlls=$(grep -o 'tests\\[A-Za-z.]*\\' EltaRia.sln | tr '\\' / | sort -u | sed 's#^\(tests/\(.*\)/\)$#\1bin/Debug/\2.dll#')
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" $dlls -noshadow -parallel none 2>&1 | tee test-results.txt || status=$?
 exit $status
