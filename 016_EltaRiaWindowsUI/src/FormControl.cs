@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.Settings;
-using Alnoro.Framework; 
+using Propraxis.Framework; 
 
 namespace EltaRia.WindowsUI
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using EltaRia.WindowsUI.Properties;
 
 using EltaRia.BusinessLayer.Utilities;
-using Alnoro.Framework;
+using Propraxis.Framework;
 using EltaRia.WindowsControls;
 
 namespace EltaRia.WindowsUI
@@ -117,7 +117,7 @@ namespace EltaRia.WindowsUI
                 mappings = editedPanel.Save();
                 mappings.BeginEdit();
             }
-            catch (Alnoro.Framework.DataPortalException ex)
+            catch (Propraxis.Framework.DataPortalException ex)
             {
                 // The portal wraps the real error, so the inner business exception is shown.
                 MessageBox.Show(ex.BusinessException.ToString(),

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Alnoro.Framework;
+using Propraxis.Framework;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Security;
 using EltaRia.Settings;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;
 
-using Alnoro.Framework;
+using Propraxis.Framework;
 
 using Infragistics.Win.Misc;
 
@@ -523,7 +523,7 @@ namespace EltaRia.WindowsUI
                     }
                 }
             }
-            catch (Alnoro.Framework.DataPortalException ex)
+            catch (Propraxis.Framework.DataPortalException ex)
             {
                 MessageBox.Show(ex.BusinessException.ToString(),
                     Properties.Resources.DataPortalLoadlException, MessageBoxButtons.OK,
@@ -566,7 +566,7 @@ namespace EltaRia.WindowsUI
                     }
                 }
             }
-            catch (Alnoro.Framework.DataPortalException ex)
+            catch (Propraxis.Framework.DataPortalException ex)
             {
                 MessageBox.Show(ex.BusinessException.ToString(),
                     Properties.Resources.DataPortalLoadlException, MessageBoxButtons.OK,
@@ -982,7 +982,7 @@ namespace EltaRia.WindowsUI
 
             // Panels[3] needs a status bar with at least four panels. The user identity comes from
             // the principal set during login, so this must run after DoLogin or Logout succeeds.
-            this.StatusBar.Panels[3].Text = "Logged in as: " + Alnoro.Framework.ApplicationContext.User.Identity.Name;
+            this.StatusBar.Panels[3].Text = "Logged in as: " + Propraxis.Framework.ApplicationContext.User.Identity.Name;
         }
         #endregion
     }

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Alnoro.Framework;
+using Propraxis.Framework;
 using EltaRia.BusinessLayer;
 using EltaRia.WindowsControls;
 using EltaRia.Settings;

@@ -4,8 +4,6 @@ using EltaRia.Settings;
 using EltaRia.BusinessLayer;
 using Propraxis.Framework.Windows;
 using Propraxis.Framework.Collections;
-using Propraxis.Framework.Configurations;
-using Propraxis.Framework.Management;
 using Infragistics.Win.UltraWinGrid;
 using EltaRia.WindowsControls;
 using EltaRia.Utility;

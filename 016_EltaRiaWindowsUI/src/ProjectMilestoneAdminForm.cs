@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Admin;
-using Alnoro.Framework;
+using Propraxis.Framework;
 using System.Data.SqlClient;
 
 

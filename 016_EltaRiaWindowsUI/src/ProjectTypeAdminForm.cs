@@ -7,7 +7,7 @@ using EltaRia.BusinessLayer.Admin;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using EltaRia.WindowsUI.Properties;
-using Alnoro.Framework;
+using Propraxis.Framework;
 
 
 namespace EltaRia.WindowsUI

@@ -8,7 +8,7 @@ using Resources=EltaRia.WindowsUI.Properties.Resources;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Admin;
 using System.ComponentModel;
-using Alnoro.Framework;
+using Propraxis.Framework;
 
 
 namespace EltaRia.WindowsUI

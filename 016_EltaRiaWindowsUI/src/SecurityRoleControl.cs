@@ -5,8 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using EltaRia.BusinessLayer.Admin.Security;
-using Alnoro.Framework.Validation;
-using Alnoro.Framework;
+using Propraxis.Framework.Validation;
+using Propraxis.Framework;
 
 namespace EltaRia.WindowsUI
 {

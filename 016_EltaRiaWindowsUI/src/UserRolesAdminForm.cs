@@ -13,7 +13,7 @@ namespace EltaRia.WindowsUI
 
 	using EltaRia.WindowsControls;
 	using EltaRia.BusinessLayer;
-	using FW = Alnoro.Framework;	
+	using FW = Propraxis.Framework;	
 	using SW = EltaRia.BusinessLayer.Admin.Security;
 
 

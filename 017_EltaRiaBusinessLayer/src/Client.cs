@@ -1,12 +1,12 @@
 using System;
 using System.Data.SqlClient;
 using System.Security;
-using Alnoro.Framework;
+using Propraxis.Framework;
 using EltaRia.BusinessLayer.Security;
 using System.ComponentModel;
-using Alnoro.Framework.Data;
-using Alnoro.Framework.Security;
-using Alnoro.Framework.Validation;
+using Propraxis.Framework.Data;
+using Propraxis.Framework.Security;
+using Propraxis.Framework.Validation;
 
 
 namespace EltaRia.BusinessLayer

@@ -2,8 +2,8 @@ using System;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Security.Principal;
-using Alnoro.Framework;
-using Alnoro.Framework.Data;
+using Propraxis.Framework;
+using Propraxis.Framework.Data;
 
 namespace EltaRia.BusinessLayer
 {

@@ -1,7 +1,6 @@
 using System;
 
 using Propraxis.Framework;
-using Propraxis.Framework.Rules;
 using Propraxis.Framework.Data;
 using System.Data.SqlClient;
 using System.Data;

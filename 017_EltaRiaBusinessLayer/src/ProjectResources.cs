@@ -2,7 +2,6 @@ using System.Data.SqlClient;
 using Propraxis.Framework;
 using Propraxis.Framework.Core;
 using Propraxis.Framework.Data;
-using Propraxis.Framework.BusinessRules;
 using System;
 using System.Net.Mail;
 

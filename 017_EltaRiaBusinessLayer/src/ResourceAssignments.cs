@@ -2,7 +2,6 @@ using System;
 using Propraxis.Framework;
 using Propraxis.Framework.Core;
 using Propraxis.Framework.Data;
-using Propraxis.Framework.Rules;
 using System.Data.SqlClient;
 
 namespace EltaRia.BusinessLayer {

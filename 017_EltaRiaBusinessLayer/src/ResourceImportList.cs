@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using Propraxis.Framework;
 using Propraxis.Framework.Core;
 using Propraxis.Framework.Data;
-using Propraxis.Framework.BusinessRules;
 
 namespace EltaRia.BusinessLayer
 {

@@ -1,7 +1,6 @@
 using Propraxis.Framework;
 using Propraxis.Framework.Core;
 using Propraxis.Framework.Data;
-using Propraxis.Framework.Rules;
 using System;
 using System.Data.SqlClient;
 using System.Threading;

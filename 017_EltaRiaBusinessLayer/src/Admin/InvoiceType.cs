@@ -21,7 +21,7 @@ namespace EltaRia.BusinessLayer.Admin
         private string _description = string.Empty;
         private byte[] _timestamp = new byte[8];
 
-        [DataObjectField(true, true)]
+        [System.ComponentModel.DataObjectField(true, true)]
         public int Id
         {
             get { CanReadProperty(true); return _id; }

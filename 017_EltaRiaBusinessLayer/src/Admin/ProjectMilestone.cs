@@ -1,9 +1,9 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Alnoro.Framework;
-using Alnoro.Framework.Data;
-using Alnoro.Framework.Validation;
+using Propraxis.Framework;
+using Propraxis.Framework.Data;
+using Propraxis.Framework.Validation;
 
 namespace EltaRia.BusinessLayer.Admin
 {

@@ -8,7 +8,6 @@ using Propraxis.Framework.Validation;
 using Propraxis.Framework.Data;
 using System.ComponentModel;
 using Propraxis.Framework.Attributes;
-using Propraxis.Framework.ObjectModels;
 
 namespace EltaRia.BusinessLayer.Admin
 {

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Drawing;
 
 using Propraxis.Framework;
-using Propraxis.Framework.Exceptions;
 using Propraxis.Framework.Data;
 using Propraxis.Framework.Security;
 using Propraxis.Framework.Validation;

@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlClient;
-using Alnoro.Framework;
-using Alnoro.Framework.Data;
+using Propraxis.Framework;
+using Propraxis.Framework.Data;
 using EltaRia.BusinessLayer.Security;
 
 namespace EltaRia.BusinessLayer.Admin

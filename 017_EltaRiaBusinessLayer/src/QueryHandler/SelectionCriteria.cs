@@ -1,7 +1,6 @@
 using System;
 
 using Propraxis.Framework;
-using Propraxis.Framework.Rules;
 
 namespace EltaRia.BusinessLayer.QueryHandler
 {

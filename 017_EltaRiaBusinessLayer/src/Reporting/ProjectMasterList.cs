@@ -8,7 +8,6 @@ using System.Text;
 using Propraxis.Framework;
 using Propraxis.Framework.Core;
 using Propraxis.Framework.Data;
-using Propraxis.Framework.BusinessRules;
 
 using EltaRia.BusinessLayer.Attributes;
 using EltaRia.BusinessLayer.QueryHandler;
