@@ -57,13 +57,13 @@ namespace EltaRia.WindowsUI
 		    GetInstalledLicense();
 		    SetInstalledLicenseProperties();
 		    CheckLicenseExpiry();
-		    // DetermineEvaluationResult only returns ExitApplication or Continue, so this loop
-		    // body runs at most once.
+		    // The dialog shows again after the install form until a licence is installed, the trial
+		    // is continued or the user exits.
 		    while (!IsApplicationLicensed())
 		    {
 			    EvaluationDialogResult dialogResult = ShowEvaluationDialog();
 			    EvaluationResult evalResult = DetermineEvaluationResult(dialogResult);
-			    if (evalResult == EvaluationResult.ExitApplication || evalResult == EvaluationResult.Continue)
+			    if (evalResult == EvaluationResult.ExitApplication || dialogResult == EvaluationDialogResult.Continue)
 				    return evalResult;
 		    }
 		    return EvaluationResult.Continue;
@@ -87,8 +87,7 @@ namespace EltaRia.WindowsUI
 			    return EvaluationResult.Continue;
 		    else if (dialogResult == EvaluationDialogResult.InstallLicense)
 			    ShowLicenseInstallForm();
-		    // After the install form, startup continues whether or not a license was actually
-		    // installed.
+		    // After the install form, EvaluateLicense goes on only when a licence was installed.
 		    return EvaluationResult.Continue;
 	    }
 

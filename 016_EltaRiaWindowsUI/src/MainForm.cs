@@ -99,11 +99,11 @@ namespace EltaRia.WindowsUI
 
         static void EvaluateLicense()
         {
-            // Any result other than Failed lets the application start. Only an explicit failure
-            // stops it before the message loop begins.
+            // Only Continue lets the application start; Exit or a failure stops it before the
+            // message loop begins.
             EvaluationResult result = License.EvaluateLicense();
 
-            if (result == EvaluationResult.Failed)
+            if (result != EvaluationResult.Continue)
             {
                 // No message loop is running yet, so Exit simply returns and Main ends.
                 Application.Exit();
