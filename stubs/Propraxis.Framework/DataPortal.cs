@@ -142,7 +142,13 @@ namespace Propraxis.Framework
         public static T Fetch<T>(object criteria)
         {
             object obj = NewObject(typeof(T));
-            Run(obj, "Fetch", () => CallByCriteria(obj, "DataPortal_Fetch", criteria));
+            Run(obj, "Fetch", () =>
+            {
+                CallByCriteria(obj, "DataPortal_Fetch", criteria);
+                var target = obj as IDataPortalTarget;
+                if (target != null)
+                    target.MarkOldObject();
+            });
             return (T)obj;
         }
 
@@ -291,15 +297,38 @@ namespace Propraxis.Framework
             return obj.GetType().GetMethod(name, AllInstance, null, Type.EmptyTypes, null);
         }
 
+        private static bool CommittedBeforeCleanup(TransactionAbortedException ex)
+        {
+            var disposed = ex.InnerException as ObjectDisposedException;
+            return disposed != null && disposed.ObjectName == "SqlDelegatedTransaction"
+                && disposed.StackTrace != null && disposed.StackTrace.Contains("CleanupConnectionOnTransactionCompletion");
+        }
+
         private static void Call(object obj, MethodInfo method, object[] args)
         {
             var transactional = (TransactionalAttribute)Attribute.GetCustomAttribute(method, typeof(TransactionalAttribute));
             if (transactional != null && transactional.TransactionType == TransactionalTypes.TransactionScope)
             {
-                using (var scope = new TransactionScope())
+                Exception failure = null;
+                try
                 {
-                    method.Invoke(obj, args);
-                    scope.Complete();
+                    using (var scope = new TransactionScope())
+                    {
+                        try { method.Invoke(obj, args); }
+                        catch (Exception ex) { failure = ex; throw; }
+                        scope.Complete();
+                    }
+                }
+                catch (Exception ex) when (failure != null && ex != failure)
+                {
+                    // Mono's SqlClient fails while it cleans up a rolled-back delegated transaction whose
+                    // connection was closed inside the scope; the method's own failure is the one to report.
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+                }
+                catch (TransactionAbortedException ex) when (failure == null && CommittedBeforeCleanup(ex))
+                {
+                    // Mono's SqlClient commits, then fails to detach the closed connection from the
+                    // finished transaction: the work is committed.
                 }
             }
             else

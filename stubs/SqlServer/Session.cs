@@ -607,6 +607,8 @@ namespace EltaRia.Stubs.SqlServer
                     throw;
                 }
             }
+            // Pooled connections to a dropped database are dead: a new one of the same name needs fresh ones.
+            if (!create) NpgsqlConnection.ClearAllPools();
         }
 
         /// <summary>BACKUP DATABASE name TO DISK = 'file', RESTORE DATABASE name FROM DISK = 'file', RESTORE FILELISTONLY FROM DISK = 'file'.</summary>
@@ -649,6 +651,7 @@ namespace EltaRia.Stubs.SqlServer
                 new NpgsqlCommand("DROP DATABASE IF EXISTS " + pgName + " WITH (FORCE)", c).ExecuteNonQuery();
                 new NpgsqlCommand("CREATE DATABASE " + pgName, c).ExecuteNonQuery();
             }
+            NpgsqlConnection.ClearAllPools();
             Tool("pg_restore", "--no-owner --exit-on-error -d " + pgName + " \"" + file + "\"", null);
             if (wasCurrent) Use(name, null);
             long restored = new FileInfo(file).Length / 8192 + 1;

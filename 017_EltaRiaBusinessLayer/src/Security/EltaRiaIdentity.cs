@@ -146,7 +146,7 @@ namespace EltaRia.BusinessLayer.Security
                     }
                     else
                     {
-                        string pw = EltaRiaPassword.Encrypt(criteria.Password, "YOUR_PASSWORD_KEY");
+                        string pw = EltaRiaPassword.Encrypt(criteria.Password, "PASSWORD_KEY_PLACEHOLDER");
                         cm.CommandText = "spSchedule_User_Login";
                         cm.Parameters.AddWithValue("@user", criteria.Username);
                         cm.Parameters.AddWithValue("@pw", pw);

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using EltaRia.BusinessLayer;
+using EltaRia.BusinessLayer.Admin;
+using EltaRia.BusinessLayer.Admin.Security;
+using EltaRia.BusinessLayer.Security;
+using Propraxis.Framework;
+using Xunit;
+
+namespace DatabaseTests
+{
+    /// <summary>
+    /// Creates the practice database that the test config names through EltaRiaDatabase, as the
+    /// practice wizard does, after dropping the one a previous run left.
+    /// </summary>
+    public class PracticeDatabaseFixture
+    {
+        public readonly List<EltaRiaDatabase.EltaRiaDatabaseEventArgs> Progress = new List<EltaRiaDatabase.EltaRiaDatabaseEventArgs>();
+
+        public PracticeDatabaseFixture()
+        {
+            SqlConnectionStringBuilder practice = new SqlConnectionStringBuilder(Database.SWConnection);
+            string master = EltaRiaDatabase.BuildConnectionString(practice.DataSource, practice.InitialCatalog,
+                practice.UserID, practice.Password, false, true);
+            if (DatabaseList.GetDatabaseList(master).Any(d => string.Equals(d.Name, practice.InitialCatalog, StringComparison.OrdinalIgnoreCase)))
+            {
+                using (SqlConnection cn = new SqlConnection(master))
+                using (SqlCommand cm = new SqlCommand("DROP DATABASE [" + practice.InitialCatalog + "]", cn))
+                {
+                    cn.Open();
+                    cm.ExecuteNonQuery();
+                }
+            }
+
+            EltaRiaDatabase database = new EltaRiaDatabase();
+            database.DatabaseProgress += (sender, e) => Progress.Add(e);
+            database.CreateDatabase(Database.SWConnection);
+
+            // The wizard saves the new practice's row right after the database is made.
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+            Practice row = Practice.NewPractice();
+            row.PracticeName = "Tests";
+            row.Save();
+        }
+    }
+
+    public class PracticeDatabaseTests : IClassFixture<PracticeDatabaseFixture>
+    {
+        private readonly PracticeDatabaseFixture _fixture;
+
+        public PracticeDatabaseTests(PracticeDatabaseFixture fixture)
+        {
+            _fixture = fixture;
+            // The seeded first user, logged in as MainForm does for the Windows account.
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+        }
+
+        [Fact]
+        public void CreatesTheDatabaseFromTheScriptsAndUpdatesOnlyWhatIsMissing()
+        {
+            string[] scripts = EltaRia.DatabaseScripts.DatabaseScripts.GetEmbeddedFilesByFolder("DatabaseScripts");
+            string created = "Creating database " + new SqlConnectionStringBuilder(Database.SWConnection).InitialCatalog;
+            Assert.Equal(new[] { created }.Concat(scripts.Select(s => "Running " + s)).Concat(new[] { "Database ready" }),
+                _fixture.Progress.Select(e => e.Message));
+            Assert.Equal(100, _fixture.Progress.Last().Progress);
+            Assert.Equal(scripts, SchemaVersionList.GetSchemaVersionList().Select(v => v.ScriptName));
+            Assert.All(SchemaVersionList.GetSchemaVersionList(),
+                v => Assert.Equal(Database.DBVersion, v.MajorVersion + "." + v.MinorVersion + "." + v.PointVersion));
+
+            List<string> messages = new List<string>();
+            EltaRiaDatabase database = new EltaRiaDatabase();
+            database.DatabaseProgress += (sender, e) => messages.Add(e.Message);
+            database.UpdateDatabase(Database.SWConnection);
+            Assert.Equal(new[] { "Database ready" }, messages);
+
+            Assert.True(EltaRiaDatabase.CanConnect(Database.SWConnection));
+            SqlConnectionStringBuilder wrong = new SqlConnectionStringBuilder(Database.SWConnection);
+            Assert.False(EltaRiaDatabase.CanConnect(EltaRiaDatabase.BuildConnectionString(wrong.DataSource, wrong.InitialCatalog,
+                wrong.UserID, wrong.Password + "x", false, false)));
+        }
+
+        [Fact]
+        public void SecurityLogsInTheSeededUserAndGrantsItsRoleFunctions()
+        {
+            Assert.False(EltaRiaPrincipal.LoginWindows("nobody"));
+            Assert.False(EltaRiaPrincipal.Login("admin", "wrong"));
+            Assert.True(EltaRiaPrincipal.Login("admin", "admin"));
+            Assert.True(ApplicationContext.User.IsInRole("Administrator"));
+            Assert.True(RoleAccess.HasRoleAccess("Delete Projects"));
+            Assert.Equal(new[] { "Administrator" }, Function.GetFunction("Import Data").Roles.Cast<FunctionRole>().Select(r => r.RoleDescription));
+        }
+
+        [Fact]
+        public void PracticeIsFetchedAndUpdated()
+        {
+            Practice fetched = Practice.GetPractice();
+            Assert.Equal("Tests", fetched.PracticeName);
+            Assert.Equal(480, fetched.ResourceStart);
+            Assert.Equal(Database.DBVersion, fetched.DatabaseVersion);
+            fetched.EmailServer = "mail";
+            fetched.Save();
+            Assert.Equal("mail", Practice.GetPractice().EmailServer);
+        }
+
+        [Fact]
+        public void ClientIsSavedFetchedListedAndRefusedWhenChangedMeanwhile()
+        {
+            Client client = Client.NewClient();
+            client.Code = "C001";
+            client.Name = "Acme Ltd";
+            client.Email = "acme@example.com";
+            client = client.Save();
+
+            Client first = Client.GetClient(client.Id);
+            Client second = Client.GetClient(client.Id);
+            Assert.Equal("Acme Ltd", first.Name);
+            Assert.Contains(ClientList.GetClientList().Cast<ClientInfo>(), c => c.Id == client.Id && c.Code == "C001");
+
+            first.Name = "Acme Limited";
+            first.Save();
+            second.Name = "Acme Inc";
+            DataPortalException e = Assert.Throws<DataPortalException>(() => second.Save());
+            Assert.Contains("changed or deleted by another user", e.BusinessException.Message);
+            Assert.Equal("Acme Limited", Client.GetClient(client.Id).Name);
+        }
+
+        [Fact]
+        public void ResourcesAndProjectsAreScheduledAndReported()
+        {
+            Resource resource = Resource.NewResource();
+            resource.Code = "R001";
+            resource.FirstName = "Ann";
+            resource.LastName = "Smith";
+            resource.Schedulable = true;
+            resource = resource.Save();
+            Assert.Contains(ResourceList.GetResourceList().Cast<ResourceInfo>(), r => r.Id == resource.Id && r.Status == "Available");
+            Assert.True(ResourceList.CountSchedulable() >= 1);
+
+            ProjectTypes types = ProjectTypes.GetProjectTypes();
+            ProjectType type = (ProjectType)((System.ComponentModel.IBindingList)types).AddNew();
+            type.Description = "Audit";
+            types = types.Save();
+            ProjectTypeList.InvalidateCache();
+            int typeId = ProjectTypeList.GetList().Single(t => t.Value == "Audit").Key;
+
+            Client client = Client.NewClient();
+            client.Code = "C002";
+            client.Name = "Beta plc";
+            client.Email = "beta@example.com";
+            client = client.Save();
+
+            Project project = Project.NewProject();
+            Assert.Equal((int)ProjectStatus.Unscheduled, project.StatusId);
+            Assert.Equal((int)DefaultProjectMilestone.Unscheduled, project.MilestoneId);
+            project.ClientId = client.Id;
+            project.TypeId = typeId;
+            project.InChargeId = resource.Id;
+            project.Name = "Beta audit";
+            project.Resources.Assign(resource.Id, DateTime.Today, DateTime.Today.AddDays(2));
+            project = project.Save();
+
+            Project fetched = Project.GetProject(project.Id);
+            Assert.Equal("Beta audit", fetched.Name);
+            Assert.Equal((int)ProjectStatus.Scheduled, fetched.StatusId);
+            Assert.Equal(resource.Id, fetched.Resources.Cast<ProjectResource>().Single().ResourceId);
+            Assert.Contains(ProjectList.GetProjectList(client.Id).Cast<ProjectInfo>(), p => p.Id == project.Id);
+            Assert.Single(Client.GetClient(client.Id).Projects.Cast<ClientProject>());
+            Assert.Contains(ProjectSearchList.GetProjectSearchList("Beta", string.Empty, string.Empty).Cast<ProjectSearchInfo>(),
+                p => p.ClientName == "Beta plc" && p.InChargeName == "Ann Smith");
+        }
+    }
+}
