@@ -622,6 +622,16 @@ namespace Infragistics.Shared {
             return inProgressCount[eventIndex] > 0;
         }
         
+        protected void IncrementInProgress(int eventIndex) {
+            inProgressCount[eventIndex]++;
+        }
+        
+        protected void DecrementInProgress(int eventIndex) {
+            if (inProgressCount[eventIndex] > 0) {
+                inProgressCount[eventIndex]--;
+            }
+        }
+        
         protected bool IsEnabled(int eventIndex) {
             // The bound uses inProgressCount's length, which equals eventEnabled's length from the
             // constructor.

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Admin;
 using EltaRia.BusinessLayer.Admin.Security;
 using EltaRia.BusinessLayer.Security;
+using EltaRia.BusinessLayer.Utilities;
 using Propraxis.Framework;
 using Xunit;
 
@@ -169,6 +171,38 @@ namespace DatabaseTests
             Assert.Single(Client.GetClient(client.Id).Projects.Cast<ClientProject>());
             Assert.Contains(ProjectSearchList.GetProjectSearchList("Beta", string.Empty, string.Empty).Cast<ProjectSearchInfo>(),
                 p => p.ClientName == "Beta plc" && p.InChargeName == "Ann Smith");
+        }
+
+        [Fact]
+        public void ClientsAreImportedFromACsvTableThroughTheStagingTable()
+        {
+            DataTable csv = new DataTable();
+            csv.Columns.Add("ClientCode");
+            csv.Columns.Add("ClientName");
+            csv.Columns.Add("Mail");
+            csv.Rows.Add("I001", "Import One", "one@example.com");
+            csv.Rows.Add("I002", "Import Two", "two@example.com");
+            // The import form offers the staging table's columns, then the user maps file columns to them.
+            CSVMappings mappings = CSVMappings.GetCSVMappings("Schedule_ClientImport");
+            foreach (DataRow r in CSVSQLImport.GetColumnNames("Schedule_ClientImport").Rows)
+                if (!Convert.ToBoolean(r["IsKey"]))
+                    mappings.AddMapping("Schedule_ClientImport", r["ColumnName"].ToString());
+            foreach (CSVMapping mapping in mappings)
+            {
+                if (string.Equals(mapping.SystemField, "ClientIntegrationLink", StringComparison.OrdinalIgnoreCase))
+                    mapping.CSVField = "ClientCode";
+                if (string.Equals(mapping.SystemField, "Name", StringComparison.OrdinalIgnoreCase))
+                    mapping.CSVField = "ClientName";
+                if (string.Equals(mapping.SystemField, "Email", StringComparison.OrdinalIgnoreCase))
+                    mapping.CSVField = "Mail";
+            }
+
+            new CSVSQLImport().CopyToSQL(csv, mappings, "Schedule_ClientImport");
+
+            ClientInfo[] clients = ClientList.GetClientList().Cast<ClientInfo>().ToArray();
+            Assert.Contains(clients, c => c.Code == "I001" && c.Name == "Import One");
+            Assert.Contains(clients, c => c.Code == "I002" && c.Name == "Import Two");
+            Assert.Empty(ClientImportList.GetClientImportList().Cast<object>());
         }
     }
 }

@@ -291,7 +291,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 
 					// A plain flat button with no check state. StateButton below differs only in
 					// using a check-box button that mirrors panel.Checked.
-					button.ButtonType = UIElementButtonType.FlatButton;
+					button.ButtonType = UIElementButtonType.Button;
 					button.Style = this.UltraStatusBar.ButtonStyleResolved;	
 					button.UseDefaultAppearance = false;
 					

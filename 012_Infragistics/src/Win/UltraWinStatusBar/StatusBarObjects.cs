@@ -482,7 +482,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 				// The keyboard state is refreshed only for the five lock-style keys the panels
 				// display; other keys are ignored.
 				if (Keys.Insert == key || Keys.CapsLock == key || Keys.NumLock == key ||
-					Keys.Scroll == key || Keys.Kana == key)
+					Keys.Scroll == key || Keys.KanaMode == key)
 					this.GetKeyboardState();
 			}
 			// Returning false lets every message continue to its target; this filter only
@@ -581,7 +581,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 					newState[(int)Keys.Insert] = (byte)NativeWindowMethods.GetKeyState((int)Keys.Insert);
 					newState[(int)Keys.Scroll] = (byte)NativeWindowMethods.GetKeyState((int)Keys.Scroll);
 					newState[(int)Keys.NumLock] = (byte)NativeWindowMethods.GetKeyState((int)Keys.NumLock);
-					newState[(int)Keys.Kana] = (byte)NativeWindowMethods.GetKeyState((int)Keys.Kana);
+					newState[(int)Keys.KanaMode] = (byte)NativeWindowMethods.GetKeyState((int)Keys.KanaMode);
 				}
 
 				// Let anyone watching know what's changed
@@ -594,8 +594,8 @@ namespace Infragistics.Win.UltraWinStatusBar
 						keyStateChanged( null, new KeyStateChangedEventArgs(Keys.Capital, this.IsKeyDown(Keys.Capital) ));
 					if (newState[(int)Keys.Insert] != oldState[(int)Keys.Insert])
 						keyStateChanged( null, new KeyStateChangedEventArgs(Keys.Insert, this.IsKeyDown(Keys.Insert) ));
-					if (newState[(int)Keys.Kana] != oldState[(int)Keys.Kana])
-						keyStateChanged( null, new KeyStateChangedEventArgs(Keys.Kana, this.IsKeyDown(Keys.Kana) ));
+					if (newState[(int)Keys.KanaMode] != oldState[(int)Keys.KanaMode])
+						keyStateChanged( null, new KeyStateChangedEventArgs(Keys.KanaMode, this.IsKeyDown(Keys.KanaMode) ));
 					if (newState[(int)Keys.NumLock] != oldState[(int)Keys.NumLock])
 						keyStateChanged( null, new KeyStateChangedEventArgs(Keys.NumLock, this.IsKeyDown(Keys.NumLock) ));
 					if (newState[(int)Keys.Scroll] != oldState[(int)Keys.Scroll])

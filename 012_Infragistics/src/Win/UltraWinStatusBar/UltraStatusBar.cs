@@ -3172,7 +3172,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 			// KeyState panels should use the disabled color if they are untoggled
 			if ( panel != null &&
 				panel.Style == PanelStyle.KeyState &&
-				panel.KeyStateInfo.DisplayStyle == KeyStateDisplayStyle.ItalicDisabledText &&
+				panel.KeyStateInfo.DisplayStyle == KeyStateDisplayStyle.Dim &&
 				panel.KeyStateInfo.Toggled == false )
 			{
 				appearance.ForeColor = appearance.GetForeColor( false );

@@ -12,7 +12,6 @@ using System.Globalization;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinStatusBar.Design;
-using Infragistics.Collections;
 
 using System.Text;
 using System.Security.Permissions;
@@ -100,6 +99,27 @@ namespace Infragistics.Win.UltraWinStatusBar
 		private System.Windows.Forms.AccessibleObject accessibleObject = null;
 
 		#endregion // Private Vars
+
+		#region Constructors
+
+		/// <summary>
+		/// Creates a text panel without a key.
+		/// </summary>
+		public UltraStatusPanel()
+		{
+		}
+
+		/// <summary>
+		/// Creates a panel for <paramref name="collection"/>, which adds it.
+		/// </summary>
+		internal UltraStatusPanel(string key, string text, PanelStyle style, UltraStatusPanelsCollection collection) : base(key)
+		{
+			this.text = text == null ? string.Empty : text;
+			this.style = style;
+			this.owningCollection = collection;
+		}
+
+		#endregion // Constructors
 
 		#region Properties
 

@@ -1,0 +1,186 @@
+// Stand-in for pieces of the suite's core library (Infragistics.Win) that the misc controls (005) call
+// on the control base and beside it: the update batching of UltraControlBase (no painting between
+// BeginUpdate and EndUpdate), ImageRegion (the region of a control shaped by the opaque pixels of an
+// image), the change notice of Margins and the multi-line text editor of the designer.
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using Infragistics.Shared;
+
+namespace Infragistics.Win
+{
+	public abstract partial class UltraControlBase
+	{
+		private int updateCount;
+
+		/// <summary>Whether BeginUpdate was called more often than EndUpdate; the control isn't painted meanwhile.</summary>
+		public bool IsUpdating { get { return this.updateCount > 0; } }
+
+		public void BeginUpdate()
+		{
+			this.updateCount++;
+		}
+
+		/// <summary>Ends a BeginUpdate; the last one repaints the control.</summary>
+		public virtual void EndUpdate()
+		{
+			if (this.updateCount == 0)
+				return;
+			this.updateCount--;
+			if (this.updateCount == 0)
+				this.Invalidate();
+		}
+	}
+
+	/// <summary>The region of the opaque pixels of a shape image stretched over a size; raises RegionCreated when a region is made and RegionDestroyed when it is dropped.</summary>
+	public partial class ImageRegion : IDisposable
+	{
+		private Image shapeImage;
+		private Size shapeSize;
+		private Region region;
+
+		public event EventHandler RegionCreated;
+		public event EventHandler RegionDestroyed;
+
+		public ImageRegion(Image shapeImage, Size shapeSize)
+		{
+			this.shapeImage = shapeImage;
+			this.shapeSize = shapeSize;
+			this.Update();
+		}
+
+		public Image ShapeImage
+		{
+			get { return this.shapeImage; }
+			set
+			{
+				if (this.shapeImage == value)
+					return;
+				this.shapeImage = value;
+				this.Update();
+			}
+		}
+
+		public Size ShapeSize
+		{
+			get { return this.shapeSize; }
+			set
+			{
+				if (this.shapeSize == value)
+					return;
+				this.shapeSize = value;
+				this.Update();
+			}
+		}
+
+		/// <summary>The region, or null when there is no shape image.</summary>
+		public Region Region { get { return this.region; } }
+
+		private void Update()
+		{
+			bool had = this.region != null;
+			if (had)
+			{
+				this.region.Dispose();
+				this.region = null;
+			}
+			if (this.shapeImage != null && this.shapeSize.Width > 0 && this.shapeSize.Height > 0)
+			{
+				this.region = CreateRegion(this.shapeImage, this.shapeSize);
+				EventHandler created = this.RegionCreated;
+				if (created != null)
+					created(this, EventArgs.Empty);
+			}
+			else if (had)
+			{
+				EventHandler destroyed = this.RegionDestroyed;
+				if (destroyed != null)
+					destroyed(this, EventArgs.Empty);
+			}
+		}
+
+		// One rectangle for each run of opaque pixels in each row of the stretched image.
+		private static Region CreateRegion(Image image, Size size)
+		{
+			GraphicsPath path = new GraphicsPath();
+			using (Bitmap bitmap = new Bitmap(image, size))
+			{
+				for (int y = 0; y < bitmap.Height; y++)
+				{
+					int start = -1;
+					for (int x = 0; x <= bitmap.Width; x++)
+					{
+						bool opaque = x < bitmap.Width && bitmap.GetPixel(x, y).A > 0;
+						if (opaque && start < 0)
+							start = x;
+						else if (!opaque && start >= 0)
+						{
+							path.AddRectangle(new Rectangle(start, y, x - start, 1));
+							start = -1;
+						}
+					}
+				}
+			}
+			Region region = new Region(path);
+			path.Dispose();
+			return region;
+		}
+
+		public void Dispose()
+		{
+			if (this.region != null)
+				this.region.Dispose();
+			this.region = null;
+		}
+	}
+
+	/// <summary>Margins notify their owner of changes, as a sub-object.</summary>
+	public partial class Margins : SubObjectBase
+	{
+		/// <summary>Sets all four margins to zero.</summary>
+		public void Reset()
+		{
+			this.Left = 0;
+			this.Right = 0;
+			this.Top = 0;
+			this.Bottom = 0;
+			this.NotifyPropChange(PropertyIds.Margins);
+		}
+
+		public enum PropertyIds
+		{
+			Margins,
+		}
+	}
+}
+
+namespace Infragistics.Win.Design
+{
+	/// <summary>Edits a text of several lines in the properties window.</summary>
+	public partial class MultiLineTextEditor : System.Drawing.Design.UITypeEditor
+	{
+		public override System.Drawing.Design.UITypeEditorEditStyle GetEditStyle(System.ComponentModel.ITypeDescriptorContext context)
+		{
+			return System.Drawing.Design.UITypeEditorEditStyle.DropDown;
+		}
+
+		/// <summary>Drops down a multi-line text box holding the text; the box's text is the new value.</summary>
+		public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, IServiceProvider provider, object value)
+		{
+			System.Windows.Forms.Design.IWindowsFormsEditorService service = provider == null ? null
+				: provider.GetService(typeof(System.Windows.Forms.Design.IWindowsFormsEditorService)) as System.Windows.Forms.Design.IWindowsFormsEditorService;
+			if (service == null)
+				return value;
+			using (System.Windows.Forms.TextBox box = new System.Windows.Forms.TextBox())
+			{
+				box.Multiline = true;
+				box.AcceptsReturn = true;
+				box.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+				box.Size = new Size(250, 100);
+				box.Text = value as string;
+				service.DropDownControl(box);
+				return box.Text;
+			}
+		}
+	}
+}

@@ -1,0 +1,120 @@
+// Stand-in for the drop-down part of the suite's core library (Infragistics.Win) that the schedule
+// part (011) calls: shows a control in a borderless top-level window below (or at) a point for an owner
+// control, closes it when the window loses activation or the owner asks, and calls the close-up handler.
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Infragistics.Win
+{
+	public static partial class DropDownManager
+	{
+		private sealed class DropDownWindow : Form
+		{
+			internal Control OwnerControl;
+			internal Control DroppedControl;
+			internal EventHandler CloseUpHandler;
+			internal bool Closing;
+
+			internal DropDownWindow()
+			{
+				this.FormBorderStyle = FormBorderStyle.None;
+				this.ShowInTaskbar = false;
+				this.StartPosition = FormStartPosition.Manual;
+				this.TopMost = true;
+			}
+
+			protected override void OnDeactivate(EventArgs e)
+			{
+				base.OnDeactivate(e);
+				if (!this.Closing)
+					CloseDropDown(this.OwnerControl);
+			}
+		}
+
+		private static readonly ArrayList windows = new ArrayList();
+
+		private static DropDownWindow Find(Control control)
+		{
+			foreach (DropDownWindow window in windows)
+			{
+				if (window.OwnerControl == control || window.DroppedControl == control)
+					return window;
+			}
+			return null;
+		}
+
+		/// <summary>Whether a drop-down of, or showing, <paramref name="control"/> is open.</summary>
+		public static bool IsDroppedDown(Control control)
+		{
+			return control != null && Find(control) != null;
+		}
+
+		public static void DropDown(Control owner, Control dropDownControl, EventHandler dropDownHandler, EventHandler closeUpHandler,
+			Rectangle exclusionRect, Size size, Point location, bool alignRight)
+		{
+			DropDown(owner, dropDownControl, dropDownHandler, closeUpHandler, exclusionRect, size, location, alignRight, false, true, false,
+				alignRight ? DropDownPosition.RightAligned : DropDownPosition.LeftAligned);
+		}
+
+		/// <summary>
+		/// Shows <paramref name="dropDownControl"/> at <paramref name="size"/>: with an exclusion rectangle below it
+		/// (above when the screen has no room), else at <paramref name="location"/>; right-aligned positions end at the point.
+		/// </summary>
+		public static void DropDown(Control owner, Control dropDownControl, EventHandler dropDownHandler, EventHandler closeUpHandler,
+			Rectangle exclusionRect, Size size, Point location, bool alignRight, bool reserved1, bool takeFocus, bool reserved2,
+			DropDownPosition position)
+		{
+			if (owner == null || dropDownControl == null)
+				return;
+			CloseDropDown(owner);
+
+			Point point = location;
+			bool rightAligned = alignRight || position == DropDownPosition.RightAligned || position == DropDownPosition.LeftAlignRight;
+			if (rightAligned)
+				point.X -= size.Width;
+			Rectangle screen = Screen.FromPoint(location).WorkingArea;
+			if (!exclusionRect.IsEmpty)
+			{
+				point.Y = exclusionRect.Bottom;
+				if (point.Y + size.Height > screen.Bottom && exclusionRect.Top - size.Height >= screen.Top)
+					point.Y = exclusionRect.Top - size.Height;
+			}
+			point.X = Math.Max(screen.Left, Math.Min(point.X, screen.Right - size.Width));
+			point.Y = Math.Max(screen.Top, Math.Min(point.Y, screen.Bottom - size.Height));
+
+			DropDownWindow window = new DropDownWindow();
+			window.OwnerControl = owner;
+			window.DroppedControl = dropDownControl;
+			window.CloseUpHandler = closeUpHandler;
+			window.Bounds = new Rectangle(point, size);
+			dropDownControl.Dock = DockStyle.Fill;
+			window.Controls.Add(dropDownControl);
+			windows.Add(window);
+			window.Show();
+			window.Bounds = new Rectangle(point, size);
+			if (takeFocus)
+				dropDownControl.Focus();
+			if (dropDownHandler != null)
+				dropDownHandler(owner, EventArgs.Empty);
+		}
+
+		/// <summary>Closes the drop-down of, or showing, <paramref name="control"/> and calls its close-up handler.</summary>
+		public static void CloseDropDown(Control control)
+		{
+			DropDownWindow window = control == null ? null : Find(control);
+			if (window == null || window.Closing)
+				return;
+			window.Closing = true;
+			windows.Remove(window);
+			window.Hide();
+			window.Controls.Remove(window.DroppedControl);
+			window.DroppedControl.Dock = DockStyle.None;
+			EventHandler handler = window.CloseUpHandler;
+			if (handler != null)
+				handler(window.OwnerControl, EventArgs.Empty);
+			window.Dispose();
+		}
+	}
+}
