@@ -65,8 +65,8 @@ namespace Infragistics.Win.UltraWinTabControl
 								
 				// dispatch back to the tabControl as if they hit the regular part of the 
 				// scrollbar (not the thumb)
-				tabControl.PerformAction(previous ? UltraTabControlAction.ScrollButtonPrevious :
-					UltraTabControlAction.ScrollButtonNext );
+				tabControl.PerformAction(previous ? UltraTabControlAction.SelectPreviousTab :
+					UltraTabControlAction.SelectNextTab );
 				return true; // event was handled
 			}
 

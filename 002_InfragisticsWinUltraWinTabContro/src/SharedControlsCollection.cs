@@ -293,7 +293,7 @@ namespace Infragistics.Win.UltraWinTabControl
             /// </summary>
             public Control Current
             {
-                get { return (Control)base.Current; }
+                get { return (Control)((System.Collections.IEnumerator)this).Current; }
             }
         }
 

@@ -1584,13 +1584,13 @@ namespace Infragistics.Win.UltraWinTabControl
                     // In a single-tab control the tab can be both first and last, so both flags
                     // may be set together.
                     if ( selTab == VisibleTabs.FirstSelectableTab ) 
-                        state |= (int)(UltraTabControlStates.AtFirstSelectableTab);
+                        state |= (int)(UltraTabControlStates.FirstTab);
 
                     if ( selTab == VisibleTabs.LastSelectableTab ) 
-                        state |= (int)(UltraTabControlStates.AtLastSelectableTab);
+                        state |= (int)(UltraTabControlStates.LastTab);
 
                     if ( selTab == this.ActiveTab )
-                        state |= (int)UltraTabControlStates.ActiveTabSelected;
+                        state |= (int)UltraTabControlStates.ActiveTabIsSelected;
                 }
 
                 if ( this is UltraTabControl )
@@ -1603,14 +1603,14 @@ namespace Infragistics.Win.UltraWinTabControl
                 // tabs never enable arrow-key mappings that depend on layout.
                 if ( this.AreTabsDisplayed )
                 {
-                    state |= (int)(UltraTabControlStates.TabsVisible );
+                    state |= (int)(UltraTabControlStates.TabsDisplayed );
 
                     if ( this.IsVerticalTabOrientation )
-                       state |= (int)(UltraTabControlStates.VerticalTabs );
+                       state |= (int)(UltraTabControlStates.TabOrientationVertiical );
 
                     if ( this.IsMultiRow )
                     {
-                        state |= (int)(UltraTabControlStates.MultiRow );
+                        state |= (int)(UltraTabControlStates.IsMultiRow );
 
                         if ( selTab != null )
                         {
@@ -1619,9 +1619,9 @@ namespace Infragistics.Win.UltraWinTabControl
                             int row = this.TabManager.GetTabItemRowNumber( selTab );
 
                             if ( row == 1 )
-                                state |= (int)(UltraTabControlStates.FirstRow );
+                                state |= (int)(UltraTabControlStates.FirstTabRow );
                             if ( row == this.TabManager.TabRowCount ) 
-                                state |= (int)(UltraTabControlStates.LastRow);    
+                                state |= (int)(UltraTabControlStates.LastTabRow);    
                         }
                     }
                 }

@@ -755,7 +755,7 @@ namespace Infragistics.Win.UltraWinTabControl
 				UIElementBorderStyle borderStyle = this.TabManager.TabPageBorderStyle;
 
 				if ( borderStyle == UIElementBorderStyle.None )
-					return Border3DSide.None;
+					return (Border3DSide)0;
 
 				// With no visible tabs there is no header to leave open, so every side is drawn.
 				if ( this.Tabs.VisibleTabsCount < 1 )
@@ -869,7 +869,7 @@ namespace Infragistics.Win.UltraWinTabControl
 					Graphics g = null;
 					try
 					{
-						g = DrawUtility.GetCachedGraphics( null );
+						g = DrawUtility.GetCachedGraphics( (System.Windows.Forms.Control)null );
 					}
 					catch (Exception)
 					{

@@ -38,12 +38,6 @@ namespace Infragistics.Win.UltraWinTabControl
 	/// <summary>
 	/// A tab control base class.
 	/// </summary>
-    [
-        DefaultProperty("Tabs"),
-        Designer(typeof(UltraTabControlBaseDesigner)),
-		DefaultEvent("SelectedTabChanged")
-	]
-	
 	public abstract partial class UltraTabControlBase : UltraControlBase, Infragistics.Win.IImageListProvider, System.ComponentModel.ISupportInitialize
     {
         #region Events

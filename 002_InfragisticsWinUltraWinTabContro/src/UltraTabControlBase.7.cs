@@ -15,7 +15,6 @@ using System.Windows.Forms.Design;
 using Infragistics.Win.UltraWinTabControl.Design;
 using System.ComponentModel.Design.Serialization;
 using System.Data;
-using Infragistics.Shared.Serialization.TypeConverters;
 
 using System.Security.Permissions;
 
@@ -179,7 +178,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
 				try 
 				{
-					widthMeasuringGraphics = DrawUtility.GetCachedGraphics( null );
+					widthMeasuringGraphics = DrawUtility.GetCachedGraphics( (System.Windows.Forms.Control)null );
 
 					for ( int i = 0; i < fontCount; i++ )
 					{

@@ -16,7 +16,12 @@ namespace Infragistics.Win.UltraWinTabControl
 		BeforeEvents,
 		
 		/// <summary>All the tab control's events that are fired after some action is performed.</summary>
-		AfterEvents
+		AfterEvents,
+
+		/// <summary>
+		/// No group.
+		/// </summary>
+		Unknown
 	}
 
 	#endregion

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using Infragistics.Shared;
 using System.ComponentModel;
 
@@ -124,8 +125,7 @@ namespace Infragistics.Win.UltraWinTabControl
 													 ,(int)UltraTabControlEventId.PerformedAction
 													 ,(int)UltraTabControlEventId.TabMoved
 													 ,(int)UltraTabControlEventId.TabDataInitialized
-													 ,(int)UltraTabControlEventId.AfterTabPageResized
-													 ,(int)UltraTabControlEventId.TabCloseButtonPressed};
+													 ,(int)UltraTabControlEventId.TabPageResized};
 				
 				return afterEventIndexes;
 			}
@@ -145,8 +145,7 @@ namespace Infragistics.Win.UltraWinTabControl
 													 (int)UltraTabControlEventId.ActiveTabChanging,
 													 (int)UltraTabControlEventId.SelectedTabChanging,
 													 (int)UltraTabControlEventId.PerformingAction,
-													 (int)UltraTabControlEventId.TabMoving,
-													 (int)UltraTabControlEventId.BeforeTabPageResized};
+													 (int)UltraTabControlEventId.TabMoving};
 				
 				return beforeEventIndexes;
 			}

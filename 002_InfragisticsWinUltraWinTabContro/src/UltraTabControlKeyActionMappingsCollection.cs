@@ -248,7 +248,7 @@ namespace Infragistics.Win.UltraWinTabControl
 				{
 					// The cast holds because the typed members of this collection only accept
 					// UltraTabControlKeyActionMapping items.
-					return (UltraTabControlKeyActionMapping)(base.Current);
+					return (UltraTabControlKeyActionMapping)(((System.Collections.IEnumerator)this).Current);
 				}
 			}
 		}

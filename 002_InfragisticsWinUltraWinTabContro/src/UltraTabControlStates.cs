@@ -9,6 +9,11 @@ namespace Infragistics.Win.UltraWinTabControl
 	public enum UltraTabControlStates
 	{
 		/// <summary>
+		/// No state.
+		/// </summary>
+		None					= 0,
+
+		/// <summary>
 		/// First tab.
 		/// </summary>
 		FirstTab				= 0x0001,
@@ -56,6 +61,11 @@ namespace Infragistics.Win.UltraWinTabControl
 		/// <summary>
 		/// Active tab is selected.
 		/// </summary>
-		ActiveTabIsSelected		= 0x0001 << 9
+		ActiveTabIsSelected		= 0x0001 << 9,
+
+		/// <summary>
+		/// Blocks the row-based actions; the control never sets it.
+		/// </summary>
+		MultiRowTrack			= 0x0001 << 10
 	}
 }

@@ -469,6 +469,14 @@ namespace Infragistics.Win.UltraWinTabControl
         }
 		#endregion // TabPageAreaUIElement
 
+		/// <summary>
+		/// Returns the page area element, or null before the first layout.
+		/// </summary>
+		internal TabPageAreaUIElement TabPageAreaElement
+		{
+			get { return this.tabPageAreaUIElement; }
+		}
+
 		#region PageNumberElement
 
 		private TabPageNumberUIElement PageNumberElement

@@ -1188,7 +1188,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
     #region VisibleTabsCollectionWrapper Class
 
-	internal class VisibleTabsCollectionWrapper : System.Collections.IList
+	internal partial class VisibleTabsCollectionWrapper : System.Collections.IList
 	{
 		private VisibleTabsCollection visibleTabsCollection;
 
@@ -1228,12 +1228,12 @@ namespace Infragistics.Win.UltraWinTabControl
 			int returnVal = this.visibleTabsCollection.List.Add( value );
 			// Accessibility clients are told that the children were reordered whenever the visible
 			// tab set changes.
-			this.VisibleTabsCollection.TabControl.AccessibilityNotifyClientsInternal(AccessibleEvents.ReorderChild, -1);
+			this.VisibleTabsCollection.TabControl.AccessibilityNotifyClientsInternal(AccessibleEvents.Reorder, -1);
 			return returnVal;
 		}
 		void System.Collections.IList.Clear()
 		{
-			this.VisibleTabsCollection.TabControl.AccessibilityNotifyClientsInternal( AccessibleEvents.ReorderChild, -1 );
+			this.VisibleTabsCollection.TabControl.AccessibilityNotifyClientsInternal( AccessibleEvents.Reorder, -1 );
 			this.visibleTabsCollection.List.Clear();
 		}
 		bool System.Collections.IList.Contains(object value)
@@ -1260,7 +1260,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		}
 		void System.Collections.IList.Insert(int index, object value)
 		{
-            this.VisibleTabsCollection.TabControl.AccessibilityNotifyClientsInternal( AccessibleEvents.ReorderChild, -1 );
+            this.VisibleTabsCollection.TabControl.AccessibilityNotifyClientsInternal( AccessibleEvents.Reorder, -1 );
 
 
 			this.visibleTabsCollection.List.Insert( index, value );
@@ -1275,12 +1275,12 @@ namespace Infragistics.Win.UltraWinTabControl
 		}
 		void System.Collections.IList.Remove(object value)
 		{
-			this.VisibleTabsCollection.TabControl.AccessibilityNotifyClientsInternal( AccessibleEvents.ReorderChild, -1 );
+			this.VisibleTabsCollection.TabControl.AccessibilityNotifyClientsInternal( AccessibleEvents.Reorder, -1 );
 			this.visibleTabsCollection.List.Remove( value );
 		}
 		void System.Collections.IList.RemoveAt(int index)
 		{
-			this.VisibleTabsCollection.TabControl.AccessibilityNotifyClientsInternal( AccessibleEvents.ReorderChild, -1 );
+			this.VisibleTabsCollection.TabControl.AccessibilityNotifyClientsInternal( AccessibleEvents.Reorder, -1 );
 			this.visibleTabsCollection.List.RemoveAt( index );
 		}
 

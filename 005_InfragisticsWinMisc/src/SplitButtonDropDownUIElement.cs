@@ -10,7 +10,7 @@ namespace Infragistics.Win.Misc
     /// <summary>
     /// Represents the drop-down arrow portion of a split button.
     /// </summary>
-    public class SplitButtonDropDownUIElement : Infragistics.Win.Misc.ButtonUIElementBase
+    public class SplitButtonDropDownUIElement : Infragistics.Win.ButtonUIElementBase
     {
 		/// <summary>
 		/// All sides are drawn by default; the setter lets the parent choose which sides to draw

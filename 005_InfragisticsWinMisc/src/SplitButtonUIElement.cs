@@ -10,7 +10,7 @@ namespace Infragistics.Win.Misc
     /// <summary>
     /// Represents the primary button portion of a split button.
     /// </summary>
-    public class SplitButtonUIElement : Infragistics.Win.Misc.ButtonUIElementBase
+    public class SplitButtonUIElement : Infragistics.Win.ButtonUIElementBase
     {
 		private ImageAndTextUIElementEx imageAndTextElement = null;		
 
@@ -53,13 +53,13 @@ namespace Infragistics.Win.Misc
 		/// <summary>
 		/// Returns the image and text element used to position the image and text.
 		/// </summary>
-		public Infragistics.Win.Misc.ImageAndTextUIElementEx ImageAndTextElement
+		public Infragistics.Win.ImageAndTextUIElementEx ImageAndTextElement
 		{
 			get
 			{
 				if (this.imageAndTextElement == null)
 				{
-					this.imageAndTextElement = new Infragistics.Win.Misc.ImageAndTextUIElementEx( this );
+					this.imageAndTextElement = new Infragistics.Win.ImageAndTextUIElementEx( this );
 				}
 
 				return this.imageAndTextElement;
@@ -248,7 +248,7 @@ namespace Infragistics.Win.Misc
 			if (splitButton == null)
 				return;
 
-			Infragistics.Win.Misc.ImageAndTextUIElementEx imageTextElement = this.ImageAndTextElement;
+			Infragistics.Win.ImageAndTextUIElementEx imageTextElement = this.ImageAndTextElement;
 
 			imageTextElement.Text				= splitButton.Text;
 			imageTextElement.DrawsImageBackground = false;

@@ -598,9 +598,8 @@ namespace Infragistics.Win.Misc
 
 			// Initialize position and visible UIElement properties
 			AppearanceData inheritedAppearanceData = new AppearanceData( );
-			// The image flag is left out because the image is resolved separately below, either
-			// directly or through an image list.
-			AppearancePropFlags flags = (AppearancePropFlags)AppearancePropFlags.AllRender & ~AppearancePropFlags.Image;
+			// The image is resolved with the rest; below it is used directly or through an image list.
+			AppearancePropFlags flags = (AppearancePropFlags)AppearancePropFlags.AllRender;
 			// Use the InitAppearance method to obtain the resolved appearance.
 			// 
 			this.InitAppearance( ref inheritedAppearanceData, ref flags );
@@ -744,6 +743,18 @@ namespace Infragistics.Win.Misc
 		private System.Drawing.Size preferredSize;
 		private bool includeInLayout;
 		private object constraint;
+
+		/// <summary>
+		/// Wraps a control; its sizes are automatic and it is included in the layout.
+		/// </summary>
+		/// <param name="control">The control to wrap</param>
+		public ControlLayoutItem( System.Windows.Forms.Control control )
+		{
+			this.control = control;
+			this.minimumSize = new Size( -1, -1 );
+			this.preferredSize = new Size( -1, -1 );
+			this.includeInLayout = IncludeInLayoutDefault;
+		}
 
 		/// <summary>
 		/// The wrapped control

@@ -15,7 +15,7 @@ namespace Infragistics.Win
 	/// <summary>
 	/// Style of an ultralabel
 	/// </summary>
-	internal enum UltraLabelExStyle
+	public enum UltraLabelExStyle
 	{
 		/// <summary>
 		/// Default Style
@@ -37,7 +37,7 @@ namespace Infragistics.Win
 	/// A label with extra header styles that supply default gradient and fore colors when the
 	/// appearance has not set them.
 	/// </summary>
-	internal class UltraLabelEx : Infragistics.Win.Misc.UltraLabel
+	public class UltraLabelEx : Infragistics.Win.Misc.UltraLabel
 	{
 		public UltraLabelEx()
 		{

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 using Infragistics;
 using Infragistics.Win;
+using Infragistics.Win.SupportDialogs.NavigationPaneOptionsDialog;
 #endregion Using directives
 namespace Infragistics.Win.UltraWinExplorerBar
 {

@@ -14,10 +14,6 @@ namespace Infragistics.Win.UltraWinExplorerBar
     {
         #region Private Vars
 
-        /// <summary>
-        /// Nothing in this class assigns this field, so the lazy padding getters and
-        /// ResetCachedMetrics depend on it being set elsewhere before first use.
-        /// </summary>
         private UltraExplorerBar explorerBar = null;
         private Padding focusRectPadding = null;
         private Padding imagePadding = null;
@@ -27,14 +23,15 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         #endregion // Private Vars
 
-        /// <summary>
-        /// Also never assigned here, so a non-explorer-bar style returns null from
-        /// ExpandButtonPadding, and ExpandButtonPaddingHorzTotal would then throw.
-        /// </summary>
-        private Padding expandButtonPaddingZero = null;
+        private Padding expandButtonPaddingZero = new Padding(0, 0, 0, 0);
         private Padding textPaddingNavigationPaneHeader = null;
         private Size expandButtonSize = new Size(12, 12);
         private Size expandButtonSizeZero = new Size(0, 0);
+
+        internal HeaderMetrics(UltraExplorerBar explorerBar)
+        {
+            this.explorerBar = explorerBar;
+        }
 
 
         #region ExpandButtonPadding
@@ -64,6 +61,17 @@ namespace Infragistics.Win.UltraWinExplorerBar
             get { return this.ExpandButtonPadding.Left + this.ExpandButtonPadding.Right; }
         }
         #endregion // ExpandButtonPadding
+
+        #region ExpandButtonSize
+
+        /// <summary>
+        /// Only the explorer bar style shows an expand button, so other styles reserve no room.
+        /// </summary>
+        internal Size ExpandButtonSize
+        {
+            get { return this.explorerBar.IsExplorerBarStyle ? this.expandButtonSize : this.expandButtonSizeZero; }
+        }
+        #endregion // ExpandButtonSize
 
         #region FocusRectPadding
 

@@ -15,7 +15,6 @@ using Infragistics.Win.Layout;
 using Infragistics.Win.IGControls;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
-using Infragistics.Shared.Collections;
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {
@@ -397,9 +396,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 this.ItemDragDropInfo.DropPosition = ItemPosition.Last;
 
                 if (this.ItemDragDropInfo.DragItem.DragOperationType == ItemDragOperation.Move)
-                    displayCursor = Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar.DragCursor;
+                    displayCursor = this.DragCursor;
                 else
-                    displayCursor = Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar.DragPlusCursor;
+                    displayCursor = this.DragPlusCursor;
 
                 ItemUIElementBase itemElementAtPt = null;
 
@@ -460,9 +459,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     }
 
                     if (dragAction == ItemDragOperation.Copy)
-                        displayCursor = Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar.DragPlusCursor;
+                        displayCursor = this.DragPlusCursor;
                     else if (dragAction == ItemDragOperation.Move)
-                        displayCursor = Infragistics.Win.UltraWinExplorerBar.UltraExplorerBar.DragCursor;
+                        displayCursor = this.DragCursor;
 
                 }
                 else // the cursor is not over an itemelement but it might be over a groups elementbackground

@@ -7,11 +7,8 @@ using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
 using Infragistics.Win;
-using Infragistics.Win.UIElementDrawFilters;
 using Infragistics.Win.Layout;
-using Infragistics.Win.VisualStyles;
 using Infragistics.Win.SupportDialogs.NavigationPaneOptionsDialog;
-using Infragistics.Win.SupportDialogs.QuickCustomizeDialog;
 using Infragistics.Win.IGControls;
 
 using EventIds = Infragistics.Win.UltraWinExplorerBar.UltraExplorerBarEventIds;

@@ -25,7 +25,7 @@ using Infragistics.Shared.Serialization;
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {
-	public partial class UltraExplorerBar : Infragistics.Win.UltraWinExplorerBar.UltraControlBase 
+	public partial class UltraExplorerBar : UltraControlBase 
 		, Infragistics.Shared.IUltraLicensedComponent
 		, IImageListProvider
 	    , System.ComponentModel.ISupportInitialize
@@ -1222,7 +1222,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             // Cancel the drag operation when escape is pressed.
             // 
             if ( Keys.Escape == e.KeyData && this.isInDragOperation )
-				( this as Infragistics.Win.UltraWinExplorerBar.ISelectionManager ).OnDragEnd( true );
+				( this as ISelectionManager ).OnDragEnd( true );
 
             // Added support for dragging items with control key held down.
             // 

@@ -174,6 +174,13 @@ namespace Infragistics.Win.UltraWinExplorerBar
             try
             {
                 base.OnMouseUp( e );
+
+                // A left press and release on the same item, within its click area, is a click.
+                UltraExplorerBarItem item = this.lastGroupOrItemToReceiveMouseDown as UltraExplorerBarItem;
+                this.lastGroupOrItemToReceiveMouseDown = null;
+                if ( MouseButtons.Left == e.Button && null != item && item == this.ItemFromPoint( e.X, e.Y ) &&
+                    item.IsPointInClickArea( new System.Drawing.Point( e.X, e.Y ) ) )
+                    item.DoClick( );
             }
             finally
             {
@@ -206,7 +213,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             {
                 // In listbar style a double click on a scroll button raises no ItemDoubleClick.
                 UIElement element = this.UIElement.ElementFromPoint( point );
-                if ( null != element && null != element.GetDescendant( typeof( Infragistics.Win.UltraWinExplorerBar.ScrollButtonUIElement ) ) )    
+                if ( null != element && null != element.GetDescendant( typeof( ScrollButtonUIElement ) ) )    
                     return;
             }
 

@@ -8,6 +8,7 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Shared.Serialization;
 using Infragistics.Shared;
+using PropChangeEventHandler = Infragistics.Shared.SubObjectPropChangeEventHandler;
 
 namespace Infragistics.Win.UltraWinExplorerBar
 {

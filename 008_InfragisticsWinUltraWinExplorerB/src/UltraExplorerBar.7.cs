@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
 using Infragistics.Win;
+using Infragistics.Win.SupportDialogs.NavigationPaneOptionsDialog;
 using Infragistics.Win.UltraWinScrollBar;
 
 namespace Infragistics.Win.UltraWinExplorerBar

@@ -10,7 +10,6 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 
 using Infragistics.Win;
-using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
@@ -41,7 +40,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				{
 					this.scrollBar = new ScrollBarInfo( this, Orientation.Vertical, this.Appearances );
                     
-					this.scrollBar.Scroll += new Infragistics.Win.UltraWinScrollBar.ScrollEventHandler(this.ScrollHandler);
+					this.scrollBar.Scroll += new ScrollEventHandler(this.ScrollHandler);
 					this.scrollBar.ValueChanged += new EventHandler( this.ScrollValueChangedHandler );
 
 					this.scrollBar.SmallChange = 1;
@@ -58,7 +57,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				{
 					// An existing bar is re-enabled here when Scrollbars is Never. This branch
 					// runs only while NeedScrollBar is true.
-					if ( ScrollStyleDefault.Never == this.Scrollbars )
+					if ( ScrollbarStyle.Never == this.Scrollbars )
 						this.scrollBar.Enabled = true;
 				}
 				// The metrics are recomputed only when ResetScrollbarMetrics has flagged them, and

@@ -653,7 +653,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 							drawParams.AppearanceData.BackColor == appearance.BackColor &&
 							drawParams.AppearanceData.BackColor2 == appearance.BackColor2 )
 						{
-							DrawUtility.DrawBackColor( testGroup.ExplorerBar as System.Windows.Forms.Control, drawParams.Graphics, ref drawParams.AppearanceData, groupArea.Rect, drawParams.InvalidRect, testGroup.EnabledResolved, drawParams.AlphaBlendMode );
+							AppearanceData drawAppearance = drawParams.AppearanceData;
+							DrawUtility.DrawBackColor( testGroup.ExplorerBar as System.Windows.Forms.Control, drawParams.Graphics, ref drawAppearance, groupArea.Rect, drawParams.InvalidRect, testGroup.EnabledResolved, drawParams.AlphaBlendMode );
 							return;
 						}
 					}
@@ -697,8 +698,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 						drawParams.AppearanceData.ImageBackgroundOrigin == appearance.ImageBackgroundOrigin &&
 						drawParams.AppearanceData.ImageBackgroundStyle == appearance.ImageBackgroundStyle )
 					{
+						AppearanceData drawAppearance = drawParams.AppearanceData;
 						DrawUtility.DrawImageBackground(drawParams.Graphics,
-							ref drawParams.AppearanceData,
+							ref drawAppearance,
 							drawParams.AlphaBlendMode,
 							drawParams.InvalidRect,
 							groupArea);

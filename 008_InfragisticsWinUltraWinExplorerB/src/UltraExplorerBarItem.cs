@@ -232,6 +232,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		}
 
 		/// <summary>
+		/// Returns true if the <see cref="Checked"/> property differs from its default of False.
+		/// </summary>
+		protected bool ShouldSerializeChecked()
+		{
+			return this.isChecked;
+		}
+
+		/// <summary>
 		/// Sets the <see cref="Checked"/> property to its default value
 		/// which is False.
 		/// </summary>
@@ -2181,8 +2189,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
         internal int GetWidth(int defaultWidth)
 		{
-			UltraExplorerBarMetrics metrics = this.ExplorerBar.Metrics;
-			UltraExplorerBarMetricsItem itemMetrics = metrics.Item;
+			Metrics metrics = this.ExplorerBar.Metrics;
+			ItemMetrics itemMetrics = metrics.Item;
 			Padding imagePadding = itemMetrics.GetImagePadding( this );		
 			
 			switch( this.Group.SettingsResolved.Style )

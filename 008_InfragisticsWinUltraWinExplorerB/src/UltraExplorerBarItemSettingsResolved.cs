@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using Infragistics.Shared;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinExplorerBar

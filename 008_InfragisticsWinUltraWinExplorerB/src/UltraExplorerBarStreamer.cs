@@ -70,6 +70,15 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				
 		#endregion // Member Variables
 			
+		#region Constructor
+
+		internal UltraExplorerBarStreamer( UltraExplorerBar explorerBar )
+		{
+			this.explorerBar = explorerBar;
+		}
+
+		#endregion // Constructor
+
 		#region Methods
 
 		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context) 

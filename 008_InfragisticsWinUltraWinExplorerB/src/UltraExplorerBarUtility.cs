@@ -12,7 +12,6 @@ using System.Security;
 using System.Security.Permissions;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Drawing.Imaging;
-using attrs = Infragistics.Shared.SerializationInfoConstants;
 
 
 

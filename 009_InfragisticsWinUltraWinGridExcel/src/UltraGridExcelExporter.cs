@@ -352,7 +352,7 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
 			{
 			}
 
-			Graphics gr = DrawUtility.GetCachedGraphics( null );
+			Graphics gr = DrawUtility.GetCachedGraphics( (System.Windows.Forms.Control)null );
 
 			try
 			{

@@ -51,13 +51,19 @@ namespace Infragistics.Win.UltraWinGrid.ExcelExport
 
 		public UltraGridBand lastBand; // used to quickly adjust sizes of rows in band/grid
 
+		public UltraGridExporterHelper( UltraGridExcelExporter excelExporter, Worksheet worksheet, int startRow, int startColumn )
+		{
+			this.excelExporter = excelExporter;
+			this.CurrentWorksheet = worksheet;
+			this.gridStartPos = new Point( startColumn, startRow );
+			this.currentPos = this.gridStartPos;
+		}
+
 		#region IUltraGridExporter Members
 
 		public void BeginExport(UltraGridLayout exportLayout, 
 			Infragistics.Win.UltraWinGrid.RowsCollection rows )
 		{
-			// The exporter field is never assigned in this class, so it must be set before the
-			// grid calls these members.
 			excelExporter.BeginExportInternal( this, exportLayout, rows );
 		}
 

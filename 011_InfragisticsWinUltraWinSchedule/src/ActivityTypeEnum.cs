@@ -272,6 +272,7 @@ public enum ActivityTypeEnum
 	[Flags]
 	public enum CalendarInfoCategories
 	{
+		None = 0,
 		/// <summary>
 		/// The General category has changed
 		/// </summary>
@@ -357,7 +358,7 @@ public enum ActivityTypeEnum
 	/// Values count up from Activity at zero in declaration order. Inserting a member shifts every
 	/// member after it, so stored or compared numbers that rely on the order would change.
 	/// </summary>
-	internal enum PropertyIds
+	internal enum ActivityPropertyIds
 	{
 		Activity				= 0,
 		Activities,

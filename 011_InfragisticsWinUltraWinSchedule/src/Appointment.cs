@@ -17,12 +17,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 	using Infragistics.Shared.Serialization;
 	using Infragistics.Win;
-	using Infragistics.Win.UIElementDrawFilters;
-	using Infragistics.Win.CalcEngine;
-	using Infragistics.Win.UltraWinToolTip;
 
-	using Infragistics.Win.Schedule;
-	using Infragistics.Win.UltraWinSchedule.Events;
 
 	using System.Text;
 	using System.Drawing.Design;
@@ -631,7 +626,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if( action == null )
 				{
 					action = new AppointmentAction(owningCalendarInfo, this);
-					action.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					action.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 				return action;
 			}
@@ -640,7 +635,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if( value != this.action )
 				{
 					if ( null != action )
-						action.SubObjectPropChanged	-= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						action.SubObjectPropChanged	-= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 					if ( null != action )
 					{
@@ -662,7 +657,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 					if ( null != action )
 					{
-						action.SubObjectPropChanged	+= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						action.SubObjectPropChanged	+= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 						action.InitCalendarInfo( this.CalendarInfo, this );
 					}
 
@@ -710,7 +705,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if( appearanceHolder == null )
 				{
 					appearanceHolder = new AppearanceHolder();
-					appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				if ( null != CalendarInfo )
@@ -726,7 +721,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( appearanceHolder == null )
 					{
 						appearanceHolder = new AppearanceHolder();
-						appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if ( null != CalendarInfo )
@@ -1397,7 +1392,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.reminder == null )
 				{
 					this.reminder = new Reminder( this );
-					this.reminder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.reminder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 				return this.reminder;
 			}
@@ -1406,7 +1401,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( null == this.reminder || value != this.reminder )
 				{
 					if ( null != this.reminder )
-						this.reminder.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.reminder.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 					if ( null != value && null != value.Owner && value.Owner != this )
 						this.reminder = value.Clone( );
@@ -1415,7 +1410,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 					if ( null != value )
 					{
-						this.reminder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.reminder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 						// This is for serialization. We serialize the reminder objects and to apply them
 						// we need to reinit the objects.
@@ -2055,7 +2050,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( null != owner && propChange.Source == owner )
 			{
 				if ( ( propChange.PropId is SubObjectBase.NotifyId ) &&
-					 ( SubObjectBase.NotifyId.KeyChanged == (SubObjectBase.NotifyId)propChange.PropId ) )
+					 ( SubObjectBase.NotifyId.Key == (SubObjectBase.NotifyId)propChange.PropId ) )
 				{
 					this.ownerKey = owner.Key;
 					this.BoundPropertySet( AppointmentsDataBindingPropertyId.OwnerKeyMember, this.ownerKey, AppointmentPropIds.OwnerKey );
@@ -3711,7 +3706,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( newOwner != this.owner )
 			{
 				if ( null != this.owner )
-					this.owner.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.owner.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 				if ( null == newOwner || newOwner.IsUnassigned )
 				{
@@ -3722,7 +3717,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					this.OwnerKey = newOwner.Key;
 					this.owner = newOwner;
-					this.owner.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.owner.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 			}
 		}
@@ -3810,7 +3805,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.ownersCollectionVersion = 0;
 			if ( null != this.owner )
 			{
-				this.owner.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.owner.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				this.owner = null;
 			}
 

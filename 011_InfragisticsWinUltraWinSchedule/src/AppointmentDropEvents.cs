@@ -774,7 +774,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// The cast assumes every item is an Appointment; since the collection is read-only
 				// and filled only with appointments, this holds.
-				return (Appointment)base.Current;
+				return (Appointment)((System.Collections.IEnumerator)this).Current;
 			}
 		}
 	}

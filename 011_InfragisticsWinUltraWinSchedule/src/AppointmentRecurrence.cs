@@ -1395,8 +1395,8 @@ namespace Infragistics.Win.UltraWinSchedule
 						// Skip weekends if DaysOfWeek is set to RecurrencePatternDaysOfWeek.AllWeekdays
 						if (this.PatternDaysOfWeek == RecurrencePatternDaysOfWeek.AllWeekdays)
 						{
-							if (curOccurrenceDateTime.DayOfWeek == DayOfWeek.Saturday ||
-								curOccurrenceDateTime.DayOfWeek == DayOfWeek.Sunday)
+							if (curOccurrenceDateTime.DayOfWeek == System.DayOfWeek.Saturday ||
+								curOccurrenceDateTime.DayOfWeek == System.DayOfWeek.Sunday)
 							{
 								curOccurrenceDateTime = curOccurrenceDateTime.Add(recurrenceTimeSpan);
 								continue;
@@ -1458,7 +1458,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					recurrenceTimeSpan = new TimeSpan(this.PatternInterval * 7, 0, 0, 0);
 
 					// start back up at beginning of week 
-					while (curOccurrenceDateTime.DayOfWeek != DayOfWeek.Sunday) 
+					while (curOccurrenceDateTime.DayOfWeek != System.DayOfWeek.Sunday) 
 						curOccurrenceDateTime = curOccurrenceDateTime.AddDays(-1); 
 
 					// loop until we've finished calculating the activity in the date range
@@ -2055,7 +2055,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		/// <param name="dayOfWeek">The day of the week to convert</param>
 		/// <returns>The matching RecurrencePatternDaysOfWeek value</returns>
-		internal static RecurrencePatternDaysOfWeek GetRecurrencePatternDaysOfWeekFromDayOfWeek(DayOfWeek dayOfWeek)
+		internal static RecurrencePatternDaysOfWeek GetRecurrencePatternDaysOfWeekFromDayOfWeek(System.DayOfWeek dayOfWeek)
 		{
 			int power = (int)dayOfWeek;
 			int recurrenceDayOfWeek = (int)Math.Pow(2, power);
@@ -2072,27 +2072,27 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		/// <param name="daysOfWeek">The pattern day to convert</param>
 		/// <returns>The matching DayOfWeek, or Sunday when there is no single match</returns>
-		internal static DayOfWeek GetDayOfWeekFromRecurrencePatternDaysOfWeek(RecurrencePatternDaysOfWeek daysOfWeek)
+		internal static System.DayOfWeek GetDayOfWeekFromRecurrencePatternDaysOfWeek(RecurrencePatternDaysOfWeek daysOfWeek)
 		{
 			RecurrencePatternDaysOfWeek dayOfWeek = daysOfWeek;
 			switch (dayOfWeek)
 			{
 				case RecurrencePatternDaysOfWeek.Sunday:
-					return DayOfWeek.Sunday;
+					return System.DayOfWeek.Sunday;
 				case RecurrencePatternDaysOfWeek.Monday:
-					return DayOfWeek.Monday;
+					return System.DayOfWeek.Monday;
 				case RecurrencePatternDaysOfWeek.Tuesday:
-					return DayOfWeek.Tuesday;
+					return System.DayOfWeek.Tuesday;
 				case RecurrencePatternDaysOfWeek.Wednesday:
-					return DayOfWeek.Wednesday;
+					return System.DayOfWeek.Wednesday;
 				case RecurrencePatternDaysOfWeek.Thursday:
-					return DayOfWeek.Thursday;
+					return System.DayOfWeek.Thursday;
 				case RecurrencePatternDaysOfWeek.Friday:
-					return DayOfWeek.Friday;
+					return System.DayOfWeek.Friday;
 				case RecurrencePatternDaysOfWeek.Saturday:
-					return DayOfWeek.Saturday;
+					return System.DayOfWeek.Saturday;
 				default:
-					return DayOfWeek.Sunday;
+					return System.DayOfWeek.Sunday;
 			}
 		}
 		#endregion GetDayOfWeekFromRecurrencePatternDaysOfWeek
@@ -2231,7 +2231,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					daysOfWeek != RecurrencePatternDaysOfWeek.AllWeekdays &&
 					daysOfWeek != RecurrencePatternDaysOfWeek.AllWeekendDays)
 				{
-					DayOfWeek dayOfWeek = AppointmentRecurrence.GetDayOfWeekFromRecurrencePatternDaysOfWeek(daysOfWeek);
+					System.DayOfWeek dayOfWeek = AppointmentRecurrence.GetDayOfWeekFromRecurrencePatternDaysOfWeek(daysOfWeek);
 
 					// Loop from the beginning of the month
 					for (int i = 1; i < maxDaysInMonth; i++)
@@ -2281,11 +2281,11 @@ namespace Infragistics.Win.UltraWinSchedule
 								bool skip = false;
 								if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekdays )
 								{
-									if (curDate.DayOfWeek == DayOfWeek.Saturday || curDate.DayOfWeek == DayOfWeek.Sunday)
+									if (curDate.DayOfWeek == System.DayOfWeek.Saturday || curDate.DayOfWeek == System.DayOfWeek.Sunday)
 										skip = true;
 								}
 
-								if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekendDays && curDate.DayOfWeek != (DayOfWeek.Saturday) && curDate.DayOfWeek != (DayOfWeek.Sunday))
+								if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekendDays && curDate.DayOfWeek != (System.DayOfWeek.Saturday) && curDate.DayOfWeek != (System.DayOfWeek.Sunday))
 									skip = true;
 
 								if (!skip)
@@ -2313,10 +2313,10 @@ namespace Infragistics.Win.UltraWinSchedule
 					{
 						curDate = new DateTime(initialDate.Year, initialDate.Month, i);
 
-						if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekendDays && (curDate.DayOfWeek == DayOfWeek.Saturday || curDate.DayOfWeek == DayOfWeek.Sunday))
+						if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekendDays && (curDate.DayOfWeek == System.DayOfWeek.Saturday || curDate.DayOfWeek == System.DayOfWeek.Sunday))
 							return curDate;
 
-						if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekdays && curDate.DayOfWeek != DayOfWeek.Saturday && curDate.DayOfWeek != DayOfWeek.Sunday)
+						if (daysOfWeek == RecurrencePatternDaysOfWeek.AllWeekdays && curDate.DayOfWeek != System.DayOfWeek.Saturday && curDate.DayOfWeek != System.DayOfWeek.Sunday)
 							return curDate;
 					}
 				}
@@ -2325,7 +2325,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					for (int i = maxDaysInMonth; i >= 1; i--)
 					{
 						curDate = new DateTime(initialDate.Year, initialDate.Month, i);
-						DayOfWeek dayOfWeek = AppointmentRecurrence.GetDayOfWeekFromRecurrencePatternDaysOfWeek(daysOfWeek);
+						System.DayOfWeek dayOfWeek = AppointmentRecurrence.GetDayOfWeekFromRecurrencePatternDaysOfWeek(daysOfWeek);
 
 						if (curDate.DayOfWeek == dayOfWeek)
 							return curDate;

@@ -403,7 +403,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
             // Hooks property changes, so edits to dates or recurrence later move the appointment
             // between the side lists and invalidate the sort.
-            appointment.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(SubObjectPropChangeHandler);
+            appointment.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
             int i = this.InternalAdd(appointment);
 
             appointment.OriginalIndex = this.internalCounter;
@@ -551,7 +551,7 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 Appointment appointment = this[i];
 
-                appointment.SubObjectPropChanged -= new Infragistics.Shared.PropChangeEventHandler(SubObjectPropChangeHandler);
+                appointment.SubObjectPropChanged -= new Infragistics.Shared.SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
                 appointment.Dispose();
 
                 if (removeFromDataSource
@@ -1605,7 +1605,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (!appointment.Disposed && appointment.Selected)
 					appointment.Selected = false;
 
-				appointment.SubObjectPropChanged -= new Infragistics.Shared.PropChangeEventHandler(SubObjectPropChangeHandler);
+				appointment.SubObjectPropChanged -= new Infragistics.Shared.SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
 				// The appointment is taken off the main list before disposal. Side lists are
 				// updated after disposal, using IsRecurringAppointmentRoot and IsMultiDay as they
 				// read then.
@@ -1656,35 +1656,5 @@ namespace Infragistics.Win.UltraWinSchedule
         #endregion // RemoveHelper
 	}
 
-	#region AppointmentEnumerator
-
-	/// <summary>
-	/// Strongly-typed enumerator of AppointmentCollection items.
-	/// </summary>
-	public class AppointmentEnumerator : CollectionEnumeratorBase
-	{
-		/// <summary>
-		/// Constructor
-		/// </summary>
-		/// <param name="collection">The collection to enumerate.</param>
-		public AppointmentEnumerator(AppointmentsCollection collection) : base(collection) {}
-
-
-		#region Current
-
-		/// <summary>
-		/// Gets the current element in the collection.
-		/// </summary>
-		/// <remarks>
-		/// Current is undefined under any of the following conditions:
-		/// The enumerator is positioned before the first element in the collection or after the last element.
-		/// </remarks>
-		new public Appointment Current { get { return (Appointment)base.Current; } }
-
-		#endregion //Current
-
-	} // Enumerator
-
-	#endregion // AppointmentEnumerator
 
 }

@@ -3,7 +3,6 @@ using System.Reflection;
 // Set up the assembly info
 [assembly: System.Reflection.AssemblyCompanyAttribute("Infragistics Inc.")]
 [assembly: System.Reflection.AssemblyVersionAttribute( Infragistics.Shared.AssemblyVersion.CVersionNumber )]
-[assembly: System.Reflection.AssemblyKeyFileAttribute("UWinSchedule.snk")]
 [assembly: System.Reflection.AssemblyDelaySignAttribute(false)]
 [assembly: System.Security.SecurityTransparent()]
 

@@ -140,17 +140,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					// A new After event id must be added to this list, or the AfterEvents group
 					// will not switch it.
-					afterEventIndexes  = new int[]{
-													  (int)CalendarComboEventIds.AfterActiveMonthChange,
-													  (int)CalendarComboEventIds.AfterActiveDateChange,
-													  (int)CalendarComboEventIds.AfterExitEditMode,
-													  (int)CalendarComboEventIds.AfterDropDown,
+					afterEventIndexes  = new int[]{ (int)CalendarComboEventIds.AfterDropDown,
 													  (int)CalendarComboEventIds.AfterSpin,
-													  (int)CalendarComboEventIds.AfterEnterEditMode,
 													  (int)CalendarComboEventIds.AfterCloseUp,
-													  (int)CalendarComboEventIds.AfterCalendarComboPerformAction,
-                                                      (int)CalendarComboEventIds.AfterCellListSelect
-												  };
+													  (int)CalendarComboEventIds.AfterMonthScroll,
+													  (int)CalendarComboEventIds.AfterDisplayMonthPopup,
+													  (int)CalendarComboEventIds.AfterPerformAction };
 				}
 
 				return afterEventIndexes;
@@ -166,16 +161,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				if ( beforeEventIndexes == null )
 				{
-					// DateValidationError is grouped with the Before events, so disabling
+					// ValidationError is grouped with the Before events, so disabling
 					// BeforeEvents silences it as well.
-					beforeEventIndexes = new int[]{
-													  (int)CalendarComboEventIds.BeforeActiveMonthChange,
-													  (int)CalendarComboEventIds.BeforeExitEditMode,
-													  (int)CalendarComboEventIds.DateValidationError,
-													  (int)CalendarComboEventIds.BeforeSpin,
-													  (int)CalendarComboEventIds.BeforeEnterEditMode,
-													  (int)CalendarComboEventIds.BeforeCalendarComboPerformAction
-												  };
+					beforeEventIndexes = new int[]{ (int)CalendarComboEventIds.BeforeSpin,
+													  (int)CalendarComboEventIds.ValidationError,
+													  (int)CalendarComboEventIds.BeforeDropDown,
+													  (int)CalendarComboEventIds.BeforeMonthScroll,
+													  (int)CalendarComboEventIds.BeforeDisplayDayToolTip,
+													  (int)CalendarComboEventIds.BeforeDisplayMonthPopup,
+													  (int)CalendarComboEventIds.BeforePerformAction };
 				}
 
 				return beforeEventIndexes;

@@ -175,7 +175,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					// Built lazily once and shared by all instances. ValidateAppointmentData is
 					// grouped with the After events.
-					afterEventIndexes = new int[]{	(int)CalendarInfoEventIds.AfterActiveDayChanged,
+					afterEventIndexes = new int[]{ (int)CalendarInfoEventIds.AfterActiveDayChanged,
 														  (int)CalendarInfoEventIds.AfterAppointmentAdded,
 														  (int)CalendarInfoEventIds.AfterAppointmentRemoved,
 														  (int)CalendarInfoEventIds.AfterSelectedAppointmentsChange,
@@ -186,11 +186,11 @@ namespace Infragistics.Win.UltraWinSchedule
 														  (int)CalendarInfoEventIds.AfterHolidayAdded,
 														  (int)CalendarInfoEventIds.AfterHolidayRemoved,
 														  (int)CalendarInfoEventIds.AfterSelectedHolidaysChange,
-														  (int)CalendarInfoEventIds.AfterOwnerAdded,
-														  (int)CalendarInfoEventIds.AfterOwnerRemoved,
-														  (int)CalendarInfoEventIds.AfterAppointmentsDeleted,
-														  (int)CalendarInfoEventIds.ValidateAppointmentData,
-														  (int)CalendarInfoEventIds.AfterAppointmentResized };
+														  (int)CalendarInfoEventIds.AfterCloseAppointmentDialog,
+														  (int)CalendarInfoEventIds.AfterCloseReminderDialog,
+														  (int)CalendarInfoEventIds.AfterInvokeAppointmentAction,
+														  (int)CalendarInfoEventIds.AfterCloseAppointmentRecurrenceDialog,
+														  (int)CalendarInfoEventIds.AfterRecurringAppointmentDeleted };
 				}
 
 				return afterEventIndexes;
@@ -211,7 +211,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					// DisplayAppointmentDialog and ValidatingAppointmentData are grouped with the
 					// Before events, since they run ahead of a change.
-					beforeEventIndexes = new int[]{ (int)CalendarInfoEventIds.BeforeActiveDayChanged,  
+					beforeEventIndexes = new int[]{ (int)CalendarInfoEventIds.BeforeActiveDayChanged,
 														   (int)CalendarInfoEventIds.BeforeAppointmentAdded,
 														   (int)CalendarInfoEventIds.BeforeAppointmentRemoved,
 														   (int)CalendarInfoEventIds.BeforeSelectedAppointmentsChange,
@@ -222,12 +222,11 @@ namespace Infragistics.Win.UltraWinSchedule
 														   (int)CalendarInfoEventIds.BeforeHolidayAdded,
 														   (int)CalendarInfoEventIds.BeforeHolidayRemoved,
 														   (int)CalendarInfoEventIds.BeforeSelectedHolidaysChange,
-														   (int)CalendarInfoEventIds.BeforeOwnerAdded,
-														   (int)CalendarInfoEventIds.BeforeOwnerRemoved,
-														   (int)CalendarInfoEventIds.BeforeAppointmentsDeleted,
-														   (int)CalendarInfoEventIds.DisplayAppointmentDialog,
-														   (int)CalendarInfoEventIds.ValidatingAppointmentData,
-														   (int)CalendarInfoEventIds.BeforeAppointmentResized }; 
+														   (int)CalendarInfoEventIds.BeforeDisplayAppointmentDialog,
+														   (int)CalendarInfoEventIds.BeforeDisplayReminderDialog,
+														   (int)CalendarInfoEventIds.BeforeInvokeAppointmentAction,
+														   (int)CalendarInfoEventIds.BeforeDisplayAppointmentRecurrenceDialog,
+														   (int)CalendarInfoEventIds.BeforeRecurringAppointmentDeleted }; 
 				}
 
 				return beforeEventIndexes;

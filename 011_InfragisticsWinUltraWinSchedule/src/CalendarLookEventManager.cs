@@ -143,7 +143,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     // either group affects it.
                     int[] list = 
 	                {
-                        (int)CalendarLookEventIds.LookChanged,
+                        (int)CalendarLookEventIds.CalendarLookChanged,
 	                };
 
                     CalendarLookEventManager.afterEventIndexes = list;
@@ -163,7 +163,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 {
                     int[] list = 
 	                {
-                        (int)CalendarLookEventIds.LookChanged,
+                        (int)CalendarLookEventIds.CalendarLookChanged,
 	                };
 
                     CalendarLookEventManager.beforeEventIndexes = list;
@@ -192,7 +192,7 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             // LookChanged is always allowed to fire, whatever its enabled flag or in-progress
             // count; every other event depends only on its enabled flag.
-            if (CalendarLookEventIds.LookChanged == eventid)
+            if (CalendarLookEventIds.CalendarLookChanged == eventid)
             {
                 return true;
             }

@@ -125,7 +125,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				DateValidationError validationError = DateValidationError.UnableToParseValue;
 
 				// If the user tries to assign an invalid value throw an exception
-				if ( !owningControl.IsDateValid(value, false, out validationError) )
+				if ( !owningControl.IsDateValid(value, false, ref validationError) )
 				{
 					string errorString = SR.GetString("LER_Exception_371", validationError.ToString() );
 					throw new ArgumentException(errorString);

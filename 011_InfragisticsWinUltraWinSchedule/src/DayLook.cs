@@ -277,7 +277,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// The holder is created lazily and hooked to the sub-object handler, so later
 					// changes to the appearance reach OnSubObjectPropChanged.
 					this.appearance = new AppearanceHolder( );
-					this.appearance.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// If the look is being used in an an ultravaluelist that is in the list of
@@ -301,7 +301,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( null == this.appearance )
 					{
 						this.appearance = new AppearanceHolder( );
-						this.appearance.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					// If the look is being used in an an ultravaluelist that is in the list of
@@ -338,7 +338,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( null == this.headerAppearance )
 				{
 					this.headerAppearance = new AppearanceHolder( );
-					this.headerAppearance.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.headerAppearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// If the look is being used in an an ultravaluelist that is in the list of
@@ -360,7 +360,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( null == this.headerAppearance )
 					{
 						this.headerAppearance = new AppearanceHolder( );
-						this.headerAppearance.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.headerAppearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					// If the look is being used in an an ultravaluelist that is in the list of

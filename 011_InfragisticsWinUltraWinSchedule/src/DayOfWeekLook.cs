@@ -190,7 +190,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// The holder is created lazily on first read, so just reading the property
 					// allocates a holder but does not by itself make HasAppearance true.
 					this.appearance = new AppearanceHolder();
-					this.appearance.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// The collection is reassigned on every get, so the holder follows the current
@@ -211,7 +211,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( this.appearance == null )
 					{
 						this.appearance = new AppearanceHolder();
-						this.appearance.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if ( this.CalendarLook != null )    

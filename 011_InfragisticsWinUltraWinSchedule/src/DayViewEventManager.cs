@@ -133,13 +133,15 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				if ( afterEventIndexes == null )
 				{
-					afterEventIndexes = new int[] { (int)DayViewEventIds.AfterAppointmentChange,
-												(int)DayViewEventIds.AfterAppointmentDataError,
-												(int)DayViewEventIds.AfterAppointmentAdd,
-												(int)DayViewEventIds.AfterAppointmentsMoved,
-												(int)DayViewEventIds.AfterTimeSlotInsert,
-												(int)DayViewEventIds.AfterTimeSlotRemove,
-												(int)DayViewEventIds.AfterTimeSlotReset };
+					afterEventIndexes = new int[] { (int)DayViewEventIds.AfterAppointmentsMoved,
+												(int)DayViewEventIds.AfterAppointmentEdited,
+												(int)DayViewEventIds.AfterDisplayPopupMenu,
+												(int)DayViewEventIds.AfterAppointmentResized,
+												(int)DayViewEventIds.AfterTimeSlotSelectionChanged,
+												(int)DayViewEventIds.AfterAppointmentsDeleted,
+												(int)DayViewEventIds.AfterScroll,
+												(int)DayViewEventIds.AfterActiveOwnerChanged,
+												(int)DayViewEventIds.AfterPerformAction };
 				}
 				
 				return afterEventIndexes;
@@ -155,16 +157,16 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				if ( beforeEventIndexes == null )
 				{
-					// The before group has BeforeAppointmentLayoutChanged, which has no matching
-					// entry in the after group, so the two groups differ in size.
-					beforeEventIndexes = new int[] { (int)DayViewEventIds.BeforeAppointmentChange,
-												(int)DayViewEventIds.BeforeAppointmentDataError,
-												(int)DayViewEventIds.BeforeAppointmentAdd,
-												(int)DayViewEventIds.BeforeAppointmentsMoved,
-												(int)DayViewEventIds.BeforeAppointmentLayoutChanged,
-												(int)DayViewEventIds.BeforeTimeSlotInsert,
-												(int)DayViewEventIds.BeforeTimeSlotRemove,
-												(int)DayViewEventIds.BeforeTimeSlotReset };
+					beforeEventIndexes = new int[] { (int)DayViewEventIds.BeforeAppointmentsMoved,
+												(int)DayViewEventIds.BeforeAppointmentEdited,
+												(int)DayViewEventIds.BeforeDisplayPopupMenu,
+												(int)DayViewEventIds.BeforeAppointmentResized,
+												(int)DayViewEventIds.BeforeTimeSlotSelectionChanged,
+												(int)DayViewEventIds.BeforeAppointmentToolTipDisplayed,
+												(int)DayViewEventIds.BeforeAppointmentsDeleted,
+												(int)DayViewEventIds.BeforeScroll,
+												(int)DayViewEventIds.BeforeActiveOwnerChanged,
+												(int)DayViewEventIds.BeforePerformAction };
 				}
 				return beforeEventIndexes;
 			}

@@ -167,7 +167,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// The appearance holder comes back without its change handler, so it is attached again
 			// here; otherwise appearance edits would not be reported.
 			if ( this.appearanceHolder != null )
-				this.appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(SubObjectPropChangeHandler);
+				this.appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
 		}
 
 		#endregion
@@ -212,7 +212,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.appearanceHolder == null )
 				{
 					this.appearanceHolder = new AppearanceHolder();
-					this.appearanceHolder.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.appearanceHolder.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				if ( this.CalendarInfo != null )
@@ -233,7 +233,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( this.appearanceHolder == null )
 					{
 						this.appearanceHolder = new AppearanceHolder();
-						this.appearanceHolder.SubObjectPropChanged +=new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.appearanceHolder.SubObjectPropChanged +=new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 
 					if ( this.CalendarInfo != null )

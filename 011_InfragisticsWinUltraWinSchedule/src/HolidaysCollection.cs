@@ -300,7 +300,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
 		internal int AddHolidayHelper( Holiday Holiday )
 		{
-			Holiday.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+			Holiday.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 			int returnValue = base.InternalAdd( Holiday );
 			// The number is taken after InternalAdd; it stops at int.MaxValue, after which every
 			// later holiday shares that value and ties among them are left to the sort.
@@ -327,7 +327,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// After remove events are raised here.
 			for ( int n = 0; n < this.Count; n++ )
 			{
-				this[n].SubObjectPropChanged -= new PropChangeEventHandler(SubObjectPropChangeHandler);
+				this[n].SubObjectPropChanged -= new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
 				this[n].Dispose();
 			}
 
@@ -380,7 +380,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( !value.Disposed && value.Selected )
 				value.Selected = false;
 
-			value.SubObjectPropChanged -= new PropChangeEventHandler(SubObjectPropChangeHandler);
+			value.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
 			// The handler is detached first so that disposing the holiday does not send change
 			// notices back into this collection.
 			base.InternalRemove( value );

@@ -289,7 +289,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 return true;
 
             // Owner filtering only applies when the event wraps an Appointment.
-            return appt.IsAssociatedWithOwners(o);
+            return appt.IsAssociatedWithOwner(o);
         }
 		#endregion //IsAllDayEventInColumn
 

@@ -133,7 +133,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.days[day - 1] = new Day(this.owningCalendarInfo, this, day);
 
 					// Hook up prop change notifications from the new Day
-					this.days[day - 1].SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);		
+					this.days[day - 1].SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);		
 				}
 			}
 
@@ -399,7 +399,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.days[i].InitCalendarInfo(owningCalendarInfo, this);
 
 					// Hook up prop change notifications from the Day
-					this.days[i].SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);		
+					this.days[i].SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);		
 				}
 			}
 		}

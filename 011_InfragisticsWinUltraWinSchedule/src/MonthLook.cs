@@ -270,7 +270,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (this.appearance == null)
 				{
 					this.appearance = new AppearanceHolder();
-					this.appearance.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				// The Collection is reassigned on every access because the owner may have been
@@ -291,7 +291,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if (this.appearance == null)
 					{
 						this.appearance = new AppearanceHolder();
-						this.appearance.SubObjectPropChanged	+= new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.appearance.SubObjectPropChanged	+= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 
 					if (this.CalendarLook != null)
@@ -318,7 +318,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (this.dayAppearance == null)
 				{
 					this.dayAppearance = new AppearanceHolder();
-					this.dayAppearance.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.dayAppearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				if (this.CalendarLook != null)
@@ -335,7 +335,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if (this.dayAppearance == null)
 					{
 						this.dayAppearance = new AppearanceHolder();
-						this.dayAppearance.SubObjectPropChanged	+= new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.dayAppearance.SubObjectPropChanged	+= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 
 					if (this.CalendarLook != null)
@@ -362,7 +362,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (this.headerAppearance == null)
 				{
 					this.headerAppearance = new AppearanceHolder();
-					this.headerAppearance.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.headerAppearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				if (this.CalendarLook != null)
@@ -379,7 +379,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					if (this.headerAppearance == null)
 					{
 						this.headerAppearance = new AppearanceHolder();
-						this.headerAppearance.SubObjectPropChanged	+= new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.headerAppearance.SubObjectPropChanged	+= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 					
 					if (this.CalendarLook != null)
@@ -587,7 +587,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (this.daysOfMonth == null)
 				{
 					this.daysOfMonth = new DaysOfMonthLookCollection(this.CalendarLook);
-					this.daysOfMonth.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.daysOfMonth.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
 				}
 				return this.daysOfMonth;

@@ -151,10 +151,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
                 if ( afterEventIndexes == null)
                     afterEventIndexes = new int[] { (int)MonthViewMultiEventIds.AfterDisplayMonthPopup,
-                        (int)MonthViewMultiEventIds.AfterCalendarScroll,
-                        (int)MonthViewMultiEventIds.InitializeAppointment,
-                        (int)MonthViewMultiEventIds.AfterReminderCheck,
-                        (int)MonthViewMultiEventIds.AfterActivityChanged};
+                        (int)MonthViewMultiEventIds.AfterMonthScroll,
+                        (int)MonthViewMultiEventIds.AfterDisplayContextMenu,
+                        (int)MonthViewMultiEventIds.AfterPerformAction };
 
 				return afterEventIndexes;
 			}
@@ -176,12 +175,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			get
 			{
                 if (beforeEventIndexes == null)
-                    beforeEventIndexes = new int[] { 
-				   (int)MonthViewMultiEventIds.BeforeDisplayDayToolTip,
-                   (int)MonthViewMultiEventIds.BeforeActivityChanged,
-                   (int)MonthViewMultiEventIds.BeforeCalendarScroll,
-                   (int)MonthViewMultiEventIds.BeforeDisplayMonthPopup,
-                   (int)MonthViewMultiEventIds.BeforeMonthViewMultiPerformAction};
+                    beforeEventIndexes = new int[] { (int)MonthViewMultiEventIds.BeforeDisplayDayToolTip,
+				   (int)MonthViewMultiEventIds.BeforeDisplayMonthPopup,
+				   (int)MonthViewMultiEventIds.BeforeMonthScroll,
+				   (int)MonthViewMultiEventIds.BeforeDisplayContextMenu,
+				   (int)MonthViewMultiEventIds.BeforePerformAction };
 
 				return beforeEventIndexes;
 			}

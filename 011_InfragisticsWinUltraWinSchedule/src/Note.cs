@@ -262,7 +262,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Event subscriptions are not restored by deserialization, so the appearance holder
 			// has to be hooked up again here.
 			if ( null != appearanceHolder )
-				appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 		}
 
 		internal void InitCalendarInfo( UltraCalendarInfo calendarInfo )
@@ -290,10 +290,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( null != owner && propChange.Source == owner )
 			{
 				if ( propChange.PropId is SubObjectBase.NotifyId && 
-					SubObjectBase.NotifyId.Dirty == (SubObjectBase.NotifyId)propChange.PropId )
+					SubObjectBase.NotifyId.Key == (SubObjectBase.NotifyId)propChange.PropId )
 				{
-					// A Dirty notice from the owner may mean its key changed, so the copy is taken
-					// again to keep the saved key matching the owner.
+					// The owner's key changed: the copy is taken again to keep the saved key
+					// matching the owner.
 					ownerKey = owner.Key;
 				} 
 				return;
@@ -328,7 +328,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					appearanceHolder = new AppearanceHolder( );
 					
-					appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}				
 
 				// If the owning calendar info is set then set the collection.
@@ -350,7 +350,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					{
 						appearanceHolder = new AppearanceHolder( );
 					
-						appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					// If the owning calendar info is set then set the collection.
@@ -780,7 +780,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( null != this.appearanceHolder )
 			{
 				note.appearanceHolder = this.appearanceHolder.Clone( );
-				note.appearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( note.SubObjectPropChangeHandler );
+				note.appearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( note.SubObjectPropChangeHandler );
 			}
 
 			note.locked  = this.Locked;

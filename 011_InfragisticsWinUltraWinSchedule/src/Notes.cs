@@ -605,7 +605,7 @@ namespace Infragistics.Win.UltraWinSchedule
         /// </summary>
         public Note Current
 		{
-			get { return (Note)base.Current; }
+			get { return (Note)((System.Collections.IEnumerator)this).Current; }
 		}
 		#endregion //Current
 	}

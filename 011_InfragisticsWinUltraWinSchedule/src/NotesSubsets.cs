@@ -375,7 +375,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <seealso cref="NotesSubsetEnumerator"/>
 		public Note Current
 		{
-			get { return (Note)base.Current; }
+			get { return (Note)((System.Collections.IEnumerator)this).Current; }
 		}
 		#endregion //Current
 	

@@ -88,7 +88,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			get
 			{
 				// Make sure we are themed...
-				if (XPThemes.IsAppThemed && Infragistics.Shared.XPThemes.AppControlsThemeThemed &&
+				if (XPThemes.IsAppThemed && XPThemes.AppControlsThemeThemed &&
 					 XPThemes.CurrentThemeName != null && XPThemes.CurrentThemeName.Length > 0)
 				{
 					// Theme Name

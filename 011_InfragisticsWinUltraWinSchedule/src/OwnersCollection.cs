@@ -279,7 +279,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					
 					this.unassignedOwner.Name = Infragistics.Shared.SR.GetString( "UnassignedOwner_DefaultName" );
 					this.unassignedOwner.InitCalendarInfo( this.calendarInfo );
-					this.unassignedOwner.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.unassignedOwner.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				return this.unassignedOwner;
@@ -431,7 +431,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (!owner.IsUnassigned)
 				{
 					this.InternalRemove( owner );
-					owner.SubObjectPropChanged -= new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					owner.SubObjectPropChanged -= new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 					if ( removeFromDataSource )
 					{
@@ -588,7 +588,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 
 			base.InternalRemove( owner );
-			owner.SubObjectPropChanged -= new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+			owner.SubObjectPropChanged -= new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 			this.BumpVersion();
 		}
@@ -639,7 +639,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// assigned to the collection.
 			//
 			if (owner != this.unassignedOwner)
-				owner.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+				owner.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
 			owner.InitCalendarInfo(this.calendarInfo);
 

@@ -651,7 +651,6 @@ namespace Infragistics.Win.UltraWinSchedule
 					if (this.SelectedDaysCount <= 1)
 						return false;
 					break;
-				case SelectType.Default:
 				case SelectType.Extended:
 				case SelectType.ExtendedAutoDrag:
 				default:

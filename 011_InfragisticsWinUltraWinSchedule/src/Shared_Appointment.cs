@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.Design;
-using Infragistics.Win.UltraWinMaskedEdit;
 using System.Globalization;
 using System.Windows.Forms.Design;
 
@@ -186,31 +185,31 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// days of the week Sunday.
 		/// </summary>
-		Sunday = (int)DayOfWeek.Sunday,
+		Sunday = (int)System.DayOfWeek.Sunday,
 		/// <summary>
 		/// days of the week Monday.
 		/// </summary>
-		Monday = (int)DayOfWeek.Monday,
+		Monday = (int)System.DayOfWeek.Monday,
 		/// <summary>
 		/// days of the week Tuesday.
 		/// </summary>
-		Tuesday = (int)DayOfWeek.Tuesday,
+		Tuesday = (int)System.DayOfWeek.Tuesday,
 		/// <summary>
 		/// days of the week Wednesday.
 		/// </summary>
-		Wednesday = (int)DayOfWeek.Wednesday,
+		Wednesday = (int)System.DayOfWeek.Wednesday,
 		/// <summary>
 		/// days of the week Thursday.
 		/// </summary>
-		Thursday = (int)DayOfWeek.Thursday,
+		Thursday = (int)System.DayOfWeek.Thursday,
 		/// <summary>
 		/// days of the week Friday.
 		/// </summary>
-		Friday = (int)DayOfWeek.Friday,
+		Friday = (int)System.DayOfWeek.Friday,
 		/// <summary>
 		/// days of the week Saturday.
 		/// </summary>
-		Saturday = (int)DayOfWeek.Saturday
+		Saturday = (int)System.DayOfWeek.Saturday
 	}
 	#endregion DayOfWeekEnum
     

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win;
 using Infragistics.Shared;
-using Infragistics.Win.UltraWinEditors;
 
 namespace Infragistics.Win.UltraWinSchedule
 {

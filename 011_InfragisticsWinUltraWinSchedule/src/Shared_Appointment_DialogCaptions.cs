@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.Design;
-using Infragistics.Win.UltraWinMaskedEdit;
 using System.Windows.Forms.Design;
 using Infragistics.Shared;
 

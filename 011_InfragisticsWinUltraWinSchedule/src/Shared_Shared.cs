@@ -360,6 +360,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	[Flags]
 	public enum CalendarLookCategories
 	{
+		None = 0,
 		/// <summary>
 		/// Each single category is one bit, so categories can be combined and tested with bitwise
 		/// AND.

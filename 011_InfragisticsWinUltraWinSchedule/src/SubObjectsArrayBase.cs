@@ -226,7 +226,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				// Subscribing here forwards the new item's changes to the array; items placed by
 				// Add or by deserialization are wired up in InitCalendarInfo or InitCalendarLook
 				// instead.
-				item.SubObjectPropChanged	+= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				item.SubObjectPropChanged	+= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 			}
 			
 			return item;
@@ -660,7 +660,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.InitializeSubObject( item, calendarInfo );
 					// Every existing item is subscribed again each time this runs, so calling it
 					// twice for one item adds a second handler.
-					item.SubObjectPropChanged += new PropChangeEventHandler(SubObjectPropChangeHandler);
+					item.SubObjectPropChanged += new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
 				}
 			}
 		}
@@ -910,7 +910,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( item != null )
 				{
 					this.InitializeSubObject( item, calendarLook );
-					item.SubObjectPropChanged += new PropChangeEventHandler(SubObjectPropChangeHandler);
+					item.SubObjectPropChanged += new SubObjectPropChangeEventHandler(SubObjectPropChangeHandler);
 				}
 			}
 		}

@@ -354,7 +354,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// only when more than one owner is visible. In every other case all columns
 					// with a matching date count, and holidays always do.
 					if ( allDayEvent.EventReference is Appointment 
-						&& GroupingStyle.None != dayView.GroupingStyle 
+						&& DayViewGroupingStyle.NoGrouping != dayView.GroupingStyle 
 						&& dayView.CalendarInfo.VisibleOwners.Count > 1 )
 					{
 						owner = ((Appointment)allDayEvent.EventReference).Owner;
@@ -396,7 +396,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						bool differentOwner = false;
 
 						if ( allDayEvent.EventReference is Appointment 
-							&& GroupingStyle.None != dayView.GroupingStyle 
+							&& DayViewGroupingStyle.NoGrouping != dayView.GroupingStyle 
 							&& dayView.CalendarInfo.VisibleOwners.Count > 1 )
 						{
 							Owner owner = dayView.GetOwnerAtLogicalColumn( i );
@@ -902,6 +902,26 @@ namespace Infragistics.Win.UltraWinSchedule
     internal class AppointmentDragData
     {
         private UltraDayView dayView;
+
+        // Starts a drag of the selected appointments, led by primaryAppointment, from the time range
+        // from-to of owner; each selected appointment's position is saved so the drag can be undone.
+        internal AppointmentDragData(UltraDayView dayView, Appointment primaryAppointment, DateTime from, DateTime to, Owner owner)
+        {
+            this.dayView = dayView;
+            this.PrimaryAppointment = primaryAppointment;
+            this.OriginStartDateTime = from;
+            this.OriginEndDateTime = to;
+            this.OriginOwner = owner;
+            this.DuplicatedAppointments = new ArrayList();
+            this.HoldAppointmentInfo = new ArrayList();
+
+            foreach (Appointment appt in dayView.CalendarInfo.SelectedAppointments)
+            {
+                TimeSpan offset = primaryAppointment != null ? appt.StartDateTime - primaryAppointment.StartDateTime : TimeSpan.Zero;
+                this.HoldAppointmentInfo.Add(new AppointmentInfo(appt, appt.StartDateTime, appt.EndDateTime, appt.AllDayEvent,
+                    dayView.DisplayAppointmentInAllDayEventArea(appt), offset, appt.Owner));
+            }
+        }
 
         /// <summary>
         /// The selected appointment. This is the appointment that user wants to move.

@@ -14,6 +14,7 @@ namespace Infragistics.Win.UltraWinSchedule
     using System.Security.Permissions;
 	using Infragistics.Win.UltraWinSchedule.CalendarCombo;
 	using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
+	using KeyActionMappings = Infragistics.Win.UltraWinSchedule.CalendarCombo.KeyActionMappings;
 
 	#region UltraCalendarCombo Class
 

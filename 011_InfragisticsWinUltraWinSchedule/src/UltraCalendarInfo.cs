@@ -1590,7 +1590,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					{
 						RecurrenceEditTypeDialog dlg = new RecurrenceEditTypeDialog( appointment, RecurrenceEditTypeDialogType.Open );
 						dlg.ShowDialog( );
-						if ( dlg.Result == RecurrenceEditTypeDialogResult.None )
+						if ( dlg.Result == RecurrenceEditTypeDialogResult.Cancel )
 							return;
 
 						eventArg.RecurrenceEditType = (RecurrenceEditType)dlg.Result;
@@ -3266,6 +3266,62 @@ namespace Infragistics.Win.UltraWinSchedule
 			DateTime returnDate = this.GetFirstWeekOfYearDate(year).AddDays( 7 * ( week - 1 ) );
 
 			return returnDate;
+		}
+
+		/// <summary>
+		/// Returns true unless the date lies outside MinDate..MaxDate, or the date's day, week, month or
+		/// year, or its day of the week, month or year, is explicitly disabled.
+		/// </summary>
+		internal bool IsDateEnabled( DateTime date )
+		{
+			date = date.Date;
+			if ( date < this.MinDate.Date || date > this.MaxDate.Date )
+				return false;
+
+			if ( null != this.daysOfWeek && this.daysOfWeek.Exists( (int)date.DayOfWeek ) && false == this.daysOfWeek[ date.DayOfWeek ].Enabled )
+				return false;
+			if ( null != this.daysOfMonth && this.daysOfMonth.Exists( date.Day ) && false == this.daysOfMonth[ date.Day ].Enabled )
+				return false;
+			if ( null != this.daysOfYear && this.daysOfYear.Exists( date.DayOfYear ) && false == this.daysOfYear[ date.DayOfYear ].Enabled )
+				return false;
+			if ( null != this.monthsOfYear && this.monthsOfYear.Exists( date.Month ) && false == this.monthsOfYear[ date.Month ].Enabled )
+				return false;
+
+			int yearContainingWeek;
+			int week = this.GetWeekNumberForDate( date, out yearContainingWeek );
+			if ( null != this.weeksOfYear && this.weeksOfYear.Exists( week ) && false == this.weeksOfYear[ week ].Enabled )
+				return false;
+
+			if ( this.YearExists( date.Year ) )
+			{
+				Year year = this.GetYear( date.Year );
+				if ( false == year.Enabled )
+					return false;
+				if ( year.MonthExists( date.Month ) )
+				{
+					Month month = year.GetMonth( date.Month );
+					if ( false == month.Enabled )
+						return false;
+					Day day = month.GetDay( date.Day, false );
+					if ( null != day && false == day.Enabled )
+						return false;
+				}
+			}
+
+			if ( this.YearExists( yearContainingWeek ) && this.GetYear( yearContainingWeek ).WeekExists( week )
+				&& false == this.GetWeek( week, yearContainingWeek ).Enabled )
+				return false;
+
+			return true;
+		}
+
+		/// <summary>
+		/// Returns true if the date is enabled and falls on a visible day of the week, so that it
+		/// may be activated and selected.
+		/// </summary>
+		internal bool IsDateSelectable( DateTime date )
+		{
+			return this.IsDateEnabled( date ) && this.DaysOfWeek[ date.DayOfWeek ].Visible;
 		}
 
 		/// <summary>
@@ -5394,7 +5450,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					RecurrenceEditTypeDialog dlg = new RecurrenceEditTypeDialog( appointment, RecurrenceEditTypeDialogType.Delete );
 					dlg.ShowDialog( );
 
-					if ( dlg.Result == RecurrenceEditTypeDialogResult.None )
+					if ( dlg.Result == RecurrenceEditTypeDialogResult.Cancel )
 						return false;
 
 					recurrenceEditType = dlg.Result == RecurrenceEditTypeDialogResult.Occurrence 

@@ -271,7 +271,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_ActiveDayAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase ActiveDayAppearance
+        public Infragistics.Win.AppearanceBase ActiveDayAppearance
         {
             get
             {
@@ -325,7 +325,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_AllDayEventAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase AllDayEventAppearance
+        public Infragistics.Win.AppearanceBase AllDayEventAppearance
         {
             get
             {
@@ -378,7 +378,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_AlternateMonthAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase AlternateMonthAppearance
+        public Infragistics.Win.AppearanceBase AlternateMonthAppearance
         {
             get
             {
@@ -432,7 +432,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_AlternateMonthDayAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase AlternateMonthDayAppearance
+        public Infragistics.Win.AppearanceBase AlternateMonthDayAppearance
         {
             get
             {
@@ -485,7 +485,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_AlternateMonthHeaderAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase AlternateMonthHeaderAppearance
+        public Infragistics.Win.AppearanceBase AlternateMonthHeaderAppearance
         {
             get
             {
@@ -538,7 +538,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_AppointmentAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase AppointmentAppearance
+        public Infragistics.Win.AppearanceBase AppointmentAppearance
         {
             get
             {
@@ -592,7 +592,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_DayAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase DayAppearance
+        public Infragistics.Win.AppearanceBase DayAppearance
         {
             get
             {
@@ -645,7 +645,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_DayHeaderAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase DayHeaderAppearance
+        public Infragistics.Win.AppearanceBase DayHeaderAppearance
         {
             get
             {
@@ -698,7 +698,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_AlternateMonthDayHeaderAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase AlternateMonthDayHeaderAppearance
+        public Infragistics.Win.AppearanceBase AlternateMonthDayHeaderAppearance
         {
             get
             {
@@ -750,7 +750,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_DayOfWeekHeaderAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase DayOfWeekHeaderAppearance
+        public Infragistics.Win.AppearanceBase DayOfWeekHeaderAppearance
         {
             get
             {
@@ -802,7 +802,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_DayWithActivityAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase DayWithActivityAppearance
+        public Infragistics.Win.AppearanceBase DayWithActivityAppearance
         {
             get
             {
@@ -854,7 +854,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_HolidayAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase HolidayAppearance
+        public Infragistics.Win.AppearanceBase HolidayAppearance
         {
             get
             {
@@ -906,7 +906,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_MonthAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase MonthAppearance
+        public Infragistics.Win.AppearanceBase MonthAppearance
         {
             get
             {
@@ -959,7 +959,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_MonthHeaderAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase MonthHeaderAppearance
+        public Infragistics.Win.AppearanceBase MonthHeaderAppearance
         {
             get
             {
@@ -1012,7 +1012,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_NoteAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase NoteAppearance
+        public Infragistics.Win.AppearanceBase NoteAppearance
         {
             get
             {
@@ -1066,7 +1066,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_SelectedAppointmentAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase SelectedAppointmentAppearance
+        public Infragistics.Win.AppearanceBase SelectedAppointmentAppearance
         {
             get
             {
@@ -1120,7 +1120,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_SelectedDayAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase SelectedDayAppearance
+        public Infragistics.Win.AppearanceBase SelectedDayAppearance
         {
             get
             {
@@ -1174,7 +1174,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_SelectedHolidayAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase SelectedHolidayAppearance
+        public Infragistics.Win.AppearanceBase SelectedHolidayAppearance
         {
             get
             {
@@ -1228,7 +1228,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_SelectedNoteAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase SelectedNoteAppearance
+        public Infragistics.Win.AppearanceBase SelectedNoteAppearance
         {
             get
             {
@@ -1283,7 +1283,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_TodayAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase TodayAppearance
+        public Infragistics.Win.AppearanceBase TodayAppearance
         {
             get
             {
@@ -1338,7 +1338,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_TrailingDayAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase TrailingDayAppearance
+        public Infragistics.Win.AppearanceBase TrailingDayAppearance
         {
             get
             {
@@ -1438,7 +1438,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_WeekAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase WeekAppearance
+        public Infragistics.Win.AppearanceBase WeekAppearance
         {
             get
             {
@@ -1491,7 +1491,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_WeekHeaderAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase WeekHeaderAppearance
+        public Infragistics.Win.AppearanceBase WeekHeaderAppearance
         {
             get
             {
@@ -1890,7 +1890,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_MonthDayAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase MonthDayAppearance
+        public Infragistics.Win.AppearanceBase MonthDayAppearance
         {
             get
             {
@@ -2046,7 +2046,7 @@ namespace Infragistics.Win.UltraWinSchedule
         [LocalizedCategory("LC_Appearance")]
         [LocalizedDescription("LD_UltraCalendarLook_P_TodayHeaderAppearance")]
         [DesignerSerializationVisibility (DesignerSerializationVisibility.Visible)]
-        public Infragistics.Win.UltraWinSchedule.AppearanceBase TodayHeaderAppearance
+        public Infragistics.Win.AppearanceBase TodayHeaderAppearance
         {
             get
             {

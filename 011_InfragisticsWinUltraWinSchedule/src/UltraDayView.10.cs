@@ -16,7 +16,6 @@ namespace Infragistics.Win.UltraWinSchedule
     using Infragistics.Shared;
     using Infragistics.Shared.Serialization;
     using Infragistics.Win.UltraWinSchedule.DayView;
-    using Infragistics.Win.UltraWinSchedule.ActUI;
 
     #endregion // Using directives
 
@@ -25,8 +24,8 @@ namespace Infragistics.Win.UltraWinSchedule
     /// </summary>
     public partial class UltraDayView : UltraScheduleControlBase,
         Infragistics.Shared.IUltraLicensedComponent,
-        Infragistics.Win.UltraWinSchedule.ISelectionManager,
-        Infragistics.Win.UltraWinSchedule.ISilentTextBoxOwner,
+        Infragistics.Win.ISelectionManager,
+        Infragistics.Win.ISilentTextBoxOwner,
         Infragistics.Win.UltraWinSchedule.IEmbeddableEditorOwner
     {
 
@@ -440,7 +439,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     }
 
                     // "Wy" is measured so that the height covers both an ascender and a descender.
-                    Size textSize = UltraDayView.MeasureString(appDataBuffer, null, "Wy");
+                    Size textSize = this.MeasureString(appDataBuffer, null, "Wy");
                     // The padding depends on FlatMode: 2 pixels when flat, 3 otherwise.
                     int addPixelsForFlatMode = (this.FlatMode) ? 2 : 3;
                     this.ownerHeaderHeight = Math.Max(imageHeight, textSize.Height) + addPixelsForFlatMode;
@@ -492,14 +491,14 @@ namespace Infragistics.Win.UltraWinSchedule
 
                     Font f = new Font(fontName, fontSize);
 
-					Size textSize = UltraDayView.MeasureString(new AppearanceData(), 
+					Size textSize = this.MeasureString(new AppearanceData(), 
 						f, "Wy");
 
                     // The font exists only for measuring, so it is disposed right after
                     // MeasureString.
                     f.Dispose();
 
-					int addPixels = (CalendarLook.ViewStyle == ViewStyle.Office2003Outlook) ? 2 : 4;
+					int addPixels = (CalendarLook.ViewStyle == ViewStyle.Office2003) ? 2 : 4;
 
 					this.dayHeaderHeightMinimum = textSize.Height + addPixels;										
 					this.dayHeaderHeightDirty = false;
@@ -843,7 +842,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					base.Focus();
                     
                     if (p!=null)
-                        CodeAccessPermission.RevertAssert();
+                        System.Security.CodeAccessPermission.RevertAssert();
 
                 }
                 catch

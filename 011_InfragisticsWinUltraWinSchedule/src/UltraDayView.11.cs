@@ -65,7 +65,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				
 				SelectableTimeSlot timeSlot = (SelectableTimeSlot)item;
 
-				if (timeSlot.Type == SelectableTimeSlotType.Normal)
+				if (timeSlot.Type == SelectableTimeSlotType.TimeSlotSelection)
 				{
 					selectingTimeSlots = true;
 
@@ -236,7 +236,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				SelectableTimeSlot timeSlot = item as SelectableTimeSlot;
 
-				if (timeSlot.Type == SelectableTimeSlotType.Normal)
+				if (timeSlot.Type == SelectableTimeSlotType.TimeSlotSelection)
 					this.selectingTimeSlots = true;
 
 				// During a range select an existing pivot is kept, so a drag or shift-extension
@@ -284,7 +284,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				SelectableTimeSlot timeSlot = item as SelectableTimeSlot;
 
-				if (timeSlot.Type == SelectableTimeSlotType.Normal)
+				if (timeSlot.Type == SelectableTimeSlotType.TimeSlotSelection)
 				{
 					selectingTimeSlots = true;
 
@@ -413,7 +413,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				SelectableTimeSlot timeSlot = item as SelectableTimeSlot;
 
 				// use UnselectItem method
-				if (timeSlot.Type == SelectableTimeSlotType.Normal)
+				if (timeSlot.Type == SelectableTimeSlotType.TimeSlotSelection)
 				{
 					this.selectingTimeSlots = true;
 					ISelectionManager iSelectionManager = (ISelectionManager)this;

@@ -8,11 +8,11 @@ using System.Configuration.Assemblies;
 using System.Windows.Forms;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Reflection;
+using Infragistics.Shared;
 
 #region Infragistics Source Cleanup (Region)
 
 using Infragistics.Win.UltraWinSchedule.DayView;
-using SelectedDateRangeEditor = Infragistics.Win.UltraWinSchedule.DayView.SelectedDateRangeEditor;
 
 #endregion // Infragistics Source Cleanup (Region)
 

@@ -11,7 +11,6 @@ using System.Runtime.Serialization.Formatters.Soap;
 
 using Infragistics.Shared;
 using Infragistics.Win;
-using Infragistics.Win.Accessibility;
 using Infragistics.Win.UltraWinSchedule.DayView;
 
 namespace Infragistics.Win.UltraWinSchedule {
@@ -39,7 +38,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 				if ( null == this.editAppearanceHolder ) 
 				{
 					this.editAppearanceHolder = new AppearanceHolder();
-					this.editAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.editAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// Make sure that the subobject has a valid list reference
@@ -57,7 +56,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 					if ( null == this.editAppearanceHolder ) 
 					{
 						this.editAppearanceHolder = new AppearanceHolder();
-						this.editAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.editAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					// Make sure that the subobject has a valid list reference
@@ -882,7 +881,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 				if ( null == this.nonWorkingHourTimeSlotAppearanceHolder ) 
 				{
 					this.nonWorkingHourTimeSlotAppearanceHolder = new AppearanceHolder();
-					this.nonWorkingHourTimeSlotAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.nonWorkingHourTimeSlotAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// Make sure that the subobject has a valid list reference
@@ -897,7 +896,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 					if ( null == this.nonWorkingHourTimeSlotAppearanceHolder )
 					{
 						this.nonWorkingHourTimeSlotAppearanceHolder = new AppearanceHolder();
-						this.nonWorkingHourTimeSlotAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.nonWorkingHourTimeSlotAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					// Make sure that the subobject has a valid list reference
@@ -1122,7 +1121,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 				if ( null == this.selectedVisibleDayAppearanceHolder ) 
 				{
 					this.selectedVisibleDayAppearanceHolder = new AppearanceHolder();
-					this.selectedVisibleDayAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.selectedVisibleDayAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				// Make sure that the subobject has a valid list reference
@@ -1138,7 +1137,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 					if ( null == this.selectedVisibleDayAppearanceHolder )
 					{
 						this.selectedVisibleDayAppearanceHolder = new AppearanceHolder();
-						this.selectedVisibleDayAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.selectedVisibleDayAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 
 					// Make sure that the subobject has a valid list reference
@@ -1209,7 +1208,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 				if ( null == this.selectedTimeSlotAppearanceHolder ) 
 				{
 					this.selectedTimeSlotAppearanceHolder = new AppearanceHolder();
-					this.selectedTimeSlotAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.selectedTimeSlotAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				// Make sure that the subobject has a valid list reference
@@ -1225,7 +1224,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 					if ( null == this.selectedTimeSlotAppearanceHolder ) 
 					{
 						this.selectedTimeSlotAppearanceHolder = new AppearanceHolder();
-						this.selectedTimeSlotAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.selectedTimeSlotAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 
 					// Make sure that the subobject has a valid list reference
@@ -1431,7 +1430,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 				if ( null == this.timeSlotDescriptorAppearanceHolder ) 
 				{
 					this.timeSlotDescriptorAppearanceHolder = new AppearanceHolder();
-					this.timeSlotDescriptorAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.timeSlotDescriptorAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				// Make sure that the subobject has a valid list reference
@@ -1447,7 +1446,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 					if ( null == this.timeSlotDescriptorAppearanceHolder ) 
 					{
 						this.timeSlotDescriptorAppearanceHolder = new AppearanceHolder();
-						this.timeSlotDescriptorAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.timeSlotDescriptorAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 
 					// Make sure that the subobject has a valid list reference

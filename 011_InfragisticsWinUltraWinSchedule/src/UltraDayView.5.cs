@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using Infragistics.Shared;
 using Infragistics.Win;
-using Infragistics.Win.EmbeddableEditor;
 using Infragistics.Win.UltraWinScrollBar;
 using Infragistics.Win.UltraWinSchedule.DayView;
 
@@ -21,7 +20,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		, Infragistics.Shared.IUltraLicensedComponent
 		, ISelectionManager
         , ISilentTextBoxOwner
-        , Infragistics.Win.EmbeddableEditor.IEmbeddableEditorOwner 
+        , IEmbeddableEditorOwner 
 	{
 		#region Public
 		#region EnsureTimeSlotVisible

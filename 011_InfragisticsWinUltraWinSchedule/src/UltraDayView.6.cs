@@ -6,7 +6,6 @@ using Infragistics.Win;
 using System.Windows.Forms.Design;
 
 using Infragistics.Win.UltraWinSchedule.DayView;
-using DayViewEventIds = Infragistics.Win.UltraWinSchedule.CalendarInfo.DayView.EventIds;
 
 namespace Infragistics.Win.UltraWinSchedule
 {
@@ -192,7 +191,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			BeforeAppointmentToolTipDisplayedEventArgs e = new BeforeAppointmentToolTipDisplayedEventArgs(
 				appointment, toolTipText );
 
-			base.FireEvent(DayViewEventIds.BeforeAppointmentToolTipDisplayed, e);
+			this.FireEvent(DayViewEventIds.BeforeAppointmentToolTipDisplayed, e);
 
 			// Check if the API wants to cancel this tool-tip.
 			if ( e.Cancel )
@@ -825,7 +824,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				return;
 
 			// Dropping onto a locked owner's day is ignored when days are grouped by owner.
-			if( groupingStyle != DayViewGroupingStyle.None &&
+			if( groupingStyle != DayViewGroupingStyle.NoGrouping &&
 				dayElement.Owner != null &&
 				dayElement.Owner.Locked )
 				return;
@@ -844,7 +843,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( this.appointmentDragData.LastAllDayEventAreaDragDate.Date == dayElement.Date )
 			{	
-				if( groupingStyle != DayViewGroupingStyle.None )
+				if( groupingStyle != DayViewGroupingStyle.NoGrouping )
 				{
 					ge = new CancelableAppointmentsEventArgs( CalendarInfo.SelectedAppointments.SelectedAppointmentsArray );
 					this.FireEvent( DayViewEventIds.BeforeAppointmentsMoved, ge );
@@ -912,7 +911,7 @@ namespace Infragistics.Win.UltraWinSchedule
 							}
 							else
 							{
-								if ( groupingStyle != DayViewGroupingStyle.None )
+								if ( groupingStyle != DayViewGroupingStyle.NoGrouping )
 									appt.Owner = dayElement.Owner;
 
 								primaryApptDisplayInAll = DisplayAppointmentInAllDayEventArea( appt );
@@ -1004,7 +1003,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private int GetOwnerIndex(Owner owner)
 		{
 			// Without grouping every appointment uses owner index 0.
-			if(groupingStyle == DayViewGroupingStyle.None)
+			if(groupingStyle == DayViewGroupingStyle.NoGrouping)
 				return 0;
 
 			// A null owner is looked up as the unassigned owner.

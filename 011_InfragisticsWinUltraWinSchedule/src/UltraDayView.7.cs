@@ -12,7 +12,7 @@ namespace Infragistics.Win.UltraWinSchedule
     /// <summary>
     /// UltraWinSchedule DayView control.
     /// </summary>
-	public partial class UltraDayView : UltraScheduleControlBase, Infragistics.Shared.IUltraLicensedComponent, Infragistics.Win.UltraWinSchedule.DayView.ISelectionManager, Infragistics.Win.ISilentTextBoxOwner, IEmbeddableEditorOwner
+	public partial class UltraDayView : UltraScheduleControlBase, Infragistics.Shared.IUltraLicensedComponent, Infragistics.Win.ISelectionManager, Infragistics.Win.ISilentTextBoxOwner, IEmbeddableEditorOwner
     {
         #region ISelectionManager
 
@@ -238,7 +238,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
                         DateTime potentialNextVisibleDay = this.VisibleDays.LastVisibleDay.Date;
 
-                        CalendarInfo.GetClosestSelectableDate(potentialNextVisibleDay, Infragistics.Win.UltraWinSchedule.ClosestDayToReturn.OnOrAfter, out potentialNextVisibleDay );
+                        CalendarInfo.GetClosestSelectableDate(potentialNextVisibleDay, Infragistics.Win.UltraWinSchedule.ClosestDayToReturn.OnOrAfter, ref potentialNextVisibleDay );
                         
                         // The move only goes ahead if the last visible day is itself selectable;
                         // otherwise it stops rather than skipping over days.
@@ -284,8 +284,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				// Friday moves to Monday with an offset of 3 when weekend days cannot be selected.
 				if (!this.CalendarInfo.IsDateSelectable(workingSTSR.StartDateTime.Date))
 				{
-					DateTime endDateRangeEnd;
-					CalendarInfo.GetClosestSelectableDate(workingSTSR.EndDateTime.Date, ClosestDayToReturn.After, out endDateRangeEnd);
+					DateTime endDateRangeEnd = workingSTSR.EndDateTime.Date;
+					CalendarInfo.GetClosestSelectableDate(workingSTSR.EndDateTime.Date, ClosestDayToReturn.After, ref endDateRangeEnd);
 
 					incrementDays = (int)endDateRangeEnd.Subtract(workingSTSR.EndDateTime.Date).TotalDays;
 					workingSTSR.OffsetStartAndEndDates(incrementDays);
@@ -417,7 +417,7 @@ namespace Infragistics.Win.UltraWinSchedule
                         // OnOrAfter is used here even though this is the backward move. It checks
                         // that the first visible day itself is selectable, and the move stops if
                         // it is not.
-                        CalendarInfo.GetClosestSelectableDate(potentialPreviousVisibleDay, Infragistics.Win.UltraWinSchedule.ClosestDayToReturn.OnOrAfter, out potentialPreviousVisibleDay);
+                        CalendarInfo.GetClosestSelectableDate(potentialPreviousVisibleDay, Infragistics.Win.UltraWinSchedule.ClosestDayToReturn.OnOrAfter, ref potentialPreviousVisibleDay);
 
                         if (potentialPreviousVisibleDay.Date != this.VisibleDays.FirstVisibleDay.Date)
                             return false;
@@ -466,11 +466,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
                 if (!this.CalendarInfo.IsDateSelectable(workingSTSR.StartDateTime.Date))
                 {
-                    DateTime startDateRangeStart;
+                    DateTime startDateRangeStart = workingSTSR.StartDateTime.Date;
                     
                     // Jumps back to the closest selectable day before the start. incrementDays
                     // then comes out as a negative day count.
-                    this.CalendarInfo.GetClosestSelectableDate(workingSTSR.StartDateTime.Date, ClosestDayToReturn.Before, out startDateRangeStart);
+                    this.CalendarInfo.GetClosestSelectableDate(workingSTSR.StartDateTime.Date, ClosestDayToReturn.Before, ref startDateRangeStart);
 
                     incrementDays = (int)startDateRangeStart.Subtract(workingSTSR.StartDateTime.Date).TotalDays;
                     workingSTSR.OffsetStartAndEndDates(incrementDays);

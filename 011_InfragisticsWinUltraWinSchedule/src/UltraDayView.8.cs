@@ -547,7 +547,7 @@ namespace Infragistics.Win.UltraWinSchedule {
         private DateTime GetNearestEnabledDate(DateTime date, bool directionForward) {
             DateTime closestDate = date;
             ClosestDayToReturn closestDayToReturn =
-                directionForward ? ClosestDayToReturn.NextDay : ClosestDayToReturn.PreviousDay;
+                directionForward ? ClosestDayToReturn.After : ClosestDayToReturn.Before;
             this.CalendarInfo.GetClosestSelectableDate(date, closestDayToReturn, ref closestDate);
             return closestDate;
         }

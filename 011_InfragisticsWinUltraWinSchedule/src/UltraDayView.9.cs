@@ -718,7 +718,7 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 bool lockValue = true;
                 // Day grouping has no active-owner lock, and no active owner counts as unlocked.
-                if (this.groupingStyle == DayViewGroupingStyle.Day)
+                if (this.groupingStyle == DayViewGroupingStyle.NoGrouping)
                     return false;
 
                 Infragistics.Win.UltraWinSchedule.Owner owner = this.ActiveOwner;

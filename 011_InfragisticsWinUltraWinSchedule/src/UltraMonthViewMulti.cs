@@ -6,7 +6,6 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
-using Infragistics.Win.UltraWinSchedule.Design;
 using Infragistics.Win;
 
 namespace Infragistics.Win.UltraWinSchedule
@@ -1330,7 +1329,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				// only when the state bits it requires are present.
 				MonthViewMultiState state = MonthViewMultiState.None;
 
-				if ( this.DropDownManager.IsDroppedDown( this ) )
+				if ( DropDownManager.IsDroppedDown( this ) )
 					state |= MonthViewMultiState.MonthPopupDisplayed;
 
 				bool haveMonths = this.VisibleMonths.Count > 0;

@@ -5830,7 +5830,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				#endregion
                 #region UpdateSizeCache
 
-            private void UpdateSizeCache()
+            internal void UpdateSizeCache()
                 {
                     // Recomputes only when the control's version changed. No assignment of
                     // this.metricsVersion appears after the measure.

@@ -24,7 +24,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				// resizing from the left and top edges using the mouse.
 				//
 				if (  mvm              != null && 
-					  mvm.ResizeMode == ResizeMode.Auto )
+					  mvm.ResizeMode == ResizeMode.SizeToCalendar )
 				{
 					// The two flags are masked out of the base rules rather than the rules being
 					// rebuilt, so every other base capability, such as moving, is kept.

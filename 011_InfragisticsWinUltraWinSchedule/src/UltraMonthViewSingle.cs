@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// </summary>
     [LicenseProvider(typeof(Infragistics.Shared.UltraLicenseProvider))]
 	[DefaultEvent("Click")]
-	[Designer(typeof(Infragistics.Win.UltraWinSchedule.UltraControlDesigner))]
+	[Designer(typeof(Infragistics.Win.UltraControlDesigner))]
 	[ DefaultProperty( "Name" ) ]
 	[ UltraLicenseAttribute("UltraMonthViewSingle") ]
 	[ToolboxBitmap(typeof(UltraMonthViewSingle))]
@@ -170,34 +170,34 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				if (this.CalendarInfo.ActiveDay != null)
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.SomethingSelected;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.Day;
 				}
 				if (EditorInfoProvider.IsInEditMode)
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.ControlInEditMode;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.ActivityInEditMode;
 				}
 				// ActivityActive means the pivot is an appointment, note or holiday. Days, weeks
 				// and no pivot at all leave the bit clear.
 				if (!(this.pivotItem is Day) && !(this.pivotItem is Week) && this.pivotItem != null)
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.ActivityActive;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.PivotItemIsActivity;
 				}
 				if (this.pivotItem is Day)
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.DayActive;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.PivotItemIsDay;
 				}
 				// Compare the dates without their time portion.
 				if ( RemoveTime( this.GetFirstVisibleDayAsDateTime() ) == RemoveTime( this.CalendarInfo.ActiveDay.Date ) )
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.ActiveDayIsFirstVisibleDay;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.DayFirst;
 				}
 				if (this.GetFirstVisibleDateInWeekFromDate(this.CalendarInfo.ActiveDay.Date).Date == this.CalendarInfo.ActiveDay.Date.Date)
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.ActiveDayIsFirstVisibleDayInWeek;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.DayFirstInWeek;
 				}
 				if (RemoveTime(this.GetLastVisibleDayAsDateTime()) == RemoveTime(this.CalendarInfo.ActiveDay.Date))
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.ActiveDayIsLastVisibleDay;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.DayLast;
 				}
 				Day day;
 				if (this.pivotItem is Day)
@@ -207,7 +207,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// is Full.
 					if ((day.DayOfWeek.DayOfTheWeek == DayOfWeekEnum.Saturday) && (this.WeekendDisplayStyle == WeekendDisplayStyleEnum.Full))
 					{
-						state |= (long)MonthViewSingle.UltraMonthViewSingleState.DayActiveIsCompressedSaturday;
+						state |= (long)MonthViewSingle.UltraMonthViewSingleState.DayIsCompressedSaturday;
 					}
 				}
 				Day day2;
@@ -216,41 +216,41 @@ namespace Infragistics.Win.UltraWinSchedule
 					day2 = this.pivotItem as Day;
 					if ((day2.DayOfWeek.DayOfTheWeek == DayOfWeekEnum.Sunday) && (this.WeekendDisplayStyle == WeekendDisplayStyleEnum.Full))
 					{
-						state |= (long)MonthViewSingle.UltraMonthViewSingleState.DayActiveIsCompressedSunday;
+						state |= (long)MonthViewSingle.UltraMonthViewSingleState.DayIsCompressedSunday;
 					}
 				}
 				if (this.CalendarInfo.SelectedAppointments.Count > 0)
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.AppointmentSelected;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.SelectedAppointments;
 				}
 				// NothingSelected refers only to activities. Selected days do not clear it.
 				if (this.CalendarInfo.SelectedAppointments.Count == 0 &&
 					this.CalendarInfo.SelectedHolidays.Count == 0 &&
 					this.CalendarInfo.SelectedNotes.Count == 0)
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.NothingSelected;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.NoSelectedActivities;
 				}
 
 				if (this.AutoAppointmentDialog)
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.AutoAppointmentDialog;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.AutoAppointmentDialogEnabled;
 				}
 				// Locked appointments and locked notes both map to the same bit, so key mappings
 				// can block editing for either.
 				if (	this.pivotItem is Appointment && 
 						((Appointment)this.pivotItem).LockedResolved)
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.ActiveItemLocked;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.ActivityIsLocked;
 				}
 				if (	this.pivotItem is Note && 
 					((Note)this.pivotItem).LockedResolved)
 				{
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.ActiveItemLocked;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.ActivityIsLocked;
 				}
 				if (this.CalendarInfo.NextDayIsInMinMaxRange)
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.NextDayInRange;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.NextDayIsInMinMaxRange;
 				if (this.CalendarInfo.PreviousDayIsInMinMaxRange)
-					state |= (long)MonthViewSingle.UltraMonthViewSingleState.PreviousDayInRange;
+					state |= (long)MonthViewSingle.UltraMonthViewSingleState.PreviousDayIsInMinMaxRange;
 				// The edit mode kind comes from the activity being edited, which can differ from
 				// the pivot.
 				if (this.EditorInfoProvider.IsInEditMode)
@@ -258,9 +258,9 @@ namespace Infragistics.Win.UltraWinSchedule
 					if (this.editModeActivity != null)
 					{
 						if (this.editModeActivity is Appointment)
-							state  |= (long)MonthViewSingle.UltraMonthViewSingleState.EditModeAppointment;
+							state  |= (long)MonthViewSingle.UltraMonthViewSingleState.AppointmentInEditMode;
 						else if (this.editModeActivity is Note)
-							state |= (long)MonthViewSingle.UltraMonthViewSingleState.EditModeNote;
+							state |= (long)MonthViewSingle.UltraMonthViewSingleState.NoteInEditMode;
 					}
 				}
 				return (MonthViewSingle.UltraMonthViewSingleState)state;
@@ -1165,19 +1165,19 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (this.DayOfWeekHeaderClicked == null)
 				return;
 
-			if (!this.EventManager.CanFireEvent((System.Enum)UltraMonthViewSingleEventIds.DayOfWeekHeaderClicked))
+			if (!this.EventManager.CanFireEvent(UltraMonthViewSingleEventIds.DayOfWeekHeaderClicked))
 				return;
 
 			// The in-progress count is decremented in finally, so an exception from a handler
 			// cannot leave the event marked as running.
-			this.EventManager.IncrementInProgress((System.Enum)UltraMonthViewSingleEventIds.DayOfWeekHeaderClicked);
+			this.EventManager.IncrementInProgress(UltraMonthViewSingleEventIds.DayOfWeekHeaderClicked);
 			try
 			{
 				DayOfWeekHeaderClicked(this, e);
 			}
 			finally
 			{
-				this.EventManager.DecrementInProgress((System.Enum)UltraMonthViewSingleEventIds.DayOfWeekHeaderClicked);
+				this.EventManager.DecrementInProgress(UltraMonthViewSingleEventIds.DayOfWeekHeaderClicked);
 			}
 		}
 
@@ -1197,17 +1197,17 @@ namespace Infragistics.Win.UltraWinSchedule
                 return;
 			}
 
-			if (!this.EventManager.CanFireEvent((System.Enum)UltraMonthViewSingleEventIds.AfterPerformAction))
+			if (!this.EventManager.CanFireEvent(UltraMonthViewSingleEventIds.AfterPerformAction))
 				return;
 
-			this.EventManager.IncrementInProgress((System.Enum)UltraMonthViewSingleEventIds.AfterPerformAction);
+			this.EventManager.IncrementInProgress(UltraMonthViewSingleEventIds.AfterPerformAction);
 			try
 			{
 				this.AfterPerformAction(this, e);
 			}
 			finally
 			{
-				this.EventManager.DecrementInProgress((System.Enum)UltraMonthViewSingleEventIds.AfterPerformAction);
+				this.EventManager.DecrementInProgress(UltraMonthViewSingleEventIds.AfterPerformAction);
 			}
 		}
 		
@@ -1227,17 +1227,17 @@ namespace Infragistics.Win.UltraWinSchedule
                 return;
             }
 
-			if (!this.EventManager.CanFireEvent((System.Enum)UltraMonthViewSingleEventIds.BeforePerformAction))
+			if (!this.EventManager.CanFireEvent(UltraMonthViewSingleEventIds.BeforePerformAction))
 				return;
 
-			this.EventManager.IncrementInProgress((System.Enum)UltraMonthViewSingleEventIds.BeforePerformAction);
+			this.EventManager.IncrementInProgress(UltraMonthViewSingleEventIds.BeforePerformAction);
 			try
 			{
 				this.BeforePerformAction(this, e);
 			}
 			finally
 			{
-				this.EventManager.DecrementInProgress((System.Enum)UltraMonthViewSingleEventIds.BeforePerformAction);
+				this.EventManager.DecrementInProgress(UltraMonthViewSingleEventIds.BeforePerformAction);
 			}
 		}
 		#endregion
@@ -3503,14 +3503,14 @@ namespace Infragistics.Win.UltraWinSchedule
 				// Padding is added only to heights under 20 pixels. Taller headers are returned as
 				// measured.
 				if (maxCellHeight < 20)
-					maxCellHeight += UltraScheduleControlBase.headerPadding;
+					maxCellHeight += UltraMonthViewSingleBase.headerPadding;
 				return maxCellHeight;
 			}
 			// When neither text nor an image produced a height, the header height comes from
 			// measuring a sample string in the control font.
 			maxCellHeight = MeasureString("Wj", this).Height;
 			if (maxCellHeight < 20)
-				maxCellHeight += UltraScheduleControlBase.headerPadding;
+				maxCellHeight += UltraMonthViewSingleBase.headerPadding;
 			return maxCellHeight;
 		}
 

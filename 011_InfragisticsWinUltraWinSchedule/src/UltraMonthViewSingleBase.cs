@@ -8,8 +8,6 @@ using System.Security.Permissions;
 using System.Windows.Forms;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinScrollBar;
-using Infragistics.Win.UltraWinSchedule.Internal;
-using Infragistics.Win.UltraWinSchedule.Serializers;
 #endregion Using directives
 namespace Infragistics.Win.UltraWinSchedule
 {

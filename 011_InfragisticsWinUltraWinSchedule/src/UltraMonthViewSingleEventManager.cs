@@ -143,11 +143,14 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				if ( null == afterEventIndexes )
 				{
-					afterEventIndexes = new int[] {(int)UltraMonthViewSingleEventIds.BetweenPeriodsChanged,
-													  (int)UltraMonthViewSingleEventIds.SelectionChanged,
-													  (int)UltraMonthViewSingleEventIds.AfterAppointmentEdit,
-													  (int)UltraMonthViewSingleEventIds.AfterDayActivateAppearanceUpdate, 								      														  
-													  (int)UltraMonthViewSingleEventIds.AfterNoteEdit};
+					afterEventIndexes = new int[] { (int)UltraMonthViewSingleEventIds.AfterAppointmentEdit,
+													  (int)UltraMonthViewSingleEventIds.AfterNoteEdit,
+													  (int)UltraMonthViewSingleEventIds.AfterDayOfWeekSelected,
+													  (int)UltraMonthViewSingleEventIds.AfterWeekSelected,
+													  (int)UltraMonthViewSingleEventIds.AfterScroll,
+													  (int)UltraMonthViewSingleEventIds.AfterActivitiesDeleted,
+													  (int)UltraMonthViewSingleEventIds.AfterActiveOwnerChanged,
+													  (int)UltraMonthViewSingleEventIds.AfterPerformAction };
 				}
 
 				return UltraMonthViewSingleEventManager.afterEventIndexes; 
@@ -164,11 +167,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				if ( null == beforeEventIndexes ) 
 				{
-					beforeEventIndexes = new int[] {(int)UltraMonthViewSingleEventIds.BeforeActivitiesDeleted,	
-													   (int)UltraMonthViewSingleEventIds.BeforeAppointmentEdit,														  
-													   (int)UltraMonthViewSingleEventIds.BeforeNoteEdit,													   
-													   (int)UltraMonthViewSingleEventIds.BeforeDrawMonthViewCard,
-													   (int)UltraMonthViewSingleEventIds.BeforeDayActivateAppearanceUpdate};
+					beforeEventIndexes = new int[] { (int)UltraMonthViewSingleEventIds.BeforeActivitiesDeleted,
+													   (int)UltraMonthViewSingleEventIds.BeforeAppointmentEdit,
+													   (int)UltraMonthViewSingleEventIds.BeforeNoteEdit,
+													   (int)UltraMonthViewSingleEventIds.BeforeScroll,
+													   (int)UltraMonthViewSingleEventIds.BeforeActiveOwnerChanged,
+													   (int)UltraMonthViewSingleEventIds.BeforePerformAction };
 				}
 
 				return UltraMonthViewSingleEventManager.beforeEventIndexes;

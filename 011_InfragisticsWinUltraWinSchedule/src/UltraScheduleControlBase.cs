@@ -1320,6 +1320,43 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		#endregion // GetPreviousVisibleDay
 
+		#region GetNextVisibleDay/GetPreviousVisibleDay (DateTime)
+
+		// The date of the next (or previous) day whose day of the week this control shows. When no
+		// day is visible the date moves by one day.
+		internal DateTime GetNextVisibleDay( DateTime date )
+		{
+			return this.StepToVisibleDay( date, this.GetNextVisibleDay( (DayOfWeekEnum)date.DayOfWeek ), 1 );
+		}
+
+		internal DateTime GetPreviousVisibleDay( DateTime date )
+		{
+			return this.StepToVisibleDay( date, this.GetPreviousVisibleDay( (DayOfWeekEnum)date.DayOfWeek ), -1 );
+		}
+
+		private DateTime StepToVisibleDay( DateTime date, DayOfWeek day, int direction )
+		{
+			int days = 1;
+
+			if ( day != null )
+			{
+				days = ( direction * ( (int)day.DayOfTheWeek - (int)date.DayOfWeek ) + 7 ) % 7;
+
+				if ( days == 0 )
+					days = 7;
+			}
+
+			if ( direction > 0 && ( DateTime.MaxValue.Date - date.Date ).TotalDays < days )
+				return date;
+
+			if ( direction < 0 && ( date.Date - DateTime.MinValue.Date ).TotalDays < days )
+				return date;
+
+			return date.AddDays( direction * days );
+		}
+
+		#endregion // GetNextVisibleDay/GetPreviousVisibleDay (DateTime)
+
 		#region ThemesActive
 
 		internal bool ThemesActive
@@ -1342,7 +1379,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			get
 			{
 				// The Traditional view style draws no today border.
-				if ( this.CalendarLook.ViewStyle == Infragistics.Win.UltraWinSchedule.ViewStyle.Traditional )
+				if ( this.CalendarLook.ViewStyle == Infragistics.Win.UltraWinSchedule.ViewStyle.Standard )
 					return Color.Empty;
 
 				Color todayBorderColor;

@@ -657,25 +657,25 @@ namespace Infragistics.Win.UltraWinSchedule
 				
 
 				if ( this.CalendarInfo.ActiveDay != null )
-					state |= (int)UltraWeekViewState.ActiveDayHasBeenSet;
+					state |= (int)UltraWeekViewState.Day;
 
 				if ( this.EditorInfoProvider.IsInEditMode )
-					state |= (int)UltraWeekViewState.InEditMode;
+					state |= (int)UltraWeekViewState.ActivityInEditMode;
 
 				if ( this.pivotItem is Day )
-					state |= (int)UltraWeekViewState.DayIsPivotItem;
+					state |= (int)UltraWeekViewState.PivotItemIsDay;
 
 				if ( !( this.pivotItem is Day ) && this.pivotItem != null )
-					state |= (int)UltraWeekViewState.ActivityIsPivotItem;
+					state |= (int)UltraWeekViewState.PivotItemIsActivity;
 
 
 				// Dates are compared with the time part removed. This line and the next
 				// dereference ActiveDay without the null check above.
 				if ( this.RemoveTime( this.GetFirstVisibleDayAsDateTime( ) ) == this.RemoveTime( this.CalendarInfo.ActiveDay.Date ) )
-					state |= (int)UltraWeekViewState.FirstVisibleDayIsActive;
+					state |= (int)UltraWeekViewState.DayFirst;
 
 				if ( this.RemoveTime( this.GetLastVisibleDayAsDateTime( ) ) == this.RemoveTime( this.CalendarInfo.ActiveDay.Date ) )
-					state |= (int)UltraWeekViewState.LastVisibleDayIsActive;
+					state |= (int)UltraWeekViewState.DayLast;
 			
 
 				if ( this.pivotItem is Day )
@@ -687,16 +687,16 @@ namespace Infragistics.Win.UltraWinSchedule
 						// The top-half and bottom-half flags come from the pivot day's cell
 						// position and are set only when that day is drawn in the current week.
 						if ( dayElement.Position == DaySizeAndPositionInfo.TopHalfOfRow )
-							state |= (int)UltraWeekViewState.DayIsInTopHalfOfRow;
+							state |= (int)UltraWeekViewState.DayIsHalfHeightOnTop;
 					
 						if ( dayElement.Position == DaySizeAndPositionInfo.BottomHalfOfRow )
-							state |= (int)UltraWeekViewState.DayIsInBottomHalfOfRow;
+							state |= (int)UltraWeekViewState.DayIsHalfHeightOnBottom;
 					}
 				}
 			
 
 				if ( this.CalendarInfo.SelectedAppointments.Count > 0 )
-					state |= (int)UltraWeekViewState.AppointmentIsSelected;
+					state |= (int)UltraWeekViewState.SelectedAppointments;
 
 				// NothingIsSelected ignores selected days; only appointments, holidays and notes
 				// count.
@@ -704,26 +704,26 @@ namespace Infragistics.Win.UltraWinSchedule
 					( this.CalendarInfo.SelectedAppointments.Count == 0 
 					&& this.CalendarInfo.SelectedHolidays.Count == 0 
 					&& this.CalendarInfo.SelectedNotes.Count == 0 )
-					state |= (int)UltraWeekViewState.NothingIsSelected;
+					state |= (int)UltraWeekViewState.NoSelectedActivities;
 
 			
 				if ( this.AutoAppointmentDialog )
-					state |= (int)UltraWeekViewState.AutoAppointmentDialog;
+					state |= (int)UltraWeekViewState.AutoAppointmentDialogEnabled;
 			
 
 				// Locked is set for a locked appointment or note pivot. Holidays never set it.
 				if ( this.pivotItem is Appointment && ((Appointment)pivotItem).LockedResolved )
-					state |= (int)UltraWeekViewState.Locked;
+					state |= (int)UltraWeekViewState.ActivityIsLocked;
 				
 				if ( this.pivotItem is Note && ((Note)pivotItem).LockedResolved )
-					state |= (int)UltraWeekViewState.Locked;
+					state |= (int)UltraWeekViewState.ActivityIsLocked;
 
 			
 				if ( this.CalendarInfo.NextDayIsInMinMaxRange )
-					state |= (int)UltraWeekViewState.NextDateIsInRange;
+					state |= (int)UltraWeekViewState.NextDayIsInMinMaxRange;
 			
 				if ( this.CalendarInfo.PreviousDayIsInMinMaxRange )
-					state |= (int)UltraWeekViewState.PreviousDateIsInRange;
+					state |= (int)UltraWeekViewState.PreviousDayIsInMinMaxRange;
 
 
 				// The edit-mode pivot flags describe the item being edited, which can differ from
@@ -731,9 +731,9 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( this.EditorInfoProvider.IsInEditMode && this.editModeActivity != null )
 				{
 					if ( this.editModeActivity is Appointment )
-						state |= (int)UltraWeekViewState.InEditModeAppointmentIsPivotItem;
+						state |= (int)UltraWeekViewState.AppointmentInEditMode;
 					else if ( this.editModeActivity is Note )
-						state |= (int)UltraWeekViewState.InEditModeNoteIsPivotItem;
+						state |= (int)UltraWeekViewState.NoteInEditMode;
 				}
 
 				return (UltraWeekViewState)state;

@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// Only the null check on quickCustomizeTool guards this branch; BorderStyle below
 				// reads QuickCustomizeTool without one.
 				if (quickCustomizeTool != null && this.Toolbar.QuickCustomizeTool.IsAddRemoveButtonsMenuOpen && 
-					quickCustomizeTool.ToolbarsManager.Style == ToolbarStyle.Default)
+					quickCustomizeTool.ToolbarsManager.Style == ToolbarStyle.OfficeXP)
 				{
 					switch (quickCustomizeTool.DropDownLocation)
 					{
@@ -73,7 +73,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 				else
 				{
-					if (this.ToolbarsManager.Style == ToolbarStyle.Default &&
+					if (this.ToolbarsManager.Style == ToolbarStyle.OfficeXP &&
 						this.Toolbar.QuickCustomizeTool.IsToolbarPickerMenuOpen)
 						return UIElementBorderStyle.None;
 					else if (this.ToolbarsManager.Style == ToolbarStyle.Office2003 && 

@@ -554,11 +554,11 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// the system menu has a custom border
 				if ( this.Tool is SystemMenuTool )
-					return Border3DSide.None;
+					return 0;
 
 				// If we have a split tool, the border of the button
 				// depends on the state of its popup
-				if ( base.ToolbarsManager != null &&
+				if ( this.ToolbarsManager != null &&
 					this.Tool != null )
 				{
 					PopupToolBase popup = this.Tool.PopupTool;
@@ -697,7 +697,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					ToolbarStyle toolbarsManagerStyle = this.ToolbarsManager.Style;
 
-                if (toolbarsManagerStyle == ToolbarStyle.Flat)
+                if (toolbarsManagerStyle == ToolbarStyle.OfficeXP)
                     return UIElementButtonStyle.FlatBorderless;
                 if (toolbarsManagerStyle == ToolbarStyle.Office2003)
 						return UIElementButtonStyle.Office2003ToolbarButton;

@@ -675,7 +675,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						if ( !(value is ValueListItem) )
 							throw new ArgumentException( SR.GetString("LE_V2_Exception_116") );
 
-						int i = this.ValueList.ValueListItems.IndexOf( value );
+						int i = this.ValueList.ValueListItems.IndexOf( (ValueListItem)value );
 
 						if ( i < 0 )
 							throw new ArgumentException( SR.GetString("LE_V2_Exception_117") );

@@ -157,6 +157,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>
+		/// Returns true when CanSetWidth differs from its default, false.
+		/// </summary>
+		protected bool ShouldSerializeCanSetWidth()
+		{
+			return this.ExtraSharedProps.CanSetWidth;
+		}
+
+		/// <summary>
 		/// Resets CanSetWidth to its default value.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Advanced)]

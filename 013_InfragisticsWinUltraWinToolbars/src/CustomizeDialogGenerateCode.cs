@@ -813,7 +813,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// Unassigned commands are tools whose category is an empty string.
 				if(category.Type == CategoryType.AllCommands                                                   //All Commands
 					||(category.Type == CategoryType.UnassignedCommands && t.SharedProps.Category == string.Empty)  //Unassigned commands && unassigned Categroy
-					||(category.Type == CategoryType.Normal && t.SharedProps.Category.ToUpper(System.Globalization.CultureInfo.CurrentCulture) == category.ToString().ToUpper(System.Globalization.CultureInfo.CurrentCulture)))	
+					||(category.Type == CategoryType.UserDefined && t.SharedProps.Category.ToUpper(System.Globalization.CultureInfo.CurrentCulture) == category.ToString().ToUpper(System.Globalization.CultureInfo.CurrentCulture)))	
 				{
 					// Tools hidden by MDI merging, merge tools with no underlying tool, and
 					// control container tools are left out of the list.

@@ -142,6 +142,49 @@ namespace Infragistics.Win.UltraWinToolbars
 
         #endregion TotalToolbarWidth
 
+        #region GetToolbarLogicalPositions
+
+        /// <summary>
+        /// Lays the row's toolbars out one after another along the dock area and returns their
+        /// boundaries: toolbars.Count + 1 entries, toolbar i spanning positions[i] to positions[i + 1].
+        /// Hidden toolbars take no room. When the row is longer than the dock area, the toolbars are
+        /// shortened from the last one back, and each toolbar then lays its tools out in its span.
+        /// </summary>
+        internal int[] GetToolbarLogicalPositions()
+        {
+            int count = this.toolbars.Count;
+            int[] widths = new int[ count ];
+            int total = 0;
+
+            for ( int i = 0; i < count; i++ )
+            {
+                UltraToolbar toolbar = this.toolbars[i] as UltraToolbar;
+                if ( toolbar != null && toolbar.VisibleResolved )
+                    widths[i] = toolbar.Width;
+                total += widths[i];
+            }
+
+            int available = this.ultraToolbarsDockArea.IsVertical
+                ? this.ultraToolbarsDockArea.ClientSize.Height
+                : this.ultraToolbarsDockArea.ClientSize.Width;
+
+            for ( int i = count - 1; i >= 0 && total > available && available > 0; i-- )
+            {
+                int cut = Math.Min( widths[i], total - available );
+                widths[i] -= cut;
+                total -= cut;
+            }
+
+            int[] positions = new int[ count + 1 ];
+            for ( int i = 0; i < count; i++ )
+                positions[i + 1] = positions[i] + widths[i];
+
+            this.AdjustToolbarsBasedOnNewPositions( positions );
+            return positions;
+        }
+
+        #endregion GetToolbarLogicalPositions
+
         #region AdjustToolbarsBasedOnNewPositions
 
         /// <summary>

@@ -100,7 +100,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					appearance.ForeColor = SystemColors.ActiveCaptionText;
 				else if ( ToolbarStyle.Office2003 == this.ToolbarsManager.Style )
 					appearance.ForeColor = Office2003Colors.FloatingToolbarCaptionText;
-				else if ( ToolbarStyle.WindowsXP == this.ToolbarsManager.Style )
+				else if ( ToolbarStyle.OfficeXP == this.ToolbarsManager.Style )
 					appearance.ForeColor = SystemColors.ControlLightLight;
 				else if ( useThemes )
 					appearance.ForeColor = ControlPaint.Light( SystemColors.ControlText );

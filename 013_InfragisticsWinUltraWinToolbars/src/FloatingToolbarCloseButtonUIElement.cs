@@ -150,7 +150,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					// neither, the back color is left for the base to resolve.
 					if (UIElementButtonState.MouseDownAndOver == (this.ButtonState & UIElementButtonState.MouseDownAndOver))
 					{
-						if (ToolbarStyle.WindowsXP == this.manager.Style)
+						if (ToolbarStyle.OfficeXP == this.manager.Style)
                             appearance.BackColor = XPItemColor.HighlightMouseDown;
 						else
 							appearance.BackColor = Office2003Colors.AddRemoveHighlight;
@@ -159,7 +159,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					}
 					else if (0 != (this.ButtonState & UIElementButtonState.MouseDownAndOver))
 					{
-						if (ToolbarStyle.WindowsXP == this.manager.Style)
+						if (ToolbarStyle.OfficeXP == this.manager.Style)
 							appearance.BackColor = XPItemColor.HighlightMouseOver;
 						else
 							appearance.BackColor = Office2003Colors.HighlightQuickCustomizeFloating;
@@ -193,7 +193,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( 0 != (requestedProps & AppearancePropFlags.BorderColor) && ! appearance.HasPropertyBeenSet( AppearancePropFlags.BorderColor ) 
 				&& this.manager.IsXpOr2003Style )
 			{
-                if ( ToolbarStyle.WindowsXP == this.manager.Style )
+                if ( ToolbarStyle.OfficeXP == this.manager.Style )
                     appearance.BorderColor = XPItemColor.HighlightBorder;
 				else
 					appearance.BorderColor = Office2003Colors.PopupMenuBorder;

@@ -33,6 +33,14 @@ namespace Infragistics.Win.UltraWinToolbars
         private Point capturePointInScreenCoords = Point.Empty;
         private ResizeBorder resize;
         private Size lastSizeDelta = Size.Empty;
+
+        /// <summary>
+        /// Creates the main element of a floating toolbar window.
+        /// </summary>
+        public FloatingToolbarUIElement( FloatingToolbarWindowBase floatingToolbarWindow ) : base( floatingToolbarWindow, floatingToolbarWindow as IUltraControl )
+        {
+            this.floatingToolbarWindow = floatingToolbarWindow;
+        }
         
         #region Adjustable
 

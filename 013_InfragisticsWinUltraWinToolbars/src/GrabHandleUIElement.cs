@@ -7,7 +7,6 @@ using Infragistics.Shared;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 
-using APIThemes = Infragistics.Win.UltraWinToolbars.ThemesAPIHelper;
 
 #endregion // Using directives
 namespace Infragistics.Win.UltraWinToolbars

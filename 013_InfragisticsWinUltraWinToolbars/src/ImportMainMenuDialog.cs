@@ -317,7 +317,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				tool.SharedProps.Visible		= menu.Visible;
 				tool.SharedProps.Enabled		= menu.Enabled;
 				tool.SharedProps.MergeOrder     = menu.MergeOrder;
-				tool.SharedProps.MergeType      = menu.MergeType;
+				tool.SharedProps.MergeType      = menu.MergeType == MenuMerge.Replace ? MenuMergeType.Replace : menu.MergeType == MenuMerge.MergeItems ? MenuMergeType.MergeItems : menu.MergeType == MenuMerge.Remove ? MenuMergeType.Remove : MenuMergeType.Add;
 
 				toolbarsManager.Tools.Add( tool );
 

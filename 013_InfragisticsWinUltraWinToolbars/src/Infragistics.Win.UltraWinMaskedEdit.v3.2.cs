@@ -360,7 +360,7 @@ namespace Infragistics.Win.UltraWinToolbars {
 
 				// fill out the dock area with this toolbar
 				//
-				if ( UltraToolbarType.Normal == toolbar.ToolbarType && toolbar.VisibleResolved)
+				if ( ToolbarType.Standard == toolbar.ToolbarType && toolbar.VisibleResolved)
 					this.ToolbarsManager.AddToolbarToDockArea( toolbar );
 			}
 			
@@ -476,7 +476,7 @@ namespace Infragistics.Win.UltraWinToolbars {
 			{
 				get
 				{
-					return (UltraToolbar) base.Current;
+					return (UltraToolbar) ((System.Collections.IEnumerator)this).Current;
 				}
 			}
 		}

@@ -31,6 +31,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		private bool mdiContainerFormChecked = false;
 		private MdiWindowListToolExtraSharedProps serializedProps = null;
 
+		// Item indices of the window commands' menu rows, below ListToolItem.MORE_ITEMS_INDEX.
+		internal const int ARRANGE_ICONS_COMMAND = -3;
+		internal const int CASCADE_COMMAND = -4;
+		internal const int CLOSE_WINDOWS = -5;
+		internal const int TILE_HORIZONTAL_COMMAND = -6;
+		internal const int TILE_VERTICAL_COMMAND = -7;
+		internal const int MINIMIZE_WINDOWS = -8;
+
 		#endregion Private Member Variables
 
 		#region Constructors
@@ -436,7 +444,7 @@ namespace Infragistics.Win.UltraWinToolbars
 							// Reading MdiParent can demand window permission. The assert covers
 							// SafeTopLevelWindows for that call only. If anything fails, the
 							// exception is swallowed and the container stays null.
-							Permissions.UIPermission perms = new Permissions.UIPermission( Permissions.UIPermissionWindow.SafeTopLevelWindows );
+							System.Security.Permissions.UIPermission perms = new System.Security.Permissions.UIPermission( System.Security.Permissions.UIPermissionWindow.SafeTopLevelWindows );
 							perms.Assert();
 
 							newMdiContainerForm = ownerForm.MdiParent;

@@ -136,6 +136,14 @@ public sealed partial class InstanceProps : ToolPropsBase, ISerializable
 	}
 
 	/// <summary>
+	/// Returns true when IsFirstInGroup differs from its default, false.
+	/// </summary>
+	protected bool ShouldSerializeIsFirstInGroup()
+	{
+		return this.IsFirstInGroup;
+	}
+
+	/// <summary>
 	/// Resets IsFirstInGroup to its default value.
 	/// </summary>
 	/// <seealso cref="IsFirstInGroup"/>

@@ -470,8 +470,8 @@ namespace Infragistics.Win.UltraWinToolbars
 					// The Top or Bottom value means that the image and text are laid out
 					// vertically on the tool.  There is no concept of caption
 					// placement for vertical tools.
-					else if ( tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Top ||
-							  tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Bottom )
+					else if ( tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Above ||
+							  tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Below )
 					{
 						// vertical centering
 						imageRect.Y += ( contentRectangle.Height - imageSize.Height ) /2;
@@ -486,7 +486,7 @@ namespace Infragistics.Win.UltraWinToolbars
 							// With no text the image is also centered horizontally.
 							imageRect.X += ( contentRectangle.Width - imageSize.Width ) / 2;
 						}
-						else if ( tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Top )
+						else if ( tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Above )
 						{
 							// Top places the image at the left, with the sideways text to its
 							// right.
@@ -526,8 +526,8 @@ namespace Infragistics.Win.UltraWinToolbars
 					}
 					// The Top or Bottom value, places the text element above or below the
 					// image in the middle of the tool.
-					else if ( tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Top ||
-							  tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Bottom )
+					else if ( tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Above ||
+							  tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Below )
 					{
 						// center the image horizontally
 						imageRect.X += ( contentRectangle.Width - imageSize.Width ) /2;
@@ -539,7 +539,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						if ( textElement == null )
 							imageRect.Y += ( contentRectangle.Height - imageSize.Height ) / 2;
 						// otherwise, place the image on the bottom or top of the tool	
-						else if (tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Top)
+						else if (tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Above)
 							imageRect.Y = contentRectangle.Bottom - imageRect.Height- ToolBase.DEFAULT_IMAGE_PADDING;
 						else
 							imageRect.Y += ToolBase.DEFAULT_IMAGE_PADDING;
@@ -595,8 +595,8 @@ namespace Infragistics.Win.UltraWinToolbars
 					}
 					// In this case the placements means that the text is placed vertically to the 
 					// right and left of the image, but is always sideways.
-					else if ( tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Top ||
-							 tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Bottom )
+					else if ( tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Above ||
+							 tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Below )
 					{
 						// We need some padding on the y axis so we don't overlap with with
 						// the image. This way the image and text's centers will likely be aligned.
@@ -616,7 +616,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						{
 							// Top places the text at the right, opposite the image, which is
 							// placed at the left.
-							if (tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Top)
+							if (tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Above)
 								// Don't use rect.Right
 								textRect.X = contentRectangle.Right - this.Tool.GetTextSize().Height - ToolBase.DEFAULT_TEXT_PADDING;
 							else 
@@ -657,8 +657,8 @@ namespace Infragistics.Win.UltraWinToolbars
 								textRect.X += ToolBase.DEFAULT_TEXT_PADDING;
 						}
 					}
-					else if ( tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Top ||
-							 tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Bottom )
+					else if ( tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Above ||
+							 tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Below )
 					{
 						// Text spans the full width less one padding.
 						textRect.X += ToolBase.DEFAULT_TEXT_PADDING;
@@ -668,7 +668,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						// Top puts the text at the top, with the image below it at the bottom.
 						if ( imageElement == null )
 							textRect.Y = textRect.Y + ( 1 + contentRectangle.Height - this.Tool.GetTextSize().Height ) / 2;
-						else if (tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Top)
+						else if (tb.SettingsResolved.CaptionPlacementResolved == TextPlacement.Above)
 							textRect.Y += ToolBase.DEFAULT_TEXT_PADDING;
 						else 
 							textRect.Y = contentRectangle.Bottom - textRect.Height - ToolBase.DEFAULT_TEXT_PADDING;

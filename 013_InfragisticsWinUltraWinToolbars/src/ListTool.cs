@@ -1022,7 +1022,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     {
                         if (0 != (AppearancePropFlags.BackColor & requestedProps))
                         {
-                            if ( MenuStyle.XP == manager.Style )
+                            if ( ToolbarStyle.OfficeXP == manager.Style )
                                 appearance.BackColor = Infragistics.Shared.XPItemColor.HighlightMouseOver;
                             else
                                 appearance.BackColor = Office2003Colors.HighlightPopupMenuItem;

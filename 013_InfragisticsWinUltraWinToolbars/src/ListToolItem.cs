@@ -23,6 +23,9 @@ namespace Infragistics.Win.UltraWinToolbars
 	[TypeConverterAttribute(typeof(ListToolItem.ListToolItemConverter))]
     public class ListToolItem : KeyedSubObjectBase, ISerializable
 	{
+		/// <summary>The item index of a list tool's "more items" menu row; command rows sort below it.</summary>
+		internal const int MORE_ITEMS_INDEX = -2;
+
 		#region TypeConverter
 		/// <summary>
 		/// Summary description for ListToolItemConverter.

@@ -1454,9 +1454,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( null != popupControlBase && this.PopupTool is PopupMenuTool )
 			{
 				if ( this.toolbarsManager.ToolbarWithCapture == null && this.toolbarsManager.CurrentPopupControl == popupControlBase )
-					popupControlBase.AccessibilityNotifyClientsInternal( AccessibleEvents.MenuEnd, -1 );
+					popupControlBase.AccessibilityNotifyClientsInternal( AccessibleEvents.SystemMenuEnd, -1 );
 
-				popupControlBase.AccessibilityNotifyClientsInternal( AccessibleEvents.MenuPopupEnd, -1 );
+				popupControlBase.AccessibilityNotifyClientsInternal( AccessibleEvents.SystemMenuPopupEnd, -1 );
 			}
 
 			this.ToolbarsManager.PopupManager.PopupClosed( this, this.PopupTool );
@@ -1517,14 +1517,14 @@ namespace Infragistics.Win.UltraWinToolbars
 			PopupControlBase popupControlBase = this.PopupControl;
 			if ( null != popupControlBase && this.PopupTool is PopupMenuTool )
 			{
-				popupControlBase.AccessibilityNotifyClientsInternal( AccessibleEvents.MenuPopupStart, -1 );
+				popupControlBase.AccessibilityNotifyClientsInternal( AccessibleEvents.SystemMenuPopupStart, -1 );
 
 				if ( this.toolbarsManager.ToolbarWithCapture == null )
 				{
 					// MenuStart is raised only for the first popup in a chain, meaning none is
 					// current yet or this one is current.
 					if ( this.toolbarsManager.CurrentPopupControl == null || this.toolbarsManager.CurrentPopupControl == popupControlBase )
-						popupControlBase.AccessibilityNotifyClientsInternal( AccessibleEvents.MenuStart, -1 );
+						popupControlBase.AccessibilityNotifyClientsInternal( AccessibleEvents.SystemMenuStart, -1 );
 				}
 			}
 

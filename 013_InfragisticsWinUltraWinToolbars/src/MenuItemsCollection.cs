@@ -318,7 +318,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			// Hooks the item's change event before it is added, so changes made to the item while
 			// it is in the collection are passed up as MenuItems changes.
-			menuItem.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+			menuItem.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 			int returnValue = base.InternalAdd( menuItem );
 
@@ -343,7 +343,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			// whole remove.
 			base.InternalRemove( menuItem );
 
-			menuItem.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+			menuItem.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
 			this.NotifyPropChange( (Enum)PropertyIds.MenuItems );
 		}
@@ -366,7 +366,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				
 				// Each item is unhooked before it is disposed, so changes raised during its
 				// disposal do not come back into a collection that is being torn down.
-				item.SubObjectPropChanged -= new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				item.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				item.Dispose();
 			}
 
@@ -406,7 +406,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				get
 				{
-					return (MenuItemBase)base.Current;
+					return (MenuItemBase)((System.Collections.IEnumerator)this).Current;
 				}
 			}
 		}

@@ -154,6 +154,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		internal const int WM_SETREDRAW		= 0x0000B;
+		internal const int WM_SETTEXT		= 0x0000C;
+		internal const int WM_WINDOWPOSCHANGING = 0x00046;
+		internal const int WM_WINDOWPOSCHANGED  = 0x00047;
 		internal const int WM_SYSCOMMAND	= 0x00112;
 		internal const int WM_MOUSEMOVE		= 0x00200;
 		internal const int WM_LBUTTONDOWN   = 0x00201;
@@ -253,6 +256,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal const int MF_MOUSESELECT	= 0x00008000;
 		internal const int MFS_GRAYED	    = 0x00000003;
 		internal const int MFS_DISABLED	    = 0x00000003;
+		internal const int MFS_CHECKED	    = 0x00000008;
+		internal const int MFT_BITMAP	    = 0x00000004;
+		internal const int MFT_SEPARATOR    = 0x00000800;
 		internal const int MIIM_STATE       = 0x00000001;
 		internal const int MIIM_ID			= 0x00000002;
 		internal const int MIIM_SUBMENU     = 0x00000004;

@@ -498,7 +498,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			/// </summary>
 			public new OptionSet Current 
 			{ 
-				get { return (OptionSet)base.Current; } 
+				get { return (OptionSet)((System.Collections.IEnumerator)this).Current; } 
 			}
 		}
 		#endregion //OptionSetEnumerator

@@ -683,6 +683,38 @@ namespace Infragistics.Win.UltraWinToolbars
 
         }
         #endregion SetRectsForNextAnimation
+
+        #region SetRectsForNext...Animation
+
+        // Each step sets the part of the popup that the drop-down shows next: the tick sizes the
+        // drop-down to animationDestRect and offsets the control so its bottom right part shows.
+
+        private void SetRectsForNextFadeAnimation( )
+        {
+            // A fade shows the whole popup at every step; the opacity grows instead.
+            this.animationDestRect = new Rectangle( Point.Empty, this.Size );
+            this.animationSourceRect = this.animationDestRect;
+        }
+
+        private void SetRectsForNextSlideAnimation( )
+        {
+            // A slide grows the height by one step's share.
+            int height = this.Size.Height * this.animationStepCurrent / Math.Max( 1, this.animationStepTotal );
+            this.animationDestRect = new Rectangle( 0, 0, this.Size.Width, Math.Max( 1, height ) );
+            this.animationSourceRect = new Rectangle( 0, this.Size.Height - this.animationDestRect.Height, this.animationDestRect.Width, this.animationDestRect.Height );
+        }
+
+        private void SetRectsForNextUnfoldAnimation( )
+        {
+            // An unfold grows the width and the height together.
+            int width = this.Size.Width * this.animationStepCurrent / Math.Max( 1, this.animationStepTotal );
+            int height = this.Size.Height * this.animationStepCurrent / Math.Max( 1, this.animationStepTotal );
+            this.animationDestRect = new Rectangle( 0, 0, Math.Max( 1, width ), Math.Max( 1, height ) );
+            this.animationSourceRect = new Rectangle( this.Size.Width - this.animationDestRect.Width, this.Size.Height - this.animationDestRect.Height,
+                this.animationDestRect.Width, this.animationDestRect.Height );
+        }
+
+        #endregion SetRectsForNext...Animation
         #endregion Methods
 
 		private class PopupControlAccessibleObject : Control.ControlAccessibleObject

@@ -213,7 +213,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( this.serializedPopupAppearanceHolder != null )
             {
                 this.ExtraSharedProps.popupAppearanceHolder = this.serializedPopupAppearanceHolder;
-                this.ExtraSharedProps.popupAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                this.ExtraSharedProps.popupAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 this.serializedPopupAppearanceHolder = null;
             }
 
@@ -432,7 +432,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( this.popupAppearanceHolder == null )
 					{
 						this.popupAppearanceHolder = new AppearanceHolder();
-						this.popupAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+						this.popupAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 					}
 
 					// The collection is refreshed on every read in case the tool has moved to
@@ -454,7 +454,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						if ( this.popupAppearanceHolder == null )
 						{
 							this.popupAppearanceHolder = new AppearanceHolder();
-							this.popupAppearanceHolder.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+							this.popupAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 						}
 
 						// set the appearances collection on the PopupAppearanceHolder

@@ -9,6 +9,13 @@ namespace Infragistics.Win.UltraWinToolbars
 	/// </summary>
 	public partial class PopupMenuControlUIElement : ControlUIElementBase
 	{
+		/// <summary>
+		/// Creates the main element of a popup menu control; the control is its primary context.
+		/// </summary>
+		public PopupMenuControlUIElement( PopupControlBase popupControl ) : base( popupControl, popupControl )
+		{
+			this.PrimaryContext = popupControl;
+		}
 			
 		/// <summary>
 		/// Returns the border style for the ui element.

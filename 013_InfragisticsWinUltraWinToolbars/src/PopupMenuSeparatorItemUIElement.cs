@@ -120,7 +120,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 Pen borderPen;
                 // OfficeXP darkens the system control color, while the 2003 style uses the fixed
                 // Office 2003 separator color.
-                if (this.ToolbarsManager.Style == UltraToolbarsManager.ToolbarStyle.OfficeXP)
+                if (this.ToolbarsManager.Style == ToolbarStyle.OfficeXP)
                 {
                     borderPen = drawParams.GetPen(DrawCache.PenType.Solid, UltraToolbarsManager.DarkenColor(SystemColors.Control,35));
                 }

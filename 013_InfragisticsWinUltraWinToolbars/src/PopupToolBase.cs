@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Infragistics.Win.ToolTip;
 using System.ComponentModel;
 using System.Diagnostics;
 using Infragistics.Shared;
@@ -175,8 +174,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				UltraToolbar owningToolbar = this.OwningToolbar;
 
 				if ( this.DisplayDropDownArrow )
-					arrowSize = this.ToolbarsManager.GetArrowBitmap( Infragistics.Win.ArrowUIElement.ArrowOrientation.Down, ToolbarsManager.UseLargeImagesOnToolbarResolved ?
-						ArrowUIElement.ArrowSize.Large : ArrowUIElement.ArrowSize.Small ).Size;
+					arrowSize = this.ToolbarsManager.GetArrowBitmap( ArrowUIElement.ArrowOrientation.Down, ToolbarsManager.UseLargeImagesOnToolbarResolved ?
+						ArrowUIElement.ArrowSize.ExtraLarge : ArrowUIElement.ArrowSize.Small ).Size;
 
 				// Calculate the button size the same way as for a button tool, which
 				// also takes vertical toolbars into account.
@@ -528,7 +527,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					if ( isOpen && manager.IsXpOr2003Style )
 					{
-						if ( manager.Style == ToolbarStyle.XP  )
+						if ( manager.Style == ToolbarStyle.OfficeXP  )
 							appearance.BorderColor = XPItemColor.MenuDroppedBorder;
 						else
 							appearance.BorderColor = Office2003Colors.PopupMenuBorder;
@@ -950,7 +949,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 				// Host toolbars use the manager's DockWithinContainer as the owner instead of the
 				// element's control.
-				if ( this.OwningToolbar.ToolbarType == ToolbarType.Host )
+				if ( this.OwningToolbar.ToolbarType == ToolbarType.Popup )
 					owner = this.ToolbarsManager.DockWithinContainer;
 				else
 					owner = toolElement.Control;

@@ -39,7 +39,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// Don't draw a bounding rectangle for the system menu tool
 				//
 				if (this.Tool is SystemMenuTool)
-					return Border3DSide.None;
+					return 0;
 
 				// Don't bother doing anything fancy if we aren't in XP or 2003 style
 				//
@@ -628,7 +628,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					// image size. For example, an 8 px arrow with padding p gives a segment of 8 +
 					// 2p on the right edge.
 					arrowSize = this.ToolbarsManager.GetArrowBitmap( ArrowUIElement.ArrowOrientation.Down,
-						this.ToolbarsManager.UseLargeImagesOnToolbarResolved ? ArrowUIElement.ArrowSize.Large : ArrowUIElement.ArrowSize.Small ).Size;
+						this.ToolbarsManager.UseLargeImagesOnToolbarResolved ? ArrowUIElement.ArrowSize.ExtraLarge : ArrowUIElement.ArrowSize.Small ).Size;
 
 					
 					segmentRect = elementRect;
@@ -711,14 +711,14 @@ namespace Infragistics.Win.UltraWinToolbars
 						// We never scale the system menu tool images
 						//
 						if (this.Tool is SystemMenuTool)
-							buttonElement.ScaleImage = ScaleImage.No;
+							buttonElement.ScaleImage = ScaleImage.Never;
 						else
 						{
 							buttonElement.ScaledImageSize = this.Tool.ToolbarsManagerInControl.ImageSizeToolbarResolved;
                             
 							// Scaling happens only when the manager judges the image size differs
 							// from the toolbar image size.
-							buttonElement.ScaleImage = this.ToolbarsManager.ShouldScaleImage(image.Size, buttonElement.ScaledImageSize) ? ScaleImage.Smooth : ScaleImage.No;
+							buttonElement.ScaleImage = this.ToolbarsManager.ShouldScaleImage(image.Size, buttonElement.ScaledImageSize) ? ScaleImage.Smooth : ScaleImage.Never;
 						}
 
 						// Only reserve shadow space if not the system tool and
@@ -733,7 +733,7 @@ namespace Infragistics.Win.UltraWinToolbars
 							// The shadow is drawn only in Standard style, only when space is
 							// reserved, and only while the tool is open or hot.
 							buttonElement.ShadowImage = buttonElement.ReserveShadowSpace &&
-								(int)this.ToolbarsManager.Style == (int)UIElementStyle.Standard &&
+								(int)this.ToolbarsManager.Style == (int)ToolbarStyle.OfficeXP &&
 								(this.PopupTool.IsOpen || this.PopupTool.DrawAsActive);
 						}
 						else
@@ -742,7 +742,7 @@ namespace Infragistics.Win.UltraWinToolbars
 							buttonElement.ShadowImage = false;
 						}
 
-						((ImageUIElementBase) buttonElement.ImageAndTextElement.ImageElement).ColorMaps = this.Tool.GetColorRemapTable( appData.Image, true );
+						buttonElement.ImageAndTextElement.ImageElement.ColorMaps = this.Tool.GetColorRemapTable( appData.Image, true );
 					}
 				}
 			}

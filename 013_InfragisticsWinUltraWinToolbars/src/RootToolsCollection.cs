@@ -670,7 +670,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					ToolBase tool = this[i];
 					// Reference equality works only because keys are passed lowercased and
 					// interned; an uninterned string never matches.
-					if ( object.ReferenceEquals(tool.KeyLowercaseInterned, keyLowercaseInterned ) 
+					if ( object.ReferenceEquals(((IKeyedSubObjectEx)tool).KeyLowercaseInterned, keyLowercaseInterned ) 
 						&& tool.UnderlyingToolTypeID == toolType )
 						return tool;
 				}

@@ -956,6 +956,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>
+		/// Returns true when Spring differs from its default, false.
+		/// </summary>
+		protected bool ShouldSerializeSpring()
+		{
+			return this.Spring;
+		}
+
+		/// <summary>
 		/// Resets the property to its default value
 		/// </summary>
 		[

@@ -129,6 +129,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>
+		/// Returns true when Checked differs from its default, false.
+		/// </summary>
+		protected bool ShouldSerializeChecked()
+		{
+			return this.ExtraSharedProps.Checked;
+		}
+
+		/// <summary>
 		/// Returns to the default value.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Advanced)]

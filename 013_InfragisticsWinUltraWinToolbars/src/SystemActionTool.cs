@@ -120,10 +120,10 @@ namespace Infragistics.Win.UltraWinToolbars
 				// These need to map the magenta to the standard control text color instead of
 				// black since the images are drawn in a text color.
 				//
-				case SystemMenuItems.SC_CLOSE:
-				case SystemMenuItems.SC_MAXIMIZE:
-				case SystemMenuItems.SC_MINIMIZE:
-				case SystemMenuItems.SC_RESTORE:
+				case NativeWindowMethods.SC_CLOSE:
+				case NativeWindowMethods.SC_MAXIMIZE:
+				case NativeWindowMethods.SC_MINIMIZE:
+				case NativeWindowMethods.SC_RESTORE:
 					// Magenta in the system images is remapped to the control text color, not
 					// black.
 					ColorMap[] colorMap = new ColorMap[1];
@@ -185,7 +185,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <param name="drawAsPressed">Whether the element should use a pressed appearance.</param>
 		protected override void ResolveAppearancePhase(AppearanceResolutionPhase phase, UltraToolbarsManager manager, MenuSettings menuSettings, ToolbarSettings toolbarSettings, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool editArea, bool drawAsActive, bool drawAsPressed, bool largeImages)
 		{
-			if ( AppearanceResolutionPhase.BeforeImageResolution == phase )
+			if ( AppearanceResolutionPhase.Initial == phase )
 			{
 				// Image is cleared from requestedProps so later phases don't replace the system
 				// image.
@@ -193,19 +193,19 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					switch ( this.menuID )
 					{
-						case SystemMenuItems.SC_CLOSE:
+						case NativeWindowMethods.SC_CLOSE:
 						appearance.Image =  this.ToolbarsManager.CloseWindowBitmap ;
 						requestedProps &= ~AppearancePropFlags.Image;
 						break;
-						case SystemMenuItems.SC_RESTORE:
+						case NativeWindowMethods.SC_RESTORE:
 						appearance.Image =  this.ToolbarsManager.RestoreWindowBitmap ;
 						requestedProps &= ~AppearancePropFlags.Image;
 						break;
-						case SystemMenuItems.SC_MINIMIZE:
+						case NativeWindowMethods.SC_MINIMIZE:
 						appearance.Image =  this.ToolbarsManager.MinimizeWindowBitmap ;
 						requestedProps &= ~AppearancePropFlags.Image;
 						break;
-						case SystemMenuItems.SC_MAXIMIZE:
+						case NativeWindowMethods.SC_MAXIMIZE:
 						appearance.Image =  this.ToolbarsManager.MaximizeWindowBitmap ;
 						requestedProps &= ~AppearancePropFlags.Image;
 						break;
@@ -266,7 +266,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					// Interesting tid bit of knowledge.  Form::ControlBox
 					// is really just the combination of whether the window
 					// has the minimize, maximize, help or close buttons.
-					case SystemMenuItems.SC_CLOSE :
+					case NativeWindowMethods.SC_CLOSE :
 						return mdiChild.ControlBox;
 					
 					// Either Form::MinimizeBox or Form::MaximizeBox can
@@ -275,13 +275,13 @@ namespace Infragistics.Win.UltraWinToolbars
 					//  if neither is checked, then we can only have
 					//  the close button.
 					//
-					case SystemMenuItems.SC_RESTORE :
+					case NativeWindowMethods.SC_RESTORE :
 						return mdiChild.MinimizeBox || mdiChild.MaximizeBox;
 
-					case SystemMenuItems.SC_MINIMIZE :
+					case NativeWindowMethods.SC_MINIMIZE :
 						return mdiChild.MinimizeBox;
 
-					case SystemMenuItems.SC_MAXIMIZE :
+					case NativeWindowMethods.SC_MAXIMIZE :
 						return false;
 
 					default	:
@@ -386,9 +386,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			
 				// Restore, minimize and maximize go straight to the child; close and next window
 				// need menus restored first.
-				if ( this.menuID != SystemMenuItems.SC_CLOSE && this.menuID != 61504 /* Next window */ )
+				if ( this.menuID != NativeWindowMethods.SC_CLOSE && this.menuID != 61504 /* Next window */ )
 				{
-					NativeWindowMethods.SendMessageApi(mdiChild.Handle, WindowsMessages.SYSCOMMAND, new IntPtr( this.menuID ), (IntPtr)0);
+					NativeWindowMethods.SendMessageApi(mdiChild.Handle, NativeWindowMethods.WM_SYSCOMMAND, new IntPtr( this.menuID ), (IntPtr)0);
 					return;
 				}
 
@@ -418,7 +418,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// perform the operation on the MDI child; when the command
 				// was invoked using the accelerator key, -1 is passed.
 				//
-				NativeWindowMethods.SendMessageApi(mdiChild.Handle, WindowsMessages.SYSCOMMAND, 
+				NativeWindowMethods.SendMessageApi(mdiChild.Handle, NativeWindowMethods.WM_SYSCOMMAND, 
 					new IntPtr( this.menuID ), shortcutKeyPressed ? new IntPtr(-1) : (IntPtr)0);
 
 				// Determines if the active child has changed. If it has, we need to
@@ -433,7 +433,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 				// Redraw is re-enabled and the whole parent frame and children repainted after the
 				// command.
-				NativeWindowMethods.SendMessageApi(parentForm.Handle, WindowsMessages.SETREDRAW,
+				NativeWindowMethods.SendMessageApi(parentForm.Handle, NativeWindowMethods.WM_SETREDRAW,
 					NativeWindowMethods.TRUE, (IntPtr)0);
 				NativeWindowMethods.RedrawWindowApi(parentForm.Handle, IntPtr.Zero, IntPtr.Zero, 
 					0x0687u /* RDW_INVALIDATE | RDW_INTERNALPAINT | RDW_ERASE | RDW_ALLCHILDREN | RDW_ERASENOW | RDW_FRAME */);
@@ -444,15 +444,15 @@ namespace Infragistics.Win.UltraWinToolbars
 				//
 				switch ( this.menuID )
 				{
-					case SystemMenuItems.SC_CLOSE :
+					case NativeWindowMethods.SC_CLOSE :
 						this.ToolbarsManager.RestoreMenus();
 						mdiChild.Close();
 						this.ToolbarsManager.VerifyActiveMdiChildHasChanged( mdiChild );
 						break;
-					case SystemMenuItems.SC_RESTORE :
+					case NativeWindowMethods.SC_RESTORE :
 							mdiChild.WindowState = FormWindowState.Normal;
 						break;
-					case SystemMenuItems.SC_MINIMIZE :
+					case NativeWindowMethods.SC_MINIMIZE :
 						mdiChild.WindowState = FormWindowState.Minimized;
 						break;
 				}

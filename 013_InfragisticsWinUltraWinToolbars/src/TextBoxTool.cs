@@ -287,6 +287,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		} 
 
 		/// <summary>
+		/// Returns true when Locked differs from its default, false.
+		/// </summary>
+		protected bool ShouldSerializeLocked()
+		{
+			return this.Locked;
+		}
+
+		/// <summary>
 		/// Resets the <see cref="Locked"/> property to its default value.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
@@ -1304,7 +1312,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
                 element.ReserveShadowSpace = true;
 
-                ((ImageUIElementBase)element.ImageAndTextElement.ImageElement).ColorMaps = this.GetColorRemapTable(appearance.Image, true);
+                element.ImageAndTextElement.ImageElement.ColorMaps = this.GetColorRemapTable(appearance.Image, true);
             }
 
 			return element;
@@ -1353,7 +1361,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 // hook up the subobject to this tool
                 //
                 if ( null != this.ExtraSharedProps.editAppearanceHolder )
-                    this.ExtraSharedProps.editAppearanceHolder.SubObjectPropChanged += new PropChangeHandler(this.SubObjectPropChangeHandler);
+                    this.ExtraSharedProps.editAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 
                 // Clearing the holder makes the copy happen only once; a later Initialize will not
                 // overwrite values changed since loading.
@@ -1509,9 +1517,9 @@ namespace Infragistics.Win.UltraWinToolbars
         /// <param name="largeImages">A flag indicating whether small images should be used or large images</param>
 		protected override void ResolveAppearancePhase( ToolBase.AppearanceResolutionPhase phase, UltraToolbarsManager manager, MenuSettings menuSettings, ToolbarSettings toolbarSettings, ref AppearanceData appearance, ref AppearancePropFlags requestedProps, bool editArea, bool drawAsActive, bool drawAsPressed, bool largeImages )
 		{
-			// process the ResolveFromManagerSettings phase
+			// process the Final phase, which resolves from the manager settings
 			//
-			if ( ToolBase.AppearanceResolutionPhase.ResolveFromManagerSettings == phase )
+			if ( ToolBase.AppearanceResolutionPhase.Final == phase )
 			{
 			    // The edit appearance and image stripping apply only in the horizontal layout;
 			    // vertically the tool is drawn as a button and uses the tool appearance.
@@ -1744,7 +1752,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 						// The holder's change events are routed through this sub-object so edits
 						// to the appearance propagate as property changes.
-						this.editAppearanceHolder.SubObjectPropChanged += new PropChangeHandler(base.SubObjectPropChangeHandler);
+						this.editAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(base.SubObjectPropChangeHandler);
 					}
 
                     // get the appearance collection
@@ -1768,7 +1776,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						{
 							this.editAppearanceHolder = new AppearanceHolder();
 
-							this.editAppearanceHolder.SubObjectPropChanged += new PropChangeHandler(base.SubObjectPropChangeHandler);
+							this.editAppearanceHolder.SubObjectPropChanged += new SubObjectPropChangeEventHandler(base.SubObjectPropChangeHandler);
 						}
 
                         // get the appearance collection

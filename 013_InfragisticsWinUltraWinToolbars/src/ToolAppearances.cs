@@ -305,7 +305,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.appearanceHolder )
 				{
 					this.appearanceHolder = new AppearanceHolder();
-					this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// The collection is set again on every read so the holder follows whichever
@@ -328,7 +328,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.appearanceHolder )
 					{
 						this.appearanceHolder = new AppearanceHolder();
-						this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if (null != this.ToolbarsManager)
@@ -421,7 +421,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.appearanceOnMenuHolder )
 				{
 					this.appearanceOnMenuHolder = new AppearanceHolder();
-					this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// Re-targets the holder to the current manager's shared list on every read. With
@@ -439,7 +439,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.appearanceOnMenuHolder )
 					{
 						this.appearanceOnMenuHolder = new AppearanceHolder();
-						this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if (null != this.ToolbarsManager)
@@ -526,7 +526,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.appearanceOnToolbarHolder )
 				{
 					this.appearanceOnToolbarHolder = new AppearanceHolder();
-					this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// The shared collection follows the tool's current manager. It is left as it was
@@ -545,7 +545,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.appearanceOnToolbarHolder )
 					{
 						this.appearanceOnToolbarHolder = new AppearanceHolder();
-						this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if (null != this.ToolbarsManager)
@@ -632,7 +632,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.hotTrackAppearanceHolder )
 				{
 					this.hotTrackAppearanceHolder = new AppearanceHolder();
-					this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// Kept in step with the current manager's list on each read.
@@ -649,7 +649,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.hotTrackAppearanceHolder )
 					{
 						this.hotTrackAppearanceHolder = new AppearanceHolder();
-						this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if (null != this.ToolbarsManager)
@@ -736,7 +736,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.hotTrackAppearanceOnMenuHolder )
 				{
 					this.hotTrackAppearanceOnMenuHolder = new AppearanceHolder();
-					this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// Re-targeted to the current manager on each read.
@@ -753,7 +753,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.hotTrackAppearanceOnMenuHolder )
 					{
 						this.hotTrackAppearanceOnMenuHolder = new AppearanceHolder();
-						this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if (null != this.ToolbarsManager)
@@ -840,7 +840,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.hotTrackAppearanceOnToolbarHolder )
 				{
 					this.hotTrackAppearanceOnToolbarHolder = new AppearanceHolder();
-					this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// Re-targeted to the current manager on each read.
@@ -857,7 +857,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.hotTrackAppearanceOnToolbarHolder )
 					{
 						this.hotTrackAppearanceOnToolbarHolder = new AppearanceHolder();
-						this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if (null != this.ToolbarsManager)
@@ -944,7 +944,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.pressedAppearanceHolder )
 				{
 					this.pressedAppearanceHolder = new AppearanceHolder();
-					this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// Re-targeted to the current manager on each read.
@@ -961,7 +961,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.pressedAppearanceHolder )
 					{
 						this.pressedAppearanceHolder = new AppearanceHolder();
-						this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if (null != this.ToolbarsManager)
@@ -1048,7 +1048,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.pressedAppearanceOnMenuHolder )
 				{
 					this.pressedAppearanceOnMenuHolder = new AppearanceHolder();
-					this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// Re-targeted to the current manager on each read.
@@ -1065,7 +1065,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.pressedAppearanceOnMenuHolder )
 					{
 						this.pressedAppearanceOnMenuHolder = new AppearanceHolder();
-						this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if (null != this.ToolbarsManager)
@@ -1152,7 +1152,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null == this.pressedAppearanceOnToolbarHolder )
 				{
 					this.pressedAppearanceOnToolbarHolder = new AppearanceHolder();
-					this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// Re-targeted to the current manager on each read.
@@ -1169,7 +1169,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( null == this.pressedAppearanceOnToolbarHolder )
 					{
 						this.pressedAppearanceOnToolbarHolder = new AppearanceHolder();
-						this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+						this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 					}
 
 					if (null != this.ToolbarsManager)
@@ -1342,7 +1342,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					this.appearanceHolder.Collection = this.ToolbarsManager.Appearances;
 					// Subscribes so that edits inside this style reach OnSubObjectPropChanged and
 					// are reported as an Appearance change.
-					this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// AppearanceOnMenu
@@ -1350,7 +1350,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.appearanceOnMenuHolder )
 				{
 					this.appearanceOnMenuHolder.Collection = this.ToolbarsManager.Appearances;
-					this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// AppearanceOnToolbar
@@ -1358,7 +1358,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.appearanceOnToolbarHolder )
 				{
 					this.appearanceOnToolbarHolder.Collection = this.ToolbarsManager.Appearances;
-					this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.appearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// HotTrackAppearance
@@ -1366,7 +1366,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.hotTrackAppearanceHolder )
 				{
 					this.hotTrackAppearanceHolder.Collection = this.ToolbarsManager.Appearances;
-					this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// HotTrackAppearanceOnMenu
@@ -1374,7 +1374,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.hotTrackAppearanceOnMenuHolder )
 				{
 					this.hotTrackAppearanceOnMenuHolder.Collection = this.ToolbarsManager.Appearances;
-					this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// HotTrackAppearanceOnToolbar
@@ -1382,7 +1382,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.hotTrackAppearanceOnToolbarHolder )
 				{
 					this.hotTrackAppearanceOnToolbarHolder.Collection = this.ToolbarsManager.Appearances;
-					this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.hotTrackAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// PressedAppearance
@@ -1390,7 +1390,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.pressedAppearanceHolder )
 				{
 					this.pressedAppearanceHolder.Collection = this.ToolbarsManager.Appearances;
-					this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// PressedAppearanceOnMenu
@@ -1398,7 +1398,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.pressedAppearanceOnMenuHolder )
 				{
 					this.pressedAppearanceOnMenuHolder.Collection = this.ToolbarsManager.Appearances;
-					this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceOnMenuHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 				// PressedAppearanceOnToolbar
@@ -1406,7 +1406,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( null != this.pressedAppearanceOnToolbarHolder )
 				{
 					this.pressedAppearanceOnToolbarHolder.Collection = this.ToolbarsManager.Appearances;
-					this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.pressedAppearanceOnToolbarHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 
 			}

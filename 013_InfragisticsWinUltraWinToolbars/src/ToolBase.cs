@@ -23,6 +23,20 @@ namespace Infragistics.Win.UltraWinToolbars
 	{
 		#region Member Variables
 
+		// The ids of the built-in tool types, by which a tool provider creates a tool of that type.
+		internal static readonly Guid BUTTON_TOOLBASE_CATEGORY_TYPE = new Guid( "6e2d32b8-cbfc-4a02-9e99-e2e35df07582" );
+		internal static readonly Guid COMBOBOX_TOOLBASE_CATEGORY_TYPE = new Guid( "e2d93dd7-4a7d-4427-92b0-fbd92feddf36" );
+		internal static readonly Guid Control_TOOLBASE_CATEGORY_TYPE = new Guid( "7384234d-4d73-4cbb-b504-8405f66a3d75" );
+		internal static readonly Guid FONTLIST_TOOLBASE_CATEGORY_TYPE = new Guid( "596be19f-9fbc-4eb6-9733-ffc58f3af04d" );
+		internal static readonly Guid LABEL_TOOLBASE_CATEGORY_TYPE = new Guid( "fa656eec-f6d9-4c12-bb1c-0b77b9b1b7ad" );
+		internal static readonly Guid LIST_TOOLBASE_CATEGORY_TYPE = new Guid( "2b53676a-2e03-4788-a856-419a5c755aff" );
+		internal static readonly Guid MDIWINDOWLIST_TOOLBASE_CATEGORY_TYPE = new Guid( "2e52904b-5196-44e6-bc4e-af6c875f14b3" );
+		internal static readonly Guid POPUPCOLORLIST_TOOLBASE_CATEGORY_TYPE = new Guid( "41905c4e-ae71-49d7-9bb5-9a495d29a2c4" );
+		internal static readonly Guid POPUPCONTROLCONTAINER_TOOLBASE_CATEGORY_TYPE = new Guid( "c40bf360-4dd6-4f7d-aad9-3b6ca4895f6e" );
+		internal static readonly Guid POPUPMENU_TOOLBASE_CATEGORY_TYPE = new Guid( "3624e354-c01d-4714-ad7a-dbdef0c62e9a" );
+		internal static readonly Guid STATEBUTTON_TOOLBASE_CATEGORY_TYPE = new Guid( "50f54f40-1873-427c-b1c2-5c033134714d" );
+		internal static readonly Guid TEXTBOX_TOOLBASE_CATEGORY_TYPE = new Guid( "c2bf3e14-cd09-4720-87f0-32f2cd829ccf" );
+
         private int             underlyingToolOwnerOccurrence = 0;
         private bool            underlyingToolOwnerIsMenu = false;
 
@@ -1439,7 +1453,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					// only default for defaults, this way it can be overriden by the
 					// instance/shared defaults.
 					//
-					if ( manager.Style == ToolbarStyle.XPClient )
+					if ( manager.Style == ToolbarStyle.OfficeXP )
 					{
 						if ( (requestedProps & AppearancePropFlags.BackColor) != 0 && 
 							!appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ) )
@@ -1596,7 +1610,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					{
 						if ( (menuSettings != null) )
 						{
-							if ( manager.Style == ToolbarStyle.XPClient )
+							if ( manager.Style == ToolbarStyle.OfficeXP )
 								appearance.BackColor = XPItemColor.MenuDroppedBackColor;
 							else if ( manager.Style == ToolbarStyle.Office2003 )
 								appearance.BackColor = Office2003Colors.MenuDroppedBackColor;
@@ -3456,7 +3470,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// XPClient toolbars other than the main menu use a lightened manager color.
 				// Office2003 ones are transparent.
-				if ( this.ToolbarsManagerInControl.Style == ToolbarStyle.XPClient && this.OwningToolbar != null && this.OwningToolbar.IsMainMenuBar == false )
+				if ( this.ToolbarsManagerInControl.Style == ToolbarStyle.OfficeXP && this.OwningToolbar != null && this.OwningToolbar.IsMainMenuBar == false )
 					return UltraToolbarsManager.LightenColor(this.ToolbarsManagerInControl.DefaultBackColor);
 
 				// In 2003 the non-menu toolbars are transparent.
@@ -5542,7 +5556,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					if ( this.ToolbarsManagerInControl.Style == ToolbarStyle.Office2000 )
 						return this.OwningToolbar.Settings;
 
-					if ( this.OwningToolbar.ToolbarType == ToolbarType.DockableWindow || 
+					if ( this.OwningToolbar.ToolbarType == ToolbarType.Standard || 
 						 this.OwningToolbar.ToolbarType == ToolbarType.Tearaway )
 						return this.OwningToolbar.Settings;
 					else

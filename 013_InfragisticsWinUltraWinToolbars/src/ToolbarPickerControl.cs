@@ -81,7 +81,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			tbarDisplay.TextAlign = toolbar.TextAlign;
 			tbarDisplay.Wrappable = toolbar.Wrappable;
 
-			ToolBarButtonCollection myButtons = toolbar.Buttons;
+			System.Windows.Forms.ToolBar.ToolBarButtonCollection myButtons = toolbar.Buttons;
 			foreach (System.Windows.Forms.ToolBarButton tbb in myButtons)
 				tbarDisplay.Buttons.Add(this.CloneToolbarButton(tbb));
 		}

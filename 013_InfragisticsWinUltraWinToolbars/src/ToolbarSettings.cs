@@ -38,7 +38,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		private int					paddingRight		= -1;
 		private int					toolSpacing			= -1;
 
-		private TextPlacement		captionPlacement	= TextPlacement.OutsideToolbar;
+		private TextPlacement		captionPlacement	= TextPlacement.Default;
 
 
 		/// <summary>
@@ -75,7 +75,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.paddingLeft = -1;
 			this.paddingRight = -1;
 			this.toolSpacing = -1;
-			this.captionPlacement = TextPlacement.OutsideToolbar;
+			this.captionPlacement = TextPlacement.Default;
 
 
 			// The stream only holds entries for values that differed from their defaults, as
@@ -1228,7 +1228,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			// This property has no Default member. OutsideToolbar is the default, so only
 			// InsideToolbar-style values are written.
-			return this.captionPlacement != TextPlacement.OutsideToolbar;
+			return this.captionPlacement != TextPlacement.Default;
 		}
 
 		/// <summary>
@@ -1237,7 +1237,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public void ResetCaptionPlacement()
 		{
-			this.CaptionPlacement = TextPlacement.OutsideToolbar;
+			this.CaptionPlacement = TextPlacement.Default;
 		}
 
 		#endregion //CaptionPlacement

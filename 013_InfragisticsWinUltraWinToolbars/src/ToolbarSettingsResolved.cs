@@ -357,7 +357,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.toolbar.ToolbarsManager.ToolbarSettings.CaptionPlacement != TextPlacement.Default )
 					return this.toolbar.ToolbarsManager.ToolbarSettings.CaptionPlacement;
 					
-				return TextPlacement.AfterControl;
+				return TextPlacement.RightOfImage;
 			}
 		}
 

@@ -134,7 +134,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				for ( int i = 0; i < rows.Length; ++i )
 				{
 					Rectangle rowRect = new Rectangle(rectInBorders.X, top, rectInBorders.Width, rows[i].Size.Height + this.Toolbar.SettingsResolved.PaddingBottomResolved + this.Toolbar.SettingsResolved.PaddingTopResolved);
-					drawParams.DrawBackColor( ref drawParams.AppearanceData, rowRect, rowRect, this.Enabled );
+					AppearanceData rowAppearance = drawParams.AppearanceData;
+					drawParams.DrawBackColor( ref rowAppearance, rowRect, rowRect, this.Enabled );
 
 					// Top moves by the row height only, without the padding, so each band overlaps
 					// the next by the padding amount.

@@ -19,10 +19,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		#region Constructor
 
 		/// <summary>
-		/// The base class is sized to _EventCount, so every ToolbarEventIds value must be below it
-		/// to index a valid slot.
+		/// The base class is sized to one past LastEventId, so every ToolbarEventIds value indexes a
+		/// valid slot.
 		/// </summary>
-		public ToolbarsEventManager( UltraToolbarsManager manager ) : base( (int)ToolbarEventIds._EventCount )
+		public ToolbarsEventManager( UltraToolbarsManager manager ) : base( (int)ToolbarEventIds.LastEventId + 1 )
 		{
 			this.manager = manager;
 		}
@@ -151,17 +151,16 @@ namespace Infragistics.Win.UltraWinToolbars
                 if ( afterEventIndexes == null )
                 {
                     // Only the events listed here belong to the After group. An After event that
-                    // is not listed is unaffected by the group switch, and so is
-                    // UserCustomizedTools if it is removed from the list.
+                    // is not listed is unaffected by the group switch.
                     afterEventIndexes = new int[]
                     {
-                        (int)ToolbarEventIds.AfterToolAdded,
-                        (int)ToolbarEventIds.AfterToolCloseupOnMainMenu,
-                        (int)ToolbarEventIds.AfterToolDropdownOnMainMenu,
-                        (int)ToolbarEventIds.AfterToolRemoved,                     
-                        (int)ToolbarEventIds.AfterToolMoved,
-                        (int)ToolbarEventIds.AfterToolDockAreaChanged,
-                        (int)ToolbarEventIds.UserCustomizedTools                    
+                        (int)ToolbarEventIds.AfterComponentReset,
+                        (int)ToolbarEventIds.AfterCustomizeDialogClosed,
+                        (int)ToolbarEventIds.AfterToolActivate,
+                        (int)ToolbarEventIds.AfterToolCloseup,
+                        (int)ToolbarEventIds.AfterToolDeactivate,
+                        (int)ToolbarEventIds.AfterToolbarReset,
+                        (int)ToolbarEventIds.AfterToolDropdown
                     };
                 }
                 return afterEventIndexes;
@@ -181,12 +180,12 @@ namespace Infragistics.Win.UltraWinToolbars
                     beforeEventIndexes = new int[]
                     {
                         (int)ToolbarEventIds.BeforeShortcutKeyProcessed,
-                        (int)ToolbarEventIds.BeforeToolDeleted,
-                        (int)ToolbarEventIds.BeforeToolbarCreated,
-                        (int)ToolbarEventIds.BeforeToolbarDeleted,
-                        (int)ToolbarEventIds.BeforeToolbarDockedOrFloating,
-                        (int)ToolbarEventIds.BeforeToolbarListDropdown,                    
-                        (int)ToolbarEventIds.BeforeToolbarsLockedChange,                        
+                        (int)ToolbarEventIds.BeforeComponentReset,
+                        (int)ToolbarEventIds.BeforeDisplayMoreItemsDialog,
+                        (int)ToolbarEventIds.BeforeToolActivate,
+                        (int)ToolbarEventIds.BeforeToolbarListDropdown,
+                        (int)ToolbarEventIds.BeforeToolbarReset,
+                        (int)ToolbarEventIds.BeforeToolDropdown,
 						(int)ToolbarEventIds.BeforeDisplayCustomizeDialog
                     };
                 }

@@ -1086,6 +1086,14 @@ namespace Infragistics.Win.UltraWinToolbars
         }
 
         /// <summary>
+        /// Returns true when IsMainMenuBar differs from its default, false.
+        /// </summary>
+        protected bool ShouldSerializeIsMainMenuBar()
+        {
+        	return this.IsMainMenuBar;
+        }
+
+        /// <summary>
         /// Resets state back to the default state.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -1196,7 +1204,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 					// The handler is attached once, when the settings are created. Initialize
 					// attaches it for settings that came from deserialization.
-					toolbarSettings.SubObjectPropChanged += new PropChangeEventHandler ( this.SubObjectPropChangeHandler );
+					toolbarSettings.SubObjectPropChanged += new SubObjectPropChangeEventHandler ( this.SubObjectPropChangeHandler );
 				}
 
 				return toolbarSettings;
@@ -1395,7 +1403,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     // Hook into the tool collection's prop change notifications so we can notify the 
                     // toolbars manager that tools have been added to it.
 					//
-					this.tools.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.tools.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
                 }
 
                 return this.tools;
@@ -2912,7 +2920,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 // Hook into the tool collection's prop change notifications so we can notify the 
                 // toolbars manager that tools have been added to it.
 				//
-				this.tools.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+				this.tools.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
                 // Tools created lazily by the Tools getter are already hooked up. Only a
                 // deserialized collection reaches this point with its handler still missing.
@@ -2924,7 +2932,7 @@ namespace Infragistics.Win.UltraWinToolbars
             //
             if (this.toolbarSettings != null)
             {
-				toolbarSettings.SubObjectPropChanged += new PropChangeEventHandler ( this.SubObjectPropChangeHandler );
+				toolbarSettings.SubObjectPropChanged += new SubObjectPropChangeEventHandler ( this.SubObjectPropChangeHandler );
 
                 toolbarSettings.Initialize(this);
             }
@@ -3026,7 +3034,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( null != this.underlyingToolbar )
 			{
 				// remove the propchange events
-				this.underlyingToolbar.SubObjectPropChanged -= new PropChangeEventHandler ( this.ToolbarsManager.ChildToolbarPropChangeHandler );
+				this.underlyingToolbar.SubObjectPropChanged -= new SubObjectPropChangeEventHandler ( this.ToolbarsManager.ChildToolbarPropChangeHandler );
 
 				// remove our settings if they are the same as the underlying toolbar's
 				//
@@ -3041,7 +3049,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			//
 			if( null != this.underlyingToolbar )
 			{
-				this.underlyingToolbar.SubObjectPropChanged += new PropChangeEventHandler ( this.ToolbarsManager.ChildToolbarPropChangeHandler );
+				this.underlyingToolbar.SubObjectPropChanged += new SubObjectPropChangeEventHandler ( this.ToolbarsManager.ChildToolbarPropChangeHandler );
 			}
 			else if ( this.isMdiMergeToolbar )
 			{
@@ -4999,6 +5007,51 @@ namespace Infragistics.Win.UltraWinToolbars
             public UltraToolbar.ToolbarMetrics ToolbarMetrics;
 
             #endregion //Member Vars
+
+            /// <summary>
+            /// Splits the toolbar's rectangle into the grab handle area, at its start, and the tool
+            /// area inside the borders of a docked toolbar and the padding, and lays the tools out
+            /// in the tool area.
+            /// </summary>
+            internal static ToolAreaInformation FromToolbar( UltraToolbar toolbar, System.Drawing.Rectangle rect )
+            {
+                ToolAreaInformation info = new ToolAreaInformation();
+                ToolbarSettingsResolved settings = toolbar.SettingsResolved;
+                System.Drawing.Rectangle area = rect;
+
+                if ( toolbar.DockedPosition != DockedPosition.Floating )
+                {
+                    UIElementBorderWidths borders = DrawUtility.CalculateBorderWidths( settings.BorderStyleDockedResolved, Border3DSide.All, null );
+                    area = new System.Drawing.Rectangle( area.X + borders.Left, area.Y + borders.Top,
+                        area.Width - borders.Left - borders.Right, area.Height - borders.Top - borders.Bottom );
+                }
+
+                area = new System.Drawing.Rectangle( area.X + settings.PaddingLeftResolved, area.Y + settings.PaddingTopResolved,
+                    area.Width - settings.PaddingLeftResolved - settings.PaddingRightResolved,
+                    area.Height - settings.PaddingTopResolved - settings.PaddingBottomResolved );
+
+                int grabHandle = toolbar.GrabHandleWidth;
+                if ( grabHandle > 0 )
+                {
+                    if ( toolbar.IsVertical )
+                    {
+                        info.GrabHandleArea = new System.Drawing.Rectangle( area.X, area.Y, area.Width, grabHandle );
+                        area.Y += grabHandle;
+                        area.Height -= grabHandle;
+                    }
+                    else
+                    {
+                        info.GrabHandleArea = new System.Drawing.Rectangle( area.X, area.Y, grabHandle, area.Height );
+                        area.X += grabHandle;
+                        area.Width -= grabHandle;
+                    }
+                }
+
+                info.ToolArea = area;
+                info.FirstToolLocation = area.Location;
+                info.ToolbarMetrics = toolbar.GetMetrics( new Size( Math.Max( 0, area.Width ), Math.Max( 0, area.Height ) ), Size.Empty );
+                return info;
+            }
         }
         #endregion ToolAreaInformation
 	}

@@ -516,7 +516,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// Mnemonics are handed to the manager only from floating areas; docked areas use
 				// the base processing.
-				if ( this.DockedPosition == DockedPosition.Floating || this.DockedPosition == DockedPosition.SecondaryFloating )
+				if ( this.DockedPosition == DockedPosition.Floating )
 					return this.toolbarsManager.ProcessMnemonic( charCode );
 			}
 
@@ -2605,7 +2605,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					switch ( m.Msg )
 					{
-						case (int)WindowMessages.WM_MOUSEACTIVATE:
+						case (int)NativeWindowMethods.WM_MOUSEACTIVATE:
 						
 							// No mouse activations if the toolbars manager is the form active
 							//
@@ -2614,7 +2614,7 @@ namespace Infragistics.Win.UltraWinToolbars
 								// MA_NOACTIVATE keeps a click on the area from activating it while
 								// the manager's form is active. Other messages and inactive
 								// subclassers fall through to the base WndProc.
-								m.Result = new System.IntPtr(Win32.MA_NOACTIVATE);
+								m.Result = new System.IntPtr(NativeWindowMethods.MA_NOACTIVATE);
 								return;
 							}
 						

@@ -8,7 +8,6 @@ using System.Security.Permissions;
 
 using Infragistics.Shared;
 using Infragistics.Win;
-using Infragistics.Win.AppStyling;
 
 #endregion Using directives
 
@@ -25,6 +24,15 @@ namespace Infragistics.Win.UltraWinToolbars
         UltraToolbar toolbarBeingDragged = null;
 
         private bool isPopupArea;
+
+        /// <summary>
+        /// Creates the main element of a dock area; a popup area is the one a popup control container shows.
+        /// </summary>
+        public UltraToolbarsDockAreaUIElement( UltraToolbarsDockArea dockArea, bool isPopupArea ) : base( dockArea, dockArea )
+        {
+            this.ultraToolbarsDockArea = dockArea;
+            this.isPopupArea = isPopupArea;
+        }
         /// <summary>
         /// Only defers to the base; no extra back-color drawing is done here.
         /// </summary>

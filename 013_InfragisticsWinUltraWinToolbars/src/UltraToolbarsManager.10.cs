@@ -890,34 +890,34 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			switch(messageID)
 			{
-				case (int)Msgs.WM_LBUTTONDOWN:
-				case (int)Msgs.WM_NCLBUTTONDOWN:
-				case (int)Msgs.WM_NCLBUTTONDBLCLK:
-				case (int)Msgs.WM_LBUTTONDBLCLK:
-				case (int)Msgs.WM_LBUTTONUP:
-				case (int)Msgs.WM_NCLBUTTONUP:
+				case (int)NativeWindowMethods.WM_LBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_NCLBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_NCLBUTTONDBLCLK:
+				case (int)NativeWindowMethods.WM_LBUTTONDBLCLK:
+				case (int)NativeWindowMethods.WM_LBUTTONUP:
+				case (int)NativeWindowMethods.WM_NCLBUTTONUP:
 					return MouseButtons.Left;
 
-				case (int)Msgs.WM_RBUTTONDOWN:
-				case (int)Msgs.WM_NCRBUTTONDOWN:
-				case (int)Msgs.WM_NCRBUTTONDBLCLK:                                
-				case (int)Msgs.WM_RBUTTONDBLCLK:
-				case (int)Msgs.WM_RBUTTONUP:
-				case (int)Msgs.WM_NCRBUTTONUP:
+				case (int)NativeWindowMethods.WM_RBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_NCRBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_NCRBUTTONDBLCLK:                                
+				case (int)NativeWindowMethods.WM_RBUTTONDBLCLK:
+				case (int)NativeWindowMethods.WM_RBUTTONUP:
+				case (int)NativeWindowMethods.WM_NCRBUTTONUP:
 					return MouseButtons.Right;
 
-				case (int)Msgs.WM_MBUTTONDOWN:
-				case (int)Msgs.WM_NCMBUTTONDOWN:
-				case (int)Msgs.WM_NCMBUTTONDBLCLK:
-                case (int)Msgs.WM_MBUTTONDBLCLK:
-				case (int)Msgs.WM_MBUTTONUP:
-				case (int)Msgs.WM_NCMBUTTONUP:             
+				case (int)NativeWindowMethods.WM_MBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_NCMBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_NCMBUTTONDBLCLK:
+                case (int)NativeWindowMethods.WM_MBUTTONDBLCLK:
+				case (int)NativeWindowMethods.WM_MBUTTONUP:
+				case (int)NativeWindowMethods.WM_NCMBUTTONUP:             
 					return MouseButtons.Middle;
 
 				// Move messages report no button, so the MouseEventArgs built from them carry
 				// MouseButtons.None.
-				case (int)Msgs.WM_MOUSEMOVE:
-				case (int)Msgs.WM_NCMOUSEMOVE:
+				case (int)NativeWindowMethods.WM_MOUSEMOVE:
+				case (int)NativeWindowMethods.WM_NCMOUSEMOVE:
 					return MouseButtons.None;
 
 				// Unlisted message ids fall back to the left button rather than None, so an
@@ -935,32 +935,32 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			switch(e.MessageId)
 			{
-				case (int)Msgs.WM_NCMOUSEMOVE:
-				case (int)Msgs.WM_MOUSEMOVE:
+				case (int)NativeWindowMethods.WM_NCMOUSEMOVE:
+				case (int)NativeWindowMethods.WM_MOUSEMOVE:
 					return MouseAction.MouseMove;
 
-                case (int)Msgs.WM_NCLBUTTONDOWN:
-				case (int)Msgs.WM_NCMBUTTONDOWN:
-				case (int)Msgs.WM_NCRBUTTONDOWN:
-                case (int)Msgs.WM_LBUTTONDOWN:
-                case (int)Msgs.WM_MBUTTONDOWN:
-                case (int)Msgs.WM_RBUTTONDOWN:
+                case (int)NativeWindowMethods.WM_NCLBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_NCMBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_NCRBUTTONDOWN:
+                case (int)NativeWindowMethods.WM_LBUTTONDOWN:
+                case (int)NativeWindowMethods.WM_MBUTTONDOWN:
+                case (int)NativeWindowMethods.WM_RBUTTONDOWN:
 					return MouseAction.MouseDown;
 
-                case (int)Msgs.WM_NCLBUTTONUP:
-				case (int)Msgs.WM_NCMBUTTONUP:
-				case (int)Msgs.WM_NCRBUTTONUP:
-                case (int)Msgs.WM_LBUTTONUP:
-				case (int)Msgs.WM_MBUTTONUP:
-				case (int)Msgs.WM_RBUTTONUP:
+                case (int)NativeWindowMethods.WM_NCLBUTTONUP:
+				case (int)NativeWindowMethods.WM_NCMBUTTONUP:
+				case (int)NativeWindowMethods.WM_NCRBUTTONUP:
+                case (int)NativeWindowMethods.WM_LBUTTONUP:
+				case (int)NativeWindowMethods.WM_MBUTTONUP:
+				case (int)NativeWindowMethods.WM_RBUTTONUP:
 					return MouseAction.MouseUp;
 
-                case (int)Msgs.WM_NCLBUTTONDBLCLK:
-				case (int)Msgs.WM_NCMBUTTONDBLCLK:
-				case (int)Msgs.WM_NCRBUTTONDBLCLK:
-                case (int)Msgs.WM_LBUTTONDBLCLK:
-				case (int)Msgs.WM_MBUTTONDBLCLK:
-				case (int)Msgs.WM_RBUTTONDBLCLK:
+                case (int)NativeWindowMethods.WM_NCLBUTTONDBLCLK:
+				case (int)NativeWindowMethods.WM_NCMBUTTONDBLCLK:
+				case (int)NativeWindowMethods.WM_NCRBUTTONDBLCLK:
+                case (int)NativeWindowMethods.WM_LBUTTONDBLCLK:
+				case (int)NativeWindowMethods.WM_MBUTTONDBLCLK:
+				case (int)NativeWindowMethods.WM_RBUTTONDBLCLK:
 					// A double-click is reported as such only for hook code 0; for any other hook
 					// code it is treated as a button release.
 					if ( e.HookCode == 0 )

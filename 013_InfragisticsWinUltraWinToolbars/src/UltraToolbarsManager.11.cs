@@ -28,7 +28,7 @@ using Infragistics.Win.UltraWinToolbars.Serialization;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-	public partial class UltraToolbarsManager : Infragistics.Win.UltraWinToolbars.UltraComponentControlManagerBase, IUltraLicensedComponent, ISupportInitialize, IToolsCollectionOwner, IExtenderProvider, IMessageFilter, IImageListProvider, IPopupItemProvider
+	public partial class UltraToolbarsManager : UltraComponentControlManagerBase, IUltraLicensedComponent, ISupportInitialize, IToolsCollectionOwner, IExtenderProvider, IMessageFilter, IImageListProvider, IPopupItemProvider
 	{
 		#region Internal and Private methods
 
@@ -1015,7 +1015,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					ToolBase parentTool = (ToolBase)parentTools[ childIndex ];
 
-					MenuMergeType menutype = this.ResolveMergeType( parentTool, childTool );
+					MenuMergeType menutype = ResolveMergeType( parentTool, childTool );
 
 					if ( parentTool is PopupMenuTool )
 					{

@@ -3,14 +3,14 @@ using System.Drawing;
 
 namespace Infragistics.Win.UltraWinToolbars
 {
-    public partial class UltraToolbarsManager : Infragistics.Win.UltraWinToolbars.UltraComponentControlManagerBase,
+    public partial class UltraToolbarsManager : UltraComponentControlManagerBase,
 										Infragistics.Shared.IUltraLicensedComponent,
                                         System.ComponentModel.ISupportInitialize,
                                         Infragistics.Win.UltraWinToolbars.IToolsCollectionOwner,
                                         System.ComponentModel.IExtenderProvider,
                                         System.Windows.Forms.IMessageFilter,
-                                        Infragistics.Win.UltraWinToolbars.IImageListProvider,
-                                        Infragistics.Win.UltraWinToolbars.IPopupItemProvider
+                                        IImageListProvider,
+                                        IPopupItemProvider
     {
 		#region Methods
 
@@ -38,7 +38,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// Only dockable toolbars are merged.
 				//
-				if ( !childToolbar.IsMainMenuBar && ToolbarType.DockAble == childToolbar.ToolbarType )
+				if ( !childToolbar.IsMainMenuBar && ToolbarType.Standard == childToolbar.ToolbarType )
 				{
 			        // A child toolbar is matched to a parent toolbar by key; a key match with the
 			        // parent's main menu bar is handled separately.
@@ -290,7 +290,7 @@ namespace Infragistics.Win.UltraWinToolbars
 							// Only merge the tools collection if the merge type is either 
 							// merge items or replace.
 							//
-							MenuMergeType mergeType = this.ResolveMergeType( menuTool, activeTool );
+							MenuMergeType mergeType = ResolveMergeType( menuTool, activeTool );
 
 							// Other merge types leave the parent menu's tools collection
 							// unchanged.
@@ -662,7 +662,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
             // If ResumeAutoCloseUp returns an empty point then the closeup is ignored.
             // 
-            System.Drawing.Point loc = Infragistics.Win.UltraWinToolbars.DropDownManager.ResumeAutoCloseUp( );
+            System.Drawing.Point loc = DropDownManager.ResumeAutoCloseUp( );
 
 			EmbeddableEditorBase editor = sender as EmbeddableEditorBase;
 			

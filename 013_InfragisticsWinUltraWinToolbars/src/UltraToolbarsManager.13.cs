@@ -153,7 +153,7 @@ namespace Infragistics.Win.UltraWinToolbars
             MouseAction action = this.GetMouseActionFromMouseMessage( e );
 
             ControlUIElementBase controlElement = this.DockAreaElementFromScreenPoint( e.Point );
-            IntPtr windowUnderPoint = UltraToolbarsManager.WindowFromPoint( e.Point );
+            IntPtr windowUnderPoint = this.WindowFromPoint( e.Point );
 
 			if ( action == MouseAction.MouseDown
 				&& this.CustomizeDialog.IsToolContextMenuOpen
@@ -253,7 +253,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 Point clientPt = controlElement.Control.PointToClient( e.Point );
 
                 this.ProcessToolbarMouseDownWhileCustomizing( controlElement,
-                    new MouseEventArgs( UltraToolbarsManager.GetMouseButtonFromMouseMessage( e.MessageId ), 1, clientPt.X, clientPt.Y, 0 ) );
+                    new MouseEventArgs( this.GetMouseButtonFromMouseMessage( e.MessageId ), 1, clientPt.X, clientPt.Y, 0 ) );
             }
 
             if ( controlElement != null 
@@ -1134,7 +1134,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				return;
 
 			// determine if we  can really drop it
-			VisibleToolInfo vToolUnderDragPoint = this.ToolDragPointInfo.VToolUnderDragPoint;
+			VirtualTool vToolUnderDragPoint = this.ToolDragPointInfo.VToolUnderDragPoint;
 
 			if ( this.ToolDragPointInfo.IsOverNoDropZone
 				|| 

@@ -193,7 +193,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
                     if ((requestedProps & AppearancePropFlags.BackColor) != 0)
                     {
-                        if (this.Style == ToolbarStyle.XPClassic)
+                        if (this.Style == ToolbarStyle.OfficeXP)
                             appearance.BackColor = XPItemColor.HighlightMouseOver;
                         else
                             appearance.BackColor = Office2003Colors.HighlightPopupMenuItem;
@@ -264,7 +264,7 @@ namespace Infragistics.Win.UltraWinToolbars
             if ( (requestedProps & AppearancePropFlags.BackColor) != 0 &&
                 !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor ))
             {
-                if (this.Style == ToolbarStyle.XPClassic)
+                if (this.Style == ToolbarStyle.OfficeXP)
                     appearance.BackColor = XPItemColor.MenuDroppedBackColor;
                 else if (this.Style == ToolbarStyle.Office2003)
                     appearance.BackColor = Office2003Colors.MenuDroppedBackColor;
@@ -287,7 +287,7 @@ namespace Infragistics.Win.UltraWinToolbars
             if ( (requestedProps & AppearancePropFlags.BorderColor) != 0 &&
                 !appearance.HasPropertyBeenSet( AppearancePropFlags.BorderColor ))
             {
-                if (this.Style == ToolbarStyle.XPClassic)
+                if (this.Style == ToolbarStyle.OfficeXP)
                     appearance.BorderColor = XPItemColor.MenuDroppedBorder;
                 else if (this.Style == ToolbarStyle.Office2003)
                     appearance.BorderColor = Office2003Colors.PopupMenuBorder;
@@ -495,7 +495,7 @@ namespace Infragistics.Win.UltraWinToolbars
             {
                 if( IsXpOr2003Style && toolbarType == ToolbarType.Popup )
                 {
-                    if( this.Style == ToolbarStyle.XPClassic )
+                    if( this.Style == ToolbarStyle.OfficeXP )
                         appearance.BackColor = XPItemColor.MenuDroppedBackColor;
                     else
 					    appearance.BackColor = Office2003Colors.MenuDroppedBackColor;
@@ -521,8 +521,8 @@ namespace Infragistics.Win.UltraWinToolbars
                     else
                     {
                         // The classic XP style uses a lighter color for toolbars other than the main menu bar
-                        if (this.Style == ToolbarStyle.XPClassic && !isMainMenuToolbar)
-                            appearance.BackColor = this.LightenColor(DefaultBackColor);
+                        if (this.Style == ToolbarStyle.OfficeXP && !isMainMenuToolbar)
+                            appearance.BackColor = LightenColor(DefaultBackColor);
                         else
                             appearance.BackColor = DefaultBackColor;
                     }

@@ -34,9 +34,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// Mouse button downs are only inspected here and always passed on; this method
 				// returns false for them.
-				case (int)WindowsMessages.LBUTTONDOWN:
-				case (int)WindowsMessages.RBUTTONDOWN:
-				case (int)WindowsMessages.MBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_LBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_RBUTTONDOWN:
+				case (int)NativeWindowMethods.WM_MBUTTONDOWN:
 
 					// Before Windows dispatches mouse message, check if the hwnd to which the
 					// message is being dispatched is a toolbar and if so make the toolbar
@@ -45,8 +45,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 					break;
 
-				case	(int)WindowsMessages.KEYDOWN:
-				case	(int)WindowsMessages.SYSKEYDOWN:
+				case	(int)NativeWindowMethods.WM_KEYDOWN:
+				case	(int)NativeWindowMethods.WM_SYSKEYDOWN:
 					
 					// The Alt-pending flag is cleared on every key down so that only an Alt
 					// pressed and released with no other key in between toggles the menu focus on
@@ -284,8 +284,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 					break;
 
-				case	(int)WindowsMessages.SYSKEYUP:
-				case	(int)WindowsMessages.KEYUP:
+				case	(int)NativeWindowMethods.WM_SYSKEYUP:
+				case	(int)NativeWindowMethods.WM_KEYUP:
 					// Shift+F10 sets the pending flag on key down; the matching F10 key up is
 					// eaten here and the flag cleared, so the up message never reaches the focused
 					// control.
@@ -840,14 +840,14 @@ namespace Infragistics.Win.UltraWinToolbars
 
 				switch ( area )
 				{
-					case Infragistics.Win.EmbeddableEditorArea.Editor:
-					case Infragistics.Win.EmbeddableEditorArea.DropDownButton:
+					case Infragistics.Win.EmbeddableEditorArea.Text:
+					case Infragistics.Win.EmbeddableEditorArea.Button:
 						if ( null != tool )
 						{
 							// The first argument tells the tool whether the drop-down button or
 							// the edit area is being resolved; returning true stops the base
 							// resolution from overriding it.
-							tool.ResolveAppearance( area == EmbeddableEditorArea.DropDownButton, 
+							tool.ResolveAppearance( area == EmbeddableEditorArea.Button, 
 								ref appearance, ref requestedProps, tool.IsActiveTool, false );
 							return true;
 						}
@@ -1077,7 +1077,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 					// The hook covers only the current thread, so only mouse messages for this UI
 					// thread are seen.
-					this.hookHandle = NativeWindowMethods.SetWindowsHookExApi( NativeWindowMethods.WH_MOUSE, this.hookProc, IntPtr.Zero, AppDomain.GetCurrentThreadId());
+					this.hookHandle = NativeWindowMethods.SetWindowsHookExApi( NativeWindowMethods.WH_MOUSE, this.hookProc, 0, AppDomain.GetCurrentThreadId());
 					CodeAccessPermission.RevertAssert();
 				}
 				catch
@@ -1160,8 +1160,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					switch (m.Msg)
 					{
-						case NativeWindowMethods.WINDOWPOSCHANGED:
-						case NativeWindowMethods.WINDOWPOSCHANGING:
+						case NativeWindowMethods.WM_WINDOWPOSCHANGED:
+						case NativeWindowMethods.WM_WINDOWPOSCHANGING:
 							if (toolbarsManager.ProcessingSysCommand || this.toolbarsManager.systemMenu == null || this.toolbarsManager.dockWithinContainer == null)
 								break;
 
@@ -1174,7 +1174,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 								// A position change that concerns the active MDI child itself is
 								// left alone, so its menus are not restored again.
-								if ( (int)WindowsMessages.WINDOWPOSCHANGED == m.Msg && null != this.toolbarsManager.ActiveMdiChildForm
+								if ( (int)NativeWindowMethods.WM_WINDOWPOSCHANGED == m.Msg && null != this.toolbarsManager.ActiveMdiChildForm
 									&& this.toolbarsManager.ActiveMdiChildForm.Handle == m.WParam )
 								{
 									CodeAccessPermission.RevertAssert( );
@@ -1201,8 +1201,8 @@ namespace Infragistics.Win.UltraWinToolbars
 								// Sending a non-client activate to the parent, then a full redraw,
 								// repaints its caption and frame once the flag is cleared, because
 								// painting was suppressed while it was set.
-								NativeWindowMethods.SendMessageApi( hwndParent, (int)WindowsMessages.NCACTIVATE, 
-									1, IntPtr.Zero );
+								NativeWindowMethods.SendMessageApi( hwndParent, (int)NativeWindowMethods.WM_NCACTIVATE, 
+									new IntPtr( 1 ), IntPtr.Zero );
 							
 								// Redraw the parent.
 								//

@@ -381,7 +381,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>
 		/// Accessible object representing a toolbars dock area.
 		/// </summary>
-		public class DockAreaAccessibleObject : UltraControlBase.UltraControlAccessibleObject
+		public class DockAreaAccessibleObject : UltraControlAccessibleObject
 		{
 			private UltraToolbarsDockArea dockArea;
 

@@ -991,7 +991,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// Invoked when any of the properties of the component is changed.
 		/// </summary>
 		/// <param name="e">PropertyChanged Event Args</param>
-		protected override void OnPropertyChanged(Infragistics.Shared.PropertyChangedEventArgs e)
+		protected override void OnPropertyChanged(Infragistics.Win.PropertyChangedEventArgs e)
 		{
 			// 4/16/02
 			// Since this.NotifyPropChange sets source including to this,
@@ -1219,6 +1219,14 @@ namespace Infragistics.Win.UltraWinToolbars
 					this.NotifyPropChange( PropertyIds.AlwaysShowFullMenus );
 				}
 			}
+		}
+
+		/// <summary>
+		/// Returns true when AlwaysShowFullMenus differs from its default, false.
+		/// </summary>
+		protected bool ShouldSerializeAlwaysShowFullMenus()
+		{
+			return this.alwaysShowFullMenus;
 		}
 
 		/// <summary>

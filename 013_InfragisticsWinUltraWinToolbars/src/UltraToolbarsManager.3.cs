@@ -40,7 +40,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (null == this.dockAreaVerticalAppearanceHolder)
                 {
                     this.dockAreaVerticalAppearanceHolder = new AppearanceHolder();
-                    this.dockAreaVerticalAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                    this.dockAreaVerticalAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                 }
 
                 // The collection is reassigned on every read so the holder always resolves against
@@ -60,7 +60,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     if (null == this.dockAreaVerticalAppearanceHolder)
                     {
                         this.dockAreaVerticalAppearanceHolder = new AppearanceHolder();
-                        this.dockAreaVerticalAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.PropChangeEventHandler(this.SubObjectPropChangeHandler);
+                        this.dockAreaVerticalAppearanceHolder.SubObjectPropChanged += new Infragistics.Shared.SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                     }
 
                     this.dockAreaVerticalAppearanceHolder.Collection = this.Appearances;
@@ -679,6 +679,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>
+		/// Returns true when LockToolbars differs from its default, false.
+		/// </summary>
+		protected bool ShouldSerializeLockToolbars()
+		{
+			return this.lockToolbars;
+		}
+
+		/// <summary>
 		/// Initializes the LockToolbars property to false.
 		/// </summary>		
 		[EditorBrowsableAttribute(EditorBrowsableState.Advanced )]						
@@ -836,7 +844,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.menuSettings == null )
 				{					
 					this.menuSettings = new MenuSettings( this );
-					this.menuSettings.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.menuSettings.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
 				
 				return this.menuSettings; 
@@ -884,7 +892,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					// Created on first use and hooked for sub-object change notifications;
 					// ResetMergedTools unhooks and drops it.
 					this.mergedTools = new MergedToolsCollection( this );
-					this.mergedTools.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.mergedTools.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 
 				return this.mergedTools;
@@ -910,7 +918,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// Unhook before dropping the collection so it cannot keep calling back into this
 				// manager.
-				this.mergedTools.SubObjectPropChanged -= new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+				this.mergedTools.SubObjectPropChanged -= new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				this.mergedTools = null;
 			}
 		}
@@ -933,7 +941,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					// Created on first use and hooked for sub-object change notifications.
 					this.optionSets = new OptionSetsCollection( this );
-					this.optionSets.SubObjectPropChanged += new PropChangeEventHandler( this.SubObjectPropChangeHandler );
+					this.optionSets.SubObjectPropChanged += new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 				}
             
 				return this.optionSets;
@@ -1221,6 +1229,14 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 			}
 		}
+		/// <summary>
+		/// Returns true when ShowShortcutsInToolTips differs from its default, false.
+		/// </summary>
+		protected bool ShouldSerializeShowShortcutsInToolTips()
+		{
+			return this.showShortcutsInToolTips;
+		}
+
 		/// <summary>
 		/// Initializes the value of the ShowShortcutsInToolTips property to false.
 		/// </summary>

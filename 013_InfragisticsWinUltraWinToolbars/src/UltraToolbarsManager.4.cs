@@ -55,7 +55,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (null == this.toolbars)
 				{
 					this.toolbars = new ToolbarsCollection(this);
-					this.toolbars.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.toolbars.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				return this.toolbars;
 			}
@@ -119,7 +119,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (null == this.toolbarSettings)
 				{
 					this.toolbarSettings = new ToolbarSettings(this);
-					this.toolbarSettings.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.toolbarSettings.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				return this.toolbarSettings;
 			}
@@ -168,7 +168,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if (null == this.tools)
 				{
 					this.tools = new RootToolsCollection(this);
-					this.tools.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);
+					this.tools.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 				}
 				return this.tools;
 			}
@@ -242,6 +242,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 
 		/// <summary>
+		/// Returns true when UseLargeImagesOnMenu differs from its default, false.
+		/// </summary>
+		protected bool ShouldSerializeUseLargeImagesOnMenu()
+		{
+			return this.useLargeImagesOnMenu;
+		}
+
+		/// <summary>
 		/// Resets UseLargeImagesOnMenu to false.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
@@ -277,6 +285,14 @@ namespace Infragistics.Win.UltraWinToolbars
 					NotifyPropChange(PropertyIds.UseLargeImagesOnToolbar);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Returns true when UseLargeImagesOnToolbar differs from its default, false.
+		/// </summary>
+		protected bool ShouldSerializeUseLargeImagesOnToolbar()
+		{
+			return this.useLargeImagesOnToolbar;
 		}
 
 		/// <summary>
@@ -734,7 +750,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// has not been measured yet. "Wy" covers both an ascender and a descender.
 				if (this.floatingCaptionFontTextHeight < 1)
 				{
-					Size size = UltraToolbarsManager.MeasureString(new AppearanceData(), this.FloatingCaptionFont, "Wy");
+					Size size = this.MeasureString(new AppearanceData(), UltraToolbarsManager.FloatingCaptionFont, "Wy");
 					this.floatingCaptionFontTextHeight = size.Height;
 				}
 

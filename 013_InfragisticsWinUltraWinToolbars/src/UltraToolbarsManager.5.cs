@@ -188,7 +188,7 @@ namespace Infragistics.Win.UltraWinToolbars
                             
                                 SecurityPermission perm	= new SecurityPermission(SecurityPermissionFlag.UnmanagedCode);																					
 								perm.Assert();
-								this.DropDownManager.ActivationChanged += new DropDownManager.ActivationChangedEventHandler(OnActivationChanged);								
+								DropDownManager.ActivationChanged += new DropDownManager.ActivationChangedEventHandler(OnActivationChanged);								
 								CodeAccessPermission.RevertAssert();
 
 							}
@@ -198,7 +198,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 							}
 
-							this.MouseHook += new MouseHookEventHandler( this.OnMouseHookMessageReceived );
+							UltraToolbarsManager.MouseHook += new MouseHookEventHandler( this.OnMouseHookMessageReceived );
 
                             // SSP 7/8/05 BR04527
                             // Use the IUIService to display the customize dialog.
@@ -221,9 +221,9 @@ namespace Infragistics.Win.UltraWinToolbars
                         }
                         finally
                         {
-							this.DropDownManager.ActivationChanged -= new DropDownManager.ActivationChangedEventHandler(OnActivationChanged);																										
+							DropDownManager.ActivationChanged -= new DropDownManager.ActivationChangedEventHandler(OnActivationChanged);																										
 							
-                            this.MouseHook -= new MouseHookEventHandler( this.OnMouseHookMessageReceived );
+                            UltraToolbarsManager.MouseHook -= new MouseHookEventHandler( this.OnMouseHookMessageReceived );
 						}
                     }
                 }
@@ -978,7 +978,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     for ( int i = 0; i < this.mergedTools.Count; i++ )
                     {
                         ToolBase t = this.mergedTools[ i ];
-                        if ( object.ReferenceEquals( interned, t.KeyLowercaseInterned ) && null != t.PopupTool )
+                        if ( object.ReferenceEquals( interned, ((IKeyedSubObjectEx)t).KeyLowercaseInterned ) && null != t.PopupTool )
                         {
                             tool = t;
                             break;

@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinToolbars
 	#region UltraToolbarsManager
 
 	public partial class UltraToolbarsManager :
-		Infragistics.Shared.UltraComponentControlManagerBase,
+		UltraComponentControlManagerBase,
 		IUltraLicensedComponent,System.ComponentModel.ISupportInitialize,IExtenderProvider,System.Windows.Forms.IMessageFilter,IImageListProvider, IPopupItemProvider
 		, IToolsCollectionOwner
 	{
@@ -429,7 +429,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		internal int GetNextRandomNumber(int min, int max)
 		{
-			return UltraToolbarsManager.randomNumber.Next(min, max);
+			return this.randomNumber.Next(min, max);
 		}
 
 		internal UltraToolbarsDockArea GetToolbarDockArea(UltraToolbar toolbar)

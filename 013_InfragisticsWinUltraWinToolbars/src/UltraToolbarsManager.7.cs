@@ -612,7 +612,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.tearawayDragThreshholdRect = tearawayDragThreshholdRect;
 			this.tearawayDragIsPending = true;
 
-			this.DropDownManager.SuspendAutoCloseUp( );
+			DropDownManager.SuspendAutoCloseUp( );
 
 			this.FireEvent( ToolbarEventIds.ToolbarModified, new ToolbarModifiedEventArgs( tearaway.TearawayToolbar, ToolbarChangeType.StartDrag ) );
 		}
@@ -704,7 +704,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			Cursor.Current = Cursors.Default;
 
-			this.DropDownManager.ResumeAutoCloseUp( );
+			DropDownManager.ResumeAutoCloseUp( );
 
 			this.FireEvent( ToolbarEventIds.ToolbarModified, new ToolbarModifiedEventArgs( this.tearawayBeingDragged.TearawayToolbar, ToolbarChangeType.EndDrag ) );
 
@@ -795,7 +795,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					if ( menuToolUnderDragPoint.OwnerIsToolbar )
 					{
-						if ( menuToolUnderDragPoint.OwningToolbar.ToolbarType == ToolbarType.MainMenuBar )
+						if ( menuToolUnderDragPoint.OwningToolbar.IsMainMenuBar )
 							this.CloseAllOpenToolbarSubmenus( );
 						else
 							menuToolUnderDragPoint.OwningToolbar.CloseOpenSubmenuTools( null );
@@ -836,7 +836,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					if ( this.ToolDragPointInfo.VToolUnderDragPoint.OwnerIsToolbar )
 					{
-						if ( this.ToolDragPointInfo.VToolUnderDragPoint.OwningToolbar.ToolbarType == ToolbarType.MainMenuBar )
+						if ( this.ToolDragPointInfo.VToolUnderDragPoint.OwningToolbar.IsMainMenuBar )
 							this.CloseAllOpenToolbarSubmenus( );
 						else
 							this.ToolDragPointInfo.VToolUnderDragPoint.OwningToolbar.CloseOpenSubmenuTools( null );

@@ -578,7 +578,7 @@ namespace Infragistics.Win.UltraWinToolbars
         internal void OnResizeToolBegin(ToolBase tool, ToolResizeEdges toolResizeInitialEdge)
         {
             // this is already being handled
-            if (toolResizeInitialEdge == ToolResizeEdges.None)
+            if (toolResizeInitialEdge == ToolResizeEdges.Undefined)
                 return;
 
             // the customize dialog manages all tool resizing 
@@ -912,7 +912,7 @@ namespace Infragistics.Win.UltraWinToolbars
         /// </summary>
         internal static bool PointInToolResizeArea(ToolResizeEdges resizeArea, Rectangle toolRect, Point point)
         {
-            if (resizeArea == ToolResizeEdges.None)
+            if (resizeArea == ToolResizeEdges.Undefined)
                 return false;
 
             // the thickness of the area along each edge that can be used for resizing
@@ -1189,7 +1189,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     // still be invoked (otherwise a toolbar will prevent the invocation
                     // of the popup with the customize commands).
                     //
-                    if (popupTool.OwningToolbar.ToolbarType == ToolbarType.Toolbar)
+                    if (popupTool.OwningToolbar.ToolbarType == ToolbarType.Standard)
                         this.CloseAllOpenToolbarSubmenus();
 
                     Point pos = control.PointToScreen( new Point(e.X, e.Y) );
@@ -1212,7 +1212,7 @@ namespace Infragistics.Win.UltraWinToolbars
                         // AS 5/3/04 - UWT023
                         // Close any open popups if we're about to invoke a new one
                         //
-                        if (popupTool.OwningToolbar != null && popupTool.OwningToolbar.ToolbarType == ToolbarType.Toolbar)
+                        if (popupTool.OwningToolbar != null && popupTool.OwningToolbar.ToolbarType == ToolbarType.Standard)
                             this.CloseAllOpenToolbarSubmenus();
 
                         Control preferredParent = null;
@@ -1220,7 +1220,7 @@ namespace Infragistics.Win.UltraWinToolbars
                         // AS 4/29/05 -- BR03720
                         // Use the container as specified by the user.
                         //
-                        if (popupTool.OwningToolbar.ToolbarType == ToolbarType.Toolbar)
+                        if (popupTool.OwningToolbar.ToolbarType == ToolbarType.Standard)
                             preferredParent = this.DockWithinContainer;
                         else
                             preferredParent = control;
@@ -1251,7 +1251,7 @@ namespace Infragistics.Win.UltraWinToolbars
             }
             else
             {
-                if (tool.OwningToolbar.ToolbarType == ToolbarType.Toolbar)
+                if (tool.OwningToolbar.ToolbarType == ToolbarType.Standard)
                     this.CloseAllOpenToolbarSubmenus();
 
                 if (e.Button == System.Windows.Forms.MouseButtons.Right)

@@ -411,7 +411,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( this.ShouldSerializeOptionSets() )
 				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "OptionSets", this.optionSets );
 
-			if ( this.rightAlignedMenus != RightAlignedMenus.Never )
+			if ( this.rightAlignedMenus != DefaultableBoolean.Default )
 				Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "RightAlignedMenus", this.rightAlignedMenus );
 			
 			if ( this.ShouldSerializeShowFontNamesInFont() )

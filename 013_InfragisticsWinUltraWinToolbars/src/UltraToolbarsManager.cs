@@ -17,14 +17,12 @@ using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Runtime.Serialization.Formatters.Soap;
 
-using Infragistics.Win.Serializers;
 
 using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using Infragistics.Win.UltraWinToolbars.Design;
 using Infragistics.Shared;
 
-using Infragistics.Win.UltraWinToolbars.Serializers;
 using Infragistics.Win.Design;
 
 namespace Infragistics.Win.UltraWinToolbars
@@ -65,9 +63,6 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal static Font FloatingCaptionFont = SystemFonts.CaptionFont;
 		private int floatingCaptionFontTextHeight;
 
-		// records the license state that form the ultra shared license provider
-		//
-		private UltraLicense license;
 		private Image[] cachedBitmaps = null;
 
 		private Stream[] cachedBitmapStreams = null;
@@ -478,7 +473,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		// the popup menu metrics associated with this toolbar manager
 		//
-		private PopupMenuMetrics     metrics = new PopupMenuMetrics();
+		private PopupMenuMetrics     metrics;
 
 		private UltraToolbarsManager mdiParentManager;
 		private UltraToolbarsManager activeMdiChildManager = null;		// active MDI child
@@ -519,7 +514,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		private Form nonManagedActiveMdiChildForm = null;
 
-		Random randomNumber = null;
+		Random randomNumber = new Random();
 
 		#region Tearaway Members
 
@@ -601,12 +596,12 @@ namespace Infragistics.Win.UltraWinToolbars
 		private ToolBase toolBeingDragged = null;
 		private Point toolCapturePoint = Point.Empty;
 		private bool toolDragIsPending = false;
-		private ToolDragPointInfo toolDragPointInfo = ToolDragPointInfo.Undefined;
+		private ToolDragPointInfo toolDragPointInfo = null;
 
 		private ToolBase toolBeingResized = null;
 		private Rectangle toolResizeLastRect = Rectangle.Empty;
 		private Rectangle toolResizeInitialRect = Rectangle.Empty;
-		private ToolResizeEdges toolResizeInitialEdge = ToolResizeEdges.None;
+		private ToolResizeEdges toolResizeInitialEdge = ToolResizeEdges.Undefined;
 
 		/// <summary>
 		/// Whether mouse is down on the toolbars customization dialog.
@@ -741,11 +736,6 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		private bool isInMdiChildActivate;
 
-		/// <summary>
-		/// Whether we are in the process of applying the 'IsDirty' state of elements to all the other
-		/// elements. It is possible for UltraStatusBar to be merged into this manager.
-		/// </summary>
-		private bool isInDirtyChildElements = false;
 
 		/// <summary>
 		/// This is used to strip the suffix(-) from the dock area
@@ -813,6 +803,28 @@ namespace Infragistics.Win.UltraWinToolbars
 		#endregion //Property Change Handlers
 
 		#region Constructor
+
+		/// <summary>
+		/// Creates a new instance of the manager.
+		/// </summary>
+		public UltraToolbarsManager()
+		{
+			try
+			{
+				this.license = LicenseManager.Validate( typeof( UltraToolbarsManager ), this ) as UltraLicense;
+			}
+			catch ( System.IO.FileNotFoundException )
+			{
+			}
+
+			// One slot per DockedPosition; OnControlAdded fills them as the dock areas are added.
+			this.dockAreas = new UltraToolbarsDockArea[ 4 ];
+			this.cachedBitmaps = new Image[ (int)CachedBitmapIndex.NextIndex ];
+			this.cachedBitmapStreams = new Stream[ (int)CachedBitmapIndex.NextIndex ];
+			this.mdiMergeable = true;
+			this.showQuickCustomizeButton = true;
+			this.metrics = new PopupMenuMetrics( this );
+		}
 
 		/// <summary>
 		/// Creates a new instance of the manager and adds it to the specified container.

@@ -56,10 +56,10 @@ namespace Infragistics.Win.UltraWinTree
 		protected override void DrawForeground(ref Infragistics.Win.UIElementDrawParams drawParams)
 		{
 			// Skips drawing when the element lies outside the region being repainted.
-			if ( false == drawParams.InvalidRect.IntersectsWith( this.rectValue ) )
+			if ( false == drawParams.InvalidRect.IntersectsWith( this.Rect ) )
 				return;
 
-			Rectangle renderRect = this.rectValue;
+			Rectangle renderRect = this.Rect;
 
 			// The line is one pixel wide at the horizontal centre of the indent-wide element.
 			// Height grows by one so touching segments overlap and leave no gap.

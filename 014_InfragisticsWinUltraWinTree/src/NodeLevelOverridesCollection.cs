@@ -4,6 +4,7 @@ using System.ComponentModel;
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
 using System.Runtime.Serialization;
+using PropChangeEventHandler = Infragistics.Shared.SubObjectPropChangeEventHandler;
 namespace Infragistics.Win.UltraWinTree
 {
 	/// <summary>
@@ -129,7 +130,7 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			// Writes Count first. The deserialization constructor uses it only to raise the
 			// initial capacity, because items are re-added in the order they are read.
-			Utils.SerializeProperty(info, Utils.GetPropertyName(this, "Count"), Count);
+			Utils.SerializeProperty(info, "Count", Count);
 
 			for (int i = 0; i < this.Count; i++)
 			{
@@ -428,6 +429,11 @@ namespace Infragistics.Win.UltraWinTree
 		public bool Contains(Override nodeLevelOverride)
 		{
 			return this.InternalContains(nodeLevelOverride);
+		}
+
+		internal bool InternalContains(Override nodeLevelOverride)
+		{
+			return base.IndexOf(nodeLevelOverride) >= 0;
 		}
 		#endregion Intellisense Methods
 

@@ -135,7 +135,9 @@ namespace Infragistics.Win.UltraWinTree
 		/// Class constructor
 		/// </summary>
 		public Override()
-		{}
+		{
+			this.InitDefaults();
+		}
 
 		#region BorderStyleNode
 		/// <summary>

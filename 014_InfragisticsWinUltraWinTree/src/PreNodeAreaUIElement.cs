@@ -105,7 +105,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			// Calculate the center of the node connector area
 			//
-			Rectangle rect = this.rectValue;
+			Rectangle rect = this.Rect;
 
 			// Need to move up a pixel for odd rows
 			//
@@ -159,14 +159,14 @@ namespace Infragistics.Win.UltraWinTree
 				return;
 
 			// if the rect doesn't need to be drawn because its clipped, return
-			if ( !drawParams.InvalidRect.IntersectsWith( this.rectValue ) )
+			if ( !drawParams.InvalidRect.IntersectsWith( this.Rect ) )
 				return;
 
 			// To draw the connector, all we need to do is draw the top border of a
 			// one pixel high rectangle at the vertical midpoint of the element
 			//
 
-			Rectangle rect = this.rectValue;
+			Rectangle rect = this.Rect;
 
 			// Get the midpoints of the element
 			//

@@ -22,8 +22,8 @@ namespace Infragistics.Win.UltraWinTree
 	/// <summary>
 	/// A custom Win Control that provides a hierarchical, tree-like structure for navigation.
 	/// </summary>
-	public partial class UltraTree : Infragistics.Win.UltraWinTree.UltraControlBase, Infragistics.Shared.IUltraLicensedComponent,
-		Infragistics.Win.UltraWinTree.ISelectionManager, ISupportInitialize, IScrollableControl, ISilentTextBoxOwner,
+	public partial class UltraTree : Infragistics.Win.UltraControlBase, Infragistics.Shared.IUltraLicensedComponent,
+		Infragistics.Win.ISelectionManager, ISupportInitialize, IScrollableControl, ISilentTextBoxOwner,
 		IImageListProvider
 	{
 		#region ImageTransparentColor

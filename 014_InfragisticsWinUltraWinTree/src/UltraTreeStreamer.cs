@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinTree
 	/// </summary>
 	[ SerializableAttribute()
 	, System.ComponentModel.EditorBrowsableAttribute(EditorBrowsableState.Advanced) ]
-	public sealed class UltraTreeStreamer : ISerializable
+	public sealed partial class UltraTreeStreamer : ISerializable
 	{
 		/// <summary>
 		/// When null, GetObjectData writes nothing, so the streamed data depends entirely on the
@@ -121,7 +121,7 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get
 			{
-				if (!this.UltraControl.SupportThemes     ||
+				if (!this.treeControl.SupportThemes     ||
 					!XPThemes.IsThemeActive              )
 					return false;
 
@@ -625,6 +625,12 @@ namespace Infragistics.Win.UltraWinTree
 		/// Prevents re-entrant
 		/// </summary>
 		private bool isInReinitialize = false;
+
+		internal VisibleNodesManager( UltraTree treeControl )
+		{
+			this.treeControl = treeControl;
+			this.isDirty = true;
+		}
 
 		/// <summary>
 		/// Cleans up and rebuilds the arraylist of visible nodes.

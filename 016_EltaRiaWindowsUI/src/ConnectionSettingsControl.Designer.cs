@@ -44,6 +44,7 @@ namespace EltaRia.WindowsUI
             this.caseWareFileTextBox = new System.Windows.Forms.TextBox();
             this.caseWarePrefixTextBox = new System.Windows.Forms.TextBox();
             this.integrationGroupBox = new System.Windows.Forms.GroupBox();
+            this.button1 = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.practiceBindingSource)).BeginInit();
             this.practiceGroupBox.SuspendLayout();
             this.integrationGroupBox.SuspendLayout();
@@ -212,14 +213,26 @@ namespace EltaRia.WindowsUI
             this.integrationGroupBox.TabStop = false;
             this.integrationGroupBox.Text = "Integration";
             // 
+            // button1
+            // 
+            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.button1.Location = new System.Drawing.Point(377, 266);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(75, 23);
+            this.button1.TabIndex = 2;
+            this.button1.Text = "Save";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
             // ConnectionSettingsControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.integrationGroupBox);
             this.Controls.Add(this.practiceGroupBox);
+            this.Controls.Add(this.button1);
             this.Name = "ConnectionSettingsControl";
-            this.Size = new System.Drawing.Size(468, 270);
+            this.Size = new System.Drawing.Size(468, 295);
             ((System.ComponentModel.ISupportInitialize)(this.practiceBindingSource)).EndInit();
             this.practiceGroupBox.ResumeLayout(false);
             this.practiceGroupBox.PerformLayout();
@@ -246,5 +259,6 @@ namespace EltaRia.WindowsUI
         private System.Windows.Forms.TextBox caseWareFileTextBox;
         private System.Windows.Forms.TextBox caseWarePrefixTextBox;
         private System.Windows.Forms.GroupBox integrationGroupBox;
+        private System.Windows.Forms.Button button1;
     }
 }

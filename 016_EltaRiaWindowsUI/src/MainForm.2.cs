@@ -749,7 +749,7 @@ namespace EltaRia.WindowsUI {
 
       if (frm.ShowDialog(this) == DialogResult.OK) {
 
-        System.Security.Principal.IPrincipal user = ApplicationContext.User;
+        System.Security.Principal.IPrincipal user = Propraxis.Framework.ApplicationContext.User;
         if (user.Identity.IsAuthenticated) {
           return true;
         } else {

@@ -129,6 +129,34 @@ namespace EltaRia.WindowsUI
             this.Text = String.Format(Properties.Resources.EltaRiaHeader);
         }
 
+        /// <summary>
+        /// At start the practice that the settings name ("EltaRia") is opened behind the login, as
+        /// after File > Open. If it can't be read, the window stays closed until one is opened or
+        /// created.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+
+            try
+            {
+                _practice = Practice.GetPractice();
+            }
+            catch (Exception)
+            {
+                return;
+            }
+
+            if (DoLogin())
+            {
+                using (new ApplicationBusy(Properties.Resources.PracticeOpening))
+                {
+                    OpenPracticeView();
+                    ShowSchedulingWinPart();
+                }
+            }
+        }
+
         #region WinPart Display Methods
 
         private void AddWinPart(WinPart part)

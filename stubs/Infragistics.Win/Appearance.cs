@@ -490,7 +490,8 @@ namespace Infragistics.Win
 		BackColorAlpha, BorderColor, BorderColor3DBase, BorderAlpha, ForeColor, ForeColorDisabled, FontData,
 		Image, ImageAlpha, ImageHAlign, ImageVAlign, ImageBackground, ImageBackgroundStyle, ImageBackgroundOrigin,
 		TextHAlign, TextVAlign, TextTrimming, AlphaLevel, ForegroundAlpha, ThemedElementAlpha, Cursor,
-		FontName, FontSize,
+		FontName, FontSize, BackHatchStyle,
+		Font, FontSizeDelta, CaptionAppearanceState, CaptionOptions, CaptionStyle, MultiCaptionOptions, MultiCaptionVerticalAlign,
 	}
 
 	#endregion AppearanceBase / Appearance
@@ -637,9 +638,10 @@ namespace Infragistics.Win
 			this.appearance = null;
 		}
 
+		/// <summary>Hands on the held appearance's change as it is, so listeners see the appearance as its source.</summary>
 		protected override void OnSubObjectPropChanged(PropChangeInfo propChange)
 		{
-			this.NotifyPropChange(AppearancePropIds.Appearance, propChange);
+			this.NotifyPropChange(propChange);
 		}
 
 		protected override void OnDispose()

@@ -60,22 +60,31 @@ namespace Infragistics.Win
 			set { this.reserveDefaultButtonArea = value; }
 		}
 
-		/// <summary>The button's state from the mouse, its check state and its enabled state.</summary>
+		/// <summary>The state that the mouse (or a caller) last set.</summary>
+		protected UIElementButtonState buttonStateValue;
+
+		// The pointer is over the (enabled) button.
+		private const UIElementButtonState Over = UIElementButtonState.MouseOver | UIElementButtonState.MouseOverEnabled;
+
+		/// <summary>The button's state: the one set by the mouse or a caller, with its check state; Disabled while it is disabled.</summary>
 		public virtual UIElementButtonState ButtonState
 		{
 			get
 			{
-				UIElementButtonState state = UIElementButtonState.Normal;
 				if (!this.Enabled)
 					return UIElementButtonState.Disabled;
-				bool over = this.isMouseDown ? this.IsPointerOverButton : this.IsMouseOver;
-				if (over)
-					state |= UIElementButtonState.MouseOver;
-				if (this.isMouseDown)
-					state |= UIElementButtonState.MouseDown;
+				UIElementButtonState state = this.buttonStateValue;
 				if (this.isChecked)
 					state |= UIElementButtonState.StateButtonDown;
 				return state;
+			}
+			set
+			{
+				if (this.buttonStateValue == value)
+					return;
+				this.buttonStateValue = value;
+				this.OnButtonStateChange();
+				this.Invalidate();
 			}
 		}
 
@@ -133,6 +142,7 @@ namespace Infragistics.Win
 		public void ResetButtonState()
 		{
 			this.isMouseDown = false;
+			this.ButtonState = UIElementButtonState.Normal;
 			this.Invalidate();
 		}
 
@@ -143,6 +153,7 @@ namespace Infragistics.Win
 				return false;
 			this.isMouseDown = true;
 			captureMouseForElement = this;
+			this.ButtonState = UIElementButtonState.MouseDown | Over;
 			this.Invalidate();
 			return true;
 		}
@@ -150,7 +161,7 @@ namespace Infragistics.Win
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
 			if (this.isMouseDown)
-				this.Invalidate();
+				this.ButtonState = this.Rect.Contains(e.X, e.Y) ? UIElementButtonState.MouseDown | Over : UIElementButtonState.MouseDown;
 		}
 
 		protected override bool OnMouseUp(MouseEventArgs e)
@@ -159,6 +170,7 @@ namespace Infragistics.Win
 				return false;
 			this.isMouseDown = false;
 			bool over = this.Rect.Contains(e.X, e.Y);
+			this.ButtonState = over ? Over : UIElementButtonState.Normal;
 			this.Invalidate();
 			if (over && this.CanClickButton)
 			{
@@ -175,16 +187,19 @@ namespace Infragistics.Win
 		protected override void OnCaptureAborted()
 		{
 			this.isMouseDown = false;
+			this.ButtonState = UIElementButtonState.Normal;
 			this.Invalidate();
 		}
 
 		protected override void OnMouseEnter()
 		{
+			this.ButtonState = this.buttonStateValue | Over;
 			this.Invalidate();
 		}
 
 		protected override void OnMouseLeave()
 		{
+			this.ButtonState = this.buttonStateValue & ~Over;
 			this.Invalidate();
 		}
 

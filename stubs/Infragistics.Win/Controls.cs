@@ -328,7 +328,7 @@ namespace Infragistics.Win
 		}
 
 		private void OnControlMouseDown(object sender, MouseEventArgs e) { this.ProcessMouseDown(e); }
-		private void OnControlMouseUp(object sender, MouseEventArgs e) { this.ProcessMouseUp(e); }
+		private void OnControlMouseUp(object sender, MouseEventArgs e) { if (this.mouseUpProcessed) this.mouseUpProcessed = false; else this.ProcessMouseUp(e); }
 		private void OnControlMouseMove(object sender, MouseEventArgs e) { this.ProcessMouseMove(e); }
 		private void OnControlMouseEnter(object sender, EventArgs e) { }
 		private void OnControlMouseLeave(object sender, EventArgs e) { this.ProcessMouseLeave(); }

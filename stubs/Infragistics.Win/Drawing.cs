@@ -223,7 +223,7 @@ namespace Infragistics.Win
 		internal static UIElementBorderStyle ButtonBorderStyle(UIElementButtonStyle style, UIElementButtonState state)
 		{
 			bool down = (state & (UIElementButtonState.MouseDown | UIElementButtonState.StateButtonDown | UIElementButtonState.Pressed)) != 0
-				&& ((state & UIElementButtonState.MouseOver) != 0 || (state & UIElementButtonState.MouseDown) == 0);
+				&& ((state & (UIElementButtonState.MouseOver | UIElementButtonState.MouseOverEnabled)) != 0 || (state & UIElementButtonState.MouseDown) == 0);
 			bool over = (state & (UIElementButtonState.MouseOver | UIElementButtonState.HotTracked)) != 0;
 			switch (style)
 			{

@@ -35,7 +35,7 @@ namespace Infragistics.Win
 	public abstract partial class UIElement : IDisposable
 	{
 		protected UIElementsCollection childElementsCollection = null;
-		private UIElement parentElement;
+		protected UIElement parentElement;
 		private Rectangle rect;
 		private bool childElementsDirty = true;
 		private bool disposed;
@@ -281,6 +281,15 @@ namespace Infragistics.Win
 		public virtual void DirtyChildElements(bool invalidate)
 		{
 			this.childElementsDirty = true;
+			// Children kept for reuse may now stand for other contexts, so they are laid out again too.
+			if (this.childElementsCollection != null)
+			{
+				foreach (UIElement child in this.childElementsCollection)
+				{
+					if (child != null)
+						child.DirtyChildElements(false);
+				}
+			}
 			if (invalidate)
 				this.Invalidate();
 		}

@@ -156,6 +156,7 @@ namespace Infragistics.Win
 		Container,
 		Client,
 		Form,
+		Element,
 	}
 
 	public enum TextTrimming
@@ -251,6 +252,11 @@ namespace Infragistics.Win
 		FontDataName = FontName,
 		FontDataUnderline = FontUnderline,
 		Unused1 = 0x8000000000,
+		UseOsThemes = 0x10000000000,
+		Active = 0x20000000000,
+		AppFeatures = 0x40000000000,
+		Appearance = 0x80000000000,
+		DayHeaderAppearanceBaseFlags = BackPropFlags | BorderPropFlags | AnyForeColor | FontData,
 
 		TextHAlignAsString = TextHAlign,
 		TextVAlignAsString = TextVAlign,

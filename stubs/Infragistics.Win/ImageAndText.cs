@@ -57,11 +57,11 @@ namespace Infragistics.Win
 
 		public abstract string Text { get; set; }
 
-		public virtual bool WrapText { get { return false; } }
+		public virtual bool WrapText { get { return false; } set { } }
 
-		public virtual bool MultiLine { get { return true; } }
+		public virtual bool MultiLine { get { return true; } set { } }
 
-		public virtual HotkeyPrefix HotkeyPrefix { get { return System.Drawing.Text.HotkeyPrefix.None; } }
+		public virtual HotkeyPrefix HotkeyPrefix { get { return System.Drawing.Text.HotkeyPrefix.None; } set { } }
 
 		/// <summary>The area that the drawn text takes up, in client coordinates.</summary>
 		public Rectangle TextArea { get { return this.textArea; } }
@@ -129,11 +129,11 @@ namespace Infragistics.Win
 			}
 		}
 
-		public override bool WrapText { get { return this.wrapText; } }
+		public override bool WrapText { get { return this.wrapText; } set { this.wrapText = value; } }
 
-		public override bool MultiLine { get { return this.multiLine; } }
+		public override bool MultiLine { get { return this.multiLine; } set { this.multiLine = value; } }
 
-		public override HotkeyPrefix HotkeyPrefix { get { return this.hotkeyPrefix; } }
+		public override HotkeyPrefix HotkeyPrefix { get { return this.hotkeyPrefix; } set { this.hotkeyPrefix = value; } }
 
 		internal void SetTextSettings(bool wrapText, bool multiLine, HotkeyPrefix hotkeyPrefix)
 		{

@@ -1,10 +1,12 @@
 // Stand-in for pieces of the suite's core library (Infragistics.Win) that the misc controls (005) call
 // on the control base and beside it: the update batching of UltraControlBase (no painting between
 // BeginUpdate and EndUpdate), ImageRegion (the region of a control shaped by the opaque pixels of an
-// image), the change notice of Margins and the multi-line text editor of the designer.
+// image), the change notice of Margins, the multi-line text editor of the designer, and a button-up
+// routed to the element holding the mouse before the control's own mouse-up handling.
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Windows.Forms;
 using Infragistics.Shared;
 
 namespace Infragistics.Win
@@ -181,6 +183,46 @@ namespace Infragistics.Win.Design
 				service.DropDownControl(box);
 				return box.Text;
 			}
+		}
+	}
+}
+
+namespace Infragistics.Win
+{
+	public abstract partial class ControlUIElementBase
+	{
+		// Set when the control has routed a button-up through the tree before its own mouse-up handling.
+		private bool mouseUpProcessed;
+
+		/// <summary>Routes a button-up to the element holding the mouse, ahead of the control's own mouse-up handling, which then skips it.</summary>
+		internal void ProcessMouseUpAhead(MouseEventArgs e)
+		{
+			this.ProcessMouseUp(e);
+			this.mouseUpProcessed = true;
+		}
+	}
+
+	public abstract partial class UltraControlBase
+	{
+		private const int WM_LBUTTONUP = 0x0202;
+		private const int WM_RBUTTONUP = 0x0205;
+		private const int WM_MBUTTONUP = 0x0208;
+
+		/// <summary>A button-up while an element holds the mouse goes to the element tree first and ends the control's capture, so the control's mouse-up sees the press as handled.</summary>
+		protected override void WndProc(ref Message m)
+		{
+			if (m.Msg == WM_LBUTTONUP || m.Msg == WM_RBUTTONUP || m.Msg == WM_MBUTTONUP)
+			{
+				ControlUIElementBase element = this.ControlUIElement;
+				if (element != null && !element.Disposed && element.ElementWithMouseCapture != null)
+				{
+					MouseButtons button = m.Msg == WM_LBUTTONUP ? MouseButtons.Left : m.Msg == WM_RBUTTONUP ? MouseButtons.Right : MouseButtons.Middle;
+					int lParam = unchecked((int)(long)m.LParam);
+					element.ProcessMouseUpAhead(new MouseEventArgs(button, 1, (short)(lParam & 0xFFFF), (short)(lParam >> 16), 0));
+					this.Capture = false;
+				}
+			}
+			base.WndProc(ref m);
 		}
 	}
 }

@@ -20,6 +20,7 @@ namespace Infragistics.Win
 		public enum PenType
 		{
 			Solid = 0,
+			Border, ControlDark, ControlDarkDark, Control_BorderLeft, Control_BorderRight, Element, Pen, SolidBorder,
 		}
 
 		private static readonly Hashtable pens = new Hashtable();

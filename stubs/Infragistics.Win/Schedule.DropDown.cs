@@ -90,6 +90,7 @@ namespace Infragistics.Win
 			window.CloseUpHandler = closeUpHandler;
 			window.Bounds = new Rectangle(point, size);
 			dropDownControl.Dock = DockStyle.Fill;
+			dropDownControl.Visible = true;
 			window.Controls.Add(dropDownControl);
 			windows.Add(window);
 			window.Show();

@@ -448,6 +448,7 @@ namespace Infragistics.Win
 
 		public virtual void Dispose()
 		{
+			this.disposed = true;
 			if (this.elementBeingEdited != null)
 				this.ExitEditMode(true, false);
 		}
@@ -587,7 +588,7 @@ namespace Infragistics.Win
 		}
 
 		/// <summary>The text being edited.</summary>
-		public string CurrentEditText
+		public override string CurrentEditText
 		{
 			get { return this.textBox != null && this.IsInEditMode ? this.textBox.Text : this.GetText(this.ElementBeingEdited); }
 		}

@@ -138,7 +138,7 @@ namespace Infragistics.Win
 		/// <summary>Whether any margin is set.</summary>
 		public bool ShouldSerialize()
 		{
-			return this.left != 0 || this.right != 0 || this.top != 0 || this.bottom != 0;
+			return this.forceSerialization || this.left != 0 || this.right != 0 || this.top != 0 || this.bottom != 0;
 		}
 
 		/// <summary>Grows <paramref name="rect"/> by the margins when <paramref name="expand"/>, else shrinks it.</summary>

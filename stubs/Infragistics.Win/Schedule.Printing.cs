@@ -27,7 +27,25 @@ namespace Infragistics.Win.Printing
 		private UIElementBorderStyle borderStyle = UIElementBorderStyle.None;
 		private Border3DSide borderSides = Border3DSide.All;
 
+		private Appearance appearance;
+
 		public bool HasMargins { get { return this.margins != null; } }
+		public bool HasPadding { get { return this.padding != null; } }
+		public bool HasAppearance { get { return this.appearance != null; } }
+
+		/// <summary>The appearance of the section.</summary>
+		public Appearance Appearance
+		{
+			get
+			{
+				if (this.appearance == null)
+				{
+					this.appearance = new Appearance();
+					this.appearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				}
+				return this.appearance;
+			}
+		}
 		public Margins Margins { get { return this.margins ?? (this.margins = new Margins()); } }
 		public Margins Padding { get { return this.padding ?? (this.padding = new Margins()); } }
 		public UIElementBorderStyle BorderStyle { get { return this.borderStyle; } set { this.borderStyle = value; } }
@@ -53,6 +71,12 @@ namespace Infragistics.Win.Printing
 
 		public int PageNumber { get { return this.pageNumber; } }
 		public bool ReprintPage;
+
+		/// <summary>The page's area inside its margins.</summary>
+		public Rectangle PageBodyRect;
+
+		/// <summary>Set to print another page after this one.</summary>
+		public bool HasMorePages;
 	}
 
 	public delegate void PagePrintingEventHandler(object sender, PagePrintingEventArgs e);
@@ -181,7 +205,10 @@ namespace Infragistics.Win.Printing
 			}
 			this.OnPrintPageBody(e);
 			PagePrintedEventArgs printed = new PagePrintedEventArgs(this.pageNumber);
+			printed.PageBodyRect = e.MarginBounds;
+			printed.HasMorePages = e.HasMorePages;
 			this.OnPagePrinted(printed);
+			e.HasMorePages = printed.HasMorePages;
 			if (printed.ReprintPage)
 			{
 				this.pageNumber--;

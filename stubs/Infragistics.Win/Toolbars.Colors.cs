@@ -17,7 +17,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>The Office 2003 style colours: light and dark ends of the gradients, borders and highlights.</summary>
-	public static class Office2003Colors
+	public static partial class Office2003Colors
 	{
 		private static Color Face { get { return SystemColors.Control; } }
 		private static Color Light(double amount) { return ColorBlend.Mix(Face, SystemColors.Window, amount); }
@@ -79,7 +79,7 @@ namespace Infragistics.Shared
 	using Infragistics.Win;
 
 	/// <summary>The Office XP style colours of hot, pressed and dropped items and of the menu icon area.</summary>
-	public static class XPItemColor
+	public static partial class XPItemColor
 	{
 		public static Color HighlightMouseOver { get { return ColorBlend.Mix(SystemColors.Window, SystemColors.Highlight, 0.3); } }
 		public static Color HighlightMouseDown { get { return ColorBlend.Mix(SystemColors.Window, SystemColors.Highlight, 0.55); } }

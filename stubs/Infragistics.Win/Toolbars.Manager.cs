@@ -13,7 +13,11 @@ namespace Infragistics.Win
 	{
 		Enabled,
 		Visible,
-		Font
+		Font,
+		BorderStyle,
+		DisplayStyle,
+		FontData,
+		RightToLeft
 	}
 
 	/// <summary>A component that manages controls of its own on a container.</summary>

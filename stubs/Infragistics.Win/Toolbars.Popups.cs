@@ -66,8 +66,9 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>
-	/// The drop shadow of a popup form: a dark band along its right and bottom edges, drawn by two
-	/// small top-level windows that follow the shadow rectangle, leaving out the exclusion rectangle.
+	/// The drop shadow of a popup form: a dark band along the right and bottom edges of the shadow
+	/// rectangle (screen coordinates), drawn by two small top-level windows; a band inside the
+	/// exclusion rectangle is left out.
 	/// </summary>
 	public class ShadowManager : IDisposable
 	{
@@ -78,7 +79,8 @@ namespace Infragistics.Win
 		private bool rightShadow, bottomShadow;
 		private Form right, bottom;
 
-		public ShadowManager(Form owner, Rectangle shadowRect) : this(owner, shadowRect, Rectangle.Empty, true, true) { }
+		/// <summary>A shadow for the owner form itself, leaving out the exclusion rectangle.</summary>
+		public ShadowManager(Form owner, Rectangle exclusionRect) : this(owner, Rectangle.Empty, exclusionRect, true, true) { }
 
 		public ShadowManager(Form owner, Rectangle shadowRect, Rectangle exclusionRect, bool rightShadow, bool bottomShadow)
 		{
@@ -94,9 +96,8 @@ namespace Infragistics.Win
 
 		public void Show()
 		{
-			Rectangle r = this.shadowRect;
-			if (this.owner != null && this.owner.IsHandleCreated)
-				r = this.owner.RectangleToScreen(r);
+			// The rectangles are in screen coordinates; an empty shadow rectangle means the owner form.
+			Rectangle r = this.shadowRect.IsEmpty && this.owner != null ? this.owner.Bounds : this.shadowRect;
 			if (this.rightShadow)
 				this.right = Place(this.right, new Rectangle(r.Right, r.Top + Depth, Depth, r.Height));
 			if (this.bottomShadow)

@@ -1,8 +1,8 @@
-// Stand-in for overridable hooks of the suite's core element tree (Infragistics.Win) that the toolbars
-// part's (013) elements, designers and manager override: the element's hit-test region, an element's
-// resize cursor, the control element's lost focus, a button's state change,
-// an image element's image attributes, a designer's context menu switch, and batched updates of a
-// component manager.
+// Stand-in for hooks and helpers of the suite's core element tree (Infragistics.Win) that the toolbars
+// part's (013) elements, designers and manager use: the element's hit-test region and resize cursor,
+// the control element's lost focus and current cursor, a button's state change, click event and check
+// state, drawing an appearance's background, borders and part of an image, accessible objects by role,
+// a positioned tool tip, a designer's context menu switch, and batched updates of a component manager.
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -31,18 +31,6 @@ namespace Infragistics.Win
 		protected virtual void OnButtonStateChange() { }
 	}
 
-	public partial class ImageUIElement
-	{
-		/// <summary>The attributes the image is drawn with: the colour maps, when there are any.</summary>
-		protected virtual ImageAttributes GetImageAttributes(ref UIElementDrawParams drawParams)
-		{
-			ImageAttributes attributes = new ImageAttributes();
-			if (this.ColorMaps != null && this.ColorMaps.Length > 0)
-				attributes.SetRemapTable(this.ColorMaps);
-			return attributes;
-		}
-	}
-
 	public partial class UltraControlDesigner
 	{
 		/// <summary>Whether the designer shows the control's context menu.</summary>
@@ -65,6 +53,111 @@ namespace Infragistics.Win
 		{
 			if (this.updateCount > 0)
 				this.updateCount--;
+		}
+	}
+
+	public abstract partial class ControlUIElementBase
+	{
+		/// <summary>The cursor of the element under the pointer: its resize cursor over a resize border.</summary>
+		public Cursor CurrentCursor
+		{
+			get
+			{
+				if (this.lastMousePosition.X < 0)
+					return null;
+				UIElement element = this.ElementFromPoint(this.lastMousePosition);
+				if (element == null)
+					return null;
+				if (element.Adjustable && element.PointInAdjustableArea(this.lastMousePosition))
+					return element.GetAdjustableCursor(this.lastMousePosition);
+				return element.Cursor;
+			}
+		}
+	}
+
+	public partial struct UIElementDrawParams
+	{
+		/// <summary>Fills <paramref name="rect"/>, clipped to <paramref name="clipRect"/>, with the background of <paramref name="appearance"/>.</summary>
+		public void DrawBackColor(ref AppearanceData appearance, Rectangle rect, Rectangle clipRect, bool enabled)
+		{
+			Rectangle r = clipRect.IsEmpty ? rect : Rectangle.Intersect(rect, clipRect);
+			UIElementDrawParams other = new UIElementDrawParams(enabled ? null : this.element, this.graphics, appearance, r, this.AlphaBlendMode);
+			other.DrawBackColor(r);
+		}
+
+		/// <summary>Draws the borders of the element being drawn, in its border style and on its sides.</summary>
+		public void DrawBorders()
+		{
+			if (this.element != null)
+				this.DrawBorders(this.element.BorderStyle, this.element.BorderSides, this.element.Rect);
+		}
+
+		/// <summary>Draws the part <paramref name="sourceRect"/> of the image into <paramref name="destRect"/>.</summary>
+		public void DrawImage(Image image, Rectangle destRect, Rectangle sourceRect, ImageAttributes attributes)
+		{
+			if (image != null)
+				this.graphics.DrawImage(image, destRect, sourceRect.X, sourceRect.Y, sourceRect.Width, sourceRect.Height, GraphicsUnit.Pixel, attributes);
+		}
+	}
+
+	public abstract partial class UIElement
+	{
+		/// <summary>Moves the element and its children; with verify, their rectangles are checked afterwards.</summary>
+		public void Offset(int deltaX, int deltaY, bool verify)
+		{
+			this.Offset(deltaX, deltaY);
+			if (verify)
+				this.DirtyChildElements(false);
+		}
+	}
+
+	public partial class UIElementAccessibleObject
+	{
+		private AccessibleRole role;
+
+		public UIElementAccessibleObject(UIElement element, AccessibleRole role) : this(element, null, null)
+		{
+			this.role = role;
+		}
+
+		public override AccessibleRole Role
+		{
+			get { return this.role != AccessibleRole.Default ? this.role : base.Role; }
+		}
+	}
+
+	public partial class ToolTip
+	{
+		/// <summary>Shows the tip at <paramref name="screenPoint"/>, ending there when it is aligned right.</summary>
+		public void Show(Point screenPoint, bool alignRight)
+		{
+			if (alignRight && this.toolTipText != null && this.owner != null)
+				screenPoint.X -= TextRenderer.MeasureText(this.toolTipText, this.font ?? this.owner.Font).Width;
+			this.Show(screenPoint);
+		}
+	}
+
+	public partial class ButtonUIElement
+	{
+		/// <summary>Raised when the button is clicked.</summary>
+		public event UIElementEventHandler ElementClick;
+
+		protected override void OnClick()
+		{
+			base.OnClick();
+			if (this.ElementClick != null)
+				this.ElementClick(this, new UIElementEventArgs(this));
+		}
+	}
+
+	public abstract partial class ButtonUIElementBase
+	{
+		/// <summary>Whether a state button is down.</summary>
+		public bool IsStateButtonDown { get { return this.IsChecked; } }
+
+		public void InitializeCheckState(CheckState checkState)
+		{
+			this.InitializeCheckState(checkState == CheckState.Checked);
 		}
 	}
 }

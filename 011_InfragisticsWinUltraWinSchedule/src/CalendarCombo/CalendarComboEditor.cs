@@ -174,7 +174,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 			// Only when day selection is allowed and AutoSelect is on does the calendar selection
 			// follow the text: it is cleared for a null value, otherwise set to the single parsed
 			// day.
-			if ( Infragistics.Win.UltraWinSchedule.MonthViewMulti.SelectType.None != this.CalendarComboControl.CalendarInfo.SelectTypeDay && this.CalendarComboControl.AutoSelect)
+			if ( SelectType.None != this.CalendarComboControl.CalendarInfo.SelectTypeDay && this.CalendarComboControl.AutoSelect)
 			{
 				// Clear the current selection and select the day that matches our given date.
 				//

@@ -593,7 +593,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 			/// <summary>
 			/// Gets the current KeyActionMapping item.
 			/// </summary>
-			public KeyActionMapping Current{ get { return (KeyActionMapping)base.Current; } }
+			public KeyActionMapping Current{ get { return (KeyActionMapping)((System.Collections.IEnumerator)this).Current; } }
 		}
 	}
 

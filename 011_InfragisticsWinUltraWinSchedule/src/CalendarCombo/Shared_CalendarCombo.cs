@@ -1,6 +1,4 @@
 using System;
-using Infragistics.Win.UltraWinEditors;
-using Infragistics.Win.UltraWinMaskedEdit;
 
 namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 {
@@ -11,6 +9,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 	[FlagsAttribute()]
 	public enum CalendarComboState : int
 	{
+		None = 0,
 		/// <summary>
 		/// Flag that lets us know the ActiveDay has been set
 		/// </summary>

@@ -278,7 +278,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 
 				// When columns are grouped by owner, a day shows as selected only in the active
 				// owner's columns, so one selected date isn't highlighted for every owner.
-				if ( dayView.GroupingStyle != DayViewGroupingStyle.None
+				if ( dayView.GroupingStyle != DayViewGroupingStyle.NoGrouping
 					&& dayView.ActiveOwner != this.owner )
 					return false;
 
@@ -287,7 +287,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				if ( this.visibleDayIndex < 0 || this.visibleDayIndex >= dayView.VisibleDays.Count )
 					return false;
 
-				return dayView.VisibleDays[this.visibleDayIndex].IsSelected;
+				return ((ISelectableItem)dayView.VisibleDays[this.visibleDayIndex]).IsSelected;
 			}
 		}
 

@@ -109,7 +109,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 
 			// Only show the design-mode grouping prompt if the DayViewGroupingStyle is none.
 			// 
-			if ( dayView.IsDesignMode && dayView.GroupingStyle == DayViewGroupingStyle.None )
+			if ( dayView.IsDesignMode && dayView.GroupingStyle == DayViewGroupingStyle.NoGrouping )
 			{
 				string designTimeGroupingPrompt = SR.GetString("DayView_DesignTime_Grouping_Prompt");                
                 TextUIElement designTimeGroupingPromptElement = new TextUIElement( this, designTimeGroupingPrompt );

@@ -418,7 +418,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 
 				// Per-column headers, and every header when there is no grouping, select their
 				// VisibleDay. Group headers fall back to the base behaviour.
-				if ( ultraDayView.GroupingStyle == DayViewGroupingStyle.None ||
+				if ( ultraDayView.GroupingStyle == DayViewGroupingStyle.NoGrouping ||
 					this.IsGroupHeader == false )
 				{
 					return this.DayView.VisibleDays[this.date];

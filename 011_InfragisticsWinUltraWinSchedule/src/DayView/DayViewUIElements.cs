@@ -86,7 +86,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			Owner owner = null;
 			// With DayFirst grouping no owner is looked up, so owner-level timeslot appearances
 			// are skipped and only the timeslot and control levels are merged.
-			if ( dayView.GroupingStyle != GroupingStyle.DayFirst )
+			if ( dayView.GroupingStyle != DayViewGroupingStyle.OwnerWithinDate )
 			{
 				DayUIElement dayElem = this.GetAncestor( typeof( DayUIElement ) ) as DayUIElement;
 				if ( dayElem != null )
@@ -671,7 +671,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
             DateTime timeSlotEnd = dateContext.Date.Add( timeSlot.EndTime.TimeOfDay ).AddMinutes( 1 );
 
 			Owner owner = null;
-			if ( dayView.GroupingStyle != GroupingStyle.DayFirst )
+			if ( dayView.GroupingStyle != DayViewGroupingStyle.OwnerWithinDate )
 			{
 				DayUIElement dayElem = this.GetAncestor( typeof( DayUIElement ) ) as DayUIElement;
 				if ( dayElem != null )

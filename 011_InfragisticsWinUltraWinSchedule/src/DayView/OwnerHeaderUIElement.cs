@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
-using Infragistics.Win.Layout;
 
 namespace Infragistics.Win.UltraWinSchedule.DayView
 {

@@ -353,7 +353,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			DateTime newDate = visibleDay.Date.Date;
 
 			Owner owner;
-			if ( dayView.GroupingStyle != DayViewGroupingStyle.None )
+			if ( dayView.GroupingStyle != DayViewGroupingStyle.NoGrouping )
 			{
 				owner = dayView.GetOwnerFromPoint( args.X, args.Y );
 				// With grouping, dragging into another owner's columns does nothing, so an

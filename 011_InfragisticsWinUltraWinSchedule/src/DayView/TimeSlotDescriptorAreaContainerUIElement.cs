@@ -3,7 +3,6 @@ using Infragistics.Shared;
 using System.Windows.Forms;
 using System.Drawing;
 using Infragistics.Win;
-using Infragistics.Win.Layout;
 
 
 namespace Infragistics.Win.UltraWinSchedule.DayView

@@ -237,7 +237,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
             {
                 get
                 {
-                    return (KeyActionMapping)base.Current;
+                    return (KeyActionMapping)((System.Collections.IEnumerator)this).Current;
                 }
             }
         }

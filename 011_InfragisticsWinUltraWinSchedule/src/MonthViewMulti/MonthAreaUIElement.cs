@@ -156,7 +156,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
                 // Determine the size and position
                 Rectangle rect;
-                if (headerDisplayStyle == DayOfWeekDisplayStyle.Always)
+                if (headerDisplayStyle == DayOfWeekDisplayStyle.AllMonths)
                 {
                     // In this display style, the day of week header will always be displayed,
                     // so we don't need the month to pad for it when it is displayed

@@ -236,7 +236,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
             {
                 // The font override is applied to the draw appearance before the children draw, so
                 // the caption picks it up.
-                this.monthViewMulti.InitializeFontOverride(ref drawParams.AppearanceData);
+                { AppearanceData fontOverride = drawParams.AppearanceData; this.monthViewMulti.InitializeFontOverride( ref fontOverride ); drawParams.AppearanceData = fontOverride; }
             }
 
             base.DrawChildElements(ref drawParams);

@@ -148,6 +148,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 	[Flags]
 	public enum MonthViewMultiState
 	{
+		None = 0,
 		/// <summary>
 		/// The day has input focus.
 		/// </summary>

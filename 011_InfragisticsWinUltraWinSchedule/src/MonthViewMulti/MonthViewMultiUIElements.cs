@@ -105,7 +105,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 			// Get the day info back.
 			//
 			UltraMonthViewMultiBase mvm = ( UltraMonthViewMultiBase ) this.ControlElement.UltraControl;
-			CalendarInfo ci = mvm.CalendarInfo;
+			UltraCalendarInfo ci = mvm.CalendarInfo;
 
 			// Get where the first location of the day should be.
 			//
@@ -163,7 +163,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 			{
 				// Make sure that we get to the first day of the week
 				//
-				while ( date.DayOfWeek != firstVisibleDayOfWeek.DayOfTheWeek )
+				while ( date.DayOfWeek != (System.DayOfWeek)firstVisibleDayOfWeek.DayOfTheWeek )
 					date = date.AddDays( 1 );
 
 				// If it's not the month we display then we don't do anything with
@@ -355,7 +355,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
 			// Get the days of the week
 			//
-			DayOfWeekInfoCollection daysOfWeek = this.monthViewMulti.CalendarInfo.DaysOfWeek;
+			DaysOfWeekCollection daysOfWeek = this.monthViewMulti.CalendarInfo.DaysOfWeek;
 
 			// Get the first visible day of week
 			//
@@ -727,7 +727,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 			// The font override has to be written into the appearance before the base draws the
 			// text, or it has no effect.
 			if ( this.monthViewMulti.OverrideFontSettings )
-				this.monthViewMulti.InitializeFontOverride( ref drawParams.AppearanceData );
+				{ AppearanceData fontOverride = drawParams.AppearanceData; this.monthViewMulti.InitializeFontOverride( ref fontOverride ); drawParams.AppearanceData = fontOverride; }
 
 			base.DrawForeground (ref drawParams);
 		}
@@ -1363,7 +1363,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 		protected override void DrawImage(ref UIElementDrawParams drawParams)
 		{
 			// In Text display style no image is drawn, even when the appearance has one.
-			if ( DayDisplayStyle.Text != this.monthViewMulti.DayDisplayStyle )
+			if ( DayDisplayStyle.DayNumber != this.monthViewMulti.DayDisplayStyle )
 			{
 				Image image = 
 					drawParams.AppearanceData.Image as System.Drawing.Image;
@@ -1457,7 +1457,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 				if ( !(drawParams.AppearanceData.Image is Image ) )
 				{
 					if ( this.monthViewMulti.OverrideFontSettings )
-						this.monthViewMulti.InitializeFontOverride( ref drawParams.AppearanceData );
+						{ AppearanceData fontOverride = drawParams.AppearanceData; this.monthViewMulti.InitializeFontOverride( ref fontOverride ); drawParams.AppearanceData = fontOverride; }
 
 					base.DrawForeground (ref drawParams);
 				}
@@ -1465,7 +1465,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 			else
 			{
 				if ( this.monthViewMulti.OverrideFontSettings )
-					this.monthViewMulti.InitializeFontOverride( ref drawParams.AppearanceData );
+					{ AppearanceData fontOverride = drawParams.AppearanceData; this.monthViewMulti.InitializeFontOverride( ref fontOverride ); drawParams.AppearanceData = fontOverride; }
 
 				base.DrawForeground (ref drawParams);
 			}
@@ -1754,7 +1754,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 		/// cannot be changed). Attempted changes to the value of this property will cause an InvalidOperationException to
 		/// be thrown.</para></remarks>                
 		[ ToolboxItem( false ) ]
-		public new Infragistics.Win.UltraWinSchedule.MonthViewMultiAction ActionCode
+		public new MonthViewMultiAction ActionCode
 		{
 			get
 			{
@@ -1778,7 +1778,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 		/// cannot be changed). Attempted changes to the value of this property will cause an InvalidOperationException to
 		/// be thrown.</para></remarks>                
 		[ ToolboxItem( false ) ]
-		public new Infragistics.Win.UltraWinSchedule.MonthViewMultiState StateDisallowed
+		public new MonthViewMultiState StateDisallowed
 		{
 			get
 			{
@@ -1801,7 +1801,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 		/// cannot be changed). Attempted changes to the value of this property will cause an InvalidOperationException to
 		/// be thrown.</para></remarks>                
 		[ ToolboxItem( false ) ]
-		public new Infragistics.Win.UltraWinSchedule.MonthViewMultiState StateRequired
+		public new MonthViewMultiState StateRequired
 		{
 			get
 			{

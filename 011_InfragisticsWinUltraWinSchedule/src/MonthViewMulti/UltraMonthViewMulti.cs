@@ -13,6 +13,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
     using Infragistics.Shared;
     using Infragistics.Win;
     using Infragistics.Win.UltraWinSchedule;
+    using Day = Infragistics.Win.UltraWinSchedule.Day;
 
     #region MonthUIElement Class
 
@@ -367,7 +368,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 	/// The UltraMonthPopupControl is displayed when the user is selecting a new month when ClickSelectMonth is true
 	/// </summary>
 	[ToolboxItem(false)]
-	public class UltraMonthPopupControl : Infragistics.Win.UltraWinSchedule.UltraControlBase, IUIElementTextProvider, IUIElementProvider
+	public partial class UltraMonthPopupControl : Infragistics.Win.UltraControlBase, IUIElementTextProvider, IUIElementProvider
     {
         #region Member Variables
 
@@ -982,7 +983,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 	/// <summary>
 	/// The UIElement that handles the display of a MonthPopupControl
 	/// </summary>
-	public class MonthPopupControlUIElement : Infragistics.Win.UltraWinSchedule.ControlUIElementBase
+	public class MonthPopupControlUIElement : Infragistics.Win.ControlUIElementBase
 	{
 		/// <summary>
 		/// Constructor for MonthPopupControlUIElement
@@ -1081,7 +1082,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 	/// <summary>
 	/// The main container that ties together the various components that make up the UltraMonthViewMulti control.
 	/// </summary>
-	public class UltraMonthViewMultiUIElement : Infragistics.Win.UltraWinSchedule.ControlUIElementBase
+	public class UltraMonthViewMultiUIElement : Infragistics.Win.ControlUIElementBase
 	{ 
 		private MonthAreaUIElement monthArea = null;
 
@@ -1196,7 +1197,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 					monthAreaSize);
 				HAlign hAlign = HAlign.Left;
                 VAlign vAlign = VAlign.Top;
-                AppearanceData.HVAlignFromContentAlignment(this.UltraMonthViewMulti.CalendarAlign, ref hAlign, ref vAlign);
+                AppearanceData.HVAlignFromContentAlignment(this.UltraMonthViewMulti.CalendarAlign, out hAlign, out vAlign);
 				
 				// adjust the HAlign if necessary
 				DrawUtility.AdjustHAlign(hAlign, ref monthAreaRect, rectInsideBorders);
@@ -1311,7 +1312,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
                                 nextScrollButtonRect = Rectangle.Empty;
                         }
 
-                        MonthScrollButtonUIElement scrollButton = this.ExtractScrollElement(ScrollButton.Left, oldChildElements);
+                        MonthScrollButtonUIElement scrollButton = ExtractScrollElement(ScrollButton.Left, oldChildElements);
 
                         if (null == scrollButton)
                             scrollButton = new MonthScrollButtonUIElement(this, ScrollButton.Left );
@@ -1324,7 +1325,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
                         this.ChildElements.Add( scrollButton );
 
-                        scrollButton = this.ExtractScrollElement(ScrollButton.Right, oldChildElements);
+                        scrollButton = ExtractScrollElement(ScrollButton.Right, oldChildElements);
 
 						if (null == scrollButton)
 							scrollButton = new MonthScrollButtonUIElement(this, ScrollButton.Right);

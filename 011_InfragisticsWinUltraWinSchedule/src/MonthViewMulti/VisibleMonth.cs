@@ -91,7 +91,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
             {
                 Size dimensions = this.owningControl.MonthDimensionsResolved;
 
-                if (this.owningControl.MonthOrientation == Orientation.Horizontal)
+                if (this.owningControl.MonthOrientation == MonthOrientation.AcrossThenDown)
                 {
                     return this.index / dimensions.Width;
                 }
@@ -112,7 +112,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
             {
                 Size dimensions = this.owningControl.MonthDimensionsResolved;
 
-                if (this.owningControl.MonthOrientation == Orientation.Horizontal)
+                if (this.owningControl.MonthOrientation == MonthOrientation.AcrossThenDown)
                 {
                     return this.index % dimensions.Width;
                 }

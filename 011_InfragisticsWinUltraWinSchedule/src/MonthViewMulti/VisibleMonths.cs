@@ -106,7 +106,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
                 Size dimensions = this.owningControl.MonthDimensionsResolved;
 
-                if (this.owningControl.MonthOrientation == Orientation.Horizontal)
+                if (this.owningControl.MonthOrientation == MonthOrientation.AcrossThenDown)
                 {
                     return this[row * dimensions.Width + col];
                 }

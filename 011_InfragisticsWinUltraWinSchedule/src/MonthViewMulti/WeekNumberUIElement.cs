@@ -124,7 +124,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
             {
                 if (this.monthViewMulti.OverrideFontSettings)
                 {
-                    this.monthViewMulti.InitializeFontOverride(ref drawParams.AppearanceData);
+                    { AppearanceData fontOverride = drawParams.AppearanceData; this.monthViewMulti.InitializeFontOverride( ref fontOverride ); drawParams.AppearanceData = fontOverride; }
 
                     float origSize;
 

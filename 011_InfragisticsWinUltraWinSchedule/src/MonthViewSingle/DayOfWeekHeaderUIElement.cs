@@ -175,17 +175,17 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         private string GetDisplayString()
         {
 			UltraMonthViewSingle calendar = (UltraMonthViewSingle)this.Control;
-            WeekendRowUIElement.WeekendDisplayStyle wds = calendar.InternalGetWeekendDisplayStyle();
+            WeekendDisplayStyleEnum wds = calendar.InternalGetWeekendDisplayStyle();
 
             // In the compressed weekend style the Saturday column also stands for Sunday, so it
             // shows both short names.
-            if ( WeekendRowUIElement.WeekendDisplayStyle.Compressed == wds &&
+            if ( WeekendDisplayStyleEnum.Compressed == wds &&
                 DayOfWeekEnum.Saturday == dayOfWeek.DayOfTheWeek )
             {
                 return GetCompressedDisplayString();
             }
 
-            if ( DayDisplayStyleEnum.FitWidth == calendar.DayOfWeekHeaderDisplayStyle )
+            if ( DayDisplayStyleEnum.Auto == calendar.DayOfWeekHeaderDisplayStyle )
             {
                 AppearanceData appearance = new AppearanceData( );
 				AppearancePropFlags flags = (AppearancePropFlags) 0;
@@ -265,8 +265,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         private string GetCompressedDisplayString()
         {
 			UltraMonthViewSingle calendar = (UltraMonthViewSingle)this.Control;
-            WeekendRowUIElement.WeekendDisplayStyle wds = calendar.InternalGetWeekendDisplayStyle();
-            if (WeekendRowUIElement.WeekendDisplayStyle.Compressed == wds &&
+            WeekendDisplayStyleEnum wds = calendar.InternalGetWeekendDisplayStyle();
+            if (WeekendDisplayStyleEnum.Compressed == wds &&
                 DayOfWeekEnum.Saturday == dayOfWeek.DayOfTheWeek )
             {
                 string rv = calendar.CalendarInfo.DaysOfWeek[DayOfWeekEnum.Saturday].ShortDescriptionResolved;

@@ -82,7 +82,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         /// <summary>
         /// The date that this intended to represent.
         /// </summary>
-		[ SRDescription("DN_DayUIElement_Date")]
+		[ LocalizedDescription("DN_DayUIElement_Date")]
 		public System.DateTime Date
 		{
 			get
@@ -94,7 +94,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         /// <summary>
         /// The day object that is the context for this UIElement.
         /// </summary>
-		[ SRDescription("DN_DayUIElement_Day")]
+		[ LocalizedDescription("DN_DayUIElement_Day")]
 		public Day Day
 		{
 			get
@@ -195,7 +195,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				// If border style doesn't display borders, there's nothing more to do here
 				//
 				if (this.BorderStyle == UIElementBorderStyle.None)
-					return Border3DSide.None;
+					return (Border3DSide)0;
 
 				return this.GetBorderSides();
 			}
@@ -493,7 +493,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
             if (!control.DisplayDayNumber(this.Date))
 				return string.Empty;
 
-			if ( control.DayDisplayStyle == DayDisplayStyleEnum.Automatic )
+			if ( control.DayDisplayStyle == DayDisplayStyleEnum.Auto )
 			{
                 // Starts from the culture's long date pattern and removes weekday names so only
                 // day, month and year remain.
@@ -512,7 +512,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 					// The year stays, shortened to two digits, only on the first of the month when
 					// YearDisplayStyle asks for it; otherwise it is removed.
 					if (this.Date.Day == 1 && 
-						((control.YearDisplayStyle == YearDisplayStyleEnum.FirstDayOfYearAndFirstDayOfMonth && this.Date.Month == 1) ||
+						((control.YearDisplayStyle == YearDisplayStyleEnum.FirstDayOfYear && this.Date.Month == 1) ||
 						(control.YearDisplayStyle == YearDisplayStyleEnum.FirstDayOfMonth)))
 					{
 						UltraScheduleControlBase.ReplaceIfNotInsideLiteralString("yyyy", "yy", ref format);
@@ -554,7 +554,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 format = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.LongDatePattern;
 
 				if (this.Date.Day == 1 && 
-					((control.YearDisplayStyle == YearDisplayStyleEnum.FirstDayOfYearAndFirstDayOfMonth && this.Date.Month == 1) ||
+					((control.YearDisplayStyle == YearDisplayStyleEnum.FirstDayOfYear && this.Date.Month == 1) ||
 					(control.YearDisplayStyle == YearDisplayStyleEnum.FirstDayOfMonth)))
 				{
 					UltraScheduleControlBase.ReplaceIfNotInsideLiteralString("yyyy", "yy", ref format);
@@ -638,7 +638,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 		{
 			UltraMonthViewSingle control = (UltraMonthViewSingle)this.Control;
 
-			if ( control.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.CompressedInsideMonth )
+			if ( control.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Compressed )
 			{
 				if ( this.Date.DayOfWeek == System.DayOfWeek.Saturday )
 					return true;
@@ -651,7 +651,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 		{
 			UltraMonthViewSingle control = (UltraMonthViewSingle)this.Control;
 
-			if ( control.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.CompressedInsideMonth )
+			if ( control.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Compressed )
 			{
 				if ( this.Date.DayOfWeek == System.DayOfWeek.Sunday )
 					return true;

@@ -21,8 +21,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			UltraMonthViewSingleAction actionCode, 
 			UltraMonthViewSingleState stateDisallowed,
 			UltraMonthViewSingleState stateRequired,
-			Infragistics.Win.UltraWinSchedule.SpecialKeys specialKeysDisallowed,
-			Infragistics.Win.UltraWinSchedule.SpecialKeys specialKeysRequired )
+			SpecialKeys specialKeysDisallowed,
+			SpecialKeys specialKeysRequired )
 			: base( keyCode, actionCode, (long)stateDisallowed, (long)stateRequired, specialKeysDisallowed, specialKeysRequired )
 		{
 		}

@@ -40,29 +40,29 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 				// General
 
-				new KeyActionMapping( Keys.Right, UltraMonthViewSingleAction.NextDay, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day | UltraMonthViewSingleState.NextDayIsInMinMaxRange, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
-				new KeyActionMapping( Keys.Left, UltraMonthViewSingleAction.PreviousDay, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day | UltraMonthViewSingleState.PreviousDayIsInMinMaxRange, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
-				new KeyActionMapping( Keys.Up, UltraMonthViewSingleAction.SameDayOfWeekInPreviousWeek, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
-				new KeyActionMapping( Keys.Down, UltraMonthViewSingleAction.SameDayOfWeekInNextWeek, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
-				new KeyActionMapping( Keys.Home, UltraMonthViewSingleAction.FirstDayInWeek, UltraMonthViewSingleState.ActivityInEditMode | UltraMonthViewSingleState.DayFirstInWeek, UltraMonthViewSingleState.Day, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
-				new KeyActionMapping( Keys.End, UltraMonthViewSingleAction.LastDayInWeek, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
-				new KeyActionMapping( Keys.PageUp, UltraMonthViewSingleAction.ScrollUpByLargeChange, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
-				new KeyActionMapping( Keys.PageDown, UltraMonthViewSingleAction.ScrollDownByLargeChange, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
-				new KeyActionMapping( Keys.Tab, UltraMonthViewSingleAction.NextActivityByTab, 0, UltraMonthViewSingleState.Day, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.ShiftDown, 0 ),
-				new KeyActionMapping( Keys.Tab, UltraMonthViewSingleAction.PreviousActivityByTab, 0, UltraMonthViewSingleState.Day, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, Win.UltraWinSchedule.SpecialKeys.ShiftDown ),
-				new KeyActionMapping( Keys.Space, UltraMonthViewSingleAction.ToggleDaySelection, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.ShiftDown, Infragistics.Win.UltraWinSchedule.SpecialKeys.CtrlDown ),
+				new KeyActionMapping( Keys.Right, UltraMonthViewSingleAction.NextDay, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day | UltraMonthViewSingleState.NextDayIsInMinMaxRange, SpecialKeys.Alt, 0 ),
+				new KeyActionMapping( Keys.Left, UltraMonthViewSingleAction.PreviousDay, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day | UltraMonthViewSingleState.PreviousDayIsInMinMaxRange, SpecialKeys.Alt, 0 ),
+				new KeyActionMapping( Keys.Up, UltraMonthViewSingleAction.SameDayOfWeekInPreviousWeek, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, SpecialKeys.Alt, 0 ),
+				new KeyActionMapping( Keys.Down, UltraMonthViewSingleAction.SameDayOfWeekInNextWeek, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, SpecialKeys.Alt, 0 ),
+				new KeyActionMapping( Keys.Home, UltraMonthViewSingleAction.FirstDayInWeek, UltraMonthViewSingleState.ActivityInEditMode | UltraMonthViewSingleState.DayFirstInWeek, UltraMonthViewSingleState.Day, SpecialKeys.Alt, 0 ),
+				new KeyActionMapping( Keys.End, UltraMonthViewSingleAction.LastDayInWeek, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, SpecialKeys.Alt, 0 ),
+				new KeyActionMapping( Keys.PageUp, UltraMonthViewSingleAction.ScrollUpByLargeChange, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, SpecialKeys.Alt, 0 ),
+				new KeyActionMapping( Keys.PageDown, UltraMonthViewSingleAction.ScrollDownByLargeChange, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, SpecialKeys.Alt, 0 ),
+				new KeyActionMapping( Keys.Tab, UltraMonthViewSingleAction.NextActivityByTab, 0, UltraMonthViewSingleState.Day, SpecialKeys.Alt | SpecialKeys.Shift, 0 ),
+				new KeyActionMapping( Keys.Tab, UltraMonthViewSingleAction.PreviousActivityByTab, 0, UltraMonthViewSingleState.Day, SpecialKeys.Alt, SpecialKeys.Shift ),
+				new KeyActionMapping( Keys.Space, UltraMonthViewSingleAction.ToggleDaySelection, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day, SpecialKeys.Alt | SpecialKeys.Shift, SpecialKeys.Ctrl ),
 
 				// Editing
-				new KeyActionMapping( Keys.F2, UltraMonthViewSingleAction.EnterEditMode, UltraMonthViewSingleState.ActivityInEditMode | UltraMonthViewSingleState.ActivityIsLocked, UltraMonthViewSingleState.Day, Infragistics.Win.UltraWinSchedule.SpecialKeys.ShiftDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.CtrlDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
-				new KeyActionMapping( Keys.Escape, UltraMonthViewSingleAction.ExitEditModeAndCancelChanges, 0, UltraMonthViewSingleState.ActivityInEditMode, Infragistics.Win.UltraWinSchedule.SpecialKeys.ShiftDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.CtrlDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
+				new KeyActionMapping( Keys.F2, UltraMonthViewSingleAction.EnterEditMode, UltraMonthViewSingleState.ActivityInEditMode | UltraMonthViewSingleState.ActivityIsLocked, UltraMonthViewSingleState.Day, SpecialKeys.Shift | SpecialKeys.Ctrl | SpecialKeys.Alt, 0 ),
+				new KeyActionMapping( Keys.Escape, UltraMonthViewSingleAction.ExitEditModeAndCancelChanges, 0, UltraMonthViewSingleState.ActivityInEditMode, SpecialKeys.Shift | SpecialKeys.Ctrl | SpecialKeys.Alt, 0 ),
 
-				new KeyActionMapping( Keys.Enter, UltraMonthViewSingleAction.DisplayAppointmentDialog, UltraMonthViewSingleState.ActivityInEditMode | UltraMonthViewSingleState.PivotItemIsDay, UltraMonthViewSingleState.PivotItemIsActivity | UltraMonthViewSingleState.SelectedAppointments | UltraMonthViewSingleState.AutoAppointmentDialogEnabled, Infragistics.Win.UltraWinSchedule.SpecialKeys.ShiftDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.CtrlDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
+				new KeyActionMapping( Keys.Enter, UltraMonthViewSingleAction.DisplayAppointmentDialog, UltraMonthViewSingleState.ActivityInEditMode | UltraMonthViewSingleState.PivotItemIsDay, UltraMonthViewSingleState.PivotItemIsActivity | UltraMonthViewSingleState.SelectedAppointments | UltraMonthViewSingleState.AutoAppointmentDialogEnabled, SpecialKeys.Shift | SpecialKeys.Ctrl | SpecialKeys.Alt, 0 ),
 				
-				new KeyActionMapping( Keys.Enter, UltraMonthViewSingleAction.ExitEditModeAndSaveChanges, UltraMonthViewSingleState.NoteInEditMode, UltraMonthViewSingleState.ActivityInEditMode, Infragistics.Win.UltraWinSchedule.SpecialKeys.ShiftDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.CtrlDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
+				new KeyActionMapping( Keys.Enter, UltraMonthViewSingleAction.ExitEditModeAndSaveChanges, UltraMonthViewSingleState.NoteInEditMode, UltraMonthViewSingleState.ActivityInEditMode, SpecialKeys.Shift | SpecialKeys.Ctrl | SpecialKeys.Alt, 0 ),
 
-				new KeyActionMapping( Keys.Enter, UltraMonthViewSingleAction.AddNewAppointment, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day | UltraMonthViewSingleState.NoSelectedActivities, Infragistics.Win.UltraWinSchedule.SpecialKeys.ShiftDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.CtrlDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
+				new KeyActionMapping( Keys.Enter, UltraMonthViewSingleAction.AddNewAppointment, UltraMonthViewSingleState.ActivityInEditMode, UltraMonthViewSingleState.Day | UltraMonthViewSingleState.NoSelectedActivities, SpecialKeys.Shift | SpecialKeys.Ctrl | SpecialKeys.Alt, 0 ),
 
-				new KeyActionMapping( Keys.Delete, UltraMonthViewSingleAction.RemoveSelectedActivities, UltraMonthViewSingleState.ActivityInEditMode | UltraMonthViewSingleState.PivotItemIsDay, UltraMonthViewSingleState.PivotItemIsActivity, Infragistics.Win.UltraWinSchedule.SpecialKeys.ShiftDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.CtrlDown | Infragistics.Win.UltraWinSchedule.SpecialKeys.AltDown, 0 ),
+				new KeyActionMapping( Keys.Delete, UltraMonthViewSingleAction.RemoveSelectedActivities, UltraMonthViewSingleState.ActivityInEditMode | UltraMonthViewSingleState.PivotItemIsDay, UltraMonthViewSingleState.PivotItemIsActivity, SpecialKeys.Shift | SpecialKeys.Ctrl | SpecialKeys.Alt, 0 ),
 			};
 
 			// Added one by one, so the order here is the collection's order; calling it again

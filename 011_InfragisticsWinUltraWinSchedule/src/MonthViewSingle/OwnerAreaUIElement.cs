@@ -6,7 +6,6 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 	using Infragistics.Win;
 	using Infragistics.Win.UltraWinScrollBar;
 	using Infragistics.Win.UltraWinSchedule;
-	using Infragistics.Win.UltraWinEditors;
 
     /// <summary>
     /// Container for a collection of <see cref="OwnerUIElement"/> objects.

@@ -3,7 +3,6 @@ using System.Drawing;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule.Printing;
 
-using Infragistics.Win.Layout;
 
 namespace Infragistics.Win.UltraWinSchedule.Printing
 {

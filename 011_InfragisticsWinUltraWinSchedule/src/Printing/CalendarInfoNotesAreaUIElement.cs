@@ -104,7 +104,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 			// The old children are kept aside so note elements can be pulled out of them and
 			// reused below.
-			ArrayList childElems = this.childElementsCollection;
+			System.Collections.ArrayList childElems = this.childElementsCollection;
 
 			// Null the child elements collection so when we add elements to the ChildElements
 			// collection it wouldn't unnecessarily try to extract ui elements from it.

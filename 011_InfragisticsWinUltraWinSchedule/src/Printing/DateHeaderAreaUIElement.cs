@@ -8,7 +8,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinSchedule.Printing;
 
-using Infragistics.Win.Layout;
 
 namespace Infragistics.Win.UltraWinSchedule.Printing
 {

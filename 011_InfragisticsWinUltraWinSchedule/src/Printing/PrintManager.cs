@@ -2454,7 +2454,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		{
 			// Tri-fold panels never use the view's own default grouping. The layout style always
 			// resolves to explicit True or False.
-			DefaultableBoolean ownerPerPage = ( this.printDocument.TriFoldLayoutStyle == TriFoldLayoutStyle.SingleOwnerPerPage ) ? DefaultableBoolean.True : DefaultableBoolean.False;
+			DefaultableBoolean ownerPerPage = ( this.printDocument.TriFoldLayoutStyle == TriFoldLayoutStyle.PagePerOwner ) ? DefaultableBoolean.True : DefaultableBoolean.False;
 			switch ( style )
 			{
 				case TriFoldSectionStyle.Daily:
@@ -3474,7 +3474,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 				}
 				case RecurrencePatternFrequency.Monthly:
 				{
-					if ( recurrence.PatternType == RecurrencePatternType.ExplicitDayNumber )
+					if ( recurrence.PatternType == RecurrencePatternType.Explicit )
 					{
 						string quantifier;
 						if ( interval == 1 )
@@ -3530,7 +3530,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					// MonthsOfYear is indexed by PatternMonthOfYear directly.
 					string monthName = this.calendarInfo.MonthsOfYear[ monthOfYear ].LongDescriptionResolved;
 
-					if ( recurrence.PatternType == RecurrencePatternType.ExplicitDayNumber )
+					if ( recurrence.PatternType == RecurrencePatternType.Explicit )
 					{
 						if ( isDaily )
 						{

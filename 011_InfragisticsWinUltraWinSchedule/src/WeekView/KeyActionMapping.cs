@@ -20,8 +20,8 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 		/// <param name="specialKeysDisallowed">Keys which should not be pressed simultaneously with the KeyCode.</param>
 		/// <param name="specialKeysRequired">Keys which must be pressed simultaneously with the KeyCode.</param>
 		public KeyActionMapping(Keys keyCode, UltraWeekViewAction actionCode,UltraWeekViewState stateDisallowed, UltraWeekViewState stateRequired,
-								 Infragistics.Win.UltraWinSchedule.WeekView.SpecialKeys specialKeysDisallowed,
-								 Infragistics.Win.UltraWinSchedule.WeekView.SpecialKeys specialKeysRequired) 
+								 SpecialKeys specialKeysDisallowed,
+								 SpecialKeys specialKeysRequired) 
 								 :base(keyCode,actionCode,(long)stateDisallowed,(long)stateRequired,specialKeysDisallowed,specialKeysRequired)
 		{
 		}

@@ -265,7 +265,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 			{
 				// Casts the base item to the week view mapping type; the collection only receives
 				// such mappings from LoadDefaultMappings.
-				get { return (KeyActionMapping)base.Current; }
+				get { return (KeyActionMapping)((System.Collections.IEnumerator)this).Current; }
 			}
 
 			#endregion Properties

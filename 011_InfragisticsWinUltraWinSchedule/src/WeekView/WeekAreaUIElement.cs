@@ -288,7 +288,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 					// With both weekend days visible, Saturday and the following Sunday share a
 					// cell; otherwise the last cell of the grid is split.
 					if( compressDayOfWeek && 
-						(  (  weekEndVisible && ( date.DayOfWeek == DayOfWeek.Saturday ) )
+						(  (  weekEndVisible && ( date.DayOfWeek == System.DayOfWeek.Saturday ) )
 						|| ( !weekEndVisible && ( row == lastRow ) && ( col == lastCol ) ) ) )
 					{
 						//More goofy math to create "double-high" day elements

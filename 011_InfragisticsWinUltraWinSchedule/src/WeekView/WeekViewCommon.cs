@@ -106,6 +106,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 	[Flags]
 	public enum UltraWeekViewState
 	{
+		None = 0,
 		/// <summary>
 		/// Represents a day.
 		/// </summary>

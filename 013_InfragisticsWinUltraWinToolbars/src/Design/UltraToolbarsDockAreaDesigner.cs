@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinToolbars.Design
 	/// <summary>
 	/// Designer for the UltraToolbarsDockArea control. 
     /// </summary>
-	public class UltraToolbarsDockAreaDesigner : Infragistics.Win.Design.UltraControlDesigner
+	public class UltraToolbarsDockAreaDesigner : UltraControlDesigner
 	{
 		#region AllowContextMenu
 

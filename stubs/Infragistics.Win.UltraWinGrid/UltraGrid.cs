@@ -1,0 +1,282 @@
+// Stand-in for the grid control of the suite's grid library (Infragistics.Win.UltraWinGrid): shows its
+// first band's rows in a WinForms DataGridView (in virtual mode, reading the cells from the grid's rows),
+// keeps the selection and active row in step with it, and raises DoubleClickRow and the control's mouse
+// events. Written from the callers in 016, 009 and 010.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinGrid.Design;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+	public partial class UltraGrid : UltraGridBase
+	{
+		private readonly DataGridView view;
+		private List<UltraGridColumn> shownColumns = new List<UltraGridColumn>();
+		private bool syncing;
+
+		public UltraGrid()
+		{
+			this.view = new DataGridView();
+			this.view.Dock = DockStyle.Fill;
+			this.view.AllowUserToAddRows = false;
+			this.view.AllowUserToDeleteRows = false;
+			this.view.AutoGenerateColumns = false;
+			this.view.VirtualMode = true;
+			this.view.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+			this.view.BackgroundColor = SystemColors.Window;
+			this.view.RowHeadersWidth = 24;
+			this.view.CellValueNeeded += this.OnViewCellValueNeeded;
+			this.view.CellValuePushed += this.OnViewCellValuePushed;
+			this.view.CellDoubleClick += this.OnViewCellDoubleClick;
+			this.view.SelectionChanged += this.OnViewSelectionChanged;
+			this.view.CurrentCellChanged += this.OnViewCurrentCellChanged;
+			this.view.ColumnWidthChanged += this.OnViewColumnWidthChanged;
+			this.view.DataError += delegate(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
+			this.view.DoubleClick += delegate(object sender, EventArgs e) { this.OnDoubleClick(e); };
+			this.view.Click += delegate(object sender, EventArgs e) { this.OnClick(e); };
+			this.view.MouseDown += delegate(object sender, MouseEventArgs e) { this.OnMouseDown(e); };
+			this.view.MouseUp += delegate(object sender, MouseEventArgs e) { this.OnMouseUp(e); };
+			this.view.KeyDown += delegate(object sender, KeyEventArgs e) { this.OnKeyDown(e); };
+			this.Controls.Add(this.view);
+		}
+
+		public event DoubleClickRowEventHandler DoubleClickRow;
+
+		/// <summary>The DataGridView that shows the rows.</summary>
+		internal DataGridView View { get { return this.view; } }
+
+		protected virtual void OnDoubleClickRow(DoubleClickRowEventArgs e)
+		{
+			if (this.DoubleClickRow != null)
+				this.DoubleClickRow(this, e);
+		}
+
+		/// <summary>Rebuilds the view's columns from the first band's visible columns and sets its row count.</summary>
+		internal protected override void RefreshDisplay()
+		{
+			if (this.syncing)
+				return;
+			this.syncing = true;
+			try
+			{
+				RowsCollection rows = this.Rows;
+				UltraGridBand band = rows.Band;
+				UltraGridLayout layout = this.DisplayLayout;
+				List<UltraGridColumn> columns = new List<UltraGridColumn>();
+				foreach (UltraGridColumn column in band.OrderedVisibleColumns)
+					if (!column.IsChaptered)
+						columns.Add(column);
+
+				this.view.RowCount = 0;
+				this.view.Columns.Clear();
+				foreach (UltraGridColumn column in columns)
+					this.view.Columns.Add(this.CreateViewColumn(column));
+				this.shownColumns = columns;
+
+				SelectType selectType = band.Resolve(o => o.SelectTypeRow, SelectType.Default);
+				this.view.MultiSelect = selectType == SelectType.Extended || selectType == SelectType.ExtendedAutoDrag;
+				this.view.ReadOnly = band.Resolve(o => o.AllowUpdate, DefaultableBoolean.Default) == DefaultableBoolean.False
+					|| band.Resolve(o => o.CellClickAction, CellClickAction.Default) == CellClickAction.RowSelect;
+				this.view.RowHeadersVisible = band.Resolve(o => o.RowSelectors, DefaultableBoolean.Default) != DefaultableBoolean.False;
+				this.view.ColumnHeadersVisible = band.ColHeadersVisible;
+				this.view.AutoSizeColumnsMode = layout.AutoFitColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+				if (columns.Count > 0)
+					this.view.RowCount = rows.Count;
+				this.ShowSelection();
+				this.ShowActiveRow();
+				this.view.Invalidate();
+			}
+			finally
+			{
+				this.syncing = false;
+			}
+		}
+
+		private DataGridViewColumn CreateViewColumn(UltraGridColumn column)
+		{
+			bool isBool = column.DataType == typeof(bool) || column.DataType == typeof(bool?);
+			DataGridViewColumn viewColumn = isBool ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+			viewColumn.Name = column.Key;
+			viewColumn.HeaderText = column.Header.Caption;
+			viewColumn.Width = Math.Max(column.Width, 5);
+			viewColumn.Tag = column;
+			viewColumn.ReadOnly = column.CellActivation != Activation.AllowEdit || column.ValueList != null;
+			viewColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+
+			AppearanceData data = new AppearanceData();
+			AppearancePropFlags flags = AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor | AppearancePropFlags.TextHAlign;
+			UltraGridOverride.Merge(column.CellAppearanceIfAny, ref data, ref flags);
+			if (!data.BackColor.IsEmpty)
+				viewColumn.DefaultCellStyle.BackColor = data.BackColor;
+			if (!data.ForeColor.IsEmpty)
+				viewColumn.DefaultCellStyle.ForeColor = data.ForeColor;
+			if (data.TextHAlign == HAlign.Right)
+				viewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+			else if (data.TextHAlign == HAlign.Center)
+				viewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+			return viewColumn;
+		}
+
+		private UltraGridRow RowAt(int index)
+		{
+			RowsCollection rows = this.Rows;
+			return index >= 0 && index < rows.Count ? rows[index] : null;
+		}
+
+		private void OnViewCellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+		{
+			UltraGridRow row = this.RowAt(e.RowIndex);
+			if (row == null || e.ColumnIndex < 0 || e.ColumnIndex >= this.shownColumns.Count)
+				return;
+			UltraGridColumn column = this.shownColumns[e.ColumnIndex];
+			if (this.view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+				e.Value = row.GetCellValue(column) is bool && (bool)row.GetCellValue(column);
+			else
+				e.Value = row.GetCellText(column);
+		}
+
+		private void OnViewCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+		{
+			UltraGridRow row = this.RowAt(e.RowIndex);
+			if (row == null || e.ColumnIndex < 0 || e.ColumnIndex >= this.shownColumns.Count)
+				return;
+			try
+			{
+				row.Cells[this.shownColumns[e.ColumnIndex]].Value = e.Value;
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(this, ex.Message, this.Text);
+			}
+		}
+
+		private void OnViewCellDoubleClick(object sender, DataGridViewCellEventArgs e)
+		{
+			UltraGridRow row = this.RowAt(e.RowIndex);
+			if (row != null)
+				this.OnDoubleClickRow(new DoubleClickRowEventArgs(row, e.ColumnIndex < 0 ? RowArea.RowSelector : RowArea.Cell));
+		}
+
+		private void OnViewSelectionChanged(object sender, EventArgs e)
+		{
+			if (this.syncing)
+				return;
+			List<UltraGridRow> selection = new List<UltraGridRow>();
+			foreach (DataGridViewRow viewRow in this.view.SelectedRows)
+			{
+				UltraGridRow row = this.RowAt(viewRow.Index);
+				if (row != null)
+					selection.Insert(0, row);
+			}
+			selection.Sort((a, b) => a.Index.CompareTo(b.Index));
+			this.SetSelectionFromDisplay(selection);
+		}
+
+		private void OnViewCurrentCellChanged(object sender, EventArgs e)
+		{
+			if (!this.syncing && this.view.CurrentCell != null)
+				this.SetActiveRowFromDisplay(this.RowAt(this.view.CurrentCell.RowIndex));
+		}
+
+		private void OnViewColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
+		{
+			UltraGridColumn column = e.Column.Tag as UltraGridColumn;
+			if (!this.syncing && column != null && !this.DisplayLayout.AutoFitColumns)
+			{
+				this.syncing = true;
+				column.Width = e.Column.Width;
+				this.syncing = false;
+			}
+		}
+
+		protected override void ShowSelection()
+		{
+			bool wasSyncing = this.syncing;
+			this.syncing = true;
+			try
+			{
+				this.view.ClearSelection();
+				foreach (UltraGridRow row in this.Selected.Rows)
+					if (row.ParentRow == null && row.Index >= 0 && row.Index < this.view.RowCount)
+						this.view.Rows[row.Index].Selected = true;
+			}
+			finally
+			{
+				this.syncing = wasSyncing;
+			}
+		}
+
+		protected override void ShowActiveRow()
+		{
+			UltraGridRow row = this.ActiveRow;
+			if (row == null || row.ParentRow != null || row.Index < 0 || row.Index >= this.view.RowCount || this.view.ColumnCount == 0)
+				return;
+			bool wasSyncing = this.syncing;
+			this.syncing = true;
+			try
+			{
+				this.view.CurrentCell = this.view.Rows[row.Index].Cells[0];
+				foreach (UltraGridRow selectedRow in this.Selected.Rows)
+					if (selectedRow.ParentRow == null && selectedRow.Index >= 0 && selectedRow.Index < this.view.RowCount)
+						this.view.Rows[selectedRow.Index].Selected = true;
+			}
+			finally
+			{
+				this.syncing = wasSyncing;
+			}
+		}
+
+		public override void UpdateData()
+		{
+			this.view.EndEdit();
+		}
+
+		/// <summary>The element under a point of the grid: a row selector, a cell, or the grid itself.</summary>
+		internal UIElement ElementAt(UltraGridUIElement gridElement, Point point)
+		{
+			DataGridView.HitTestInfo hit = this.view.HitTest(point.X, point.Y);
+			UltraGridRow row = this.RowAt(hit.RowIndex);
+			if (row != null && hit.Type == DataGridViewHitTestType.RowHeader)
+				return new RowSelectorUIElement(gridElement, row);
+			if (row != null && hit.Type == DataGridViewHitTestType.Cell && hit.ColumnIndex < this.shownColumns.Count)
+				return new CellUIElement(gridElement, row.Cells[this.shownColumns[hit.ColumnIndex]]);
+			return gridElement;
+		}
+	}
+
+	/// <summary>The element of the whole grid; finds the row selector or cell under a point.</summary>
+	public class UltraGridUIElement : UIElement
+	{
+		private readonly UltraGridLayout layout;
+
+		internal UltraGridUIElement(UltraGridLayout layout) : base(null) { this.layout = layout; }
+
+		public UltraGridLayout Layout { get { return this.layout; } }
+
+		public new UIElement ElementFromPoint(Point point)
+		{
+			UltraGrid grid = this.layout.Grid as UltraGrid;
+			return grid == null ? this : grid.ElementAt(this, point);
+		}
+	}
+
+	/// <summary>The row selector of a row.</summary>
+	public class RowSelectorUIElement : UIElement
+	{
+		private readonly UltraGridRow row;
+		internal RowSelectorUIElement(UIElement parent, UltraGridRow row) : base(parent) { this.row = row; }
+		public UltraGridRow Row { get { return this.row; } }
+	}
+
+	/// <summary>The element of a cell.</summary>
+	public class CellUIElement : UIElement
+	{
+		private readonly UltraGridCell cell;
+		internal CellUIElement(UIElement parent, UltraGridCell cell) : base(parent) { this.cell = cell; }
+		public UltraGridCell Cell { get { return this.cell; } }
+		public UltraGridRow Row { get { return this.cell.Row; } }
+	}
+}

@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EltaRia.BusinessLayer;
+using EltaRia.WindowsUI;
+using Xunit;
+
+namespace WindowsUI.Tests
+{
+    /// <summary>
+    /// Creates the practice that the test config names as the practice wizard does (the practice
+    /// and its file through EltaRiaPractice, then the practice saved), after dropping what a
+    /// previous run left.
+    /// </summary>
+    public class PracticeFixture
+    {
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "eltaria-windowsui-tests");
+        public readonly string PracticeFile;
+
+        public PracticeFixture()
+        {
+            SqlConnectionStringBuilder practice = new SqlConnectionStringBuilder(Database.SWConnection);
+            string master = EltaRiaDatabase.BuildConnectionString(practice.DataSource, practice.InitialCatalog,
+                practice.UserID, practice.Password, false, true);
+            foreach (string name in new[] { practice.InitialCatalog, practice.InitialCatalog + "_restored" })
+            {
+                if (DatabaseList.GetDatabaseList(master).Any(d => string.Equals(d.Name, name, StringComparison.OrdinalIgnoreCase)))
+                {
+                    using (SqlConnection cn = new SqlConnection(master))
+                    using (SqlCommand cm = new SqlCommand("DROP DATABASE [" + name + "]", cn))
+                    {
+                        cn.Open();
+                        cm.ExecuteNonQuery();
+                    }
+                }
+            }
+            if (Directory.Exists(Folder)) Directory.Delete(Folder, true);
+            Directory.CreateDirectory(Folder);
+
+            new EltaRiaPractice().CreatePractice(Folder, "Tests", practice.InitialCatalog, Database.SWConnection);
+            Practice created = Practice.NewPractice();
+            created.PracticeName = "Tests";
+            created.Save();
+            PracticeFile = Path.Combine(Folder, "Tests.scw");
+        }
+    }
+
+    public class PracticeTests : IClassFixture<PracticeFixture>
+    {
+        private readonly PracticeFixture _fixture;
+
+        public PracticeTests(PracticeFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        [Fact]
+        public void LoginFormLogsInTheFirstUserWithItsPasswordAndRefusesAWrongOne()
+        {
+            Assert.False(Login("admin", "wrong"));
+            Assert.False(Propraxis.Framework.ApplicationContext.User.Identity.IsAuthenticated);
+
+            Assert.True(Login("admin", "admin"));
+            Assert.True(Propraxis.Framework.ApplicationContext.User.Identity.IsAuthenticated);
+            Assert.Equal("admin", Propraxis.Framework.ApplicationContext.User.Identity.Name);
+        }
+
+        // Fills in and confirms the login form as MainForm shows it; OK closes it either way.
+        private static bool Login(string username, string password)
+        {
+            EltaRia.BusinessLayer.Security.EltaRiaPrincipal.Logout();
+            using (LoginForm form = new LoginForm())
+            {
+                form.Show();
+                form.Controls["usernameTextBox"].Text = username;
+                form.Controls["passwordTextBox"].Text = password;
+                ((Button)form.Controls["okButton"]).PerformClick();
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.False(form.Visible);
+            }
+            return Propraxis.Framework.ApplicationContext.User.Identity.IsAuthenticated;
+        }
+
+        [Fact]
+        public void APracticeIsOpenedFromItsFileAndRestoredFromItsBackup()
+        {
+            string connection = Database.SWConnection;
+            Assert.Equal(connection, File.ReadAllText(_fixture.PracticeFile));
+
+            // Opening runs only the scripts the database lacks: none.
+            List<string> messages = new List<string>();
+            EltaRiaPractice opened = new EltaRiaPractice();
+            opened.ScheduleDatabase.DatabaseProgress += (sender, e) => messages.Add(e.Message);
+            opened.OpenPractice(_fixture.PracticeFile);
+            Assert.Equal(new[] { "Database ready" }, messages);
+
+            string backups = Path.Combine(_fixture.Folder, "backups");
+            string restored = Path.Combine(_fixture.Folder, "restored");
+            Directory.CreateDirectory(backups);
+            Directory.CreateDirectory(restored);
+            string backupFile = Path.Combine(backups, "Tests.scb");
+            Assert.Contains(backupFile, EltaRiaPractice.BackupPractice(_fixture.PracticeFile, backups));
+            Assert.Equal(connection, EltaRiaPractice.GetConnectionFromBackup(backupFile));
+
+            SqlConnectionStringBuilder target = new SqlConnectionStringBuilder(connection);
+            target.InitialCatalog += "_restored";
+            EltaRiaPractice.RestorePractice(restored, target.ConnectionString, backupFile);
+            try
+            {
+                new EltaRiaPractice().OpenPractice(Path.Combine(restored, "Tests.scw"));
+                Assert.Equal(target.ConnectionString, Database.SWConnection);
+                Assert.Equal("Tests", Practice.GetPractice().PracticeName);
+            }
+            finally
+            {
+                new EltaRiaPractice().OpenPractice(_fixture.PracticeFile);
+            }
+            Assert.Equal(connection, Database.SWConnection);
+        }
+    }
+}
