@@ -103,6 +103,17 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region Constructor
 
 		/// <summary>
+		/// Creates the day <paramref name="dayNumber"/> of <paramref name="owningMonth"/>.
+		/// </summary>
+		internal Day( UltraCalendarInfo owningCalendarInfo, Month owningMonth, int dayNumber )
+		{
+			this.owningCalendarInfo = owningCalendarInfo;
+			this.owningMonth = owningMonth;
+			this.date = new DateTime( owningMonth.Year.YearNumber, owningMonth.MonthNumber, dayNumber );
+			this.enabled = enabledDefault;
+		}
+
+		/// <summary>
 		/// De-serialization constructor.
 		/// </summary>
 		[System.Security.Permissions.SecurityPermission(System.Security.Permissions.SecurityAction.Demand, SerializationFormatter = true)]

@@ -137,7 +137,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			TimeZoneInfo info = lb.SelectedItem as TimeZoneInfo;
 			// If nothing is selected when the drop-down closes, the result is TimeSpan.Zero, which
 			// displays as "(GMT)". Any value passed in is discarded.
-			value = info != null ? info.UtcOffset : TimeSpan.Zero;
+			value = info != null ? info.BaseUtcOffset : TimeSpan.Zero;
 			return value;
 		}
 

@@ -36,7 +36,7 @@ namespace Infragistics.Win.UltraWinSchedule
     [ToolboxBitmap(typeof(UltraCalendarLook))]
     [DefaultEvent("CalendarLookChanged")]
     [DefaultProperty("DayAppearance")]
-    public class UltraCalendarLook : System.ComponentModel.Component, IUltraLicensedComponent
+    public partial class UltraCalendarLook : System.ComponentModel.Component, IUltraLicensedComponent
     {
         #region Constants
 

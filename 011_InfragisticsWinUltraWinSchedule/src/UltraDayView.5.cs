@@ -71,7 +71,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			else if ( elem.GetType() == typeof( AllDayEventUIElement ) )
 			{
-				return ((AllDayEventUIElement)elem).AllDayEvent;
+				return ((AllDayEventUIElement)elem).AllDayEvent as Appointment;
 			}
 
 			return null;

@@ -16,7 +16,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	/// <summary>
 	/// Base class for controls that emulate the Microsoft Outlook Month view.
 	/// </summary>
-	public abstract class UltraMonthViewSingleBase : UltraScheduleControlBase, ISelectionManager, ISilentTextBoxOwner, IEmbeddableEditorOwner
+	public abstract partial class UltraMonthViewSingleBase : UltraScheduleControlBase, ISelectionManager, ISilentTextBoxOwner, IEmbeddableEditorOwner
 	{
 		protected int lastScrollValue;
 

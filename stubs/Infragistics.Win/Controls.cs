@@ -15,6 +15,7 @@ namespace Infragistics.Win
 	/// <summary>A control or component that owns an element tree.</summary>
 	public interface IUltraControl
 	{
+		bool SupportThemes { get; }
 	}
 
 	/// <summary>A control whose surface is an element tree.</summary>

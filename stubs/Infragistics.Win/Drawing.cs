@@ -252,6 +252,8 @@ namespace Infragistics.Win
 				return;
 			if (baseColor.IsEmpty || baseColor == Color.Transparent)
 				baseColor = SystemColors.Control;
+			// Only the edges are drawn: a 3D border with the middle side would paint over the element's back colour.
+			sides &= ~Border3DSide.Middle;
 			switch (style)
 			{
 				case UIElementBorderStyle.Default:

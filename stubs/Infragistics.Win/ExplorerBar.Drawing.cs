@@ -303,9 +303,27 @@ namespace Infragistics.Win
 		}
 	}
 
-	public partial class Margins
+	[Serializable]
+	public partial class Margins : System.Runtime.Serialization.ISerializable
 	{
 		private bool forceSerialization;
+
+		/// <summary>Reads the four margins that <see cref="GetObjectData"/> wrote.</summary>
+		protected Margins(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		{
+			this.left = info.GetInt32("Left");
+			this.right = info.GetInt32("Right");
+			this.top = info.GetInt32("Top");
+			this.bottom = info.GetInt32("Bottom");
+		}
+
+		public virtual void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+		{
+			info.AddValue("Left", this.left);
+			info.AddValue("Right", this.right);
+			info.AddValue("Top", this.top);
+			info.AddValue("Bottom", this.bottom);
+		}
 
 		/// <summary>Whether the margins are written out even when all are zero (as for a control inherited from a base form).</summary>
 		public bool ForceSerialization { get { return this.forceSerialization; } set { this.forceSerialization = value; } }

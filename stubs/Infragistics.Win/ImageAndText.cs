@@ -148,54 +148,11 @@ namespace Infragistics.Win
 	#region ImageUIElement
 
 	/// <summary>Draws an image in its rectangle, scaled when the rectangle's size differs, through its colour maps.</summary>
-	public partial class ImageUIElement : UIElement
+	public partial class ImageUIElement : ImageUIElementBase
 	{
-		private Image image;
-		private ColorMap[] colorMaps;
-		private bool scaled = true;
-
 		public ImageUIElement(UIElement parent, Image image) : base(parent)
 		{
-			this.image = image;
-		}
-
-		public Image Image
-		{
-			get { return this.image; }
-			set { this.image = value; }
-		}
-
-		public bool Scaled
-		{
-			get { return this.scaled; }
-			set { this.scaled = value; }
-		}
-
-		/// <summary>Colours replaced when drawing (for example, to make a colour transparent).</summary>
-		public ColorMap[] ColorMaps
-		{
-			get { return this.colorMaps; }
-			set { this.colorMaps = value; }
-		}
-
-		protected override bool DrawsBackColor { get { return false; } }
-
-		protected override bool DrawsImageBackground { get { return false; } }
-
-		protected override void DrawImage(ref UIElementDrawParams drawParams)
-		{
-			if (this.image == null)
-				return;
-			if (this.colorMaps != null && this.colorMaps.Length > 0)
-			{
-				using (ImageAttributes attributes = new ImageAttributes())
-				{
-					attributes.SetRemapTable(this.colorMaps);
-					drawParams.DrawImage(this.image, this.Rect, this.scaled, attributes);
-				}
-			}
-			else
-				drawParams.DrawImage(this.image, this.Rect, this.scaled, null);
+			this.Image = image;
 		}
 	}
 

@@ -20,7 +20,7 @@ namespace Infragistics.Win
 		public enum PenType
 		{
 			Solid = 0,
-			Border, ControlDark, ControlDarkDark, Control_BorderLeft, Control_BorderRight, Element, Pen, SolidBorder,
+			Border, ControlDark, ControlDarkDark, Control_BorderLeft, Control_BorderRight, Element, Pen, SolidBorder, Normal, Default, Light, Dark3DBorderPen, Light3DBorderPen, SeparatorDark, SeparatorLight, Shade1Pt, CachedSinglePixDashedPen,
 		}
 
 		private static readonly Hashtable pens = new Hashtable();
@@ -35,6 +35,8 @@ namespace Infragistics.Win
 				if (pen == null)
 				{
 					pen = new Pen(color);
+					if (type == PenType.CachedSinglePixDashedPen)
+						pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 					pens[key] = pen;
 				}
 				return pen;

@@ -2,7 +2,7 @@
 // manager components of the misc part (005) hand their container's controls to: the item and container
 // interfaces, the list of items with their constraints, a flow layout (items in lines, wrapped at the
 // container's edge, aligned near, centred or far) and a grid-bag layout (items in cells of a grid given
-// by their GridBagConstraint, extra space shared out by weight).
+// by their GridBagConstraint, extra or missing space shared out by weight).
 using System;
 using System.Collections;
 using System.Drawing;
@@ -298,7 +298,7 @@ namespace Infragistics.Win.Layout
 
 	#region GridBagLayoutManager
 
-	/// <summary>Places each item in the cells that its <see cref="GridBagConstraint"/> names. A column is as wide as its widest item (a row as tall as its tallest); space left over goes to the columns and rows by the items' weights, or, with ExpandToFit set and no weights, to all of them alike.</summary>
+	/// <summary>Places each item in the cells that its <see cref="GridBagConstraint"/> names. A column is as wide as its widest item (a row as tall as its tallest); space left over, or missing, is shared out to the columns and rows by the items' weights, or, with ExpandToFit set and no weights, to all of them alike, so that they fit the container.</summary>
 	public partial class GridBagLayoutManager : LayoutManagerBase
 	{
 		private bool expandToFitWidth;
@@ -369,36 +369,47 @@ namespace Infragistics.Win.Layout
 			return weights;
 		}
 
-		// Shares out the space beyond the lengths' sum by weight, or alike when expanding without weights.
+		// Shares out the space beyond the lengths' sum (or, below zero, the space missing) by weight, or alike
+		// when expanding to fit without weights; a length that reaches zero gives no more.
 		private static void Distribute(int[] lengths, float[] weights, int available, bool expand)
 		{
 			int extra = available;
 			foreach (int length in lengths)
 				extra -= length;
-			if (extra <= 0 || lengths.Length == 0)
-				return;
 			float total = 0;
 			foreach (float weight in weights)
 				total += weight;
 			if (total <= 0 && !expand)
 				return;
-			int given = 0;
-			for (int i = 0; i < lengths.Length; i++)
+			while (extra != 0)
 			{
-				int share = i == lengths.Length - 1 ? extra - given
-					: (int)(extra * (total > 0 ? weights[i] / total : 1f / lengths.Length));
-				if (total > 0 && weights[i] <= 0)
-					share = 0;
-				lengths[i] += share;
-				given += share;
-			}
-			if (given < extra && total > 0)
-			{
-				// The rounding is left to the last weighted column or row.
-				for (int i = lengths.Length - 1; i >= 0; i--)
+				// The columns (or rows) that take part: the weighted ones, else all; when shrinking, those left with a length.
+				float sum = 0;
+				int last = -1;
+				for (int i = 0; i < lengths.Length; i++)
 				{
-					if (weights[i] > 0) { lengths[i] += extra - given; break; }
+					float weight = total > 0 ? weights[i] : 1f;
+					if (weight <= 0 || (extra < 0 && lengths[i] == 0))
+						continue;
+					sum += weight;
+					last = i;
 				}
+				if (last < 0)
+					return;
+				int given = 0;
+				for (int i = 0; i <= last; i++)
+				{
+					float weight = total > 0 ? weights[i] : 1f;
+					if (weight <= 0 || (extra < 0 && lengths[i] == 0))
+						continue;
+					int share = i == last ? extra - given : (int)(extra * weight / sum);
+					share = Math.Max(share, -lengths[i]);
+					lengths[i] += share;
+					given += share;
+				}
+				if (given == 0)
+					return;
+				extra -= given;
 			}
 		}
 

@@ -242,6 +242,18 @@ namespace Infragistics.Win
 			return Color.FromArgb(color.A, grey, grey, grey);
 		}
 
+		/// <summary>Fills <paramref name="rect"/> with the back colour as the colour mode prints it: grey without colour print.</summary>
+		public static void DrawBackColor(Control control, Graphics graphics, ref AppearanceData appearance, Rectangle rect, Rectangle invalidRect,
+			bool enabled, AlphaBlendMode alphaBlendMode, ColorRenderMode colorRenderMode)
+		{
+			if (colorRenderMode != ColorRenderMode.AsSet)
+			{
+				appearance.BackColor = ConvertToGrayScale(appearance.BackColor);
+				appearance.BackColor2 = ConvertToGrayScale(appearance.BackColor2);
+			}
+			DrawBackColor(control, graphics, ref appearance, rect, invalidRect, enabled, alphaBlendMode);
+		}
+
 		/// <summary>A graphics object to measure with for the control of <paramref name="element"/>.</summary>
 		public static Graphics GetCachedGraphics(ControlUIElementBase element)
 		{
@@ -281,10 +293,69 @@ namespace Infragistics.Win
 			Array.Copy(buffer, start, items, start, end - start);
 		}
 
+		/// <summary>The time zones of the system, as System.TimeZoneInfo objects.</summary>
+		public static ArrayList GetTimeZones()
+		{
+			return new ArrayList(TimeZoneInfo.GetSystemTimeZones());
+		}
+
 		/// <summary>A timer that belongs to <paramref name="container"/>.</summary>
 		public static Timer CreateTimer(IContainer container)
 		{
 			return container != null ? new Timer(container) : new Timer();
+		}
+	}
+
+	public static partial class DataBindingUtils
+	{
+		/// <summary>The object that stands for a list item when items are compared: the row of a row view, the item otherwise.</summary>
+		public static object GetObjectForComparison(object listObject)
+		{
+			System.Data.DataRowView rowView = listObject as System.Data.DataRowView;
+			return rowView != null ? rowView.Row : listObject;
+		}
+
+		/// <summary>The property name at the end of a data member path ("Table.Column" gives "Column").</summary>
+		public static string StripMember(string member)
+		{
+			if (member == null)
+				return null;
+			int index = member.LastIndexOf('.');
+			return index >= 0 ? member.Substring(index + 1) : member;
+		}
+
+		/// <summary>
+		/// Converts a bound value to <paramref name="destinationType"/>: DBNull and null give null, dates are
+		/// written and read with <paramref name="format"/> when there is one. <paramref name="usedFormat"/> tells
+		/// whether the format was used.
+		/// </summary>
+		public static object DataBindConvert(object source, Type destinationType, System.Globalization.CultureInfo culture,
+			string format, IFormatProvider formatProvider, out bool usedFormat)
+		{
+			usedFormat = false;
+			if (source == null || source is DBNull || destinationType == null)
+				return source is DBNull && destinationType == typeof(object) ? source : null;
+			Type type = Nullable.GetUnderlyingType(destinationType) ?? destinationType;
+			if (type.IsInstanceOfType(source))
+				return source;
+			IFormatProvider provider = formatProvider ?? culture;
+			if (type == typeof(string))
+			{
+				IFormattable formattable = source as IFormattable;
+				usedFormat = formattable != null && !string.IsNullOrEmpty(format);
+				return usedFormat ? formattable.ToString(format, provider) : Convert.ToString(source, provider);
+			}
+			string text = source as string;
+			if (text != null && type == typeof(DateTime) && !string.IsNullOrEmpty(format))
+			{
+				usedFormat = true;
+				return DateTime.ParseExact(text, format, provider);
+			}
+			if (type.IsEnum)
+				return text != null ? Enum.Parse(type, text) : Enum.ToObject(type, source);
+			if (type == typeof(Guid))
+				return text != null ? new Guid(text) : source;
+			return Convert.ChangeType(source, type, provider);
 		}
 	}
 

@@ -12,6 +12,10 @@ namespace Infragistics.Win
 	/// <summary>A list that an IValueListOwner drops down.</summary>
 	public interface IValueList
 	{
+		int SelectedItemIndex { get; set; }
+		string GetText(object dataValue, ref int index);
+		object GetValue(string text, ref int index);
+		object GetValue(int index);
 		bool IsDroppedDown { get; }
 		void Activate(IValueListOwner owner);
 		void DeActivate(IValueListOwner owner);

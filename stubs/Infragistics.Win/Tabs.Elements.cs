@@ -258,7 +258,7 @@ namespace Infragistics.Win.UltraWinTabs
 			using (StringFormat format = DrawUtility.CreateStringFormat(hAlign, VAlign.Middle, false, this.Provider.HotkeyPrefix, TextTrimming.EllipsisCharacter))
 			{
 				format.FormatFlags |= StringFormatFlags.NoWrap;
-				bool vertical = r.Height > r.Width && this.Provider.TextOrientation == TextOrientation.Default;
+				bool vertical = this.Manager.IsVerticalOrientation && this.Provider.TextOrientation == TextOrientation.Default;
 				if (vertical)
 					format.FormatFlags |= StringFormatFlags.DirectionVertical;
 				drawParams.DrawString(this.tabItem.Text, r, format);
@@ -320,8 +320,16 @@ namespace Infragistics.Win.UltraWinTabs
 
 		protected override void OnMouseLeave()
 		{
+			this.Manager.HideToolTip();
 			if (this.Manager.HotTrackTabItem == this.tabItem)
 				this.Manager.SetHotTrackTabItem(null);
+		}
+
+		protected override bool WantsMouseHoverNotification { get { return true; } }
+
+		protected override void OnMouseHover()
+		{
+			this.Manager.ShowToolTip(this.tabItem);
 		}
 
 		public override bool IsAccessibleElement { get { return true; } }

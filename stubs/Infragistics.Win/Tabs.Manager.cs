@@ -174,6 +174,22 @@ namespace Infragistics.Win.UltraWinTabs
 			get { return this.provider.Tabs ?? new ArrayList(); }
 		}
 
+		// The provider's tabs that are shown, in order; a tab whose Visible is false keeps its place
+		// in the provider's list but takes no room.
+		private ArrayList ShownTabs
+		{
+			get
+			{
+				ArrayList shown = new ArrayList();
+				foreach (ITabItem tab in this.Tabs)
+				{
+					if (tab.Visible)
+						shown.Add(tab);
+				}
+				return shown;
+			}
+		}
+
 		private static bool IsSelectable(ITabItem tab)
 		{
 			return tab != null && tab.Visible && tab.Enabled;
@@ -181,7 +197,7 @@ namespace Infragistics.Win.UltraWinTabs
 
 		public ITabItem FirstVisibleTabItem
 		{
-			get { return this.Tabs.Count > 0 ? (ITabItem)this.Tabs[0] : null; }
+			get { return this.Step(null, 1, false); }
 		}
 
 		public ITabItem FirstSelectableTabItem
@@ -237,20 +253,27 @@ namespace Infragistics.Win.UltraWinTabs
 			return this.Step(tab, -1, wrap);
 		}
 
+		// The next shown tab after (or before) <paramref name="tab"/>; from the start (or end) when it is null.
 		private ITabItem Step(ITabItem tab, int step, bool wrap)
 		{
 			IList tabs = this.Tabs;
-			if (tabs.Count == 0)
-				return null;
-			int i = tabs.IndexOf(tab) + step;
-			if (i < 0 || i >= tabs.Count)
+			int count = tabs.Count;
+			int start = tab == null ? (step > 0 ? -1 : count) : tabs.IndexOf(tab);
+			int limit = start >= 0 && start < count ? count - 1 : count;
+			for (int n = 1; n <= limit; n++)
 			{
-				if (!wrap)
-					return null;
-				i = (i + tabs.Count) % tabs.Count;
+				int i = start + step * n;
+				if (i < 0 || i >= count)
+				{
+					if (!wrap)
+						return null;
+					i = ((i % count) + count) % count;
+				}
+				ITabItem next = (ITabItem)tabs[i];
+				if (next.Visible)
+					return next;
 			}
-			ITabItem next = (ITabItem)tabs[i];
-			return next == tab ? null : next;
+			return null;
 		}
 
 		/// <summary>The selected tab; setting it raises SelectedTabItemChanging (which may cancel) and SelectedTabItemChanged.</summary>
@@ -287,6 +310,7 @@ namespace Infragistics.Win.UltraWinTabs
 			get { return this.hotTrackTabItem; }
 		}
 
+		/// <summary>The pointer moved onto <paramref name="tab"/> (null: off the tabs). With AutoSelect the tab is selected once the pointer has stayed AutoSelectDelay milliseconds.</summary>
 		internal void SetHotTrackTabItem(ITabItem tab)
 		{
 			if (tab == this.hotTrackTabItem)
@@ -298,6 +322,53 @@ namespace Infragistics.Win.UltraWinTabs
 				this.InvalidateTabItem(old);
 				this.InvalidateTabItem(tab);
 			}
+			this.StopAutoSelect();
+			if (tab != null && tab.Enabled && tab != this.selectedTabItem && this.provider.AutoSelect)
+			{
+				this.autoSelectTimer = new Timer();
+				this.autoSelectTimer.Interval = Math.Max(1, this.provider.AutoSelectDelay);
+				this.autoSelectTimer.Tick += new EventHandler(this.OnAutoSelectTick);
+				this.autoSelectTimer.Start();
+			}
+		}
+
+		private Timer autoSelectTimer;
+
+		private void OnAutoSelectTick(object sender, EventArgs e)
+		{
+			ITabItem tab = this.hotTrackTabItem;
+			this.StopAutoSelect();
+			if (tab != null && tab.Enabled)
+				this.SelectedTabItem = tab;
+		}
+
+		private void StopAutoSelect()
+		{
+			if (this.autoSelectTimer == null)
+				return;
+			this.autoSelectTimer.Stop();
+			this.autoSelectTimer.Dispose();
+			this.autoSelectTimer = null;
+		}
+
+		private ToolTip toolTip;
+
+		/// <summary>Shows the tool tip text of <paramref name="tab"/> when the provider shows tool tips.</summary>
+		internal void ShowToolTip(ITabItem tab)
+		{
+			Control control = this.provider.GetMarshallingControl();
+			if (!this.provider.ShowToolTips || control == null || tab.ToolTipText == null || tab.ToolTipText.Length == 0)
+				return;
+			if (this.toolTip == null)
+				this.toolTip = new ToolTip(control);
+			this.toolTip.ToolTipText = tab.ToolTipText;
+			this.toolTip.Show(true);
+		}
+
+		internal void HideToolTip()
+		{
+			if (this.toolTip != null)
+				this.toolTip.Hide();
 		}
 
 		/// <summary>The first tab shown in a scrolled single row.</summary>
@@ -305,7 +376,7 @@ namespace Infragistics.Win.UltraWinTabs
 		{
 			get
 			{
-				if (this.firstDisplayedTabItem == null || !this.Tabs.Contains(this.firstDisplayedTabItem))
+				if (this.firstDisplayedTabItem == null || !this.ShownTabs.Contains(this.firstDisplayedTabItem))
 					this.firstDisplayedTabItem = this.FirstVisibleTabItem;
 				return this.firstDisplayedTabItem;
 			}
@@ -413,6 +484,8 @@ namespace Infragistics.Win.UltraWinTabs
 
 		#region Layout
 
+		internal bool IsVerticalOrientation { get { return this.IsVertical; } }
+
 		private bool IsVertical
 		{
 			get
@@ -506,7 +579,7 @@ namespace Infragistics.Win.UltraWinTabs
 		// them in the tab area.
 		private void PerformLayout()
 		{
-			IList tabs = this.Tabs;
+			IList tabs = this.ShownTabs;
 			this.rows.Clear();
 			this.tabLengths.Clear();
 			this.tabRects.Clear();
@@ -519,24 +592,35 @@ namespace Infragistics.Win.UltraWinTabs
 			TabLayoutStyle style = this.provider.TabLayoutStyle;
 			bool fixedSize = style == TabLayoutStyle.SingleRowFixed || style == TabLayoutStyle.MultiRowFixed;
 
+			// Tabs on the left or right edge with horizontal text stand across the edge: as thick as
+			// their widest text and as long as a line of text.
+			bool crossways = this.IsVertical && this.provider.TextOrientation != TextOrientation.Default;
 			int thickness = font.Height;
 			foreach (ITabItem tab in tabs)
 			{
 				Size image = tab.ImageSize;
-				thickness = Math.Max(thickness, this.IsVertical ? image.Width : image.Height);
+				Size text = DrawUtility.MeasureString(tab.Text ?? string.Empty, font);
 				int length;
-				if (tab.FixedWidth > 0)
-					length = tab.FixedWidth;
-				else if (fixedSize && this.provider.TabSize.Width > 0)
-					length = this.provider.TabSize.Width;
+				if (crossways)
+				{
+					thickness = Math.Max(thickness, text.Width + (image.Width > 0 ? image.Width + 2 : 0) + 8 - 6);
+					length = Math.Max(font.Height, image.Height) + 2 * padding.Height + 6;
+				}
 				else
 				{
-					Size text = DrawUtility.MeasureString(tab.Text ?? string.Empty, font);
-					length = text.Width + (image.Width > 0 ? (this.IsVertical ? image.Height : image.Width) + 2 : 0) + 2 * padding.Width + 8;
-					if (this.provider.MinTabWidth > 0)
-						length = Math.Max(length, this.provider.MinTabWidth);
-					if (this.provider.MaxTabWidth > 0)
-						length = Math.Min(length, this.provider.MaxTabWidth);
+					thickness = Math.Max(thickness, this.IsVertical ? image.Width : image.Height);
+					if (tab.FixedWidth > 0)
+						length = tab.FixedWidth;
+					else if (fixedSize && this.provider.TabSize.Width > 0)
+						length = this.provider.TabSize.Width;
+					else
+					{
+						length = text.Width + (image.Width > 0 ? (this.IsVertical ? image.Height : image.Width) + 2 : 0) + 2 * padding.Width + 8;
+						if (this.provider.MinTabWidth > 0)
+							length = Math.Max(length, this.provider.MinTabWidth);
+						if (this.provider.MaxTabWidth > 0)
+							length = Math.Min(length, this.provider.MaxTabWidth);
+					}
 				}
 				this.tabLengths[tab] = length;
 			}
@@ -654,6 +738,9 @@ namespace Infragistics.Win.UltraWinTabs
 			this.showScrollButtons = this.ScrollButtonTypesResolved != ScrollButtonTypes.None && all - spacing > available;
 			int room2 = available - (this.showScrollButtons ? this.ScrollButtonsLength : 0);
 
+			// When all the tabs fit, none is scrolled out of view.
+			if (!this.showScrollButtons && all - spacing <= available)
+				this.firstDisplayedTabItem = (ITabItem)tabs[0];
 			int first = Math.Max(0, tabs.IndexOf(this.FirstDisplayedTabItem));
 			int used = 0;
 			for (int i = first; i < tabs.Count; i++)
@@ -794,9 +881,9 @@ namespace Infragistics.Win.UltraWinTabs
 		/// <summary>Scrolls a single row so that <paramref name="tab"/> is shown.</summary>
 		public void EnsureTabItemInView(ITabItem tab)
 		{
-			if (tab == null || this.IsMultiRowStyle || !this.Tabs.Contains(tab))
+			if (tab == null || this.IsMultiRowStyle || !tab.Visible || !this.Tabs.Contains(tab))
 				return;
-			IList tabs = this.Tabs;
+			IList tabs = this.ShownTabs;
 			int index = tabs.IndexOf(tab);
 			if (index < tabs.IndexOf(this.FirstDisplayedTabItem))
 			{
@@ -814,7 +901,7 @@ namespace Infragistics.Win.UltraWinTabs
 		/// <summary>Scrolls a single row by <paramref name="count"/> steps of <paramref name="scrollType"/>, raising TabScrolling and TabScrolled.</summary>
 		public void ScrollTabs(ScrollType scrollType, int count)
 		{
-			IList tabs = this.Tabs;
+			IList tabs = this.ShownTabs;
 			if (tabs.Count == 0 || this.IsMultiRowStyle)
 				return;
 			int first = Math.Max(0, tabs.IndexOf(this.FirstDisplayedTabItem));
@@ -905,6 +992,10 @@ namespace Infragistics.Win.UltraWinTabs
 			if (this.disposed)
 				return;
 			this.disposed = true;
+			this.StopAutoSelect();
+			if (this.toolTip != null)
+				this.toolTip.Dispose();
+			this.toolTip = null;
 			this.DirtyFont();
 			this.tabAreaElement = null;
 			this.selectedTabItem = null;

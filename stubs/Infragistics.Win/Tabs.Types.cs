@@ -384,7 +384,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>Helpers of the data bound controls.</summary>
-	public static class DataBindingUtils
+	public static partial class DataBindingUtils
 	{
 		/// <summary>Makes the descriptor that stands for a list item that is a plain value.</summary>
 		public delegate PropertyDescriptor ValuePropertyDescriptorCreator(Type type, string name);

@@ -8,7 +8,7 @@ using Xunit;
 namespace Core.Tests
 {
 	// The misc controls (005) on the core's element tree: the button clicked and pressed through it, the
-	// label's image and text laid out in it; the drop-down button's popup; the flow layout manager.
+	// label's image and text laid out in it; the drop-down button's popup; the layout managers.
 	public class MiscTests
 	{
 		// Hands window messages to the button as the window system does.
@@ -92,6 +92,21 @@ namespace Core.Tests
 		}
 
 		[Fact]
+		public void ButtonRejectsNegativeAutoRepeatTimesWithItsOwnMessages()
+		{
+			using (UltraButton button = new UltraButton())
+			{
+				ArgumentOutOfRangeException delay = Assert.Throws<ArgumentOutOfRangeException>(delegate { button.AutoRepeatDelay = -1; });
+				Assert.Equal("value", delay.ParamName);
+				Assert.Throws<ArgumentOutOfRangeException>(delegate { button.AutoRepeatInterval = -2; });
+
+				// -1 is the interval that means no repeat.
+				button.AutoRepeatInterval = -1;
+				Assert.Equal(-1, button.AutoRepeatInterval);
+			}
+		}
+
+		[Fact]
 		public void LabelImageAndTextArePositionedByTheImageAlignment()
 		{
 			using (Form form = new Form())
@@ -105,13 +120,12 @@ namespace Core.Tests
 				label.Appearance.Image = red;
 				form.Controls.Add(label);
 
-				ImageAndTextUIElementEx content = null;
 				Rectangle image = Rectangle.Empty, text = Rectangle.Empty;
 				Action layout = delegate
 				{
 					using (Bitmap bitmap = Draw(label, label.UIElement))
 					{
-						content = (ImageAndTextUIElementEx)label.UIElement.GetDescendant(typeof(ImageAndTextUIElementEx));
+						ImageAndTextUIElementEx content = (ImageAndTextUIElementEx)label.UIElement.GetDescendant(typeof(ImageAndTextUIElementEx));
 						image = content.ImageElement.Rect;
 						text = content.TextElement.Rect;
 						Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(image.X + image.Width / 2, image.Y + image.Height / 2).ToArgb());
@@ -133,7 +147,6 @@ namespace Core.Tests
 				Assert.True(image.Right > 150);
 			}
 		}
-	
 
 		[Fact]
 		public void FlowLayoutManagerPlacesTheControlsInLinesWrappedAtTheContainersEdge()
@@ -164,7 +177,35 @@ namespace Core.Tests
 				Assert.Equal(new Point(85, 0), buttons[2].Location);
 			}
 		}
-	
+
+		[Fact]
+		public void GridBagLayoutManagerExpandsAndCollapsesTheColumnsToFitTheContainer()
+		{
+			using (Form form = new Form())
+			using (UltraGridBagLayoutManager gridBag = new UltraGridBagLayoutManager())
+			{
+				Panel panel = new Panel();
+				panel.Bounds = new Rectangle(0, 0, 200, 100);
+				form.Controls.Add(panel);
+				form.Show();
+				gridBag.ExpandToFitWidth = true;
+				gridBag.ContainerControl = panel;
+				Button first = new Button(), second = new Button();
+				first.Size = second.Size = new Size(50, 20);
+				panel.Controls.Add(first);
+				panel.Controls.Add(second);
+
+				// Side by side in one row, together as wide as the container.
+				Assert.Equal(0, first.Left);
+				Assert.Equal(first.Right, second.Left);
+				Assert.Equal(first.Top, second.Top);
+				Assert.Equal(200, second.Right);
+
+				panel.Width = 120;
+				Assert.Equal(first.Right, second.Left);
+				Assert.Equal(120, second.Right);
+			}
+		}
 
 		[Fact]
 		public void DropDownButtonShowsItsPopupControlBelowItAndClosesIt()

@@ -2,6 +2,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 {
 	using System;
 	using System.Drawing;
+	using DayOfWeek = Infragistics.Win.UltraWinSchedule.DayOfWeek;
 
 	// The layout half of the day of week header area: one header per day column, as wide as the
 	// columns of the weeks below it.

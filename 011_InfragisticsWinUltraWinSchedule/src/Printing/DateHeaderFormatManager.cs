@@ -159,7 +159,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 							return FormatDate(format, startDate, calendarInfo);
 						}
 
-						DateTime[] primaryMonths = this.GetPrimaryMonths(
+						DateTime[] primaryMonths = DateHeaderFormatManager.GetPrimaryMonths(
 							startDate, endDate);
 
 						// The first and last entries give the caption, so this relies on the array
