@@ -22,6 +22,7 @@ cp "$bin/EltaRia.WindowsUI.exe.config" "$helper/csharp.exe.config"
 mkdir -p "$data"
 cat > "$helper/practice.cs" <<CS
 using EltaRia.BusinessLayer;
+using EltaRia.Settings;
 var b = new System.Data.SqlClient.SqlConnectionStringBuilder(Database.SWConnection);
 string name = b.InitialCatalog;
 string master = EltaRiaDatabase.BuildConnectionString(b.DataSource, name, b.UserID, b.Password, b.IntegratedSecurity, true);

@@ -16,12 +16,16 @@ namespace Infragistics.Win.UltraWinTabControl
 		[DllImport("user32", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
 		private extern static IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
+		private static readonly bool isMono = Type.GetType("Mono.Runtime") != null;
+
 		/// <summary>
-		/// Sends a message to a window. Where the system has no user32 (Mono on X11) nothing is sent:
-		/// the messages sent here only hold back painting.
+		/// Sends a message to a window. Under Mono, whose windows aren't user32's, or where the system
+		/// has no user32, nothing is sent: the messages sent here only hold back painting.
 		/// </summary>
 		internal static IntPtr SendMessageApi(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam)
 		{
+			if (isMono)
+				return IntPtr.Zero;
 			try
 			{
 				return NativeWindowMethods.SendMessage(hWnd, msg, wParam, lParam);

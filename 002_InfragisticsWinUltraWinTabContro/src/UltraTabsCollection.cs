@@ -1001,7 +1001,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
 			// After with no relative tab places the tab first; Before with no relative tab places
 			// it last.
-			if (relativePosition == RelativePosition.After)
+			if (relativePosition != RelativePosition.BeforeTargetItem)
 			{
 				if ( relativeTabIndex < 0 )
 				{

@@ -175,12 +175,22 @@ namespace Infragistics.Win.UltraWinExplorerBar
             {
                 base.OnMouseUp( e );
 
-                // A left press and release on the same item, within its click area, is a click.
-                UltraExplorerBarItem item = this.lastGroupOrItemToReceiveMouseDown as UltraExplorerBarItem;
+                // A left press and release on the same item, within its click area, or on the same
+                // group header, is a click. A header that already took the click as a button does
+                // not take it twice, as DoHeaderClick acts once per press.
+                object pressed = this.lastGroupOrItemToReceiveMouseDown;
                 this.lastGroupOrItemToReceiveMouseDown = null;
-                if ( MouseButtons.Left == e.Button && null != item && item == this.ItemFromPoint( e.X, e.Y ) &&
-                    item.IsPointInClickArea( new System.Drawing.Point( e.X, e.Y ) ) )
+                System.Drawing.Point point = new System.Drawing.Point( e.X, e.Y );
+                UltraExplorerBarItem item = pressed as UltraExplorerBarItem;
+                UltraExplorerBarGroup group = pressed as UltraExplorerBarGroup;
+                UIElement groupUI = null == group ? null : UltraExplorerBarUtility.GetGroupUIElement( group );
+                UIElement headerUI = null == groupUI ? null : groupUI.GetDescendant( typeof( UltraExplorerBarGroupHeaderUIElement ) );
+                if ( MouseButtons.Left != e.Button )
+                    return;
+                if ( null != item && item == this.ItemFromPoint( e.X, e.Y ) && item.IsPointInClickArea( point ) )
                     item.DoClick( );
+                else if ( null != headerUI && headerUI.Rect.Contains( point ) )
+                    group.DoHeaderClick( );
             }
             finally
             {

@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Drawing;
 
 namespace Infragistics.Win.UltraWinExplorerBar
@@ -5,7 +6,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 	public partial class UltraExplorerBar
 	{
 		/// <summary>
-		/// Creates an UltraExplorerBar with every property at the default that its Reset method restores.
+		/// Creates an UltraExplorerBar with every property at the default that its Reset method restores, and
+		/// no expand or collapse request waiting for a running animation.
 		/// </summary>
 		public UltraExplorerBar()
 		{
@@ -30,6 +32,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			this.navigationCurrentGroupAreaMinHeight = DEFAULT_NAVIGATION_CURRENT_GROUP_AREA_MIN_HEIGHT;
 			this.cachedGroupHeaderImageSizeDirty = true;
 			this.cachedNavigationOverflowButtonImageSizeDirty = true;
+			this.animationQueuedExpandCollapseRequests = new Stack( );
 		}
 	}
 }

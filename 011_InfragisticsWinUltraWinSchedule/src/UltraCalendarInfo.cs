@@ -251,8 +251,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		private int maxSelectedDays = maxSelectedDaysDefault;
 
 		private FirstDayOfWeek firstDayOfWeek;
-		internal static readonly System.DateTime workDayStartTimeDefault;
-		internal static readonly System.DateTime workDayEndTimeDefault;
+		// A work day runs from 8:00 to 17:00 by default, on the date that RemoveDate gives every work
+		// day time.
+		internal static readonly System.DateTime workDayStartTimeDefault = new DateTime( 2001, 12, 31, 8, 0, 0 );
+		internal static readonly System.DateTime workDayEndTimeDefault = new DateTime( 2001, 12, 31, 17, 0, 0 );
 
 		// default settings for the calendar
 		internal const System.Globalization.CalendarWeekRule weekRuleDefault = System.Globalization.CalendarWeekRule.FirstFourDayWeek;

@@ -5263,7 +5263,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// Caches measured layout sizes for the control. Each getter recomputes them when the
 		/// control's metrics version has changed since the last measure.
 		/// </summary>
-		internal class MetricInfo
+		internal partial class MetricInfo
 		{
 			#region Constants
 
@@ -5832,11 +5832,13 @@ namespace Infragistics.Win.UltraWinSchedule
 
             internal void UpdateSizeCache()
                 {
-                    // Recomputes only when the control's version changed. No assignment of
-                    // this.metricsVersion appears after the measure.
+                    // Recomputes only when the control's version changed. The version is taken
+                    // first, so what the measure reads of the metrics does not measure again.
                     if (this.multiMonthCtrl.MetricsVersion != this.metricsVersion)
                     {
+                        this.metricsVersion = this.multiMonthCtrl.MetricsVersion;
                         this.isPartialDayBorder = this.CheckIfIsPartialDayBorder();
+                        this.UpdateVisibleDaysOfWeek();
 
                         // Obtain the graphics, font as well as the string to measure
                         using (Graphics graphics = DrawUtility.GetCachedGraphics(this.multiMonthCtrl.ControlUIElement))
@@ -5887,6 +5889,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
                             // Compute the size of a month
                             this.singleMonthNoHeader = this.GetSingleMonthSize();
+
+                            this.UpdateControlSizes();
 							
                         } // using
                     }

@@ -141,6 +141,10 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			if ( this.vscrollBar != null && control != null )
 			{
+				// The bar is scrolled no further than its last drag value, one page short of its maximum.
+				if ( arg.NewValue > this.vscrollBar.MaximumDragValue )
+					arg.NewValue = this.vscrollBar.MaximumDragValue;
+
 				UltraTree ultraTree = control as UltraTree;
 
 				// The flag is cleared in finally so that an exception thrown from OnScroll cannot
@@ -186,6 +190,9 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			if ( this.hscrollBar != null && control != null )
 			{
+				if ( arg.NewValue > this.hscrollBar.MaximumDragValue )
+					arg.NewValue = this.hscrollBar.MaximumDragValue;
+
 				int pos = this.HScrollPosition;
 				control.OnScroll( ScrollBarType.horizontal, arg, ref pos );
 				this.HScrollPosition = pos;

@@ -121,7 +121,7 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			get
 			{
-				if (!this.treeControl.SupportThemes     ||
+				if (!this.UltraControl.SupportThemes     ||
 					!XPThemes.IsThemeActive              )
 					return false;
 

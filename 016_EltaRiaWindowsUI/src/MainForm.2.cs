@@ -7,6 +7,9 @@ using EltaRia.Settings;
 using System.IO;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinTree;
+using Admin = EltaRia.BusinessLayer.Admin;
+using Utilities = EltaRia.BusinessLayer.Utilities;
+using Day = Infragistics.Win.UltraWinSchedule.Day;
 
 namespace EltaRia.WindowsUI {
   public partial class MainForm : System.Windows.Forms.Form {

@@ -2,8 +2,9 @@ using System;
 using System.Configuration;
 using System.Data.SqlClient;
 using System.IO;
+using EltaRia.BusinessLayer;
 
-namespace EltaRia.BusinessLayer
+namespace EltaRia.Settings
 {
     /// <summary>
     /// A practice on disk: its practice file (.scw), which holds the connection string of the

@@ -214,7 +214,7 @@ namespace Infragistics.Win
 			if (m.Msg == WM_LBUTTONUP || m.Msg == WM_RBUTTONUP || m.Msg == WM_MBUTTONUP)
 			{
 				ControlUIElementBase element = this.ControlUIElement;
-				if (false)
+				if (element != null && !element.Disposed && element.ElementWithMouseCapture != null)
 				{
 					MouseButtons button = m.Msg == WM_LBUTTONUP ? MouseButtons.Left : m.Msg == WM_RBUTTONUP ? MouseButtons.Right : MouseButtons.Middle;
 					int lParam = unchecked((int)(long)m.LParam);

@@ -603,7 +603,7 @@ namespace Infragistics.Win.UltraWinTabs
 				int length;
 				if (crossways)
 				{
-					thickness = Math.Max(thickness, text.Width + (image.Width > 0 ? image.Width + 2 : 0) + 8 - 6);
+					thickness = Math.Max(thickness, text.Width + (image.Width > 0 ? image.Width + 2 : 0) + 2 * padding.Width + 12);
 					length = Math.Max(font.Height, image.Height) + 2 * padding.Height + 6;
 				}
 				else
@@ -624,7 +624,8 @@ namespace Infragistics.Win.UltraWinTabs
 				}
 				this.tabLengths[tab] = length;
 			}
-			thickness += 2 * padding.Height + 6;
+			if (!crossways)
+				thickness += 2 * padding.Height + 6;
 			if (fixedSize && this.provider.TabSize.Height > 0)
 				thickness = this.provider.TabSize.Height;
 			this.rowThickness = thickness;

@@ -1,8 +1,11 @@
 // Stand-in for the tab manager's types in the suite's core library (Infragistics.Win, namespace
 // Infragistics.Win.UltraWinTabs) that the tab control part (002) is written against: the interfaces of
 // a tab provider (the control that owns the tabs) and of a tab item, the enums of the tab layout and the
-// scroll events; and, beside them, the core's DefaultableInteger, the value property descriptor used in
-// data binding and the control's accessible object. Written from 002's callers.
+// scroll events; and, beside them, pieces of the core that 002 calls: DefaultableInteger, the value
+// property descriptor and DataBindingUtils of data binding, the control's accessible object and
+// designer notice, a three-argument ControlUIElementBase constructor, UIElement.GetBorderWidths,
+// AppearanceBase.CreateFont, a sides-only DrawButtonBorders and the (themeless) XPThemes.Tab.
+// Written from 002's callers.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -393,12 +396,11 @@ namespace Infragistics.Win
 		public static PropertyDescriptorCollection GetItemProperties(BindingManagerBase bindingManager, ValuePropertyDescriptorCreator creator)
 		{
 			PropertyDescriptorCollection properties = bindingManager.GetItemProperties();
-			if (properties.Count > 0 || creator == null)
-				return properties;
-			Type itemType = typeof(object);
 			CurrencyManager currencyManager = bindingManager as CurrencyManager;
-			if (currencyManager != null && currencyManager.List != null && currencyManager.List.Count > 0 && currencyManager.List[0] != null)
-				itemType = currencyManager.List[0].GetType();
+			Type itemType = currencyManager != null && currencyManager.List != null ? ListBindingHelper.GetListItemType(currencyManager.List) : typeof(object);
+			bool plain = itemType.IsPrimitive || itemType.IsEnum || itemType == typeof(string) || itemType == typeof(decimal) || itemType == typeof(DateTime);
+			if (creator == null || (properties.Count > 0 && !plain))
+				return properties;
 			return new PropertyDescriptorCollection(new PropertyDescriptor[] { creator(itemType, "Value") });
 		}
 	}

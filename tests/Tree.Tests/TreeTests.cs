@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinTree;
@@ -172,6 +173,32 @@ namespace Tree.Tests
 			Assert.False( clients.Nodes["c1"].IsInView );
 		}
 	
+		[Fact]
+		public void F2EditsTheActiveNodesTextWhichEnterKeepsAndEscapeDrops( )
+		{
+			UltraTree tree = this.form.Tree;
+			UltraTreeNode reports = tree.Nodes["reports"];
+			tree.Override.LabelEdit = DefaultableBoolean.True;
+			tree.ActiveNode = reports;
+
+			this.form.Key( Keys.F2 );
+			Assert.True( reports.IsEditing );
+			TextBox box = Assert.Single( tree.Controls.OfType<TextBox>( ), b => b.Visible );
+			box.Text = "Reports 2026";
+			this.form.Key( Keys.Enter );
+
+			Assert.False( reports.IsEditing );
+			Assert.Equal( "Reports 2026", reports.Text );
+
+			this.form.Key( Keys.F2 );
+			box.Text = "Dropped";
+			this.form.Key( Keys.Escape );
+
+			Assert.False( reports.IsEditing );
+			Assert.Equal( "Reports 2026", reports.Text );
+			Assert.False( box.Visible );
+		}
+
 		[Theory]
 		[InlineData( true )]
 		[InlineData( false )]

@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using EltaRia.BusinessLayer;
+using EltaRia.Settings;
 using EltaRia.WindowsUI;
 using Xunit;
 

@@ -1,0 +1,134 @@
+using System;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+using EltaRia.BusinessLayer.Admin.Security;
+using Infragistics.Win.UltraWinGrid;
+using EltaRia.WindowsUI.Properties;
+using Propraxis.Framework;
+
+
+namespace EltaRia.WindowsUI
+{
+	/// <summary>
+	/// Edits the functions in a grid: rows are added, edited and deleted in the list, and Save writes
+	/// them all at once.
+	/// </summary>
+	public partial class FunctionAdminForm : Form
+    {
+		private Functions _functions;
+
+        #region Constructors
+        public FunctionAdminForm()
+        {
+            InitializeComponent();
+            // Security runs after loading because it overrides the designer's add, update and
+            // delete settings.
+            LoadFunctions();
+            ApplyFrontEndSecurity();
+		}
+        #endregion
+
+        #region Control Events
+
+        private void addButton_Click(object sender, EventArgs e)
+        {
+            functionsBindingSource.AddNew();
+        }
+
+        private void deleteButton_Click(object sender, EventArgs e)
+        {
+            RemoveFunction();
+        }
+
+        private void saveButton_Click(object sender, EventArgs e)
+        {
+            // Grid updates are paused while saving. The finally block always turns them back on.
+            functionsBindingSource.RaiseListChangedEvents = false;
+
+            // Save runs on a clone, and only its result replaces _functions. If Save throws, the
+            // bound list still holds the user's edits.
+            Functions saved = _functions.Clone();
+            try
+            {
+                _functions = saved.Save();
+                this.Close();
+            }
+            catch (DataPortalException ex)
+            {
+                System.Exception baseEx = ex.GetBaseException();
+                // Error 547 here means an item marked for deletion is still in use.
+                if (baseEx.GetType() == typeof(SqlException) && ((SqlException)baseEx).Number == 547)	// FK violation
+                {
+                    MessageBox.Show(Resources.ForeignKeyDeleteError,
+                        Resources.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    // Every unsaved edit is dropped, not just the failed delete, and the list is
+                    // read again.
+                    functionsBindingSource.RaiseListChangedEvents = true;
+                    LoadFunctions();
+                }
+                else
+                {
+                    MessageBox.Show(ex.BusinessException.ToString(), "Error saving", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString(), "Error saving", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                functionsBindingSource.RaiseListChangedEvents = true;
+            }
+        }
+
+        private void cancelButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        private void LoadFunctions()
+        {
+            try
+            {
+                _functions = Functions.GetFunctions();
+            }
+            catch (DataPortalException ex)
+            {
+                MessageBox.Show(ex.BusinessException.ToString(),
+                    "Data load error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.ToString(),
+                    "Data load error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            // If loading fails, the list already bound stays bound. Null is never bound.
+            if (_functions != null) functionsBindingSource.DataSource = _functions;
+        }
+
+        private void ApplyFrontEndSecurity()
+        {
+            addButton.Enabled = Functions.CanAddObject();
+            saveButton.Enabled = Functions.CanEditObject();
+            deleteButton.Enabled = Functions.CanDeleteObject();
+            functionsGrid.DisplayLayout.Bands["Function"].Override.AllowUpdate = Functions.CanEditObject()
+                ? Infragistics.Win.DefaultableBoolean.True : Infragistics.Win.DefaultableBoolean.False;
+        }
+
+        private void RemoveFunction()
+        {
+            if (functionsGrid.Selected.Rows.Count > 0)
+            {
+                int id = int.Parse(functionsGrid.Selected.Rows[0].Cells["Id"].Value.ToString());
+                // An item still in use is rejected only when Save runs, not here.
+                _functions.Remove(id);
+            }
+        }
+        #endregion
+
+    }
+}

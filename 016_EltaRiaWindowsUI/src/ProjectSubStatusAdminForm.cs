@@ -1,0 +1,134 @@
+using System;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+using EltaRia.BusinessLayer.Admin;
+using Infragistics.Win.UltraWinGrid;
+using EltaRia.WindowsUI.Properties;
+using Propraxis.Framework;
+
+
+namespace EltaRia.WindowsUI
+{
+	/// <summary>
+	/// Edits the project sub statuses in a grid: rows are added, edited and deleted in the list, and Save writes
+	/// them all at once.
+	/// </summary>
+	public partial class ProjectSubStatusAdminForm : Form
+    {
+		private ProjectSubStatuses _projectSubStatuses;
+
+        #region Constructors
+        public ProjectSubStatusAdminForm()
+        {
+            InitializeComponent();
+            // Security runs after loading because it overrides the designer's add, update and
+            // delete settings.
+            LoadProjectSubStatuses();
+            ApplyFrontEndSecurity();
+		}
+        #endregion
+
+        #region Control Events
+
+        private void addButton_Click(object sender, EventArgs e)
+        {
+            projectSubStatusesBindingSource.AddNew();
+        }
+
+        private void deleteButton_Click(object sender, EventArgs e)
+        {
+            RemoveProjectSubStatus();
+        }
+
+        private void saveButton_Click(object sender, EventArgs e)
+        {
+            // Grid updates are paused while saving. The finally block always turns them back on.
+            projectSubStatusesBindingSource.RaiseListChangedEvents = false;
+
+            // Save runs on a clone, and only its result replaces _projectSubStatuses. If Save throws, the
+            // bound list still holds the user's edits.
+            ProjectSubStatuses saved = _projectSubStatuses.Clone();
+            try
+            {
+                _projectSubStatuses = saved.Save();
+                this.Close();
+            }
+            catch (DataPortalException ex)
+            {
+                System.Exception baseEx = ex.GetBaseException();
+                // Error 547 here means an item marked for deletion is still in use.
+                if (baseEx.GetType() == typeof(SqlException) && ((SqlException)baseEx).Number == 547)	// FK violation
+                {
+                    MessageBox.Show(Resources.ForeignKeyDeleteError,
+                        Resources.MessageBoxHeader, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    // Every unsaved edit is dropped, not just the failed delete, and the list is
+                    // read again.
+                    projectSubStatusesBindingSource.RaiseListChangedEvents = true;
+                    LoadProjectSubStatuses();
+                }
+                else
+                {
+                    MessageBox.Show(ex.BusinessException.ToString(), "Error saving", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.ToString(), "Error saving", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                projectSubStatusesBindingSource.RaiseListChangedEvents = true;
+            }
+        }
+
+        private void cancelButton_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        private void LoadProjectSubStatuses()
+        {
+            try
+            {
+                _projectSubStatuses = ProjectSubStatuses.GetProjectSubStatuses();
+            }
+            catch (DataPortalException ex)
+            {
+                MessageBox.Show(ex.BusinessException.ToString(),
+                    "Data load error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            catch (System.Exception ex)
+            {
+                MessageBox.Show(ex.ToString(),
+                    "Data load error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            // If loading fails, the list already bound stays bound. Null is never bound.
+            if (_projectSubStatuses != null) projectSubStatusesBindingSource.DataSource = _projectSubStatuses;
+        }
+
+        private void ApplyFrontEndSecurity()
+        {
+            addButton.Enabled = ProjectSubStatuses.CanAddObject();
+            saveButton.Enabled = ProjectSubStatuses.CanEditObject();
+            deleteButton.Enabled = ProjectSubStatuses.CanDeleteObject();
+            projectSubStatusesGrid.DisplayLayout.Bands["ProjectSubStatus"].Override.AllowUpdate = ProjectSubStatuses.CanEditObject()
+                ? Infragistics.Win.DefaultableBoolean.True : Infragistics.Win.DefaultableBoolean.False;
+        }
+
+        private void RemoveProjectSubStatus()
+        {
+            if (projectSubStatusesGrid.Selected.Rows.Count > 0)
+            {
+                int id = int.Parse(projectSubStatusesGrid.Selected.Rows[0].Cells["Id"].Value.ToString());
+                // An item still in use is rejected only when Save runs, not here.
+                _projectSubStatuses.Remove(id);
+            }
+        }
+        #endregion
+
+    }
+}
