@@ -10,6 +10,7 @@ using EltaRia.Settings;
 using Infragistics.Win.UltraWinGrid;
 using Microsoft.Win32;
 using EltaRia.WindowsUI.Properties;
+using Admin = EltaRia.BusinessLayer.Admin;
 
 namespace EltaRia.WindowsUI
 {

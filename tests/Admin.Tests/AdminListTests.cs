@@ -1,0 +1,270 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data.SqlClient;
+using System.Linq;
+using EltaRia.BusinessLayer;
+using EltaRia.BusinessLayer.Admin;
+using EltaRia.BusinessLayer.Admin.Security;
+using EltaRia.BusinessLayer.EmailTemplates;
+using EltaRia.BusinessLayer.Security;
+using Propraxis.Framework;
+using Xunit;
+
+namespace AdminTests
+{
+    /// <summary>
+    /// Creates the practice database that the test config names through EltaRiaDatabase, after
+    /// dropping the one a previous run left.
+    /// </summary>
+    public class AdminDatabaseFixture
+    {
+        public AdminDatabaseFixture()
+        {
+            SqlConnectionStringBuilder practice = new SqlConnectionStringBuilder(Database.SWConnection);
+            string master = EltaRiaDatabase.BuildConnectionString(practice.DataSource, practice.InitialCatalog,
+                practice.UserID, practice.Password, false, true);
+            if (DatabaseList.GetDatabaseList(master).Any(d => string.Equals(d.Name, practice.InitialCatalog, StringComparison.OrdinalIgnoreCase)))
+            {
+                using (SqlConnection cn = new SqlConnection(master))
+                using (SqlCommand cm = new SqlCommand("DROP DATABASE [" + practice.InitialCatalog + "]", cn))
+                {
+                    cn.Open();
+                    cm.ExecuteNonQuery();
+                }
+            }
+            new EltaRiaDatabase().CreateDatabase(Database.SWConnection);
+        }
+    }
+
+    /// <summary>
+    /// The admin lists as their forms join them: rows added through the bound list's AddNew, edited,
+    /// removed by id, and the list saved through a clone, then fetched again.
+    /// </summary>
+    public class AdminListTests : IClassFixture<AdminDatabaseFixture>
+    {
+        public AdminListTests(AdminDatabaseFixture fixture)
+        {
+            // The seeded administrator, logged in as MainForm does for the Windows account.
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+        }
+
+        /// <summary>
+        /// Adds two items, saves, renames the first and deletes the second, saves, and checks what a
+        /// fresh fetch holds.
+        /// </summary>
+        private static void AddRenameDeleteSaveFetch<L, C>(Func<L> fetch, Action<C, string> setName, Func<C, string> name,
+            Func<C, int> id, Action<L, int> remove)
+            where L : BusinessListBase<L, C> where C : Propraxis.Framework.Core.BusinessBase<C>
+        {
+            string tag = typeof(C).Name.Substring(0, 4);
+            L list = fetch();
+            setName((C)((IBindingList)list).AddNew(), tag + " one");
+            setName((C)((IBindingList)list).AddNew(), tag + " two");
+            list = list.Clone().Save();
+
+            list = fetch();
+            setName(list.Single(c => name(c) == tag + " one"), tag + " renamed");
+            remove(list, id(list.Single(c => name(c) == tag + " two")));
+            list.Clone().Save();
+
+            string[] names = fetch().Select(name).ToArray();
+            Assert.Contains(tag + " renamed", names);
+            Assert.DoesNotContain(tag + " one", names);
+            Assert.DoesNotContain(tag + " two", names);
+        }
+
+        [Fact]
+        public void ProjectSubStatuses()
+        {
+            AddRenameDeleteSaveFetch<ProjectSubStatuses, ProjectSubStatus>(EltaRia.BusinessLayer.Admin.ProjectSubStatuses.GetProjectSubStatuses,
+                (c, n) => c.Description = n, c => c.Description, c => c.Id, (l, i) => l.Remove(i));
+        }
+
+        [Fact]
+        public void LeaveTypes()
+        {
+            AddRenameDeleteSaveFetch<LeaveTypes, LeaveType>(EltaRia.BusinessLayer.Admin.LeaveTypes.GetLeaveTypes,
+                (c, n) => c.Description = n, c => c.Description, c => c.Id, (l, i) => l.Remove(i));
+        }
+
+        [Fact]
+        public void ResourcePositions()
+        {
+            AddRenameDeleteSaveFetch<ResourcePositions, ResourcePosition>(EltaRia.BusinessLayer.Admin.ResourcePositions.GetResourcePositions,
+                (c, n) => c.Description = n, c => c.Description, c => c.Id, (l, i) => l.Remove(i));
+        }
+
+        [Fact]
+        public void InvoiceTypes()
+        {
+            AddRenameDeleteSaveFetch<InvoiceTypes, InvoiceType>(EltaRia.BusinessLayer.Admin.InvoiceTypes.GetInvoiceTypes,
+                (c, n) => c.Description = n, c => c.Description, c => c.Id, (l, i) => l.Remove(i));
+        }
+
+        [Fact]
+        public void PublicHolidays()
+        {
+            AddRenameDeleteSaveFetch<PublicHolidays, PublicHoliday>(EltaRia.BusinessLayer.Admin.PublicHolidays.GetPublicHolidays,
+                (c, n) => { c.Description = n; c.StartDate = "2026-12-25"; }, c => c.Description, c => c.Id, (l, i) => l.Remove(i));
+        }
+
+        [Fact]
+        public void ClientGroups()
+        {
+            AddRenameDeleteSaveFetch<ClientGroups, ClientGroup>(EltaRia.BusinessLayer.Admin.ClientGroups.GetClientGroups,
+                (c, n) => { c.Code = "G"; c.Name = n; }, c => c.Name, c => c.Id, (l, i) => l.Remove(i));
+        }
+
+        [Fact]
+        public void Functions()
+        {
+            AddRenameDeleteSaveFetch<Functions, Function>(EltaRia.BusinessLayer.Admin.Security.Functions.GetFunctions,
+                (c, n) => c.Description = n, c => c.Description, c => c.Id, (l, i) => l.Remove(i));
+        }
+
+        [Fact]
+        public void Users()
+        {
+            AddRenameDeleteSaveFetch<Users, User>(EltaRia.BusinessLayer.Admin.Security.Users.GetUsers,
+                (c, n) => c.Username = n, c => c.Username, c => c.Id, (l, i) => l.Remove(i));
+        }
+
+        [Fact]
+        public void Roles()
+        {
+            AddRenameDeleteSaveFetch<Roles, Role>(EltaRia.BusinessLayer.Admin.Security.Roles.GetRoles,
+                (c, n) => c.Description = n, c => c.Description, c => c.Id, (l, i) => l.Remove(i));
+        }
+
+        /// <summary>
+        /// The template list form adds and edits through EmailTemplateEditForm (a clone saved) and
+        /// deletes by id.
+        /// </summary>
+        [Fact]
+        public void EmailTemplates()
+        {
+            EmailTemplate template = EmailTemplate.NewEmailTemplate();
+            template.Description = "Reminder";
+            template.GroupId = EmailTemplateGroupList.DefaultEmailTemplateGroup();
+            template.Subject = "Your audit";
+            template.Body = "<b>Dear client</b>";
+            template = template.Clone().Save();
+
+            EmailTemplate fetched = EmailTemplate.GetEmailTemplate(template.Id);
+            Assert.Equal("<b>Dear client</b>", fetched.Body);
+            fetched.Description = "Reminder letter";
+            fetched.Clone().Save();
+            Assert.Contains(EmailTemplateList.GetEmailTemplateList(1).Cast<EmailTemplateInfo>(), t => t.Description == "Reminder letter");
+
+            EmailTemplate.DeleteEmailTemplate(template.Id);
+            Assert.DoesNotContain(EmailTemplateList.GetEmailTemplateList().Cast<EmailTemplateInfo>(), t => t.Id == template.Id);
+        }
+    }
+
+    /// <summary>The rules the admin forms rest on.</summary>
+    public class AdminRuleTests : IClassFixture<AdminDatabaseFixture>
+    {
+        public AdminRuleTests(AdminDatabaseFixture fixture)
+        {
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+        }
+
+        private static int SqlErrorNumber(Action save)
+        {
+            DataPortalException e = Assert.Throws<DataPortalException>(save);
+            SqlException sql = Assert.IsType<SqlException>(e.GetBaseException());
+            return sql.Number;
+        }
+
+        [Fact]
+        public void DuplicateUserAndFunctionNamesAreRefused()
+        {
+            Users users = Users.GetUsers();
+            ((User)((IBindingList)users).AddNew()).Username = "ADMIN";
+            Assert.Equal(2627, SqlErrorNumber(() => users.Clone().Save()));
+
+            Functions functions = Functions.GetFunctions();
+            ((Function)((IBindingList)functions).AddNew()).Description = "Import Data";
+            Assert.Equal(2627, SqlErrorNumber(() => functions.Clone().Save()));
+        }
+
+        /// <summary>
+        /// The forms show their "still in use" message on SQL error 547: a project type that a project
+        /// uses, and a client group that a client belongs to.
+        /// </summary>
+        [Fact]
+        public void DeleteOfAnItemInUseIsRefused()
+        {
+            ProjectTypes types = ProjectTypes.GetProjectTypes();
+            ((ProjectType)((IBindingList)types).AddNew()).Description = "Review";
+            types = types.Clone().Save();
+            int typeId = types.Cast<ProjectType>().Single(t => t.Description == "Review").Id;
+
+            ClientGroups groups = ClientGroups.GetClientGroups();
+            ClientGroup group = (ClientGroup)((IBindingList)groups).AddNew();
+            group.Code = "GRP";
+            group.Name = "In use";
+            groups = groups.Clone().Save();
+            int groupId = groups.Single(g => g.Name == "In use").Id;
+
+            Client client = Client.NewClient();
+            client.Code = "C100";
+            client.Name = "Grouped Ltd";
+            client.Email = "grouped@example.com";
+            client.ClientGroupId = groupId;
+            client = client.Save();
+
+            Project project = Project.NewProject();
+            project.ClientId = client.Id;
+            project.TypeId = typeId;
+            project.Name = "Review project";
+            project.Save();
+
+            types = ProjectTypes.GetProjectTypes();
+            types.Remove(typeId);
+            Assert.Equal(547, SqlErrorNumber(() => types.Clone().Save()));
+            Assert.Contains(ProjectTypes.GetProjectTypes().Cast<ProjectType>(), t => t.Id == typeId);
+
+            groups = ClientGroups.GetClientGroups();
+            groups.Remove(groupId);
+            Assert.Equal(547, SqlErrorNumber(() => groups.Clone().Save()));
+        }
+
+        /// <summary>
+        /// A role given functions in SecurityRoleControl, and a user given that role in
+        /// SecurityUserControl, grant the user those functions from the next login.
+        /// </summary>
+        [Fact]
+        public void ARolesFunctionsGrantAccessAfterTheNextLogin()
+        {
+            Roles roles = Roles.GetRoles();
+            ((Role)((IBindingList)roles).AddNew()).Description = "Clerk";
+            roles = roles.Clone().Save();
+            Role role = Role.GetRole(roles.Single(r => r.Description == "Clerk").Id);
+            role.Functions.Assign(Function.GetFunction("View Client Groups").Id);
+            role.Save();
+
+            Users users = Users.GetUsers();
+            ((User)((IBindingList)users).AddNew()).Username = "clerk";
+            users = users.Clone().Save();
+            User user = User.GetUser(users.Single(u => u.Username == "clerk").Id);
+            user.Password = "secret";
+            user.ConfirmPassword = "secret";
+            user.Save();
+
+            Assert.True(EltaRiaPrincipal.Login("clerk", "secret"));
+            Assert.False(ClientGroups.CanGetObject());
+
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+            user = User.GetUser(user.Id);
+            user.Roles.Assign(role.Id);
+            user.Save();
+
+            Assert.True(EltaRiaPrincipal.Login("clerk", "secret"));
+            Assert.True(ClientGroups.CanGetObject());
+            Assert.False(ClientGroups.CanAddObject());
+            Assert.False(EltaRia.BusinessLayer.Admin.Security.Users.CanGetObject());
+        }
+    }
+}
