@@ -2778,7 +2778,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
                 this.ultraDataSourceDesignerControl.BringToFront();
                 this.ultraDataSourceDesignerControl.Dock = System.Windows.Forms.DockStyle.Fill;
 
-                this.ultraDataSourceDesignerControl.Mode = UltraDataSourceDesignerControlMode.Default;
+                this.ultraDataSourceDesignerControl.Mode = UltraDataSourceDesignerControlMode.Schema;
                 this.ultraDataSourceDesignerControl.ShowNavigationTree = false;
 
                 // This starts from the empty ultraDataSource. The initialize-from-DataSource

@@ -277,7 +277,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 
 			// create node representing the band
 			//
-			UltraTreeNode bandNode = new UltraTreeNode( Utility.FormatBandDisplayName( band ) );
+			UltraTreeNode bandNode = new UltraTreeNode( null, Utility.FormatBandDisplayName( band ) );
 			bandNode.Override.NodeAppearance.Image = 1;				// band icon
 			bandNode.Override.SelectedNodeAppearance.Image = 1;		// band icon
 			bandNode.Override.NodeSpacingBefore = 8;

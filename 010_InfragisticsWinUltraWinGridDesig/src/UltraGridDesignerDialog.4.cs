@@ -8,7 +8,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Shared.Serialization;
 
-using Infragistics.Win.UltraWinMaskedEdit;
 
 
 

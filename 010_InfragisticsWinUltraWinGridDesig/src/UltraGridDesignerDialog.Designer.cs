@@ -15,7 +15,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 			this.treeView1.Override.SelectedNodeAppearance.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
 			this.treeView1.Override.SelectedNodeAppearance.FontData.Bold			 = Infragistics.Win.DefaultableBoolean.True;
 
-			this.nodeBasicSettings = new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeBasicSettings"));
+			this.nodeBasicSettings = new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeBasicSettings"));
 			this.nodeBasicSettings.Override.NodeAppearance.Image						= 3;
 			this.nodeBasicSettings.Override.SelectedNodeAppearance.Image				= 3;
 			this.nodeBasicSettings.Override.NodeSpacingBefore						= 8;
@@ -23,7 +23,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 			this.nodeBasicSettings.Tag =  new NodeInfo( NodeType.BasicSettings, null );
 			this.treeView1.Nodes.Add(this.nodeBasicSettings);
 
-			this.nodeDataSchema = new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeDataSchema"));
+			this.nodeDataSchema = new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeDataSchema"));
 			this.nodeDataSchema.Override.NodeAppearance.Image					= 3;
 			this.nodeDataSchema.Override.SelectedNodeAppearance.Image			= 3;
 			this.nodeDataSchema.Override.NodeSpacingBefore						= 8;
@@ -33,7 +33,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 			this.nodeBasicSettings.Nodes.Add(this.nodeDataSchema);
 
 			//	Add a node for presets
-			this.nodePresets						= new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodePresets"));
+			this.nodePresets						= new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodePresets"));
 			this.nodePresets.Override.NodeAppearance.Image			= 3;
 			this.nodePresets.Override.SelectedNodeAppearance.Image	= 3;
 			this.nodePresets.Override.NodeSpacingBefore			= 8;
@@ -42,7 +42,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 			this.nodePresets.Expanded			= this.registrySettingPresetsNodeExpanded;
 			this.nodeBasicSettings.Nodes.Add(this.nodePresets);
 
-			this.nodeFeaturePicker				= new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeFeaturePicker"));
+			this.nodeFeaturePicker				= new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeFeaturePicker"));
 			this.nodeFeaturePicker.Override.NodeAppearance.Image			= 3;
 			this.nodeFeaturePicker.Override.SelectedNodeAppearance.Image	= 3;
 			this.nodeFeaturePicker.Override.NodeSpacingBefore				= 8;
@@ -50,13 +50,13 @@ namespace Infragistics.Win.UltraWinGrid.Design
 			this.nodeFeaturePicker.Tag										= new NodeInfo( NodeType.FeaturePicker, null);
 			this.nodeBasicSettings.Nodes.Add(this.nodeFeaturePicker);	
 
-			this.nodeManagePresets = new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeManagePresets"));
+			this.nodeManagePresets = new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeManagePresets"));
 			this.nodeManagePresets.Override.NodeAppearance.Image			= 3;
 			this.nodeManagePresets.Override.SelectedNodeAppearance.Image	= 3;
 			this.nodeManagePresets.Tag										= new NodeInfo( NodeType.ManagePresets, null);
 			this.nodePresets.Nodes.Add(this.nodeManagePresets);
 
-			this.nodeAppearanceBrowser = new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeAppearanceBrowser"));
+			this.nodeAppearanceBrowser = new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeAppearanceBrowser"));
 			this.nodeAppearanceBrowser.Override.NodeAppearance.Image = 3;
 			this.nodeAppearanceBrowser.Override.SelectedNodeAppearance.Image = 3;
 			this.nodeAppearanceBrowser.Override.NodeSpacingBefore = 8;
@@ -64,7 +64,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 			this.nodeAppearanceBrowser.Tag =  new NodeInfo( NodeType.AppearanceBrowser, null);
 			this.nodeBasicSettings.Nodes.Add(this.nodeAppearanceBrowser);
 
-			this.nodeBandColumnSettings	= new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeBandAndColumnSettings"));
+			this.nodeBandColumnSettings	= new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeBandAndColumnSettings"));
 			this.nodeBandColumnSettings.Override.NodeAppearance.Image	= 3;
 			this.nodeBandColumnSettings.Override.SelectedNodeAppearance.Image = 3;
 			this.nodeBandColumnSettings.Override.NodeSpacingBefore = 8;
@@ -75,7 +75,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 			//	Fill the band tree
 			this.PopulateTreeWithBands( nodeBandColumnSettings, true );
 
-			this.nodeControlSettings				= new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeControlSettings"));
+			this.nodeControlSettings				= new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeControlSettings"));
 			this.nodeControlSettings.Override.NodeAppearance.Image			= 0;
 			this.nodeControlSettings.Override.SelectedNodeAppearance.Image	= 0;
 			this.nodeControlSettings.Override.NodeSpacingBefore				= 8;
@@ -88,7 +88,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 
 			if (infragisticsDotCom != null && infragisticsDotCom.Length > 0)
 			{
-				this.nodeInfragisticsDotCom				= new Infragistics.Win.UltraWinTree.UltraTreeNode(infragisticsDotCom);
+				this.nodeInfragisticsDotCom				= new Infragistics.Win.UltraWinTree.UltraTreeNode(null, infragisticsDotCom);
 				this.nodeInfragisticsDotCom.Override.NodeAppearance.Image					= 4;
 				this.nodeInfragisticsDotCom.Override.SelectedNodeAppearance.Image			= 4;
 				this.nodeInfragisticsDotCom.Override.NodeSpacingBefore					= 40;
@@ -99,7 +99,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 				this.treeView1.Nodes.Add(this.nodeInfragisticsDotCom);
 
 				//	Add the child nodes
-				Infragistics.Win.UltraWinTree.UltraTreeNode	nodeTemp = new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeKnowledgeBase"));
+				Infragistics.Win.UltraWinTree.UltraTreeNode	nodeTemp = new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeKnowledgeBase"));
 				nodeTemp.Override.NodeAppearance.Image						= 4;
 				nodeTemp.Override.SelectedNodeAppearance.Image				= 4;
 				nodeTemp.Override.NodeSpacingBefore							= 8;
@@ -108,7 +108,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 																							UltraGridDesignerDialog.IG_WEB_REDIRECT_KEY_KB);
 				this.nodeInfragisticsDotCom.Nodes.Add(nodeTemp);
 
-				nodeTemp = new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeCodeSamples"));
+				nodeTemp = new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeCodeSamples"));
 				nodeTemp.Override.NodeAppearance.Image						= 4;
 				nodeTemp.Override.SelectedNodeAppearance.Image				= 4;
 				nodeTemp.Override.NodeSpacingBefore							= 8;
@@ -117,7 +117,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 																									UltraGridDesignerDialog.IG_WEB_REDIRECT_KEY_CODESAMPLES);
 				this.nodeInfragisticsDotCom.Nodes.Add(nodeTemp);
 
-				nodeTemp = new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeNewsGroup"));
+				nodeTemp = new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeNewsGroup"));
 				nodeTemp.Override.NodeAppearance.Image						= 4;
 				nodeTemp.Override.SelectedNodeAppearance.Image				= 4;
 				nodeTemp.Override.NodeSpacingBefore							= 8;
@@ -126,7 +126,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 																   UltraGridDesignerDialog.IG_WEB_REDIRECT_KEY_NEWSGROUP);
 				this.nodeInfragisticsDotCom.Nodes.Add(nodeTemp);
 
-				nodeTemp = new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeTutorials"));
+				nodeTemp = new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeTutorials"));
 				nodeTemp.Override.NodeAppearance.Image						= 4;
 				nodeTemp.Override.SelectedNodeAppearance.Image				= 4;
 				nodeTemp.Override.NodeSpacingBefore							= 8;
@@ -135,7 +135,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 																		   UltraGridDesignerDialog.IG_WEB_REDIRECT_KEY_TUTORIALS);
 				this.nodeInfragisticsDotCom.Nodes.Add(nodeTemp);
 
-				nodeTemp = new Infragistics.Win.UltraWinTree.UltraTreeNode(Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeDevCenter"));
+				nodeTemp = new Infragistics.Win.UltraWinTree.UltraTreeNode(null, Infragistics.Shared.SR.GetString("UltraGridDesignerNavTreeNodeDevCenter"));
 				nodeTemp.Override.NodeAppearance.Image						= 4;
 				nodeTemp.Override.SelectedNodeAppearance.Image				= 4;
 				nodeTemp.Override.NodeSpacingBefore							= 8;

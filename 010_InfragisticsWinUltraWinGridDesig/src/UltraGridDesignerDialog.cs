@@ -311,29 +311,6 @@ namespace Infragistics.Win.UltraWinGrid.Design
 		private bool propertyGridHelpVisible = true;
 		private bool displayNestedBands = false;
 
-		/// <summary>
-		/// This returns the field as stored, so it is null until a fader form has been assigned.
-		/// </summary>
-		private FaderForm FaderForm
-		{
-			get
-			{
-				return this.faderForm;
-			}
-		}
-
-		/// <summary>
-		/// This returns the field as stored. It is null before one is assigned and again after
-		/// Dispose.
-		/// </summary>
-		private PresetsManager PresetsManager
-		{
-			get
-			{
-				return this.presetsManager;
-			}
-		}
-
 		#region Initialization, Disposing methods
 
         /// <summary>

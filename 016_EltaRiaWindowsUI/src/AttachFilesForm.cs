@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Utilities;
 using EltaRia.BusinessLayer.EmailTemplates;
+using MailTemplates = EltaRia.BusinessLayer.ProjectResources.MailTemplates;
 
 using EltaRia.WindowsUI.Forms;
 using EltaRia.WindowsControls;
@@ -22,6 +23,9 @@ namespace EltaRia.WindowsUI
     public AttachFilesForm()
     {
       InitializeComponent();
+      // Under Mono a combo binds to its data source only once it has a binding context of its own;
+      // given the form's, it binds now, so SelectedValue below is the first template's id.
+      emailTemplateCombo.BindingContext = BindingContext;
       emailTemplateBindingSource.DataSource = EmailTemplateList.
         GetEmailTemplateList(Convert.ToInt32(MailTemplates.ResourceTemplate));
       // Shows the body of the initially selected template. With no templates, SelectedValue is

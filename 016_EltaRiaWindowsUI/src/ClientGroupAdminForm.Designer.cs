@@ -50,7 +50,6 @@ namespace EltaRia.WindowsUI
             // clientGroupsBindingSource
             // 
             this.clientGroupsBindingSource.AllowNew = true;
-            this.clientGroupsBindingSource.DataSource = typeof(EltaRia.BusinessLayer.Admin.ClientGroups);
             // 
             // addButton
             // 

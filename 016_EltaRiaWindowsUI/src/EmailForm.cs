@@ -8,6 +8,7 @@ using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.EmailTemplates;
 using EltaRia.BusinessLayer.EmailTemplates.Mapping;
 using EltaRia.WindowsUI.Properties;
+using MailTemplates = EltaRia.BusinessLayer.ProjectResources.MailTemplates;
 
 #endregion
 

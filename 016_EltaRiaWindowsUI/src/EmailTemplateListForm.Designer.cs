@@ -50,10 +50,6 @@ namespace EltaRia.WindowsUI
             ((System.ComponentModel.ISupportInitialize)(this.emailTemplateGrid)).BeginInit();
             this.SuspendLayout();
             // 
-            // emailTemplateBindingSource
-            // 
-            this.emailTemplateBindingSource.DataSource = typeof(EltaRia.BusinessLayer.EmailTemplates.EmailTemplateList);
-            // 
             // addButton
             // 
             this.addButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));

@@ -49,7 +49,6 @@ namespace EltaRia.WindowsUI
             // functionsBindingSource
             // 
             this.functionsBindingSource.AllowNew = true;
-            this.functionsBindingSource.DataSource = typeof(EltaRia.BusinessLayer.Admin.Security.Functions);
             // 
             // addButton
             // 

@@ -60,8 +60,8 @@ namespace EltaRia.WindowsUI
                     csvFileTextBox.Focus();
 
                     // let's determine what folder the file is located in
-                    int i = Filename.LastIndexOf("\\");
-                    // The dialog returns a full path, so a backslash is present. For example,
+                    int i = Filename.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
+                    // The dialog returns a full path, so a separator is present. For example,
                     // "C:\data\clients.csv" gives path "C:\data" and file "clients.csv".
                     string path = Filename.Substring(0, i);
                     string file = Filename.Substring(i + 1, Filename.Length - (i + 1));

@@ -48,7 +48,6 @@ namespace EltaRia.WindowsUI
             // invoiceTypesBindingSource
             // 
             this.invoiceTypesBindingSource.AllowNew = true;
-            this.invoiceTypesBindingSource.DataSource = typeof(EltaRia.BusinessLayer.Admin.InvoiceTypes);
             // 
             // addButton
             // 

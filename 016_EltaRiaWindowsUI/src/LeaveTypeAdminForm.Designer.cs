@@ -65,7 +65,6 @@ namespace EltaRia.WindowsUI
             // leaveTypesBindingSource
             // 
             this.leaveTypesBindingSource.AllowNew = true;
-            this.leaveTypesBindingSource.DataSource = typeof(EltaRia.BusinessLayer.Admin.LeaveTypes);
             // 
             // addButton
             // 

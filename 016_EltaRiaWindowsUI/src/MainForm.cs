@@ -1004,7 +1004,7 @@ namespace EltaRia.WindowsUI
 
             // Reports are read from a Reports folder beside the executable. For example, a startup
             // path of C:\App gives C:\App\Reports.
-            string reportDirectory = string.Format("{0}\\{1}",
+            string reportDirectory = System.IO.Path.Combine(
                     System.Windows.Forms.Application.StartupPath, "Reports");
             PopulateReportTree(reportDirectory, null);
 

@@ -48,7 +48,6 @@ namespace EltaRia.WindowsUI
             // projectSubStatusesBindingSource
             // 
             this.projectSubStatusesBindingSource.AllowNew = true;
-            this.projectSubStatusesBindingSource.DataSource = typeof(EltaRia.BusinessLayer.Admin.ProjectSubStatuses);
             // 
             // addButton
             // 

@@ -50,7 +50,6 @@ namespace EltaRia.WindowsUI
             // publicHolidaysBindingSource
             // 
             this.publicHolidaysBindingSource.AllowNew = true;
-            this.publicHolidaysBindingSource.DataSource = typeof(EltaRia.BusinessLayer.Admin.PublicHolidays);
             // 
             // addButton
             // 

@@ -48,7 +48,6 @@ namespace EltaRia.WindowsUI
             // resourcePositionsBindingSource
             // 
             this.resourcePositionsBindingSource.AllowNew = true;
-            this.resourcePositionsBindingSource.DataSource = typeof(EltaRia.BusinessLayer.Admin.ResourcePositions);
             // 
             // addButton
             // 

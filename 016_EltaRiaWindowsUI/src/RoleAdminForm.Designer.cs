@@ -51,7 +51,6 @@ namespace EltaRia.WindowsUI
             // rolesBindingSource
             // 
             this.rolesBindingSource.AllowNew = true;
-            this.rolesBindingSource.DataSource = typeof(EltaRia.BusinessLayer.Admin.Security.Roles);
             // 
             // addButton
             // 

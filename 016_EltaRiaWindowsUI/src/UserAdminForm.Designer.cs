@@ -53,7 +53,6 @@ namespace EltaRia.WindowsUI
             // usersBindingSource
             // 
             this.usersBindingSource.AllowNew = true;
-            this.usersBindingSource.DataSource = typeof(EltaRia.BusinessLayer.Admin.Security.Users);
             // 
             // addButton
             // 

@@ -10,7 +10,7 @@ namespace EltaRia.WindowsUI
     public class WinPart : UserControl
     {
         /// <summary>
-        /// Raised when the view asks to be closed; MainForm then removes and disposes it.
+        /// MainForm listens for it on each view it adds, to remove and dispose the view.
         /// </summary>
         public event EventHandler CloseWinPart;
 
@@ -25,14 +25,6 @@ namespace EltaRia.WindowsUI
         public override string ToString()
         {
             return GetIdValue().ToString();
-        }
-
-        /// <summary>
-        /// Asks MainForm to close the view.
-        /// </summary>
-        protected void Close()
-        {
-            if (CloseWinPart != null) CloseWinPart(this, EventArgs.Empty);
         }
     }
 }

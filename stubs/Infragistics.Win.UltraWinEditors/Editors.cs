@@ -95,6 +95,8 @@ namespace Infragistics.Win.UltraWinEditors
 		public ValueListItemsCollection Items { get { return this.items; } }
 		public ImageList ImageList;
 		public int DropDownListWidth;
+		/// <summary>The order that RefreshList puts the items in by their text; None leaves them as added.</summary>
+		public ValueListSortStyle SortStyle = ValueListSortStyle.None;
 
 		public DropDownStyle DropDownStyle
 		{
@@ -136,6 +138,21 @@ namespace Infragistics.Win.UltraWinEditors
 
 		public void BeginUpdate() { this.updating++; }
 
+		private void SortItems()
+		{
+			ValueListItem[] sorted = new ValueListItem[this.items.Count];
+			((System.Collections.ICollection)this.items).CopyTo(sorted, 0);
+			Array.Sort(sorted, delegate(ValueListItem a, ValueListItem b)
+			{
+				int order = string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCultureIgnoreCase);
+				return this.SortStyle == ValueListSortStyle.Descending ? -order : order;
+			});
+			this.updating++;
+			this.items.Clear();
+			this.items.AddRange(sorted);
+			this.updating--;
+		}
+
 		public void EndUpdate()
 		{
 			if (this.updating > 0 && --this.updating == 0)
@@ -146,6 +163,8 @@ namespace Infragistics.Win.UltraWinEditors
 		public void RefreshList()
 		{
 			ValueListItem selected = this.SelectedItem;
+			if (this.SortStyle != ValueListSortStyle.None)
+				this.SortItems();
 			this.syncing = true;
 			try
 			{

@@ -118,7 +118,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The columns of a band.</summary>
-	public class ColumnsCollection : GridKeyedCollection
+	public partial class ColumnsCollection : GridKeyedCollection
 	{
 		private readonly UltraGridBand band;
 		internal ColumnsCollection(UltraGridBand band) { this.band = band; }

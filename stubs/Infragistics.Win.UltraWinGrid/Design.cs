@@ -6,7 +6,7 @@ using Infragistics.Win.Layout;
 
 namespace Infragistics.Win.UltraWinGrid.Design
 {
-	public interface IGridDesignInfo
+	public partial interface IGridDesignInfo
 	{
 		GridBagLayoutManager GetHeaderAreaGridBagLayoutManager(UltraGridBand band);
 		GridBagLayoutManager GetCellAreaGridBagLayoutManager(UltraGridBand band);
@@ -31,7 +31,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>A layout with one item per visible column, in the cells its row-layout info gives it.</summary>
-		private static GridBagLayoutManager CreateBandLayout(UltraGridBand band, int height)
+		internal static GridBagLayoutManager CreateBandLayout(UltraGridBand band, int height)
 		{
 			GridBagLayoutManager manager = new GridBagLayoutManager();
 			foreach (UltraGridColumn column in band.OrderedVisibleColumns)

@@ -98,7 +98,7 @@ namespace Infragistics.Win.UltraWinGrid
 	public class ColScrollRegion { }
 
 	/// <summary>The layout of a grid: bands, overrides and appearance; a grid's DisplayLayout or a saved one.</summary>
-	public class UltraGridLayout
+	public partial class UltraGridLayout
 	{
 		private readonly BandsCollection bands;
 		private UltraGridOverride overrideObj = new UltraGridOverride();

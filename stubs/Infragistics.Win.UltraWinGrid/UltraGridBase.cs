@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The base of the grid, the drop-down and the combo: data binding, bands and rows.</summary>
-	public abstract class UltraGridBase : Control, ISupportInitialize
+	public abstract partial class UltraGridBase : Control, ISupportInitialize
 	{
 		private readonly UltraGridLayout layout = new UltraGridLayout();
 		private readonly LayoutsCollection layouts = new LayoutsCollection();

@@ -32,10 +32,10 @@ namespace Infragistics.Win
 		public string Name { get { return this.name; } set { this.name = value; } }
 		public float SizeInPoints { get { return this.sizeInPoints; } set { this.sizeInPoints = value; } }
 
-		public string BoldAsString { get { return this.bold.ToString(); } }
-		public string ItalicAsString { get { return this.italic.ToString(); } }
-		public string UnderlineAsString { get { return this.underline.ToString(); } }
-		public string StrikeoutAsString { get { return this.strikeout.ToString(); } }
+		public string BoldAsString { get { return this.bold.ToString(); } set { this.bold = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); } }
+		public string ItalicAsString { get { return this.italic.ToString(); } set { this.italic = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); } }
+		public string UnderlineAsString { get { return this.underline.ToString(); } set { this.underline = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); } }
+		public string StrikeoutAsString { get { return this.strikeout.ToString(); } set { this.strikeout = (DefaultableBoolean)Enum.Parse(typeof(DefaultableBoolean), value, true); } }
 
 		public bool ShouldSerialize()
 		{

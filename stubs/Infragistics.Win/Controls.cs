@@ -412,11 +412,15 @@ namespace Infragistics.Win
 		/// <summary>The pointer entered an element of the control.</summary>
 		protected virtual void OnMouseEnterElement(UIElementEventArgs e)
 		{
+			if (this.MouseEnterElement != null)
+				this.MouseEnterElement(this, e);
 		}
 
 		/// <summary>The pointer left an element of the control.</summary>
 		protected virtual void OnMouseLeaveElement(UIElementEventArgs e)
 		{
+			if (this.MouseLeaveElement != null)
+				this.MouseLeaveElement(this, e);
 		}
 
 		internal void FireMouseEnterElement(UIElement element) { this.OnMouseEnterElement(new UIElementEventArgs(element)); }

@@ -37,11 +37,15 @@ namespace AdminTests
         }
     }
 
+    [CollectionDefinition("Admin database")]
+    public class AdminDatabaseCollection : ICollectionFixture<AdminDatabaseFixture> { }
+
     /// <summary>
     /// The admin lists as their forms join them: rows added through the bound list's AddNew, edited,
     /// removed by id, and the list saved through a clone, then fetched again.
     /// </summary>
-    public class AdminListTests : IClassFixture<AdminDatabaseFixture>
+    [Collection("Admin database")]
+    public class AdminListTests
     {
         public AdminListTests(AdminDatabaseFixture fixture)
         {
@@ -55,7 +59,7 @@ namespace AdminTests
         /// </summary>
         private static void AddRenameDeleteSaveFetch<L, C>(Func<L> fetch, Action<C, string> setName, Func<C, string> name,
             Func<C, int> id, Action<L, int> remove)
-            where L : BusinessListBase<L, C> where C : Propraxis.Framework.Core.BusinessBase<C>
+            where L : BusinessListBase<L, C> where C : Propraxis.Framework.Core.IEditableBusinessObject
         {
             string tag = typeof(C).Name.Substring(0, 4);
             L list = fetch();
@@ -163,7 +167,8 @@ namespace AdminTests
     }
 
     /// <summary>The rules the admin forms rest on.</summary>
-    public class AdminRuleTests : IClassFixture<AdminDatabaseFixture>
+    [Collection("Admin database")]
+    public class AdminRuleTests
     {
         public AdminRuleTests(AdminDatabaseFixture fixture)
         {
@@ -181,7 +186,7 @@ namespace AdminTests
         public void DuplicateUserAndFunctionNamesAreRefused()
         {
             Users users = Users.GetUsers();
-            ((User)((IBindingList)users).AddNew()).Username = "ADMIN";
+            ((User)((IBindingList)users).AddNew()).Username = "admin";
             Assert.Equal(2627, SqlErrorNumber(() => users.Clone().Save()));
 
             Functions functions = Functions.GetFunctions();
@@ -215,8 +220,15 @@ namespace AdminTests
             client.ClientGroupId = groupId;
             client = client.Save();
 
+            Resource resource = Resource.NewResource();
+            resource.Code = "R100";
+            resource.FirstName = "Ann";
+            resource.LastName = "Lee";
+            resource = resource.Save();
+
             Project project = Project.NewProject();
             project.ClientId = client.Id;
+            project.InChargeId = resource.Id;
             project.TypeId = typeId;
             project.Name = "Review project";
             project.Save();

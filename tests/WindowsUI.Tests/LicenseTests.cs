@@ -8,7 +8,8 @@ namespace WindowsUI.Tests
 {
     /// <summary>
     /// The licence gate of Main (License.EvaluateLicense), with the trial of this machine's user.
-    /// The licence file is the one License.cs reads; each test sets it and removes it after.
+    /// The licence file is the one License.cs reads (its folder as Mono maps the path under
+    /// MONO_IOMAP=all); each test sets it and removes it after.
     /// </summary>
     public class LicenseTests : IDisposable
     {
@@ -17,6 +18,7 @@ namespace WindowsUI.Tests
 
         public LicenseTests()
         {
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EltaRia"));
             File.Delete(LicenseFile);
         }
 
@@ -39,7 +41,6 @@ namespace WindowsUI.Tests
         [Fact]
         public void ALicenceFileThatDoesNotVerifyIsNoLicenceAndExitStopsTheProgram()
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(LicenseFile));
             File.WriteAllText(LicenseFile, Convert.ToBase64String(new byte[] { 1, 2, 3 }) + ":" + Convert.ToBase64String(new byte[128]));
 
             using (Dialogs dialogs = new Dialogs().Click<EvaluationDialog>("E&xit"))

@@ -7,7 +7,7 @@ namespace Infragistics.Win.UltraWinSchedule
 	{
 		// The half of the month metrics that counts the visible days of the week and works out the
 		// control sizes from the measured month: the size that shows all of the month dimensions, and
-		// how many months fit in the control as it is.
+		// how many months fit in the calendar's control as it is.
 		internal partial class MetricInfo
 		{
 			private void UpdateVisibleDaysOfWeek()
@@ -38,8 +38,13 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.multiMonthCtrl.CalendarControlBorderStyleResolved(),
 					this.multiMonthCtrl.BorderStyleCalendarResolved );
 
+				// The months are shown on the calendar's own control: the control itself, or the drop-down
+				// of a calendar combo.
+				System.Windows.Forms.Control calendarControl = this.multiMonthCtrl.MonthCalendarControl != null
+					? this.multiMonthCtrl.MonthCalendarControl : this.multiMonthCtrl;
+
 				this.maxMonthAreaSizeFromCtrlSize = this.GetMaxMonthSize(
-					this.multiMonthCtrl.Width, this.multiMonthCtrl.Height, out this.maxMonthColumns, out this.maxMonthRows );
+					calendarControl.Width, calendarControl.Height, out this.maxMonthColumns, out this.maxMonthRows );
 			}
 		}
 	}

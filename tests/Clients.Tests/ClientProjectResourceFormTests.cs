@@ -1,0 +1,234 @@
+using System;
+using System.ComponentModel;
+using System.Data.SqlClient;
+using System.Linq;
+using EltaRia.BusinessLayer;
+using EltaRia.BusinessLayer.Admin;
+using EltaRia.BusinessLayer.Security;
+using Propraxis.Framework;
+using Propraxis.Framework.Validation;
+using Xunit;
+
+namespace ClientsTests
+{
+	/// <summary>
+	/// A fresh practice database (the test config's catalog), made through EltaRiaDatabase as the
+	/// practice wizard does, with a project type and a resource position in its admin lists.
+	/// </summary>
+	public class PracticeFixture
+	{
+		public readonly int TypeId;
+		public readonly int PositionId;
+
+		public PracticeFixture()
+		{
+			SqlConnectionStringBuilder practice = new SqlConnectionStringBuilder(Database.SWConnection);
+			string master = EltaRiaDatabase.BuildConnectionString(practice.DataSource, practice.InitialCatalog,
+				practice.UserID, practice.Password, false, true);
+			if (DatabaseList.GetDatabaseList(master).Any(d => string.Equals(d.Name, practice.InitialCatalog, StringComparison.OrdinalIgnoreCase)))
+			{
+				using (SqlConnection cn = new SqlConnection(master))
+				using (SqlCommand cm = new SqlCommand("DROP DATABASE [" + practice.InitialCatalog + "]", cn))
+				{
+					cn.Open();
+					cm.ExecuteNonQuery();
+				}
+			}
+			new EltaRiaDatabase().CreateDatabase(Database.SWConnection);
+			Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+			Practice row = Practice.NewPractice();
+			row.PracticeName = "Clients";
+			row.Save();
+
+			ProjectTypes types = ProjectTypes.GetProjectTypes();
+			ProjectType type = (ProjectType)((IBindingList)types).AddNew();
+			type.Description = "Audit";
+			// Only projects of client-schedulable types are in the project list.
+			type.IsClientSchedulable = true;
+			types.Save();
+			ProjectTypeList.InvalidateCache();
+			TypeId = ProjectTypeList.GetList().Single(t => t.Value == "Audit").Key;
+
+			ResourcePositions positions = ResourcePositions.GetResourcePositions();
+			((ResourcePosition)((IBindingList)positions).AddNew()).Description = "Senior";
+			positions.Save();
+			ResourcePositionList.InvalidateCache();
+			PositionId = ResourcePositionList.GetList().Single(p => p.Value == "Senior").Key;
+		}
+	}
+
+	/// <summary>
+	/// The jobs of ClientEditForm, ProjectEditForm, ResourceEditForm with its ProjectAssignmentForm,
+	/// ScheduleForm and the list views, through the business objects as those forms join them: each
+	/// form opens an edit level on its object, saves a clone after ApplyEdit, and the list views
+	/// read the lists again.
+	/// </summary>
+	public class ClientProjectResourceFormTests : IClassFixture<PracticeFixture>
+	{
+		private readonly PracticeFixture _fixture;
+
+		public ClientProjectResourceFormTests(PracticeFixture fixture)
+		{
+			_fixture = fixture;
+			Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+		}
+
+		/// <summary>The save of the edit forms: a clone of the edited object, edit applied, saved.</summary>
+		private static T SaveAsTheFormDoes<T>(T edited) where T : BusinessBase<T>
+		{
+			T clone = edited.Clone();
+			clone.ApplyEdit();
+			T saved = clone.Save();
+			saved.BeginEdit();
+			return saved;
+		}
+
+		private static Client NewClient(string code, string name)
+		{
+			Client client = Client.NewClient();
+			client.BeginEdit();
+			client.Code = code;
+			client.Name = name;
+			client.Email = code + "@example.com";
+			return SaveAsTheFormDoes(client);
+		}
+
+		private static Resource NewResource(string code, int positionId, bool schedulable)
+		{
+			Resource resource = Resource.NewResource();
+			resource.BeginEdit();
+			resource.Code = code;
+			resource.FirstName = "Ann";
+			resource.LastName = code;
+			resource.PositionId = positionId;
+			resource.Schedulable = schedulable;
+			return SaveAsTheFormDoes(resource);
+		}
+
+		[Fact]
+		public void ClientIsCreatedListedEditedAndRefusedWithoutAName()
+		{
+			Client client = Client.NewClient();
+			client.BeginEdit();
+			client.Code = "C100";
+			client.Email = "c100@example.com";
+			// OK with the name empty shows the client's broken rules instead of saving.
+			Assert.Equal(new[] { "Name" }, client.BrokenRulesCollection.Cast<BrokenRule>().Select(r => r.Property));
+			client.Name = "Gamma Ltd";
+			Assert.Empty(client.BrokenRulesCollection.Cast<BrokenRule>());
+			client = SaveAsTheFormDoes(client);
+
+			Assert.Contains(ClientList.GetClientList("allClients").Cast<ClientInfo>(), c => c.Id == client.Id && c.Name == "Gamma Ltd");
+			Assert.Contains(ClientList.GetClientList("withoutProjects").Cast<ClientInfo>(), c => c.Id == client.Id);
+
+			// Double-click in the list: the form gets the client by the row's id.
+			Client edited = Client.GetClient(client.Id);
+			edited.BeginEdit();
+			edited.City = "Leeds";
+			edited.Name = "Gamma Limited";
+			SaveAsTheFormDoes(edited);
+			ClientInfo listed = ClientList.GetClientList("allClients").Cast<ClientInfo>().Single(c => c.Id == client.Id);
+			Assert.Equal("Gamma Limited", listed.Name);
+			Assert.Equal("Leeds", Client.GetClient(client.Id).City);
+		}
+
+		[Fact]
+		public void ProjectIsCreatedForAClientAndListed()
+		{
+			Client client = NewClient("C200", "Delta plc");
+			Resource inCharge = NewResource("R200", _fixture.PositionId, true);
+
+			Project project = Project.NewProject();
+			project.BeginEdit();
+			// OK without a client shows the project's broken rules instead of saving.
+			Assert.Contains(project.BrokenRulesCollection.Cast<BrokenRule>(), r => r.Property == "ClientId");
+			project.ClientId = client.Id;
+			project.TypeId = _fixture.TypeId;
+			// The client and the type name the project; the name typed after them stands.
+			Assert.Equal("Delta plc_Audit", project.Name);
+			project.Name = "Delta audit";
+			project.InChargeId = inCharge.Id;
+			project.PreferredStart = DateTime.Today.ToShortDateString();
+			project.PreferredEnd = DateTime.Today.AddDays(5).ToShortDateString();
+			Assert.Empty(project.BrokenRulesCollection.Cast<BrokenRule>());
+			project = SaveAsTheFormDoes(project);
+
+			Assert.Contains(ProjectList.GetProjectList().Cast<ProjectInfo>(), p => p.Id == project.Id && p.ClientId == client.Id && p.Name == "Delta audit");
+			Assert.Contains(ClientList.GetClientList("withProjects").Cast<ClientInfo>(), c => c.Id == client.Id);
+			Assert.DoesNotContain(ClientList.GetClientList("withoutProjects").Cast<ClientInfo>(), c => c.Id == client.Id);
+		}
+
+		[Fact]
+		public void ResourceIsAssignedToAProjectAndAClashIsSeen()
+		{
+			Client client = NewClient("C300", "Epsilon");
+			Resource resource = NewResource("R300", _fixture.PositionId, true);
+			Project project = Project.NewProject();
+			project.ClientId = client.Id;
+			project.Name = "Epsilon review";
+			project.TypeId = _fixture.TypeId;
+			project.InChargeId = resource.Id;
+			project.PreferredStart = DateTime.Today.ToShortDateString();
+			project.PreferredEnd = DateTime.Today.AddDays(5).ToShortDateString();
+			project = project.Save();
+
+			DateTime start = DateTime.Today.AddHours(8), end = DateTime.Today.AddDays(1).AddHours(17);
+			Assert.False(resource.Assignments.HasConflicts(start, end));
+			resource.Assignments.AssignTo(project.Id, start, end, resource.Id);
+			resource = SaveAsTheFormDoes(resource);
+
+			Assert.Equal(resource.Id, Project.GetProject(project.Id).Resources.Cast<ProjectResource>().Single().ResourceId);
+			Resource fetched = Resource.GetResource(resource.Id);
+			// ResourceEditForm's rate box reads Rate, which hands the resource to its lists.
+			Assert.Equal(0, fetched.Rate);
+			Assert.Equal(project.Id, fetched.Assignments.Cast<ResourceAssignment>().Single().ProjectId);
+			Assert.True(fetched.Assignments.HasConflicts(start.AddHours(2), end));
+			Assert.Throws<InvalidOperationException>(() => fetched.Assignments.AssignTo(project.Id, start, end, resource.Id));
+		}
+
+		[Fact]
+		public void ScheduleEntryIsAddedToTheProjectAndMovedByItsTimeId()
+		{
+			Client client = NewClient("C400", "Zeta");
+			Resource resource = NewResource("R400", _fixture.PositionId, true);
+			Project project = Project.NewProject();
+			project.ClientId = client.Id;
+			project.Name = "Zeta tax";
+			project.TypeId = _fixture.TypeId;
+			project.InChargeId = resource.Id;
+			project.PreferredStart = DateTime.Today.ToShortDateString();
+			project.PreferredEnd = DateTime.Today.AddDays(5).ToShortDateString();
+			project = project.Save();
+
+			DateTime start = DateTime.Today.AddDays(1).AddHours(9), end = DateTime.Today.AddDays(1).AddHours(17);
+			Project scheduled = Project.GetProject(project.Id);
+			scheduled.Resources.Assign(resource.Id, start, end);
+			scheduled.Save();
+			ProjectResource entry = Project.GetProject(project.Id).Resources.Cast<ProjectResource>().Single();
+			Assert.Equal(start, Convert.ToDateTime(entry.ScheduledStart + " " + entry.ScheduledTimeStart));
+
+			Project moved = Project.GetProject(project.Id);
+			ProjectResource item = moved.Resources.GetItem(entry.TimeId);
+			item.ScheduledStart = start.AddDays(1).ToString();
+			item.ScheduledEnd = end.AddDays(1).ToString();
+			moved.Save();
+			entry = Project.GetProject(project.Id).Resources.Cast<ProjectResource>().Single();
+			Assert.Equal(start.AddDays(1), Convert.ToDateTime(entry.ScheduledStart + " " + entry.ScheduledTimeStart));
+			Assert.Equal(end.AddDays(1), Convert.ToDateTime(entry.ScheduledEnd + " " + entry.ScheduledTimeEnd));
+		}
+
+		[Fact]
+		public void LicensedResourceLimitCountsOnlySchedulableResources()
+		{
+			int before = ResourceList.CountSchedulable();
+			NewResource("R500", _fixture.PositionId, false);
+			Assert.Equal(before, ResourceList.CountSchedulable());
+			Resource schedulable = NewResource("R501", _fixture.PositionId, true);
+			Assert.Equal(before + 1, ResourceList.CountSchedulable());
+
+			schedulable.Schedulable = false;
+			SaveAsTheFormDoes(schedulable);
+			Assert.Equal(before, ResourceList.CountSchedulable());
+		}
+	}
+}

@@ -1,0 +1,122 @@
+using System;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+
+namespace Schedule.Tests
+{
+	// The calendar info as the main window holds it: appointments on days, selected date ranges and
+	// recurring appointments.
+	public class CalendarInfoTests : IDisposable
+	{
+		readonly UltraCalendarInfo info = new UltraCalendarInfo( );
+		static readonly DateTime Monday = new DateTime( 2026, 12, 14 );
+
+		public void Dispose( )
+		{
+			this.info.Dispose( );
+		}
+
+		[Fact]
+		public void AppointmentsOnADateAreFoundByTheCalendarInfoAndTheirDay( )
+		{
+			Appointment meeting = this.info.Appointments.Add( Monday.AddHours( 9 ), Monday.AddHours( 10 ), "Team meeting" );
+			Appointment visit = this.info.Appointments.Add( Monday.AddDays( 2 ).AddHours( 13 ), Monday.AddDays( 2 ).AddHours( 15 ), "Client visit" );
+
+			AppointmentsSubsetCollection monday = this.info.GetAppointmentsInRange( Monday, Monday.AddDays( 1 ).AddTicks( -1 ) );
+			Assert.Equal( 1, monday.Count );
+			Assert.Same( meeting, monday[0] );
+
+			Assert.Equal( 0, this.info.GetDay( Monday.AddDays( 1 ), true ).Appointments.Count );
+			Assert.Same( visit, this.info.GetDay( Monday.AddDays( 2 ), true ).Appointments[0] );
+		}
+
+		[Fact]
+		public void AnAppointmentOverMidnightBelongsToBothDays( )
+		{
+			this.info.Appointments.Add( Monday.AddHours( 22 ), Monday.AddDays( 1 ).AddHours( 2 ), "Night shift" );
+
+			Assert.Equal( 1, this.info.GetDay( Monday, true ).Appointments.Count );
+			Assert.Equal( 1, this.info.GetDay( Monday.AddDays( 1 ), true ).Appointments.Count );
+			Assert.Equal( 0, this.info.GetDay( Monday.AddDays( 2 ), true ).Appointments.Count );
+		}
+
+		[Fact]
+		public void SelectedRangesMergeAndCountEachDayOnce( )
+		{
+			this.info.SelectedDateRanges.Add( Monday, Monday.AddDays( 2 ) );
+			this.info.SelectedDateRanges.Add( Monday.AddDays( 1 ), Monday.AddDays( 4 ) );
+
+			Assert.Equal( 5, this.info.SelectedDateRanges.SelectedDaysCount );
+			Assert.True( this.info.SelectedDateRanges.Exists( Monday.AddDays( 4 ) ) );
+			Assert.False( this.info.SelectedDateRanges.Exists( Monday.AddDays( 5 ) ) );
+
+			this.info.SelectedDateRanges.Remove( Monday.AddDays( 1 ), Monday.AddDays( 1 ) );
+			Assert.Equal( 4, this.info.SelectedDateRanges.SelectedDaysCount );
+			Assert.False( this.info.SelectedDateRanges.Exists( Monday.AddDays( 1 ) ) );
+		}
+
+		[Fact]
+		public void ASelectionBeyondMaxSelectedDaysIsRefused( )
+		{
+			this.info.MaxSelectedDays = 3;
+
+			Assert.ThrowsAny<Exception>( ( ) => this.info.SelectedDateRanges.Add( Monday, Monday.AddDays( 5 ) ) );
+			Assert.True( this.info.SelectedDateRanges.SelectedDaysCount <= 3 );
+		}
+
+		[Fact]
+		public void TheDefaultDateRangeAndWorkDayAreSet( )
+		{
+			Assert.True( this.info.MinDate < new DateTime( 1900, 1, 1 ) );
+			Assert.True( this.info.MaxDate > new DateTime( 9000, 1, 1 ) );
+			Assert.Equal( 8, this.info.DaysOfWeek[ DayOfWeekEnum.Monday ].WorkDayStartTime.Hour );
+			Assert.Equal( 17, this.info.DaysOfWeek[ DayOfWeekEnum.Monday ].WorkDayEndTime.Hour );
+		}
+
+		[Fact]
+		public void ADailyRecurrenceShowsAnOccurrenceOnEachDayOfItsRange( )
+		{
+			this.info.AllowRecurringAppointments = true;
+			Appointment standup = this.info.Appointments.Add( Monday.AddHours( 9 ), Monday.AddHours( 9.5 ), "Stand-up" );
+			AppointmentRecurrence recurrence = new AppointmentRecurrence( );
+			recurrence.PatternFrequency = RecurrencePatternFrequency.Daily;
+			recurrence.RangeLimit = RecurrenceRangeLimit.LimitByNumberOfOccurrences;
+			recurrence.RangeMaxOccurrences = 3;
+			standup.Recurrence = recurrence;
+
+			Assert.Equal( Monday, recurrence.RangeStartDate );
+			for ( int i = 0; i < 3; i++ )
+				Assert.Equal( 1, this.info.GetAppointmentsInRange( Monday.AddDays( i ), Monday.AddDays( i + 1 ).AddTicks( -1 ) ).Count );
+			Assert.Equal( 0, this.info.GetAppointmentsInRange( Monday.AddDays( 3 ), Monday.AddDays( 4 ).AddTicks( -1 ) ).Count );
+		}
+
+		[Fact]
+		public void AnOccurrenceLongerThanItsDailyFrequencyIsRefusedWithAMessage( )
+		{
+			this.info.AllowRecurringAppointments = true;
+			Appointment standup = this.info.Appointments.Add( Monday.AddHours( 9 ), Monday.AddHours( 10 ), "Stand-up" );
+			AppointmentRecurrence recurrence = new AppointmentRecurrence( );
+			recurrence.PatternFrequency = RecurrencePatternFrequency.Daily;
+			standup.Recurrence = recurrence;
+
+			ArgumentOutOfRangeException e = Assert.Throws<ArgumentOutOfRangeException>( ( ) => recurrence.OccurrenceDuration = TimeSpan.FromHours( 30 ) );
+			Assert.False( string.IsNullOrEmpty( e.Message ) );
+			recurrence.OccurrenceDuration = TimeSpan.FromHours( 2 );
+			Assert.Equal( TimeSpan.FromHours( 2 ), recurrence.OccurrenceDuration );
+		}
+
+		[Fact]
+		public void AWeeklyRecurrenceNeedsADayOfTheWeek( )
+		{
+			this.info.AllowRecurringAppointments = true;
+			Appointment review = this.info.Appointments.Add( Monday.AddHours( 14 ), Monday.AddHours( 15 ), "Review" );
+			AppointmentRecurrence recurrence = new AppointmentRecurrence( );
+			recurrence.PatternFrequency = RecurrencePatternFrequency.Weekly;
+			review.Recurrence = recurrence;
+
+			Assert.Equal( RecurrencePatternDaysOfWeek.Monday, recurrence.PatternDaysOfWeek );
+			Exception e = Assert.ThrowsAny<Exception>( ( ) => recurrence.PatternDaysOfWeek = RecurrencePatternDaysOfWeek.None );
+			Assert.Contains( "weekly", e.Message );
+		}
+	}
+}
