@@ -172,7 +172,7 @@ namespace AxCTSCHEDULELib
         }
         
         /// <summary>
-        /// Builds the multicaster before opening the connection point, because the cookie registers
+        /// Builds the multicaster before advising the hosted control, because Advise registers
         /// that object as the receiver of the control's event interface. If either step throws, the
         /// exception is dropped here and the control's events never reach the handlers of this
         /// wrapper.
@@ -182,10 +182,9 @@ namespace AxCTSCHEDULELib
             try
             {
                 this.eventMulticaster = new AxctScheduleEventMulticaster(this);
-                // Creating the cookie subscribes the multicaster to _DctScheduleEvents on the live
-                // control. It needs ocx to be set already, so it relies on AttachInterfaces having
-                // run first.
-                this.cookie = new AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(CTSCHEDULELib._DctScheduleEvents));
+                // Advise subscribes the multicaster to _DctScheduleEvents on the hosted control, as
+                // the connection point cookie would on a COM control.
+                this.control.Advise(this.eventMulticaster);
             }
             catch (System.Exception ex)
             {
@@ -206,7 +205,7 @@ namespace AxCTSCHEDULELib
         }
         
         /// <summary>
-        /// Casts the live control to _DctSchedule. If the cast throws, the exception is dropped and
+        /// Takes the hosted control as _DctSchedule. If that throws, the exception is dropped and
         /// ocx stays null, so every wrapper method after that throws InvalidActiveXStateException
         /// instead of calling the control.
         /// </summary>
@@ -214,7 +213,7 @@ namespace AxCTSCHEDULELib
         {
             try
             {
-                this.ocx = ((CTSCHEDULELib._DctSchedule)(this.GetOcx()));
+                this.ocx = this.control;
             }
             catch (System.Exception ex)
             {

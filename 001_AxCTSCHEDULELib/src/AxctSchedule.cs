@@ -78,6 +78,12 @@ namespace AxCTSCHEDULELib
 			// Registers AboutBox so that AxHost can show the control's about box when it is asked
 			// to.
 			SetAboutBoxDelegate(new AboutBoxDelegate(AboutBox));
+			// The hosted ctSchedule stand-in is the control; it is attached and its events sunk here,
+			// where AxHost would have created it.
+			control = new ctSchedule.ctScheduleControl { Dock = DockStyle.Fill };
+			Controls.Add(control);
+			AttachInterfaces();
+			CreateSink();
 		}
 
 		//Stock Methods and Properties

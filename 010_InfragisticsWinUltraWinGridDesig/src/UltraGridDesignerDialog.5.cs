@@ -797,7 +797,15 @@ namespace Infragistics.Win.UltraWinGrid.Design
 			
 			// The connection flags are returned through desc and ignored here. Only the boolean
 			// result is used.
-			return InternetGetConnectedState(out desc, 0);
+			try
+			{
+				return InternetGetConnectedState(out desc, 0);
+			}
+			catch (DllNotFoundException)
+			{
+				// Outside Windows there is no wininet; the network interfaces tell instead.
+				return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+			}
 		}
 
 	}

@@ -838,7 +838,7 @@ namespace Infragistics.Win.UltraWinSchedule
 								// if we are using the date portion of the calendar then forget
 								// the old time for now
 								//
-								if ( canDisplayValue && ( dateValue == DBNull.Value || ( dateValue != DBNull.Value && bUpdateValue != false ) ) )
+								if ( canDisplayValue && ( dateValue == DBNull.Value || dateValue == null || ( dateValue != DBNull.Value && bUpdateValue != false ) ) )
 								{	
 									// keep the time portion of the text that is being edited
 									// 

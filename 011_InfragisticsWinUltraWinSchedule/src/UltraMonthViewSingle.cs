@@ -204,8 +204,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					day = this.pivotItem as Day;
 					// These bits are set for a Saturday or Sunday pivot when WeekendDisplayStyle
-					// is Full.
-					if ((day.DayOfWeek.DayOfTheWeek == DayOfWeekEnum.Saturday) && (this.WeekendDisplayStyle == WeekendDisplayStyleEnum.Full))
+					// is Compressed.
+					if ((day.DayOfWeek.DayOfTheWeek == DayOfWeekEnum.Saturday) && (this.WeekendDisplayStyle == WeekendDisplayStyleEnum.Compressed))
 					{
 						state |= (long)MonthViewSingle.UltraMonthViewSingleState.DayIsCompressedSaturday;
 					}
@@ -214,7 +214,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (this.pivotItem is Day)
 				{
 					day2 = this.pivotItem as Day;
-					if ((day2.DayOfWeek.DayOfTheWeek == DayOfWeekEnum.Sunday) && (this.WeekendDisplayStyle == WeekendDisplayStyleEnum.Full))
+					if ((day2.DayOfWeek.DayOfTheWeek == DayOfWeekEnum.Sunday) && (this.WeekendDisplayStyle == WeekendDisplayStyleEnum.Compressed))
 					{
 						state |= (long)MonthViewSingle.UltraMonthViewSingleState.DayIsCompressedSunday;
 					}
@@ -1042,7 +1042,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// With compressed weekends the week starts at the next visible day after Sunday.
 			//
 			if (firstVisibleDayOfWeek.DayOfTheWeek == DayOfWeekEnum.Saturday || firstVisibleDayOfWeek.DayOfTheWeek == DayOfWeekEnum.Sunday)
-				if ( this.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Full ) 
+				if ( this.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Compressed ) 
 				firstVisibleDayOfWeek = this.GetNextVisibleDay(DayOfWeekEnum.Sunday);
 			// This loop has no end condition of its own. It ends because it steps back one day at
 			// a time and reaches the row-start weekday within seven days.
@@ -1585,11 +1585,11 @@ namespace Infragistics.Win.UltraWinSchedule
 		//
 		internal protected override DateTime GetFirstVisibleDateInWeekFromDate( DateTime date )
 		{
-			// With full weekends, a week never starts on Saturday or Sunday. The start moves to
+			// With compressed weekends, a week never starts on Saturday or Sunday. The start moves to
 			// the first visible day after Sunday, which is Monday when Monday is visible.
 			DayOfWeek firstVisibleDayOfWeek = GetFirstVisibleDay();
 			if (firstVisibleDayOfWeek.DayOfTheWeek == DayOfWeekEnum.Saturday || firstVisibleDayOfWeek.DayOfTheWeek == DayOfWeekEnum.Sunday)
-				if ( this.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Full ) 
+				if ( this.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Compressed ) 
 					firstVisibleDayOfWeek = this.GetNextVisibleDay( DayOfWeekEnum.Sunday );
 
 			// The loop checks seven consecutive days, so every weekday is tested once. The break
@@ -2144,10 +2144,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 
 
-			// When the resolved weekend style is Full and both Saturday and Sunday are visible,
-			// the header count is one less than the visible day count. With all seven days visible
-			// the result is 6.
-			if ((this.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Full)  
+			// When the weekends are compressed (both Saturday and Sunday visible), they share one
+			// header, so the header count is one less than the visible day count. With all seven
+			// days visible the result is 6.
+			if ((this.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Compressed)  
 				&& (this.IsDayOfWeekVisible(DayOfWeekEnum.Saturday) &&  this.IsDayOfWeekVisible(DayOfWeekEnum.Sunday) ))
 			{
 				numberOfHeaders--;
@@ -2198,12 +2198,12 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			DayOfWeekEnum dayOfTheWeek = firstVisibleDayOfWeek.DayOfTheWeek;
 
-			// When the weekends are displayed in full, do not start the week on Saturday or Sunday;
+			// When the weekends are compressed, do not start the week on Saturday or Sunday;
 			// use the next visible day instead, which could be Monday if Sunday is not visible etc.
 			//
-			if (this.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Full)
+			if (this.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Compressed)
 			{
-				// Full weekend style never begins a row on Saturday or Sunday. Instead it uses the
+				// A compressed weekend never begins a row on Saturday or Sunday. Instead it uses the
 				// next visible day after Sunday.
 				if (dayOfTheWeek == DayOfWeekEnum.Saturday || dayOfTheWeek == DayOfWeekEnum.Sunday)
 				{

@@ -28,6 +28,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <summary>
         /// Replace Main Menu
 		/// </summary>
-		Replace = 4
+		Replace = 4,
+
+		/// <summary>
+		/// The item replaces the item of the same key in the menu it is merged into.
+		/// </summary>
+		ReplaceSource = 5
 	}
 }

@@ -399,9 +399,10 @@ namespace EltaRia.WindowsUI
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void testSQLConnectionButton_Click(object sender, EventArgs e)
         {
-            // Generate the connection string.
+            // Generate the connection string. It names master: the practice's database does not
+            // exist yet, so only the server and the login are tested.
             string connectionString = EltaRiaDatabase.BuildConnectionString(
-                this.sqlServerCombo.Text, this.databaseNameTextBox.Text, this.loginNameTextBox.Text, this.passwordTextBox.Text, this.windowsIntegratedCheckBox.Checked, false);
+                this.sqlServerCombo.Text, this.databaseNameTextBox.Text, this.loginNameTextBox.Text, this.passwordTextBox.Text, this.windowsIntegratedCheckBox.Checked, true);
 
             // Check SQL connection.
             if (EltaRiaDatabase.CanConnect(connectionString))

@@ -324,7 +324,7 @@ namespace EltaRia.WindowsUI
 			// inChargeCheckBox
 			// 
 			this.resourceReadWriteAuthorization.SetApplyAuthorization(this.inChargeCheckBox, false);
-			this.inChargeCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.resourceBindingSource, "InCharge", true));
+			this.inChargeCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.resourceBindingSource, "InCharge", true));
 			this.inChargeCheckBox.Location = new System.Drawing.Point(566, 67);
 			this.inChargeCheckBox.Name = "inChargeCheckBox";
 			this.inChargeCheckBox.Size = new System.Drawing.Size(104, 24);
@@ -339,7 +339,7 @@ namespace EltaRia.WindowsUI
 			// partnerCheckBox
 			// 
 			this.resourceReadWriteAuthorization.SetApplyAuthorization(this.partnerCheckBox, false);
-			this.partnerCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.resourceBindingSource, "Partner", true));
+			this.partnerCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.resourceBindingSource, "Partner", true));
 			this.partnerCheckBox.Location = new System.Drawing.Point(566, 42);
 			this.partnerCheckBox.Name = "partnerCheckBox";
 			this.partnerCheckBox.Size = new System.Drawing.Size(104, 24);
@@ -349,7 +349,7 @@ namespace EltaRia.WindowsUI
 			// schedulableCheckBox
 			// 
 			this.resourceReadWriteAuthorization.SetApplyAuthorization(this.schedulableCheckBox, false);
-			this.schedulableCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("CheckState", this.resourceBindingSource, "Schedulable", true));
+			this.schedulableCheckBox.DataBindings.Add(new System.Windows.Forms.Binding("Checked", this.resourceBindingSource, "Schedulable", true));
 			this.schedulableCheckBox.Location = new System.Drawing.Point(566, 18);
 			this.schedulableCheckBox.Name = "schedulableCheckBox";
 			this.schedulableCheckBox.Size = new System.Drawing.Size(104, 24);

@@ -126,7 +126,7 @@ namespace EltaRia.WindowsUI
             this.rolesGrid.Name = "rolesGrid";
             this.rolesGrid.Size = new System.Drawing.Size(410, 482);
             this.rolesGrid.TabIndex = 0;
-            this.rolesGrid.AfterRowActivate += new System.EventHandler(this.rolesGrid_AfterRowActivate);
+            this.rolesGrid.AfterSelectChange += new Infragistics.Win.UltraWinGrid.AfterSelectChangeEventHandler(this.rolesGrid_AfterSelectChange);
             // 
             // rolePanel
             // 

@@ -83,15 +83,17 @@ namespace EltaRia.WindowsUI
             }
         }
 
-        private void rolesGrid_AfterRowActivate(object sender, EventArgs e)
+        private void rolesGrid_AfterSelectChange(object sender, AfterSelectChangeEventArgs e)
         {
             // A new row is edited in the grid only; it gets its own editor once it is saved.
-            Role role = rolesGrid.ActiveRow == null ? null : rolesGrid.ActiveRow.ListObject as Role;
+            Role role = rolesGrid.Selected.Rows.Count == 0 ? null : rolesGrid.Selected.Rows[0].ListObject as Role;
             if (role == null || role.IsNew)
             {
                 if (_roleControl != null) _roleControl.Visible = false;
                 return;
             }
+            // Selecting the row already shown keeps the editor and its unsaved changes.
+            if (_roleControl != null && _roleControl.Visible && _roleControl.Role.Id == role.Id) return;
             try
             {
                 Role edited = Role.GetRole(role.Id);

@@ -131,7 +131,7 @@ namespace EltaRia.WindowsUI
             this.usersGrid.Name = "usersGrid";
             this.usersGrid.Size = new System.Drawing.Size(410, 482);
             this.usersGrid.TabIndex = 0;
-            this.usersGrid.AfterRowActivate += new System.EventHandler(this.usersGrid_AfterRowActivate);
+            this.usersGrid.AfterSelectChange += new Infragistics.Win.UltraWinGrid.AfterSelectChangeEventHandler(this.usersGrid_AfterSelectChange);
             // 
             // userPanel
             // 

@@ -83,15 +83,17 @@ namespace EltaRia.WindowsUI
             }
         }
 
-        private void usersGrid_AfterRowActivate(object sender, EventArgs e)
+        private void usersGrid_AfterSelectChange(object sender, AfterSelectChangeEventArgs e)
         {
             // A new row is edited in the grid only; it gets its own editor once it is saved.
-            User user = usersGrid.ActiveRow == null ? null : usersGrid.ActiveRow.ListObject as User;
+            User user = usersGrid.Selected.Rows.Count == 0 ? null : usersGrid.Selected.Rows[0].ListObject as User;
             if (user == null || user.IsNew)
             {
                 if (_userControl != null) _userControl.Visible = false;
                 return;
             }
+            // Selecting the row already shown keeps the editor and its unsaved changes.
+            if (_userControl != null && _userControl.Visible && _userControl.User.Id == user.Id) return;
             try
             {
                 User edited = User.GetUser(user.Id);

@@ -426,6 +426,17 @@ namespace EltaRia.BusinessLayer
             }
         }
 
+        string _irregularTime = string.Empty;
+        /// <summary>"N" when the project's time is regular, so the schedule shows it as a bar.</summary>
+        public string IrregularTime
+        {
+            get
+            {
+                CanReadProperty(true);
+                return _irregularTime;
+            }
+        }
+
         /// <summary>
         /// Equality and list lookup in the base class go by the project id, so two summaries of the
         /// same engagement count as the same object.
@@ -522,6 +533,7 @@ namespace EltaRia.BusinessLayer
             _otherDate4 = dr.GetSmartDate("OtherDate4");
             _otherDate5 = dr.GetSmartDate("OtherDate5");
             _otherDate6 = dr.GetSmartDate("OtherDate6");
+            _irregularTime = dr.GetString("IrregularTime");
         }
         #endregion
     }

@@ -28,6 +28,7 @@ namespace Infragistics.Win
 		FloatingSoft,
 		FloatingOffice2003,
 		FloatingVS2005,
+		Rounded1,
 	}
 
 	public enum UIElementButtonStyle
@@ -40,6 +41,8 @@ namespace Infragistics.Win
 		Flat,
 		FlatBorderless,
 		HorizontalSmartTag,
+		Button3DSolid,
+		VisualStudio2005ButtonSquare,
 		VerticalSmartTag,
 		Office2000StateButton,
 		Office2003ToolbarButton,
@@ -199,6 +202,7 @@ namespace Infragistics.Win
 		OfficeXP,
 		Office2003,
 		WindowsXP,
+		Office2007,
 	}
 
 	/// <summary>The appearance properties that a resolve asks for; a set flag means still wanted.</summary>

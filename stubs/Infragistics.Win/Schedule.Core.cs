@@ -121,10 +121,20 @@ namespace Infragistics.Win
 		public VAlign TextVAlign { get { return this.textVAlign; } set { this.textVAlign = value; } }
 	}
 
-	/// <summary>The text element of an editor that shows its value as text.</summary>
+	/// <summary>The text element of an editor that shows its value as text; it shows the editor element's current text.</summary>
 	public partial class EditorWithTextDisplayTextUIElement : TextUIElement
 	{
 		public EditorWithTextDisplayTextUIElement(UIElement parent, string text) : base(parent, text) { }
+
+		public override string Text
+		{
+			get
+			{
+				EditorWithTextUIElement editorElement = this.Parent as EditorWithTextUIElement;
+				return editorElement != null ? editorElement.Text : base.Text;
+			}
+			set { base.Text = value; }
+		}
 	}
 
 	public partial class ButtonUIElement
@@ -504,6 +514,19 @@ namespace Infragistics.Win
 	public partial class EditorWithText
 	{
 		private bool acceptsReturn;
+
+		/// <summary>The text that shows <paramref name="value"/> in the text box: its display conversion through the owner.</summary>
+		private string ValueToEditText(object value)
+		{
+			if (value == null || value is DBNull)
+				return string.Empty;
+			EmbeddableUIElementBase element = this.ElementBeingEdited;
+			bool valid;
+			object text = element != null
+				? this.GetDataFilteredDestinationValue(value, ConversionDirection.EditorToDisplay, out valid, element.Owner, element.OwnerContext)
+				: null;
+			return text != null ? text.ToString() : value.ToString();
+		}
 
 		/// <summary>Whether Enter makes a new line in the text box.</summary>
 		public bool AcceptsReturn { get { return this.acceptsReturn; } set { this.acceptsReturn = value; } }

@@ -627,7 +627,7 @@ namespace Infragistics.Win
 		{
 			base.SetEditorValueInternal(newVal);
 			if (this.textBox != null && this.IsInEditMode)
-				this.textBox.Text = newVal == null ? string.Empty : newVal.ToString();
+				this.textBox.Text = this.ValueToEditText(newVal);
 		}
 
 		public override EmbeddableUIElementBase GetEmbeddableElement(UIElement parentElement, EmbeddableEditorOwnerBase owner, object ownerContext,
@@ -760,12 +760,12 @@ namespace Infragistics.Win
 
 		protected override void PositionChildElements()
 		{
-			TextUIElement text = UIElement.ExtractExistingElement(this.ChildElements, typeof(TextUIElement), true) as TextUIElement;
+			TextUIElement text = UIElement.ExtractExistingElement(this.ChildElements, typeof(EditorWithTextDisplayTextUIElement), true) as TextUIElement;
 			this.ChildElements.Clear();
 			if (this.IsInEditMode)
 				return;
 			if (text == null)
-				text = new TextUIElement(this, this.Text);
+				text = new EditorWithTextDisplayTextUIElement(this, this.Text);
 			else
 				text.Text = this.Text;
 			bool multiLine = this.Owner != null && this.Owner.IsMultiLine(this.OwnerContext);

@@ -291,7 +291,9 @@ namespace Infragistics.Win
 			MouseMessageInfo info = new MouseMessageInfo(e);
 			if (this.OnPreMouseDown(ref info))
 				return true;
-			ISelectionManager manager = this.Control as ISelectionManager;
+			// The control manages the selection, or, for an element tree on another control (a
+			// drop-down), the control that owns the tree.
+			ISelectionManager manager = (this.Control as ISelectionManager) ?? (this.UltraControl as ISelectionManager);
 			if (manager == null)
 				return false;
 			ISelectableItem item = SelectableItemOf(element);

@@ -38,7 +38,7 @@ namespace Infragistics.Win
 
 		public object DataValue { get { return this.dataValue; } set { this.dataValue = value; } }
 		public string DisplayText { get { return this.displayText; } set { this.displayText = value; } }
-		public Appearance Appearance { get { return this.appearance ?? (this.appearance = new Appearance()); } }
+		public Appearance Appearance { get { return this.appearance ?? (this.appearance = new Appearance()); } set { this.appearance = value; } }
 		public override string ToString() { return this.displayText ?? Convert.ToString(this.dataValue); }
 	}
 

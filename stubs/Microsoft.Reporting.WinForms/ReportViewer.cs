@@ -65,6 +65,7 @@ namespace Microsoft.Reporting.WinForms
                 DataGridView grid = new DataGridView();
                 grid.Name = dataSet.Key;
                 grid.ReadOnly = true;
+                grid.BackgroundColor = SystemColors.Window;
                 grid.AllowUserToAddRows = false;
                 grid.AllowUserToDeleteRows = false;
                 grid.RowHeadersVisible = false;

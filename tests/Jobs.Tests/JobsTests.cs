@@ -213,7 +213,8 @@ namespace Jobs.Tests
             Control box = Find<Control>(form, name);
             box.Text = text;
             foreach (Binding binding in box.DataBindings)
-                binding.WriteValue();
+                if (binding.PropertyName == "Text")
+                    binding.WriteValue();
         }
 
         [Fact]
@@ -361,7 +362,7 @@ namespace Jobs.Tests
                     Type(form, "practiceNameTextBox", "New Jobs");
                     Type(form, "practicePathTextBox", folder);
                     next();
-                    Find<Control>(form, "sqlServerCombo").Text = current.DataSource;
+                    Type(form, "sqlServerCombo", current.DataSource);
                     Type(form, "loginNameTextBox", current.UserID);
                     Type(form, "passwordTextBox", current.Password);
                     Find<Button>(form, "testSQLConnectionButton").PerformClick();

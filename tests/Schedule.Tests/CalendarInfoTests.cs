@@ -56,12 +56,20 @@ namespace Schedule.Tests
 		}
 
 		[Fact]
-		public void ASelectionBeyondMaxSelectedDaysIsRefused( )
+		public void ASelectionBeyondMaxSelectedDaysIsCutToTheMaximum( )
 		{
 			this.info.MaxSelectedDays = 3;
+			bool exceeded = false;
+			this.info.BeforeSelectedDateRangeChange += ( s, e ) =>
+			{
+				exceeded = e.WasMaxSelectedDaysExceeded;
+				e.DisplayMaxSelectedDaysErrorMsg = false;
+			};
 
-			Assert.ThrowsAny<Exception>( ( ) => this.info.SelectedDateRanges.Add( Monday, Monday.AddDays( 5 ) ) );
-			Assert.True( this.info.SelectedDateRanges.SelectedDaysCount <= 3 );
+			this.info.SelectedDateRanges.Add( Monday, Monday.AddDays( 5 ) );
+
+			Assert.True( exceeded );
+			Assert.Equal( 3, this.info.SelectedDateRanges.SelectedDaysCount );
 		}
 
 		[Fact]

@@ -26,12 +26,17 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			else if ( headerCount > 1 && calendar.WeekDisplayMode == WeekDisplayMode.SecondHalf )
 				firstShown = headerCount / 2;
 
+			bool compressWeekend = calendar.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Compressed;
+
+			// As in the weeks, a compressed weekend never starts a row: the headers then start after Sunday.
+			if ( compressWeekend && ( dayOfWeek.DayOfTheWeek == DayOfWeekEnum.Saturday || dayOfWeek.DayOfTheWeek == DayOfWeekEnum.Sunday ) )
+				dayOfWeek = calendar.GetNextVisibleDay( DayOfWeekEnum.Sunday );
+
 			Rectangle area = this.RectInsideBorders;
 			int shownCount = lastShown - firstShown + 1;
 			int remainingWidth = area.Width;
 			int width = remainingWidth / shownCount;
 			int left = area.Left;
-			bool compressWeekend = calendar.InternalGetWeekendDisplayStyle() == WeekendDisplayStyleEnum.Compressed;
 
 			for ( int column = 0; column < headerCount && dayOfWeek != null; column++ )
 			{

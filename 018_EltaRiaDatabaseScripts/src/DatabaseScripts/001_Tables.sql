@@ -142,7 +142,7 @@ CREATE TABLE schedule_job (
   fiscalyeardate timestamp, otherdate1 timestamp, otherdate2 timestamp, otherdate3 timestamp,
   otherdate4 timestamp, otherdate5 timestamp, otherdate6 timestamp,
   complete boolean DEFAULT false, engagementpartnerid int,
-  scheduledby varchar(100), scheduledon timestamp,
+  scheduledby varchar(100), scheduledon timestamp, irregulartime varchar(1) NOT NULL DEFAULT 'N',
   lastchanged bytea);
 
 -- Assignments of resources to jobs (projects and leave).

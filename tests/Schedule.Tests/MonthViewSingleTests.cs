@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+using Header = Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayOfWeekHeaderUIElement;
+using DayElement = Infragistics.Win.UltraWinSchedule.MonthViewSingle.DayUIElement;
+
+namespace Schedule.Tests
+{
+	// The single-month view's weekend rule: compressed weekends share the last column and no row
+	// starts on Saturday or Sunday; full weekends take a column each.
+	public class MonthViewSingleTests : IDisposable
+	{
+		readonly Form form = new Form( );
+		readonly UltraCalendarInfo info = new UltraCalendarInfo( );
+		readonly UltraMonthViewSingle view = new UltraMonthViewSingle( );
+
+		public MonthViewSingleTests( )
+		{
+			this.view.CalendarInfo = this.info;
+			this.view.Size = new Size( 500, 400 );
+			this.form.Controls.Add( this.view );
+			this.form.ClientSize = new Size( 520, 420 );
+			this.form.Show( );
+			Application.DoEvents( );
+		}
+
+		public void Dispose( )
+		{
+			this.form.Dispose( );
+			this.info.Dispose( );
+		}
+
+		static void Collect<T>( UIElement element, List<T> found ) where T : UIElement
+		{
+			element.VerifyChildElements( );
+			if ( element is T )
+				found.Add( (T)element );
+			foreach ( UIElement child in element.ChildElements )
+				Collect( child, found );
+		}
+
+		List<T> Elements<T>( ) where T : UIElement
+		{
+			List<T> found = new List<T>( );
+			Collect( this.view.UIElement, found );
+			return found;
+		}
+
+		[Fact]
+		public void CompressedWeekendsShareTheLastColumnAndRowsStartOnMonday( )
+		{
+			this.view.WeekendDisplayStyle = WeekendDisplayStyleEnum.Compressed;
+			this.view.UIElement.DirtyChildElements( );
+
+			List<Header> headers = this.Elements<Header>( );
+			Assert.Equal( 6, headers.Count );
+			Assert.Equal( DayOfWeekEnum.Monday, headers[0].DayOfWeek.DayOfTheWeek );
+			Assert.Equal( DayOfWeekEnum.Saturday, headers[5].DayOfWeek.DayOfTheWeek );
+
+			DayElement first = this.Elements<DayElement>( )[0];
+			Assert.Equal( System.DayOfWeek.Monday, first.Date.DayOfWeek );
+		}
+
+		[Fact]
+		public void FullWeekendsTakeAColumnEach( )
+		{
+			this.view.WeekendDisplayStyle = WeekendDisplayStyleEnum.Full;
+			this.view.UIElement.DirtyChildElements( );
+
+			List<Header> headers = this.Elements<Header>( );
+			Assert.Equal( 7, headers.Count );
+			Assert.Equal( DayOfWeekEnum.Sunday, headers[0].DayOfWeek.DayOfTheWeek );
+			Assert.Equal( System.DayOfWeek.Sunday, this.Elements<DayElement>( )[0].Date.DayOfWeek );
+		}
+	}
+}

@@ -1,0 +1,133 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule;
+using Xunit;
+
+namespace Schedule.Tests
+{
+	// The views as the main window and the date fields use them: a multi-month view and a calendar
+	// combo on a form, sharing one calendar info.
+	public class ViewTests : IDisposable
+	{
+		readonly Form form = new Form( );
+		readonly UltraCalendarInfo info = new UltraCalendarInfo( );
+		readonly UltraMonthViewMulti monthView = new UltraMonthViewMulti( );
+		readonly UltraCalendarCombo combo = new UltraCalendarCombo( );
+
+		public ViewTests( )
+		{
+			this.monthView.CalendarInfo = this.info;
+			this.monthView.Location = new Point( 0, 0 );
+			this.combo.CalendarInfo = this.info;
+			this.combo.Location = new Point( 0, 200 );
+			this.form.Controls.Add( this.monthView );
+			this.form.Controls.Add( this.combo );
+			this.form.ClientSize = new Size( 500, 260 );
+			this.form.Show( );
+			Application.DoEvents( );
+		}
+
+		public void Dispose( )
+		{
+			this.form.Dispose( );
+			this.info.Dispose( );
+		}
+
+		static Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayUIElement FindDay( UIElement element, DateTime date )
+		{
+			Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayUIElement day = element as Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayUIElement;
+			if ( day != null && day.Date.Date == date )
+				return day;
+			foreach ( UIElement child in element.ChildElements )
+			{
+				day = FindDay( child, date );
+				if ( day != null )
+					return day;
+			}
+			return null;
+		}
+
+		void Click( DateTime date )
+		{
+			ControlUIElementBase element = (ControlUIElementBase)this.monthView.UIElement;
+			element.VerifyChildElements( );
+			Infragistics.Win.UltraWinSchedule.MonthViewMulti.DayUIElement day = FindDay( element, date );
+			Assert.NotNull( day );
+			Rectangle rect = day.Rect;
+			MouseEventArgs e = new MouseEventArgs( MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0 );
+			element.ProcessMouseDown( e );
+			element.ProcessMouseUp( e );
+		}
+
+		[Fact]
+		public void TheMonthViewShowsTheMonthsThatFitAndSizesItselfToThem( )
+		{
+			Assert.True( this.monthView.VisibleMonths.Count >= 1 );
+			Assert.Equal( DateTime.Today.Month, this.monthView.VisibleMonths[0].Month.MonthNumber );
+			Assert.True( this.monthView.Width > 0 && this.monthView.Height > 0 );
+		}
+
+		[Fact]
+		public void ClickingADaySelectsItAndMakesItActive( )
+		{
+			DateTime first = new DateTime( DateTime.Today.Year, DateTime.Today.Month, 1 );
+			DateTime target = first.AddDays( 9 );
+			int changes = 0;
+			this.info.AfterSelectedDateRangeChange += ( s, e ) => changes++;
+
+			this.Click( target );
+
+			Assert.Equal( target, this.info.ActiveDay.Date );
+			Assert.True( this.info.SelectedDateRanges.Exists( target ) );
+			Assert.Equal( 1, this.info.SelectedDateRanges.SelectedDaysCount );
+			Assert.True( changes > 0 );
+
+			this.Click( target.AddDays( 1 ) );
+			Assert.False( this.info.SelectedDateRanges.Exists( target ) );
+			Assert.True( this.info.SelectedDateRanges.Exists( target.AddDays( 1 ) ) );
+		}
+
+		[Fact]
+		public void TheComboTakesADateValueAndShowsIt( )
+		{
+			DateTime date = new DateTime( 2026, 12, 22 );
+			int changed = 0;
+			this.combo.ValueChanged += ( s, e ) => changed++;
+
+			this.combo.Value = date;
+
+			Assert.Equal( date, this.combo.Value );
+			Assert.Equal( 1, changed );
+			Assert.Equal( date.ToShortDateString( ), this.combo.Text );
+		}
+
+		[Fact]
+		public void AComboValueAfterMaxDateIsRefusedWithAValidationError( )
+		{
+			DateTime date = new DateTime( 2026, 12, 22 );
+			this.combo.Value = date;
+			this.info.MaxDate = new DateTime( 2026, 12, 31 );
+			DateValidationError error = DateValidationError.UnableToParseValue;
+			bool raised = false;
+			this.combo.ValidationError += ( s, e ) => { raised = true; error = e.ErrorCode; };
+
+			this.combo.Value = new DateTime( 2027, 1, 5 );
+
+			Assert.True( raised );
+			Assert.Equal( DateValidationError.AfterMaxDate, error );
+			Assert.Equal( date, this.combo.Value );
+		}
+
+		[Fact]
+		public void AnEmptyComboShowsTheNullDateLabel( )
+		{
+			this.combo.Value = new DateTime( 2026, 12, 22 );
+			this.combo.Value = null;
+
+			Assert.True( this.combo.Value == null || this.combo.Value is DBNull );
+			Assert.Equal( this.combo.NullDateLabel, this.combo.Text );
+		}
+	}
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Scheduling.Tests
+{
+    /// <summary>
+    /// Answers the modal dialogs that the code under test shows, as a user would: each step waits
+    /// for a shown form of its type, fills it in and clicks the button with the text it returns.
+    /// Runs from a timer of the test's thread, in the dialogs' own message loops.
+    /// </summary>
+    sealed class Dialogs : IDisposable
+    {
+        private readonly Queue<Tuple<Type, Func<Form, string>>> _steps = new Queue<Tuple<Type, Func<Form, string>>>();
+        private readonly Timer _timer = new Timer { Interval = 100 };
+
+        /// <summary>The dialogs answered, in order.</summary>
+        public readonly List<Type> Answered = new List<Type>();
+
+        public Dialogs Click<T>(string button) where T : Form
+        {
+            return Answer<T>(form => button);
+        }
+
+        public Dialogs Answer<T>(Func<T, string> answer) where T : Form
+        {
+            _steps.Enqueue(Tuple.Create(typeof(T), (Func<Form, string>)(form => answer((T)form))));
+            return this;
+        }
+
+        public Dialogs()
+        {
+            _timer.Tick += delegate
+            {
+                if (_steps.Count == 0) return;
+                Tuple<Type, Func<Form, string>> step = _steps.Peek();
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && step.Item1.IsInstanceOfType(f));
+                if (form == null) return;
+                _steps.Dequeue();
+                Answered.Add(step.Item1);
+                string text = step.Item2(form);
+                Button button = Buttons(form).Single(b => b.Text == text);
+                // A button the user could not click closes the dialog unanswered rather than
+                // leaving the test waiting.
+                if (button.Enabled) button.PerformClick(); else form.Close();
+            };
+            _timer.Start();
+        }
+
+        private static IEnumerable<Button> Buttons(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Button) yield return (Button)c;
+                foreach (Button b in Buttons(c)) yield return b;
+            }
+        }
+
+        public void Dispose()
+        {
+            _timer.Dispose();
+        }
+    }
+}

@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AxCTSCHEDULELib;
+using EltaRia.BusinessLayer;
+using EltaRia.BusinessLayer.Admin;
+using EltaRia.BusinessLayer.Security;
+using EltaRia.WindowsUI;
+using Xunit;
+
+namespace Scheduling.Tests
+{
+    /// <summary>
+    /// Creates the practice database that the test config names, after dropping the one a previous
+    /// run left, with a schedulable resource booked on a client's project today from 9:00 to 12:00,
+    /// a resource that is not schedulable, and a leave.
+    /// </summary>
+    public class ScheduleFixture
+    {
+        public readonly Resource Ann, Hidden;
+        public readonly Project Audit;
+        public readonly Leave Holiday;
+
+        public ScheduleFixture()
+        {
+            SqlConnectionStringBuilder practice = new SqlConnectionStringBuilder(Database.SWConnection);
+            string master = EltaRiaDatabase.BuildConnectionString(practice.DataSource, practice.InitialCatalog,
+                practice.UserID, practice.Password, false, true);
+            if (DatabaseList.GetDatabaseList(master).Any(d => string.Equals(d.Name, practice.InitialCatalog, StringComparison.OrdinalIgnoreCase)))
+            {
+                using (SqlConnection cn = new SqlConnection(master))
+                using (SqlCommand cm = new SqlCommand("DROP DATABASE [" + practice.InitialCatalog + "]", cn))
+                {
+                    cn.Open();
+                    cm.ExecuteNonQuery();
+                }
+            }
+            new EltaRiaDatabase().CreateDatabase(Database.SWConnection);
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+            Practice row = Practice.NewPractice();
+            row.PracticeName = "Tests";
+            row.Save();
+
+            Ann = NewResource("R001", "Ann", "Smith", true);
+            Hidden = NewResource("R002", "Zed", "Hidden", false);
+
+            ProjectTypes types = ProjectTypes.GetProjectTypes();
+            ProjectType type = (ProjectType)((System.ComponentModel.IBindingList)types).AddNew();
+            type.Description = "Audit";
+            types.Save();
+            ProjectTypeList.InvalidateCache();
+
+            Client client = Client.NewClient();
+            client.Code = "C001";
+            client.Name = "Beta plc";
+            client.Email = "beta@example.com";
+            client = client.Save();
+
+            Project project = Project.NewProject();
+            project.ClientId = client.Id;
+            project.TypeId = ProjectTypeList.GetList().Single(t => t.Value == "Audit").Key;
+            project.InChargeId = Ann.Id;
+            project.Name = "Beta audit";
+            project.Resources.Assign(Ann.Id, DateTime.Today.AddHours(9), DateTime.Today.AddHours(12));
+            Audit = project.Save();
+
+            LeaveTypes leaveTypes = LeaveTypes.GetLeaveTypes();
+            LeaveType leaveType = (LeaveType)((System.ComponentModel.IBindingList)leaveTypes).AddNew();
+            leaveType.Description = "Holiday";
+            leaveTypes = leaveTypes.Save();
+            Leave leave = Leave.NewLeave();
+            leave.Name = "Annual leave";
+            leave.TypeId = leaveTypes.Cast<LeaveType>().Single(t => t.Description == "Holiday").Id;
+            Holiday = leave.Save();
+        }
+
+        private static Resource NewResource(string code, string first, string last, bool schedulable)
+        {
+            Resource resource = Resource.NewResource();
+            resource.Code = code;
+            resource.FirstName = first;
+            resource.LastName = last;
+            resource.Schedulable = schedulable;
+            return resource.Save();
+        }
+    }
+
+    /// <summary>
+    /// The scheduling view as MainForm shows it, in a window of its own size, with the mouse
+    /// worked on the schedule control.
+    /// </summary>
+    public class SchedulingTests : IClassFixture<ScheduleFixture>, IDisposable
+    {
+        private readonly ScheduleFixture _fixture;
+        private readonly MainForm _main;
+        private readonly SchedulingControl _view;
+        private readonly AxctSchedule _schedule;
+        private short _overIndex, _overBar;
+
+        public SchedulingTests(ScheduleFixture fixture)
+        {
+            _fixture = fixture;
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+            _main = new MainForm();
+            _view = new SchedulingControl { Name = "SchedulingControl", Dock = DockStyle.Fill };
+            Private<Panel>(_main, "mainPanel").Controls.Add(_view);
+            _main.WindowState = FormWindowState.Normal;
+            _main.ClientSize = new Size(1000, 700);
+            _main.PerformLayout();
+            _schedule = Private<AxctSchedule>(_view, "mainSchedule");
+            _schedule.ScheduleOver += (sender, e) => { _overIndex = e.nIndex; _overBar = e.nBar; };
+        }
+
+        public void Dispose()
+        {
+            _main.Dispose();
+        }
+
+        private static T Private<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        /// <summary>The rows of the schedule: each item's text, data and bars (key, data, text).</summary>
+        private List<Tuple<string, int, List<Tuple<string, int, string>>>> Rows()
+        {
+            List<Tuple<string, int, List<Tuple<string, int, string>>>> rows = new List<Tuple<string, int, List<Tuple<string, int, string>>>>();
+            for (short i = 1; ; i++)
+            {
+                string text;
+                try { text = _schedule.get_ItemText(i); }
+                catch (ArgumentOutOfRangeException) { return rows; }
+                List<Tuple<string, int, string>> bars = new List<Tuple<string, int, string>>();
+                for (short b = 1; b <= _schedule.get_BarCount(i); b++)
+                    bars.Add(Tuple.Create(_schedule.get_BarKeyID(i, b), _schedule.get_BarData(i, b), _schedule.get_BarText(i, b)));
+                rows.Add(Tuple.Create(text, _schedule.get_ItemData(i), bars));
+            }
+        }
+
+        private Control Hosted { get { return _schedule.Controls[0]; } }
+
+        private void Mouse(string on, MouseButtons button, Point p, int clicks = 1)
+        {
+            typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Hosted, new object[] { new MouseEventArgs(button, clicks, p.X, p.Y, 0) });
+        }
+
+        /// <summary>The points over a bar, or over the empty part of a row, found with the pointer.</summary>
+        private List<Point> PointsOver(short index, short bar)
+        {
+            List<Point> points = new List<Point>();
+            for (int y = 0; y < Hosted.ClientSize.Height; y += 4)
+                for (int x = 0; x < Hosted.ClientSize.Width; x += 2)
+                {
+                    Mouse("OnMouseMove", MouseButtons.None, new Point(x, y));
+                    if (_overIndex == index && _overBar == bar)
+                        points.Add(new Point(x, y));
+                }
+            return points;
+        }
+
+        private short RowOf(int resourceId)
+        {
+            return (short)(Rows().FindIndex(r => r.Item2 == resourceId) + 1);
+        }
+
+        private ProjectResource Booking()
+        {
+            return Project.GetProject(_fixture.Audit.Id).Resources.Cast<ProjectResource>().Single();
+        }
+
+        [Fact]
+        public void SchedulableResourcesAreRowsAndTheirAssignmentsBars()
+        {
+            ProjectResource booking = Booking();
+            var ann = Rows().Single(r => r.Item2 == _fixture.Ann.Id);
+            Assert.Equal(Tuple.Create(_fixture.Audit.Id.ToString(), booking.TimeId, "Beta audit"), ann.Item3.Single());
+            Assert.DoesNotContain(Rows(), r => r.Item2 == _fixture.Hidden.Id);
+
+            short row = RowOf(_fixture.Ann.Id);
+            Assert.Equal((int)DateTime.Today.ToOADate(), _schedule.get_BarDateStart(row, 1));
+            Assert.Equal(9 * 60, _schedule.get_BarTimeStart(row, 1));
+            Assert.Equal(12 * 60, _schedule.get_BarTimeEnd(row, 1));
+        }
+
+        [Fact]
+        public void ABarDraggedAnHourLaterReschedulesItsAssignment()
+        {
+            short row = RowOf(_fixture.Ann.Id);
+            List<Point> bar = PointsOver(row, 1);
+            Assert.NotEmpty(bar);
+            // Three hours wide: an hour is a third of it.
+            int hour = (bar.Max(p => p.X) - bar.Min(p => p.X)) / 3;
+            Point from = new Point((bar.Max(p => p.X) + bar.Min(p => p.X)) / 2, bar[0].Y + 2);
+
+            using (Dialogs dialogs = new Dialogs().Click<ScheduleForm>("OK"))
+            {
+                Mouse("OnMouseDown", MouseButtons.Left, from);
+                Mouse("OnMouseMove", MouseButtons.Left, new Point(from.X + hour / 2, from.Y));
+                Mouse("OnMouseMove", MouseButtons.Left, new Point(from.X + hour, from.Y));
+                Mouse("OnMouseUp", MouseButtons.Left, new Point(from.X + hour, from.Y));
+                Assert.Equal(new[] { typeof(ScheduleForm) }, dialogs.Answered);
+            }
+
+            ProjectResource booking = Booking();
+            Assert.Equal(DateTime.Today.AddHours(10), Convert.ToDateTime(booking.ScheduledStart + " " + booking.ScheduledTimeStart));
+            Assert.Equal(DateTime.Today.AddHours(13), Convert.ToDateTime(booking.ScheduledEnd + " " + booking.ScheduledTimeEnd));
+            Assert.Equal(10 * 60, _schedule.get_BarTimeStart(RowOf(_fixture.Ann.Id), 1));
+        }
+
+        [Fact]
+        public void ABarDoubleClickedOpensItsAssignment()
+        {
+            ProjectResource booking = Booking();
+            short row = RowOf(_fixture.Ann.Id);
+            Point over = PointsOver(row, 1).First();
+            ScheduleForm opened = null;
+            using (Dialogs dialogs = new Dialogs().Answer<ScheduleForm>(form => { opened = form; return "Cancel"; }))
+            {
+                Mouse("OnMouseDoubleClick", MouseButtons.Left, over, 2);
+                Assert.Equal(new[] { typeof(ScheduleForm) }, dialogs.Answered);
+            }
+            Assert.Equal(_fixture.Audit.Id, Private<Control>(opened, "projectCombo").GetType().GetProperty("Value").GetValue(Private<Control>(opened, "projectCombo")));
+            Assert.Equal(booking.TimeId, Private<int>(opened, "_timeId"));
+        }
+
+        [Fact]
+        public void LeaveEnteredFromAResourceRowShowsOnItsSchedule()
+        {
+            short row = RowOf(_fixture.Ann.Id);
+            PointsOver(row, 0).First();
+            using (Dialogs dialogs = new Dialogs().Answer<MainLeaveScheduleForm>(form =>
+            {
+                Control leave = Private<Control>(form, "leaveCombo");
+                leave.GetType().GetProperty("Value").SetValue(leave, _fixture.Holiday.Id);
+                return "OK";
+            }))
+            {
+                Private<ToolStripMenuItem>(_view, "scheduleTimeOffMenu").PerformClick();
+                Assert.Equal(new[] { typeof(MainLeaveScheduleForm) }, dialogs.Answered);
+            }
+
+            LeaveResource entry = Leave.GetLeave(_fixture.Holiday.Id).Resources.Cast<LeaveResource>().Single();
+            Assert.Equal(_fixture.Ann.Id, entry.ResourceId);
+            Assert.Contains(Tuple.Create(_fixture.Holiday.Id.ToString(), entry.TimeId, "Annual leave"), Rows()[row - 1].Item3);
+        }
+    }
+}
