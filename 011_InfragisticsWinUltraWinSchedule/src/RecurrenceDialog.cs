@@ -20,6 +20,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		private bool contentsChanged;
 		private bool allowNoEndDate;
 
+		private Panel frequencyPanel;
 		private RadioButton optDaily, optWeekly, optMonthly, optYearly;
 		private NumericUpDown numInterval;
 		private CheckBox[] chkDays = new CheckBox[ 7 ];
@@ -79,6 +80,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.ShowInTaskbar = false;
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.ClientSize = new Size( 420, 330 );
+
+			// The frequency buttons are on a panel of their own, so that they and the end buttons are
+			// two separate groups.
+			this.frequencyPanel = new Panel();
+			this.frequencyPanel.SetBounds( 0, 0, this.ClientSize.Width, 35 );
+			this.Controls.Add( this.frequencyPanel );
 
 			int y = 10;
 			this.optDaily = this.AddRadio( SR.GetString( "RecurrenceDialog_Daily" ), 10, y );
@@ -153,15 +160,17 @@ namespace Infragistics.Win.UltraWinSchedule
 			return this.AddRadio( text, x, y, 1 );
 		}
 
-		// Radio buttons of one group share a panel so that the two groups are independent.
+		// Group 1 (the frequency) goes on its panel, group 2 (the end of the range) on the form.
 		private RadioButton AddRadio( string text, int x, int y, int group )
 		{
 			RadioButton radio = new RadioButton();
 			radio.Text = text;
 			radio.SetBounds( x, y, group == 1 ? 85 : 105, 20 );
-			radio.Tag = group;
 			radio.CheckedChanged += new EventHandler( this.OnRadioCheckedChanged );
-			this.Controls.Add( radio );
+			if ( group == 1 )
+				this.frequencyPanel.Controls.Add( radio );
+			else
+				this.Controls.Add( radio );
 			return radio;
 		}
 

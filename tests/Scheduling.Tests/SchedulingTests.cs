@@ -24,6 +24,8 @@ namespace Scheduling.Tests
         public readonly Resource Ann, Hidden;
         public readonly Project Audit;
         public readonly Leave Holiday;
+        private readonly int _clientId, _typeId;
+        private int _resources;
 
         public ScheduleFixture()
         {
@@ -45,8 +47,8 @@ namespace Scheduling.Tests
             row.PracticeName = "Tests";
             row.Save();
 
-            Ann = NewResource("R001", "Ann", "Smith", true);
-            Hidden = NewResource("R002", "Zed", "Hidden", false);
+            Ann = NewResource("Ann", "Smith", true);
+            Hidden = NewResource("Zed", "Hidden", false);
 
             ProjectTypes types = ProjectTypes.GetProjectTypes();
             ProjectType type = (ProjectType)((System.ComponentModel.IBindingList)types).AddNew();
@@ -60,13 +62,9 @@ namespace Scheduling.Tests
             client.Email = "beta@example.com";
             client = client.Save();
 
-            Project project = Project.NewProject();
-            project.ClientId = client.Id;
-            project.TypeId = ProjectTypeList.GetList().Single(t => t.Value == "Audit").Key;
-            project.InChargeId = Ann.Id;
-            project.Name = "Beta audit";
-            project.Resources.Assign(Ann.Id, DateTime.Today.AddHours(9), DateTime.Today.AddHours(12));
-            Audit = project.Save();
+            _clientId = client.Id;
+            _typeId = ProjectTypeList.GetList().Single(t => t.Value == "Audit").Key;
+            Audit = Book(Ann, "Beta audit");
 
             LeaveTypes leaveTypes = LeaveTypes.GetLeaveTypes();
             LeaveType leaveType = (LeaveType)((System.ComponentModel.IBindingList)leaveTypes).AddNew();
@@ -78,10 +76,22 @@ namespace Scheduling.Tests
             Holiday = leave.Save();
         }
 
-        private static Resource NewResource(string code, string first, string last, bool schedulable)
+        /// <summary>A project of the client with the resource booked on it today from 9:00 to 12:00.</summary>
+        public Project Book(Resource resource, string name)
+        {
+            Project project = Project.NewProject();
+            project.ClientId = _clientId;
+            project.TypeId = _typeId;
+            project.InChargeId = resource.Id;
+            project.Name = name;
+            project.Resources.Assign(resource.Id, DateTime.Today.AddHours(9), DateTime.Today.AddHours(12));
+            return project.Save();
+        }
+
+        public Resource NewResource(string first, string last, bool schedulable)
         {
             Resource resource = Resource.NewResource();
-            resource.Code = code;
+            resource.Code = "R" + ++_resources;
             resource.FirstName = first;
             resource.LastName = last;
             resource.Schedulable = schedulable;
@@ -168,15 +178,24 @@ namespace Scheduling.Tests
             return (short)(Rows().FindIndex(r => r.Item2 == resourceId) + 1);
         }
 
-        private ProjectResource Booking()
+        private static ProjectResource Booking(Project project)
         {
-            return Project.GetProject(_fixture.Audit.Id).Resources.Cast<ProjectResource>().Single();
+            return Project.GetProject(project.Id).Resources.Cast<ProjectResource>().Single();
+        }
+
+        /// <summary>A new resource booked on a new project, shown as MainForm shows a saved booking.</summary>
+        private Tuple<Resource, Project> Booked(string name)
+        {
+            Resource resource = _fixture.NewResource(name, "Booked", true);
+            Project project = _fixture.Book(resource, name + "'s audit");
+            _view.DisplaySchedule();
+            return Tuple.Create(resource, project);
         }
 
         [Fact]
         public void SchedulableResourcesAreRowsAndTheirAssignmentsBars()
         {
-            ProjectResource booking = Booking();
+            ProjectResource booking = Booking(_fixture.Audit);
             var ann = Rows().Single(r => r.Item2 == _fixture.Ann.Id);
             Assert.Equal(Tuple.Create(_fixture.Audit.Id.ToString(), booking.TimeId, "Beta audit"), ann.Item3.Single());
             Assert.DoesNotContain(Rows(), r => r.Item2 == _fixture.Hidden.Id);
@@ -190,7 +209,8 @@ namespace Scheduling.Tests
         [Fact]
         public void ABarDraggedAnHourLaterReschedulesItsAssignment()
         {
-            short row = RowOf(_fixture.Ann.Id);
+            Tuple<Resource, Project> booked = Booked("Bea");
+            short row = RowOf(booked.Item1.Id);
             List<Point> bar = PointsOver(row, 1);
             Assert.NotEmpty(bar);
             // Three hours wide: an hour is a third of it.
@@ -206,17 +226,18 @@ namespace Scheduling.Tests
                 Assert.Equal(new[] { typeof(ScheduleForm) }, dialogs.Answered);
             }
 
-            ProjectResource booking = Booking();
+            ProjectResource booking = Booking(booked.Item2);
             Assert.Equal(DateTime.Today.AddHours(10), Convert.ToDateTime(booking.ScheduledStart + " " + booking.ScheduledTimeStart));
             Assert.Equal(DateTime.Today.AddHours(13), Convert.ToDateTime(booking.ScheduledEnd + " " + booking.ScheduledTimeEnd));
-            Assert.Equal(10 * 60, _schedule.get_BarTimeStart(RowOf(_fixture.Ann.Id), 1));
+            Assert.Equal(10 * 60, _schedule.get_BarTimeStart(RowOf(booked.Item1.Id), 1));
         }
 
         [Fact]
         public void ABarDoubleClickedOpensItsAssignment()
         {
-            ProjectResource booking = Booking();
-            short row = RowOf(_fixture.Ann.Id);
+            Tuple<Resource, Project> booked = Booked("Cal");
+            ProjectResource booking = Booking(booked.Item2);
+            short row = RowOf(booked.Item1.Id);
             Point over = PointsOver(row, 1).First();
             ScheduleForm opened = null;
             using (Dialogs dialogs = new Dialogs().Answer<ScheduleForm>(form => { opened = form; return "Cancel"; }))
@@ -224,15 +245,18 @@ namespace Scheduling.Tests
                 Mouse("OnMouseDoubleClick", MouseButtons.Left, over, 2);
                 Assert.Equal(new[] { typeof(ScheduleForm) }, dialogs.Answered);
             }
-            Assert.Equal(_fixture.Audit.Id, Private<Control>(opened, "projectCombo").GetType().GetProperty("Value").GetValue(Private<Control>(opened, "projectCombo")));
+            Assert.Equal(booked.Item2.Id, Private<Control>(opened, "projectCombo").GetType().GetProperty("Value").GetValue(Private<Control>(opened, "projectCombo")));
             Assert.Equal(booking.TimeId, Private<int>(opened, "_timeId"));
         }
 
         [Fact]
         public void LeaveEnteredFromAResourceRowShowsOnItsSchedule()
         {
-            short row = RowOf(_fixture.Ann.Id);
-            PointsOver(row, 0).First();
+            Resource dan = _fixture.NewResource("Dan", "Away", true);
+            _view.DisplaySchedule();
+            short row = RowOf(dan.Id);
+            Point free = PointsOver(row, 0).Last();
+            Mouse("OnMouseMove", MouseButtons.None, free);
             using (Dialogs dialogs = new Dialogs().Answer<MainLeaveScheduleForm>(form =>
             {
                 Control leave = Private<Control>(form, "leaveCombo");
@@ -245,7 +269,7 @@ namespace Scheduling.Tests
             }
 
             LeaveResource entry = Leave.GetLeave(_fixture.Holiday.Id).Resources.Cast<LeaveResource>().Single();
-            Assert.Equal(_fixture.Ann.Id, entry.ResourceId);
+            Assert.Equal(dan.Id, entry.ResourceId);
             Assert.Contains(Tuple.Create(_fixture.Holiday.Id.ToString(), entry.TimeId, "Annual leave"), Rows()[row - 1].Item3);
         }
     }
