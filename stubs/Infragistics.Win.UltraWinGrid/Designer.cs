@@ -1,7 +1,8 @@
 // Stand-in for the parts of the suite's grid library (Infragistics.Win.UltraWinGrid) that its designer
 // dialog (010) uses: the design information of a grid (design mode, taking a data source's structure
 // without its data), presets, the layout's reset, copy and clone, the group-by box and scroll bar look
-// settings, the column enumerator and the designer's prompt area element. Written from 010's callers.
+// settings, the column enumerator, the designer's prompt area element, and the designer that a design
+// surface gives the grid. Written from 010's callers.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -25,6 +26,12 @@ namespace Infragistics.Win.UltraWinGrid.Design
 namespace Infragistics.Win.UltraWinGrid
 {
 	using Infragistics.Win.UltraWinGrid.Design;
+
+	/// <summary>The designer (010's) that a design surface gives the grid.</summary>
+	[Designer("Infragistics.Win.UltraWinGrid.Design.UltraGridDesigner, Infragistics.Win.UltraWinGrid.Design")]
+	public partial class UltraGrid
+	{
+	}
 
 	public abstract partial class UltraGridBase : IGridDesignInfo, ISupportPresets
 	{

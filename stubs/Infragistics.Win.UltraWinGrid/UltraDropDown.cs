@@ -48,11 +48,13 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>A list that a grid column shows its values through.</summary>
+	[Designer("Infragistics.Win.UltraWinGrid.Design.UltraGridDesigner, Infragistics.Win.UltraWinGrid.Design")]
 	public class UltraDropDown : UltraDropDownBase
 	{
 	}
 
 	/// <summary>A combo box over the rows of its data source; its Value is the selected row's ValueMember.</summary>
+	[Designer("Infragistics.Win.UltraWinGrid.Design.UltraComboDesigner, Infragistics.Win.UltraWinGrid.Design")]
 	public class UltraCombo : UltraDropDownBase
 	{
 		private readonly ComboBox box = new ComboBox();

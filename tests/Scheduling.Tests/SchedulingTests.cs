@@ -261,7 +261,7 @@ namespace Scheduling.Tests
             {
                 Control leave = Private<Control>(form, "leaveCombo");
                 leave.GetType().GetProperty("Value").SetValue(leave, _fixture.Holiday.Id);
-                return "OK";
+                return "Save";
             }))
             {
                 Private<ToolStripMenuItem>(_view, "scheduleTimeOffMenu").PerformClick();
