@@ -508,7 +508,7 @@ namespace EltaRia.Stubs.SqlServer
             }
             if ((first == "BACKUP" || first == "RESTORE") && (second == "DATABASE" || second == "FILELISTONLY"))
             {
-                BackupOrRestore(tw, first == "BACKUP", second == "FILELISTONLY", tokens);
+                BackupOrRestore(tw, first == "BACKUP", second == "FILELISTONLY", tokens, parameters);
                 tw.Done(doneToken, TokenWriter.DoneMore, 0, 0);
                 return;
             }
@@ -612,12 +612,15 @@ namespace EltaRia.Stubs.SqlServer
         }
 
         /// <summary>BACKUP DATABASE name TO DISK = 'file', RESTORE DATABASE name FROM DISK = 'file', RESTORE FILELISTONLY FROM DISK = 'file'.</summary>
-        private void BackupOrRestore(TokenWriter tw, bool backup, bool fileList, List<Token> tokens)
+        private void BackupOrRestore(TokenWriter tw, bool backup, bool fileList, List<Token> tokens, Dictionary<string, RpcParameter> parameters)
         {
             int disk = tokens.FindIndex(t => t.Is("DISK"));
-            if (disk < 0 || disk + 2 >= tokens.Count || tokens[disk + 2].Kind != TokenKind.String)
+            if (disk < 0 || disk + 2 >= tokens.Count || (tokens[disk + 2].Kind != TokenKind.String && tokens[disk + 2].Kind != TokenKind.Parameter))
                 throw new SqlError(102, "Incorrect syntax: expected DISK = 'file'.");
-            string file = TSql.Unquote(tokens[disk + 2]);
+            RpcParameter rp = null;
+            if (tokens[disk + 2].Kind == TokenKind.Parameter && !parameters.TryGetValue(tokens[disk + 2].Text.Substring(1).ToLowerInvariant(), out rp))
+                throw new SqlError(137, "Must declare the scalar variable \"" + tokens[disk + 2].Text + "\".");
+            string file = rp != null ? Convert.ToString(rp.Value) : TSql.Unquote(tokens[disk + 2]);
             if (!Path.IsPathRooted(file)) file = Path.Combine(settings.BackupDir, file);
             var watch = Stopwatch.StartNew();
             if (fileList)

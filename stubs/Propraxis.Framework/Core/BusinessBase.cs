@@ -244,18 +244,22 @@ namespace Propraxis.Framework.Core
 
         #region Edit
 
+        // A form's own BeginEdit stands for the binding's too, so data binding opens no second edit level.
         public void BeginEdit()
         {
+            _bindingEdit = true;
             CopyState();
         }
 
         public void CancelEdit()
         {
+            _bindingEdit = false;
             UndoChanges();
         }
 
         public void ApplyEdit()
         {
+            _bindingEdit = false;
             AcceptChanges();
         }
 
