@@ -37,22 +37,35 @@ namespace EltaRia.WindowsUI
 			leaveBindingSource.DataSource = LeaveList.GetLeaveList();
 			startTimeBindingSource.DataSource = TimeList.GetList();
 			endTimeBindingSource.DataSource = TimeList.GetList();
-			startDateCombo.Value = DateTime.Today;
-			endDateCombo.Value = DateTime.Today;
-			startTimeCombo.SelectedIndex = 0;
-			endTimeCombo.SelectedIndex = endTimeCombo.Items.Count - 1;
+			// A new assignment takes today's working day of the practice.
+			Practice practice = Practice.GetPractice();
+			_scheduledStart = DateTime.Today.AddMinutes(practice.ResourceStart);
+			_scheduledEnd = DateTime.Today.AddMinutes(practice.ResourceEnd);
 		}
 
 		public LeaveAssignmentForm(ResourceLeave resourceLeave)
 			: this()
 		{
 			_resourceLeave = resourceLeave;
-			leaveCombo.Value = _resourceLeave.LeaveId;
-			leaveCombo.Enabled = false;
-			startDateCombo.Value = Convert.ToDateTime(_resourceLeave.ScheduledStart);
-			endDateCombo.Value = Convert.ToDateTime(_resourceLeave.ScheduledEnd);
-			startTimeCombo.Text = _resourceLeave.ScheduledTimeStart;
-			endTimeCombo.Text = _resourceLeave.ScheduledTimeEnd;
+			_scheduledStart = Convert.ToDateTime(_resourceLeave.ScheduledStart + " " + _resourceLeave.ScheduledTimeStart);
+			_scheduledEnd = Convert.ToDateTime(_resourceLeave.ScheduledEnd + " " + _resourceLeave.ScheduledTimeEnd);
+		}
+
+		/// <summary>
+		/// The controls show the period once their lists are bound.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			startDateCombo.Value = _scheduledStart.Date;
+			endDateCombo.Value = _scheduledEnd.Date;
+			startTimeCombo.Text = _scheduledStart.ToShortTimeString();
+			endTimeCombo.Text = _scheduledEnd.ToShortTimeString();
+			if (_resourceLeave != null)
+			{
+				leaveCombo.Value = _resourceLeave.LeaveId;
+				leaveCombo.Enabled = false;
+			}
 		}
 
 		/// <summary>

@@ -121,7 +121,6 @@ namespace EltaRia.WindowsUI
 			this.startTimeCombo.DataSource = this.startTimeBindingSource;
 			this.startTimeCombo.DisplayMember = "Value";
 			this.startTimeCombo.ValueMember = "Key";
-			this.startTimeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.startTimeCombo.Location = new System.Drawing.Point(230, 46);
 			this.startTimeCombo.Size = new System.Drawing.Size(90, 21);
 			this.startTimeCombo.Name = "startTimeCombo";
@@ -147,7 +146,6 @@ namespace EltaRia.WindowsUI
 			this.endTimeCombo.DataSource = this.endTimeBindingSource;
 			this.endTimeCombo.DisplayMember = "Value";
 			this.endTimeCombo.ValueMember = "Key";
-			this.endTimeCombo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
 			this.endTimeCombo.Location = new System.Drawing.Point(230, 72);
 			this.endTimeCombo.Size = new System.Drawing.Size(90, 21);
 			this.endTimeCombo.Name = "endTimeCombo";

@@ -37,22 +37,35 @@ namespace EltaRia.WindowsUI
 			projectBindingSource.DataSource = ProjectList.GetProjectList();
 			startTimeBindingSource.DataSource = TimeList.GetList();
 			endTimeBindingSource.DataSource = TimeList.GetList();
-			startDateCombo.Value = DateTime.Today;
-			endDateCombo.Value = DateTime.Today;
-			startTimeCombo.SelectedIndex = 0;
-			endTimeCombo.SelectedIndex = endTimeCombo.Items.Count - 1;
+			// A new assignment takes today's working day of the practice.
+			Practice practice = Practice.GetPractice();
+			_scheduledStart = DateTime.Today.AddMinutes(practice.ResourceStart);
+			_scheduledEnd = DateTime.Today.AddMinutes(practice.ResourceEnd);
 		}
 
 		public ProjectAssignmentForm(ResourceAssignment resourceAssignment)
 			: this()
 		{
 			_resourceAssignment = resourceAssignment;
-			projectCombo.Value = _resourceAssignment.ProjectId;
-			projectCombo.Enabled = false;
-			startDateCombo.Value = Convert.ToDateTime(_resourceAssignment.ScheduledStart);
-			endDateCombo.Value = Convert.ToDateTime(_resourceAssignment.ScheduledEnd);
-			startTimeCombo.Text = _resourceAssignment.ScheduledTimeStart;
-			endTimeCombo.Text = _resourceAssignment.ScheduledTimeEnd;
+			_scheduledStart = Convert.ToDateTime(_resourceAssignment.ScheduledStart + " " + _resourceAssignment.ScheduledTimeStart);
+			_scheduledEnd = Convert.ToDateTime(_resourceAssignment.ScheduledEnd + " " + _resourceAssignment.ScheduledTimeEnd);
+		}
+
+		/// <summary>
+		/// The controls show the period once their lists are bound.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			startDateCombo.Value = _scheduledStart.Date;
+			endDateCombo.Value = _scheduledEnd.Date;
+			startTimeCombo.Text = _scheduledStart.ToShortTimeString();
+			endTimeCombo.Text = _scheduledEnd.ToShortTimeString();
+			if (_resourceAssignment != null)
+			{
+				projectCombo.Value = _resourceAssignment.ProjectId;
+				projectCombo.Enabled = false;
+			}
 		}
 
 		/// <summary>

@@ -44,11 +44,17 @@ namespace EltaRia.WindowsUI
 			: this()
 		{
 			_projectInvoice = projectInvoice;
-			invoiceTypeCombo.SelectedValue = _projectInvoice.InvoiceTypeId;
 			invoiceNumberTextBox.Text = _projectInvoice.InvoiceNumber;
 			invoiceAmountTextBox.Text = _projectInvoice.InvoiceAmount.ToString();
 			if (_projectInvoice.InvoiceDate != string.Empty)
 				invoiceDateCombo.Value = Convert.ToDateTime(_projectInvoice.InvoiceDate);
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (_projectInvoice != null)
+				invoiceTypeCombo.SelectedValue = _projectInvoice.InvoiceTypeId;
 		}
 
 		private void okButton_Click(object sender, EventArgs e)

@@ -41,18 +41,31 @@ namespace EltaRia.WindowsUI
 			resourceBindingSource.DataSource = ResourceList.GetResourceList();
 			milestoneBindingSource.DataSource = ProjectMilestoneList.GetList(_project.StatusId);
 			timeBindingSource.DataSource = TimeList.GetList();
-			resourceCombo.Value = _project.InChargeId;
-			milestoneCombo.SelectedValue = _project.MilestoneId;
+		}
+
+		/// <summary>
+		/// The controls show the entry, or the project's in-charge and milestone for a new one,
+		/// once their lists are bound.
+		/// </summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (_projectLog == null)
+			{
+				resourceCombo.Value = _project.InChargeId;
+				milestoneCombo.SelectedValue = _project.MilestoneId;
+				return;
+			}
+			resourceCombo.Value = _projectLog.ResourceId;
+			milestoneCombo.SelectedValue = _projectLog.ProjectMilestoneId;
+			completeTimeCombo.SelectedValue = _projectLog.CompleteTime;
+			commentsTextBox.Text = _projectLog.Comments;
 		}
 
 		public ProjectLogEditForm(ProjectLog projectLog, Project project)
 			: this(project)
 		{
 			_projectLog = projectLog;
-			resourceCombo.Value = _projectLog.ResourceId;
-			milestoneCombo.SelectedValue = _projectLog.ProjectMilestoneId;
-			completeTimeCombo.SelectedValue = _projectLog.CompleteTime;
-			commentsTextBox.Text = _projectLog.Comments;
 		}
 
 		private void okButton_Click(object sender, EventArgs e)

@@ -16,6 +16,11 @@ namespace EltaRia.WindowsUI
 	public partial class ScheduleForm : Form
 	{
 		private int _timeId;
+		private int _clientId;
+		private int _projectId;
+		private int _resourceId;
+		private DateTime _startDate;
+		private DateTime _endDate;
 
 		public ScheduleForm(DateTime startDate, DateTime endDate)
 		{
@@ -24,24 +29,22 @@ namespace EltaRia.WindowsUI
 			resourceBindingSource.DataSource = ResourceList.GetSchedulableResourceList();
 			startTimeBindingSource.DataSource = TimeList.GetList();
 			endTimeBindingSource.DataSource = TimeList.GetList();
-			startDateCombo.Value = startDate.Date;
-			endDateCombo.Value = endDate.Date;
-			startTimeCombo.Text = startDate.ToShortTimeString();
-			endTimeCombo.Text = endDate.ToShortTimeString();
+			_startDate = startDate;
+			_endDate = endDate;
 		}
 
 		public ScheduleForm(int resourceId, DateTime startDate, DateTime endDate)
 			: this(startDate, endDate)
 		{
-			resourceCombo.Value = resourceId;
+			_resourceId = resourceId;
 			leaveButton.Visible = true;
 		}
 
 		public ScheduleForm(int clientId, int projectId, DateTime startDate, DateTime endDate)
 			: this(startDate, endDate)
 		{
-			clientCombo.Value = clientId;
-			projectCombo.Value = projectId;
+			_clientId = clientId;
+			_projectId = projectId;
 			clientCombo.Enabled = false;
 			projectCombo.Enabled = false;
 		}
@@ -50,7 +53,22 @@ namespace EltaRia.WindowsUI
 			: this(clientId, projectId, startDate, endDate)
 		{
 			_timeId = timeId;
-			resourceCombo.Value = resourceId;
+			_resourceId = resourceId;
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			startDateCombo.Value = _startDate.Date;
+			endDateCombo.Value = _endDate.Date;
+			startTimeCombo.Text = _startDate.ToShortTimeString();
+			endTimeCombo.Text = _endDate.ToShortTimeString();
+			if (_clientId > 0)
+				clientCombo.Value = _clientId;
+			if (_projectId > 0)
+				projectCombo.Value = _projectId;
+			if (_resourceId > 0)
+				resourceCombo.Value = _resourceId;
 		}
 
 		private void clientCombo_ValueChanged(object sender, EventArgs e)

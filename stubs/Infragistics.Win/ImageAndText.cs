@@ -19,8 +19,9 @@ namespace Infragistics.Win
 		Right,
 		Above,
 		Below,
-		RightOfImage,
-		BelowImage,
+		// Other names of Right and Below, as an imported toolbar's settings give them.
+		RightOfImage = Right,
+		BelowImage = Below,
 	}
 
 	/// <summary>Supplies the image, text and layout settings of an <see cref="ImageAndTextUIElement"/>.</summary>

@@ -125,8 +125,9 @@ namespace Jobs.Tests
                 view.InitializeReport(Path.Combine(Reports, "Clients"), "Clients");
                 Assert.Null(Shown(view, "ClientMasterList"));
 
-                // Every report of the tree, so each data set's list reads its view through the stand-in.
-                foreach (string report in Directory.GetFiles(Reports, "*.rdlc", SearchOption.AllDirectories))
+                // Every report of the tree (the files of the folders), so each data set's list reads
+                // its view through the stand-in.
+                foreach (string report in Directory.GetDirectories(Reports).SelectMany(d => Directory.GetFiles(d, "*.rdlc", SearchOption.AllDirectories)))
                     view.InitializeReport(report, Path.GetFileNameWithoutExtension(report));
 
                 view.InitializeReport(Path.Combine(Reports, "Clients", "ClientMaster.rdlc"), "ClientMaster");

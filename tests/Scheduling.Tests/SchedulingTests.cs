@@ -9,6 +9,7 @@ using AxCTSCHEDULELib;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Admin;
 using EltaRia.BusinessLayer.Security;
+using EltaRia.Settings;
 using EltaRia.WindowsUI;
 using Xunit;
 
@@ -24,7 +25,8 @@ namespace Scheduling.Tests
         public readonly Resource Ann, Hidden;
         public readonly Project Audit;
         public readonly Leave Holiday;
-        private readonly int _clientId, _typeId;
+        public readonly int ClientId;
+        private readonly int _typeId;
         private int _resources;
 
         public ScheduleFixture()
@@ -62,7 +64,7 @@ namespace Scheduling.Tests
             client.Email = "beta@example.com";
             client = client.Save();
 
-            _clientId = client.Id;
+            ClientId = client.Id;
             _typeId = ProjectTypeList.GetList().Single(t => t.Value == "Audit").Key;
             Audit = Book(Ann, "Beta audit");
 
@@ -80,7 +82,7 @@ namespace Scheduling.Tests
         public Project Book(Resource resource, string name)
         {
             Project project = Project.NewProject();
-            project.ClientId = _clientId;
+            project.ClientId = ClientId;
             project.TypeId = _typeId;
             project.InChargeId = resource.Id;
             project.Name = name;
@@ -138,16 +140,21 @@ namespace Scheduling.Tests
         /// <summary>The rows of the schedule: each item's text, data and bars (key, data, text).</summary>
         private List<Tuple<string, int, List<Tuple<string, int, string>>>> Rows()
         {
+            return Rows(_schedule);
+        }
+
+        private static List<Tuple<string, int, List<Tuple<string, int, string>>>> Rows(AxctSchedule schedule)
+        {
             List<Tuple<string, int, List<Tuple<string, int, string>>>> rows = new List<Tuple<string, int, List<Tuple<string, int, string>>>>();
             for (short i = 1; ; i++)
             {
                 string text;
-                try { text = _schedule.get_ItemText(i); }
+                try { text = schedule.get_ItemText(i); }
                 catch (ArgumentOutOfRangeException) { return rows; }
                 List<Tuple<string, int, string>> bars = new List<Tuple<string, int, string>>();
-                for (short b = 1; b <= _schedule.get_BarCount(i); b++)
-                    bars.Add(Tuple.Create(_schedule.get_BarKeyID(i, b), _schedule.get_BarData(i, b), _schedule.get_BarText(i, b)));
-                rows.Add(Tuple.Create(text, _schedule.get_ItemData(i), bars));
+                for (short b = 1; b <= schedule.get_BarCount(i); b++)
+                    bars.Add(Tuple.Create(schedule.get_BarKeyID(i, b), schedule.get_BarData(i, b), schedule.get_BarText(i, b)));
+                rows.Add(Tuple.Create(text, schedule.get_ItemData(i), bars));
             }
         }
 
@@ -207,6 +214,14 @@ namespace Scheduling.Tests
         }
 
         [Fact]
+        public void LastYearsScheduleShowsClientsAsRowsAndTheirProjectsAsBars()
+        {
+            var client = Rows(Private<AxctSchedule>(_view, "mainScheduleLastYear")).Single(r => r.Item2 == _fixture.ClientId);
+            Assert.Equal("Beta plc", client.Item1);
+            Assert.Contains(Tuple.Create(_fixture.Audit.Id.ToString(), _fixture.Audit.Id, "Beta audit"), client.Item3);
+        }
+
+        [Fact]
         public void ABarDraggedAnHourLaterReschedulesItsAssignment()
         {
             Tuple<Resource, Project> booked = Booked("Bea");
@@ -247,6 +262,39 @@ namespace Scheduling.Tests
             }
             Assert.Equal(booked.Item2.Id, Private<Control>(opened, "projectCombo").GetType().GetProperty("Value").GetValue(Private<Control>(opened, "projectCombo")));
             Assert.Equal(booking.TimeId, Private<int>(opened, "_timeId"));
+        }
+
+        [Fact]
+        public void ABarDrawnOutsideTheDayViewBooksWholeWorkingDaysUpToItsEnd()
+        {
+            Resource eve = _fixture.NewResource("Eve", "Free", true);
+            _view.ScheduleView = ScheduleView.Week;
+            _view.SetView(DateTime.Today, DateTime.Today.AddDays(6));
+            _view.DisplaySchedule();
+            // Ann's booking, 9:00 to 12:00 today, is an eighth of a day wide and starts three of its
+            // widths into the day.
+            List<Point> bar = PointsOver(RowOf(_fixture.Ann.Id), 1);
+            int width = bar.Max(p => p.X) - bar.Min(p => p.X);
+            int today = bar.Min(p => p.X) - 3 * width, day = 8 * width;
+            int y = PointsOver(RowOf(eve.Id), 0).First().Y;
+
+            DateTime start = DateTime.MinValue, end = DateTime.MinValue;
+            using (Dialogs dialogs = new Dialogs().Answer<ScheduleForm>(form =>
+            {
+                start = (DateTime)Private<Control>(form, "startDateCombo").GetType().GetProperty("Value").GetValue(Private<Control>(form, "startDateCombo"));
+                end = (DateTime)Private<Control>(form, "endDateCombo").GetType().GetProperty("Value").GetValue(Private<Control>(form, "endDateCombo"));
+                return "Cancel";
+            }))
+            {
+                // From early today to late tomorrow: the bar covers today and tomorrow.
+                Mouse("OnMouseDown", MouseButtons.Left, new Point(today + day / 4, y));
+                Mouse("OnMouseMove", MouseButtons.Left, new Point(today + day, y));
+                Mouse("OnMouseMove", MouseButtons.Left, new Point(today + day * 7 / 4, y));
+                Mouse("OnMouseUp", MouseButtons.Left, new Point(today + day * 7 / 4, y));
+                Assert.Equal(new[] { typeof(ScheduleForm) }, dialogs.Answered);
+            }
+            Assert.Equal(DateTime.Today, start);
+            Assert.Equal(DateTime.Today.AddDays(1), end);
         }
 
         [Fact]

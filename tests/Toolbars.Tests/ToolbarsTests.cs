@@ -172,5 +172,32 @@ namespace Toolbars.Tests
 				Assert.False( tools.Exists( "fileOpen" ) );
 			}
 		}
+
+		[Fact]
+		public void AToolWithAnImageAndACaptionIsLaidOutWithRoomForBothSideBySide( )
+		{
+			using ( ToolbarForm form = new ToolbarForm( ) )
+			{
+				ImageList images = new ImageList( );
+				images.Images.Add( new Bitmap( 16, 16 ) );
+				form.Manager.ImageListSmall = images;
+				SharedProps shared = form.Manager.Tools[ "goScheduling" ].SharedProps;
+				shared.AppearancesSmall.Appearance.Image = 0;
+				ToolBase scheduling = form.Manager.Toolbars[ "Navigation" ].Tools[ "goScheduling" ];
+				shared.DisplayStyle = ToolDisplayStyle.TextOnlyAlways;
+				int textOnly = scheduling.WidthResolved;
+
+				shared.DisplayStyle = ToolDisplayStyle.ImageAndText;
+				form.Show( );
+				Application.DoEvents( );
+
+				// The caption goes right of the image by default, so the image's width is added.
+				Assert.True( scheduling.WidthResolved >= textOnly + 16 );
+				UIElement image = scheduling.UIElement.GetDescendant( typeof( ImageUIElement ) );
+				UIElement text = scheduling.UIElement.GetDescendant( typeof( TextUIElement ) );
+				Assert.True( image.Rect.Right <= text.Rect.Left );
+				Assert.True( scheduling.UIElement.Rect.Right <= form.Manager.Toolbars[ "Navigation" ].Tools[ "goProjects" ].UIElement.Rect.Left );
+			}
+		}
 	}
 }
