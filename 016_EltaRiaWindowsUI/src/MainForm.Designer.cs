@@ -1336,7 +1336,7 @@ namespace EltaRia.WindowsUI
             ultraTreeNode1,
             ultraTreeNode2,
             ultraTreeNode3});
-            _ProjectList_IGTree_Override.SelectionType = Infragistics.Win.UltraWinTree.SelectType.None;
+            _ProjectList_IGTree_Override.SelectionType = Infragistics.Win.UltraWinTree.SelectType.Single;
             this.ClientTree.Override = _ProjectList_IGTree_Override;
             this.ClientTree.Size = new System.Drawing.Size(163, 249);
             this.ClientTree.TabIndex = 67;

@@ -218,8 +218,9 @@ namespace Infragistics.Win
 				{
 					MouseButtons button = m.Msg == WM_LBUTTONUP ? MouseButtons.Left : m.Msg == WM_RBUTTONUP ? MouseButtons.Right : MouseButtons.Middle;
 					int lParam = unchecked((int)(long)m.LParam);
-					element.ProcessMouseUpAhead(new MouseEventArgs(button, 1, (short)(lParam & 0xFFFF), (short)(lParam >> 16), 0));
+					// The capture ends first: a click may open a modal dialog, whose clicks the control must not take.
 					this.Capture = false;
+					element.ProcessMouseUpAhead(new MouseEventArgs(button, 1, (short)(lParam & 0xFFFF), (short)(lParam >> 16), 0));
 				}
 			}
 			base.WndProc(ref m);

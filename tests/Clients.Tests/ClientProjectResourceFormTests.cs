@@ -230,5 +230,30 @@ namespace ClientsTests
 			SaveAsTheFormDoes(schedulable);
 			Assert.Equal(before, ResourceList.CountSchedulable());
 		}
+
+		[Fact]
+		public void ClientListViewOrdersTheClientsByTheColumnTheViewNames()
+		{
+			Client late = NewClient("C600", "Aaa late year end");
+			late.YearEnd = 12;
+			SaveAsTheFormDoes(late);
+			Client early = NewClient("C601", "Zzz early year end");
+			early.YearEnd = 3;
+			SaveAsTheFormDoes(early);
+
+			using (EltaRia.WindowsUI.ClientListControl list = new EltaRia.WindowsUI.ClientListControl())
+			{
+				Infragistics.Win.UltraWinGrid.UltraGrid grid = list.Controls.OfType<Infragistics.Win.UltraWinGrid.UltraGrid>().Single();
+				Func<string[]> codes = () => Enumerable.Range(0, grid.Rows.Count).Select(i => grid.Rows[i].Cells["Code"].Value.ToString())
+					.Where(c => c == "C600" || c == "C601").ToArray();
+				list.ChangeView("YearEnd");
+				Assert.Equal(new[] { "C601", "C600" }, codes());
+				list.ChangeView("None");
+				Assert.Equal(new[] { "C600", "C601" }, codes());
+				// The tree's nodes filter the list; a client without projects is not among those with.
+				list.DisplayList("withProjects");
+				Assert.Empty(codes());
+			}
+		}
 	}
 }

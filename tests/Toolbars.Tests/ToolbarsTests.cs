@@ -199,5 +199,28 @@ namespace Toolbars.Tests
 				Assert.True( scheduling.UIElement.Rect.Right <= form.Manager.Toolbars[ "Navigation" ].Tools[ "goProjects" ].UIElement.Rect.Left );
 			}
 		}
+
+		[Fact]
+		public void PressingTheArrowOfASegmentedPopupOpensItsMenu( )
+		{
+			using ( ToolbarForm form = new ToolbarForm( ) )
+			{
+				// As MainForm's "New" tool: a popup on a toolbar, its arrow a segment of its own.
+				PopupMenuTool root = new PopupMenuTool( "newDefault" );
+				root.DropDownArrowStyle = DropDownArrowStyle.Segmented;
+				root.SharedProps.Caption = "&New";
+				form.Manager.Tools.Add( root );
+				root.Tools.AddTool( "fileNew" );
+				form.Manager.Toolbars[ "Navigation" ].Tools.AddTool( "newDefault" );
+				form.Show( );
+				Application.DoEvents( );
+				PopupMenuTool popup = (PopupMenuTool)form.Manager.Toolbars[ "Navigation" ].Tools[ "newDefault" ];
+
+				UIElement arrow = popup.UIElement.GetDescendant( typeof( PopupToolDropDownButtonUIElement ) );
+				Click( arrow.Control, Center( arrow.Rect ) );
+
+				Assert.True( popup.IsOpen );
+			}
+		}
 	}
 }
