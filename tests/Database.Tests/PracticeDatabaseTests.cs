@@ -204,5 +204,38 @@ namespace DatabaseTests
             Assert.Contains(clients, c => c.Code == "I002" && c.Name == "Import Two");
             Assert.Empty(ClientImportList.GetClientImportList().Cast<object>());
         }
+
+        [Fact]
+        public void ASaveThatFailsPartWayLeavesNothingBehind()
+        {
+            Resource resource = Resource.NewResource();
+            resource.Code = "R009";
+            resource.FirstName = "Gone";
+            resource.LastName = "Soon";
+            resource.Schedulable = true;
+            resource = resource.Save();
+
+            Client client = Client.NewClient();
+            client.Code = "C009";
+            client.Name = "Rollback Ltd";
+            client.Email = "rb@example.com";
+            client = client.Save();
+
+            Project project = Project.NewProject();
+            project.ClientId = client.Id;
+            ProjectTypes types = ProjectTypes.GetProjectTypes();
+            ((ProjectType)((System.ComponentModel.IBindingList)types).AddNew()).Description = "Rollback";
+            types.Save();
+            ProjectTypeList.InvalidateCache();
+            project.TypeId = ProjectTypeList.GetList().Single(t => t.Value == "Rollback").Key;
+            project.InChargeId = resource.Id;
+            project.Name = "Half saved";
+            project.Resources.Assign(resource.Id, DateTime.Today, DateTime.Today.AddDays(1));
+            // The assignment's insert fails after the project's own insert, inside one transaction.
+            Resource.DeleteResource(resource.Id);
+
+            Assert.Throws<DataPortalException>(() => project.Save());
+            Assert.DoesNotContain(ProjectList.GetProjectList(client.Id).Cast<ProjectInfo>(), p => p.Name == "Half saved");
+        }
     }
 }
