@@ -1295,10 +1295,9 @@ namespace Infragistics.Win.UltraWinToolbars
                 if ( popupTool != null && popupTool.DisplayDropDownArrow && !popupTool.DisplayDropDownArrowSegmented )
                     return retVal;
 
+                // The base mouse-up raises OnClick, which has run this processing for the click.
                 if ( e != null )
-                {
-                    retVal = base.OnMouseUp( e );
-                }
+                    return base.OnMouseUp( e );
                 else
                 {
                     base.OnClick();

@@ -245,7 +245,15 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			int nextPosition = 0;
 			foreach (UltraGridColumn column in band.Columns)
+			{
 				nextPosition = Math.Max(nextPosition, column.Header.VisiblePosition + 1);
+				// A column bound to a property the new items lack (an earlier schema's) is bound no more.
+				if (column.descriptor != null && properties.Find(column.Key, false) == null)
+				{
+					column.descriptor = null;
+					column.Hidden = true;
+				}
+			}
 			foreach (PropertyDescriptor property in properties)
 			{
 				UltraGridColumn column;

@@ -93,6 +93,7 @@ namespace Infragistics.Win
 			dropDownControl.Visible = true;
 			window.Controls.Add(dropDownControl);
 			windows.Add(window);
+			exclusionRects[window] = exclusionRect;
 			window.Show();
 			window.Bounds = new Rectangle(point, size);
 			if (takeFocus)

@@ -222,5 +222,24 @@ namespace Toolbars.Tests
 				Assert.True( popup.IsOpen );
 			}
 		}
+
+		[Fact]
+		public void OneClickOnAStateButtonOutsideAnOptionSetRaisesToolClickOnceAndTogglesIt( )
+		{
+			using ( ToolbarForm form = new ToolbarForm( ) )
+			{
+				// As SchedulingControl's "viewLastYear" toggle: a state button in no option set.
+				form.Manager.Tools.Add( new StateButtonTool( "viewLastYear", "" ) );
+				form.Manager.Toolbars[ "Navigation" ].Tools.AddTool( "viewLastYear" );
+				form.Show( );
+				Application.DoEvents( );
+				StateButtonTool lastYear = (StateButtonTool)form.Manager.Toolbars[ "Navigation" ].Tools[ "viewLastYear" ];
+
+				Click( lastYear.UIElement.Control, Center( lastYear.UIElement.Rect ) );
+
+				Assert.Equal( new[] { "viewLastYear" }, form.Clicked );
+				Assert.True( lastYear.Checked );
+			}
+		}
 	}
 }

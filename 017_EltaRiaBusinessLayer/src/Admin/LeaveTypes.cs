@@ -217,6 +217,7 @@ namespace EltaRia.BusinessLayer.Admin
                     allLeave = LeaveList.GetLeaveList(leavetype.Description);
                     leave = Leave.GetLeave(allLeave[0].Id);
                     leave.Delete();
+                    leave.Save();
                     leavetype.DeleteSelf(cn);
                 }
 

@@ -376,6 +376,17 @@ namespace EltaRia.BusinessLayer.EmailTemplates
         [Transactional(TransactionalTypes.TransactionScope)]
         private void DataPortal_Delete(Criteria criteria)
         {
+            using (SqlConnection cn = new SqlConnection(Database.SWConnection))
+            {
+                cn.Open();
+                using (SqlCommand cm = cn.CreateCommand())
+                {
+                    cm.CommandType = CommandType.StoredProcedure;
+                    cm.CommandText = "spSchedule_EmailTemplate_Delete";
+                    cm.Parameters.AddWithValue("@ID", criteria.Id);
+                    cm.ExecuteNonQuery();
+                }
+            }
         }
 
         #endregion

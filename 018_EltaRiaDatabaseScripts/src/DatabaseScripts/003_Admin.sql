@@ -328,6 +328,10 @@ BEGIN
   IF NOT FOUND THEN RAISE EXCEPTION 'The e-mail template has been changed or deleted by another user.'; END IF;
 END $$;
 
+CREATE FUNCTION spschedule_emailtemplate_delete(id int) RETURNS void LANGUAGE sql AS $$
+  DELETE FROM schedule_emailtemplate WHERE emailtemplateid = id;
+$$;
+
 -- The number of templates with the given description.
 CREATE FUNCTION existsemailtemplate(id varchar) RETURNS TABLE (count int) LANGUAGE sql AS $$
   SELECT count(*)::int FROM schedule_emailtemplate e WHERE e.emailtemplatedescription = $1;

@@ -113,9 +113,14 @@ BEGIN
   IF NOT FOUND THEN RAISE EXCEPTION 'The client has been changed or deleted by another user.'; END IF;
 END $$;
 
-CREATE FUNCTION spschedule_client_delete(id int) RETURNS void LANGUAGE sql AS $$
-  DELETE FROM schedule_client WHERE clientid = id;
-$$;
+-- A client group that clients still belong to is refused as a foreign key would refuse it.
+CREATE FUNCTION spschedule_client_delete(id int) RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+  IF EXISTS (SELECT 1 FROM schedule_client c WHERE c.clientgroupid = spschedule_client_delete.id) THEN
+    RAISE foreign_key_violation USING MESSAGE = 'The client group still has clients.';
+  END IF;
+  DELETE FROM schedule_client c WHERE c.clientid = spschedule_client_delete.id;
+END $$;
 
 CREATE FUNCTION spschedule_clientimport_selectall() RETURNS SETOF schedule_clientimport LANGUAGE sql AS $$
   SELECT * FROM schedule_clientimport ORDER BY clientid;
