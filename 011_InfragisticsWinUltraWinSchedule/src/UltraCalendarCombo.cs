@@ -114,7 +114,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		// the default value
 		// 
-		private static object					dateValueDefault;
+		private static object					dateValueDefault = DateTime.Today;
 
 		// the current value of the combo.
 		// 

@@ -43,6 +43,12 @@ namespace EltaRia.WindowsUI
             _project.BeginEdit();
 
             projectBindingSource.DataSource = _project;
+            // The child lists are bound directly, as after a save: Mono's BindingSource drops a
+            // DataMember set on a source chained to a parent that is not yet bound.
+            resourcesBindingSource.DataSource = _project.Resources;
+            projectLogsBindingSource.DataSource = _project.Logs;
+            projectInvoicesBindingSource.DataSource = _project.Invoices;
+            projectHistoryBindingSource.DataSource = _project.History;
 
             // NextScheduledStart uses an empty string, not null, to mean no date, so the button is
             // disabled only on an exact empty match.

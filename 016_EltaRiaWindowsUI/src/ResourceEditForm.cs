@@ -1392,6 +1392,10 @@ namespace EltaRia.WindowsUI
 			// set binding source
 			resourcePositionBindingSource.DataSource = ResourcePositionList.GetList();
             resourceBindingSource.DataSource = _resource;
+			// The child lists are bound directly, as after a save: Mono's BindingSource drops a
+			// DataMember set on a source chained to a parent that is not yet bound.
+			projectsBindingSource.DataSource = _resource.Assignments;
+			leaveBindingSource.DataSource = _resource.Leave;
 			ApplyFrontEndSecurity();
         }
 		private void ApplyFrontEndSecurity()

@@ -333,8 +333,8 @@ namespace Infragistics.Win
 			element.Owner.KeyDown += new KeyEventHandler(this.OnOwnerKeyDown);
 			element.Owner.KeyPress += new KeyPressEventHandler(this.OnOwnerKeyPress);
 			element.Owner.KeyUp += new KeyEventHandler(this.OnOwnerKeyUp);
-			this.isEnteringEditMode = false;
 			this.OnAfterEnterEditMode();
+			this.isEnteringEditMode = false;
 			element.DirtyChildElements(true);
 			return true;
 		}
