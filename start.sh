@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts EltaRia (016_EltaRiaWindowsUI/bin/Debug/EltaRia.WindowsUI.exe) under Mono on $DISPLAY, with the
 # SQL Server stand-in (stubs/SqlServer) running for it, and stops the stand-in when the program ends.
-# Builds nothing: build first with `dotnet build EltaRia.sln`.
+# Builds nothing but the ODBC text driver stand-in (stubs/TextOdbc) that File > Import reads CSV files
+# through: build the rest first with `dotnet build EltaRia.sln`.
 # On first use it creates the practice that the program's config names ("EltaRia" in
 # EltaRia.WindowsUI.exe.config) the way the new practice wizard does (EltaRiaPractice.CreatePractice,
 # then the practice saved), with its practice file in ~/.local/share/EltaRia; its first user is admin,
@@ -11,6 +12,8 @@ cd "$(dirname "$0")"
 bin="$PWD/016_EltaRiaWindowsUI/bin/Debug"
 data="${XDG_DATA_HOME:-$HOME/.local/share}/EltaRia"
 export MONO_IOMAP=all
+bash stubs/TextOdbc/build.sh
+export ODBCSYSINI="$PWD/stubs/TextOdbc"
 
 bash stubs/SqlServer/start.sh
 trap 'bash stubs/SqlServer/stop.sh' EXIT

@@ -1,10 +1,13 @@
 #!/usr/bin/env bash
 # Builds every project of EltaRia.sln, then runs every test assembly (tests/*/) with xunit's net48
 # console under Mono, on a virtual display, with the SQL Server stand-in (stubs/SqlServer, over PostgreSQL)
-# running for the data tests. The output is kept in test-results.txt.
+# running for the data tests, and the ODBC text driver stand-in (stubs/TextOdbc) built and registered for
+# the CSV import. The output is kept in test-results.txt.
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build EltaRia.sln -nologo -v q -clp:ErrorsOnly
+bash stubs/TextOdbc/build.sh
+export ODBCSYSINI="$PWD/stubs/TextOdbc"
 bash stubs/SqlServer/start.sh
 trap 'bash stubs/SqlServer/stop.sh' EXIT
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
