@@ -32,6 +32,9 @@ namespace Infragistics.Win.UltraWinGrid
 		private UltraGridCardSettings cardSettings;
 		internal UltraGridLayout layout;
 		internal PropertyDescriptor parentColumnDescriptor;
+		/// <summary>The column that a header click sorted the band's rows by, and in which order.</summary>
+		internal UltraGridColumn sortColumn;
+		internal bool sortDescending;
 
 		public UltraGridBand(string key, int parentIndex)
 		{

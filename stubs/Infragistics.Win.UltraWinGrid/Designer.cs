@@ -174,6 +174,7 @@ namespace Infragistics.Win.UltraWinGrid
 				CopySettings(source, this);
 				this.overrideObj = CopyOf(source.overrideObj);
 				this.addNewBox = CopyOf(source.addNewBox);
+				this.addNewBox.layout = this;
 				this.groupByBox = source.groupByBox == null ? null : CopyOf(source.groupByBox);
 			}
 			if ((categories & PropertyCategories.Bands) != 0)

@@ -84,14 +84,28 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
-	/// <summary>The add-new box under the grid.</summary>
+	/// <summary>The add-new box under the grid: its button adds a row to the first band.</summary>
 	public class AddNewBox
 	{
+		private bool hidden = true;
+		internal UltraGridLayout layout;
+
 		public UIElementBorderStyle BorderStyle = UIElementBorderStyle.Default;
 		public Color ButtonConnectorColor = Color.Empty;
 		public UIElementButtonStyle ButtonStyle = UIElementButtonStyle.Default;
-		public bool Hidden = true;
 		public string Prompt;
+
+		/// <summary>Whether the box is hidden; the grid shows or hides it at once.</summary>
+		public bool Hidden
+		{
+			get { return this.hidden; }
+			set
+			{
+				this.hidden = value;
+				if (this.layout != null)
+					this.layout.Changed();
+			}
+		}
 	}
 
 	/// <summary>A column scroll region; the grid here has a single one.</summary>
@@ -107,7 +121,11 @@ namespace Infragistics.Win.UltraWinGrid
 		internal UltraGridBase grid;
 		internal UltraGridUIElement uiElement;
 
-		public UltraGridLayout() { this.bands = new BandsCollection(this); }
+		public UltraGridLayout()
+		{
+			this.bands = new BandsCollection(this);
+			this.addNewBox.layout = this;
+		}
 
 		public UltraGridLayout(string key) : this() { this.Key = key; }
 

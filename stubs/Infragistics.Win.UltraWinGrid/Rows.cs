@@ -27,6 +27,32 @@ namespace Infragistics.Win.UltraWinGrid
 			if (list != null)
 				for (int i = 0; i < list.Count; i++)
 					this.rows.Add(new UltraGridRow(this, i));
+			this.Sort();
+		}
+
+		/// <summary>Orders the rows by the band's sort column's values; rows of equal value keep the list's order.</summary>
+		internal void Sort()
+		{
+			UltraGridColumn column = this.band.sortColumn;
+			if (column == null)
+				return;
+			int direction = this.band.sortDescending ? -1 : 1;
+			this.rows.Sort((a, b) =>
+			{
+				int order = CompareValues(a.GetCellValue(column), b.GetCellValue(column)) * direction;
+				return order != 0 ? order : a.ListIndex.CompareTo(b.ListIndex);
+			});
+		}
+
+		/// <summary>Empty values first, then values of one type by their own order, else by their text.</summary>
+		private static int CompareValues(object a, object b)
+		{
+			bool aEmpty = a == null || a == DBNull.Value, bEmpty = b == null || b == DBNull.Value;
+			if (aEmpty || bEmpty)
+				return aEmpty == bEmpty ? 0 : (aEmpty ? -1 : 1);
+			if (a is IComparable && a.GetType() == b.GetType())
+				return ((IComparable)a).CompareTo(b);
+			return string.Compare(Convert.ToString(a), Convert.ToString(b), StringComparison.CurrentCultureIgnoreCase);
 		}
 
 		public UltraGridBand Band { get { return this.band; } }
@@ -52,6 +78,11 @@ namespace Infragistics.Win.UltraWinGrid
 		public SummaryValuesCollection SummaryValues
 		{
 			get { return this.summaryValues ?? (this.summaryValues = new SummaryValuesCollection(this)); }
+		}
+
+		internal UltraGridRow RowForListIndex(int listIndex)
+		{
+			return this.rows.Find(row => row.ListIndex == listIndex);
 		}
 
 		internal UltraGridRow RowForListObject(object listObject)

@@ -14,6 +14,9 @@ namespace Infragistics.Win.UltraWinGrid
 	public partial class UltraGrid : UltraGridBase
 	{
 		private readonly DataGridView view;
+		private readonly FlowLayoutPanel addNewBox = new FlowLayoutPanel();
+		private readonly Label addNewPrompt = new Label();
+		private readonly Button addNewButton = new Button();
 		private List<UltraGridColumn> shownColumns = new List<UltraGridColumn>();
 		private bool syncing;
 
@@ -30,6 +33,7 @@ namespace Infragistics.Win.UltraWinGrid
 			this.view.RowHeadersWidth = 24;
 			this.view.CellValueNeeded += this.OnViewCellValueNeeded;
 			this.view.CellValuePushed += this.OnViewCellValuePushed;
+			this.view.CellBeginEdit += this.OnViewCellBeginEdit;
 			this.view.CellDoubleClick += this.OnViewCellDoubleClick;
 			this.view.SelectionChanged += this.OnViewSelectionChanged;
 			this.view.CurrentCellChanged += this.OnViewCurrentCellChanged;
@@ -40,7 +44,19 @@ namespace Infragistics.Win.UltraWinGrid
 			this.view.MouseDown += delegate(object sender, MouseEventArgs e) { this.OnMouseDown(e); };
 			this.view.MouseUp += delegate(object sender, MouseEventArgs e) { this.OnMouseUp(e); };
 			this.view.KeyDown += delegate(object sender, KeyEventArgs e) { this.OnKeyDown(e); };
+			this.view.ColumnHeaderMouseClick += this.OnViewColumnHeaderMouseClick;
 			this.Controls.Add(this.view);
+
+			this.addNewBox.Dock = DockStyle.Bottom;
+			this.addNewBox.AutoSize = true;
+			this.addNewBox.Visible = false;
+			this.addNewPrompt.AutoSize = true;
+			this.addNewPrompt.Anchor = AnchorStyles.Left;
+			this.addNewButton.AutoSize = true;
+			this.addNewButton.Click += this.OnAddNewButtonClick;
+			this.addNewBox.Controls.Add(this.addNewPrompt);
+			this.addNewBox.Controls.Add(this.addNewButton);
+			this.Controls.Add(this.addNewBox);
 		}
 
 		public event DoubleClickRowEventHandler DoubleClickRow;
@@ -57,7 +73,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>Rebuilds the view's columns from the first band's visible columns and sets its row count.</summary>
 		internal protected override void RefreshDisplay()
 		{
-			if (this.syncing)
+			if (this.syncing || this.IsInitializing)
 				return;
 			this.syncing = true;
 			try
@@ -85,6 +101,13 @@ namespace Infragistics.Win.UltraWinGrid
 				this.view.AutoSizeColumnsMode = layout.AutoFitColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
 				if (columns.Count > 0)
 					this.view.RowCount = rows.Count;
+				this.ShowSortGlyphs();
+
+				AllowAddNew allowAddNew = band.Resolve(o => o.AllowAddNew, AllowAddNew.Default);
+				this.addNewBox.Visible = !layout.AddNewBox.Hidden;
+				this.addNewPrompt.Text = layout.AddNewBox.Prompt;
+				this.addNewButton.Text = band.AddButtonCaption ?? band.Key;
+				this.addNewButton.Enabled = allowAddNew != AllowAddNew.Default && allowAddNew != AllowAddNew.No;
 				this.ShowSelection();
 				this.ShowActiveRow();
 				this.view.Invalidate();
@@ -98,13 +121,18 @@ namespace Infragistics.Win.UltraWinGrid
 		private DataGridViewColumn CreateViewColumn(UltraGridColumn column)
 		{
 			bool isBool = column.DataType == typeof(bool) || column.DataType == typeof(bool?);
-			DataGridViewColumn viewColumn = isBool ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+			object valueList = column.ValueList ?? column.EditorControl;
+			bool isList = ListItems(valueList) != null;
+			DataGridViewColumn viewColumn = isBool ? new DataGridViewCheckBoxColumn()
+				: isList ? new DataGridViewComboBoxColumn() : (DataGridViewColumn)new DataGridViewTextBoxColumn();
+			if (isList)
+				ShowListItems((DataGridViewComboBoxColumn)viewColumn, column);
 			viewColumn.Name = column.Key;
 			viewColumn.HeaderText = column.Header.Caption;
 			viewColumn.Width = Math.Max(column.Width, 5);
 			viewColumn.Tag = column;
-			viewColumn.ReadOnly = column.CellActivation != Activation.AllowEdit || column.ValueList != null;
-			viewColumn.SortMode = DataGridViewColumnSortMode.NotSortable;
+			viewColumn.ReadOnly = column.CellActivation != Activation.AllowEdit || (valueList != null && !isList);
+			viewColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
 
 			AppearanceData data = new AppearanceData();
 			AppearancePropFlags flags = AppearancePropFlags.BackColor | AppearancePropFlags.ForeColor | AppearancePropFlags.TextHAlign;
@@ -118,6 +146,39 @@ namespace Infragistics.Win.UltraWinGrid
 			else if (data.TextHAlign == HAlign.Center)
 				viewColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 			return viewColumn;
+		}
+
+		/// <summary>The data values and texts of a drop-down or value list; null for another kind of editor.</summary>
+		private static List<KeyValuePair<object, string>> ListItems(object valueList)
+		{
+			List<KeyValuePair<object, string>> items = new List<KeyValuePair<object, string>>();
+			UltraDropDownBase dropDown = valueList as UltraDropDownBase;
+			if (dropDown != null)
+				foreach (UltraGridRow row in dropDown.Rows)
+					items.Add(new KeyValuePair<object, string>(dropDown.GetValueOfRow(row), dropDown.GetTextOfRow(row)));
+			else if (valueList is ValueList)
+				foreach (ValueListItem item in ((ValueList)valueList).ValueListItems)
+					items.Add(new KeyValuePair<object, string>(item.DataValue, item.DisplayText));
+			else
+				return null;
+			return items;
+		}
+
+		/// <summary>A list cell's editor offers the texts that its list holds now (it may be filled after the grid).</summary>
+		private void OnViewCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+		{
+			DataGridViewComboBoxColumn viewColumn = this.view.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+			if (viewColumn != null)
+				ShowListItems(viewColumn, this.shownColumns[e.ColumnIndex]);
+		}
+
+		private static void ShowListItems(DataGridViewComboBoxColumn viewColumn, UltraGridColumn column)
+		{
+			List<string> texts = ListItems(column.ValueList ?? column.EditorControl).ConvertAll(item => item.Value);
+			if (texts.Count == viewColumn.Items.Count && texts.TrueForAll(text => viewColumn.Items.Contains(text)))
+				return;
+			viewColumn.Items.Clear();
+			viewColumn.Items.AddRange(texts.ToArray());
 		}
 
 		private UltraGridRow RowAt(int index)
@@ -143,14 +204,33 @@ namespace Infragistics.Win.UltraWinGrid
 			UltraGridRow row = this.RowAt(e.RowIndex);
 			if (row == null || e.ColumnIndex < 0 || e.ColumnIndex >= this.shownColumns.Count)
 				return;
+			UltraGridColumn column = this.shownColumns[e.ColumnIndex];
+			object value = e.Value;
+			// A list cell's text stands for its list's data value; a text the list lacks changes nothing.
+			List<KeyValuePair<object, string>> items = ListItems(column.ValueList ?? column.EditorControl);
+			if (items != null)
+			{
+				int index = items.FindIndex(item => item.Value == Convert.ToString(e.Value));
+				if (index < 0)
+					return;
+				value = items[index].Key;
+			}
+			// The view pushes the value as it moves to another cell (Tab, Enter): rebuilding its rows and
+			// columns then takes the cells from under it, so the row is only repainted.
+			this.syncing = true;
 			try
 			{
-				row.Cells[this.shownColumns[e.ColumnIndex]].Value = e.Value;
+				row.Cells[column].Value = value;
 			}
 			catch (Exception ex)
 			{
 				MessageBox.Show(this, ex.Message, this.Text);
 			}
+			finally
+			{
+				this.syncing = false;
+			}
+			this.view.InvalidateRow(e.RowIndex);
 		}
 
 		private void OnViewCellDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -179,6 +259,38 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (!this.syncing && this.view.CurrentCell != null)
 				this.SetActiveRowFromDisplay(this.RowAt(this.view.CurrentCell.RowIndex));
+		}
+
+		/// <summary>A header click sorts the rows by its column, unless the band's header click action does other than sort.</summary>
+		private void OnViewColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+		{
+			HeaderClickAction action = this.Rows.Band.Resolve(o => o.HeaderClickAction, HeaderClickAction.Default);
+			if (e.Button != MouseButtons.Left || e.ColumnIndex < 0 || e.ColumnIndex >= this.shownColumns.Count
+				|| (action != HeaderClickAction.Default && action != HeaderClickAction.SortSingle && action != HeaderClickAction.SortMulti))
+				return;
+			this.view.EndEdit();
+			this.SortBy(this.shownColumns[e.ColumnIndex]);
+			this.ShowSortGlyphs();
+			this.ShowSelection();
+			this.ShowActiveRow();
+			this.view.Invalidate();
+		}
+
+		private void ShowSortGlyphs()
+		{
+			foreach (DataGridViewColumn viewColumn in this.view.Columns)
+			{
+				UltraGridColumn column = (UltraGridColumn)viewColumn.Tag;
+				viewColumn.HeaderCell.SortGlyphDirection = column.Band.sortColumn != column ? SortOrder.None
+					: column.Band.sortDescending ? SortOrder.Descending : SortOrder.Ascending;
+			}
+		}
+
+		private void OnAddNewButtonClick(object sender, EventArgs e)
+		{
+			this.view.EndEdit();
+			if (this.AddNew() != null)
+				this.view.Focus();
 		}
 
 		private void OnViewColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)

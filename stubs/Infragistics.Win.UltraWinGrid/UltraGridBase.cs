@@ -97,6 +97,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		void ISupportInitialize.BeginInit() { this.initializing = true; }
 
+		/// <summary>Whether a designer is still setting the grid up (its bands may not all be added yet).</summary>
+		protected bool IsInitializing { get { return this.initializing; } }
+
 		void ISupportInitialize.EndInit()
 		{
 			this.initializing = false;
@@ -143,7 +146,7 @@ namespace Infragistics.Win.UltraWinGrid
 				IList outer = list as IList;
 				if (property != null && outer != null && outer.Count > 0)
 				{
-					itemProperties = ((ITypedList)list).GetItemProperties(new PropertyDescriptor[] { property });
+					itemProperties = Browsable(((ITypedList)list).GetItemProperties(new PropertyDescriptor[] { property }));
 					list = property.GetValue(outer[0]);
 				}
 				if (list is IListSource)
@@ -166,13 +169,23 @@ namespace Infragistics.Win.UltraWinGrid
 			return list != null && list.Count > 0 && list[0] != null ? list[0].GetType() : null;
 		}
 
-		/// <summary>The properties of a list's items (a typed list gives its own).</summary>
+		/// <summary>The browsable properties of a list's items (a typed list gives its own).</summary>
 		internal static PropertyDescriptorCollection ItemProperties(IList list, Type listType)
 		{
 			if (list is ITypedList)
-				return ((ITypedList)list).GetItemProperties(null);
+				return Browsable(((ITypedList)list).GetItemProperties(null));
 			Type itemType = ItemType(list, listType);
-			return itemType == null ? PropertyDescriptorCollection.Empty : TypeDescriptor.GetProperties(itemType);
+			return itemType == null ? PropertyDescriptorCollection.Empty : Browsable(TypeDescriptor.GetProperties(itemType));
+		}
+
+		/// <summary>The properties that are not marked [Browsable(false)] (an item's state flags are not columns).</summary>
+		private static PropertyDescriptorCollection Browsable(PropertyDescriptorCollection properties)
+		{
+			List<PropertyDescriptor> browsable = new List<PropertyDescriptor>();
+			foreach (PropertyDescriptor property in properties)
+				if (property.IsBrowsable)
+					browsable.Add(property);
+			return browsable.Count == properties.Count ? properties : new PropertyDescriptorCollection(browsable.ToArray());
 		}
 
 		private static string ListName(IList list)
@@ -318,9 +331,9 @@ namespace Infragistics.Win.UltraWinGrid
 		{
 			if (this.binding)
 				return;
-			if (e.ListChangedType == ListChangedType.ItemChanged && this.rows != null && e.NewIndex >= 0 && e.NewIndex < this.rows.Count)
+			if (e.ListChangedType == ListChangedType.ItemChanged && this.rows != null && this.rows.RowForListIndex(e.NewIndex) != null)
 			{
-				this.OnInitializeRow(new InitializeRowEventArgs(this.rows[e.NewIndex], true));
+				this.OnInitializeRow(new InitializeRowEventArgs(this.rows.RowForListIndex(e.NewIndex), true));
 				this.RefreshDisplay();
 				return;
 			}
@@ -375,6 +388,28 @@ namespace Infragistics.Win.UltraWinGrid
 				this.AfterRowActivate(this, EventArgs.Empty);
 		}
 
+		/// <summary>Sorts the rows of a column's band by it: ascending, or the other way when they already are.</summary>
+		internal void SortBy(UltraGridColumn column)
+		{
+			UltraGridBand band = column.Band;
+			band.sortDescending = band.sortColumn == column && !band.sortDescending;
+			band.sortColumn = column;
+			this.Rows.Sort();
+		}
+
+		/// <summary>Adds an item to the first band's list, as the add-new box's button does, and activates its row.</summary>
+		internal UltraGridRow AddNew()
+		{
+			this.EnsureBound();
+			if (this.boundList == null || !this.boundList.AllowNew)
+				return null;
+			object item = this.boundList.AddNew();
+			UltraGridRow row = this.Rows.RowForListObject(item);
+			if (row != null)
+				this.ActiveRow = row;
+			return row;
+		}
+
 		/// <summary>Shows the bands, columns and rows again.</summary>
 		internal protected virtual void RefreshDisplay() { }
 		protected virtual void ShowSelection() { }
@@ -424,6 +459,8 @@ namespace Infragistics.Win.UltraWinGrid
 						return item.DisplayText;
 			if (!string.IsNullOrEmpty(column.Format) && value is IFormattable)
 				return ((IFormattable)value).ToString(column.Format, null);
+			if (value is Color)
+				return TypeDescriptor.GetConverter(typeof(Color)).ConvertToString(value);
 			return Convert.ToString(value);
 		}
 	}

@@ -3,11 +3,15 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Admin;
 using EltaRia.BusinessLayer.Admin.Security;
 using EltaRia.BusinessLayer.EmailTemplates;
 using EltaRia.BusinessLayer.Security;
+using EltaRia.WindowsUI;
+using Infragistics.Win.UltraWinGrid;
 using Propraxis.Framework;
 using Xunit;
 
@@ -163,6 +167,57 @@ namespace AdminTests
 
             EmailTemplate.DeleteEmailTemplate(template.Id);
             Assert.DoesNotContain(EmailTemplateList.GetEmailTemplateList().Cast<EmailTemplateInfo>(), t => t.Id == template.Id);
+        }
+    }
+
+    /// <summary>The admin forms as a user works them: rows typed into their grids, then saved.</summary>
+    [Collection("Admin database")]
+    public class AdminFormTests
+    {
+        public AdminFormTests(AdminDatabaseFixture fixture)
+        {
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+        }
+
+        private static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Types into a cell of the grid's view, then presses a key as the form hands it on.</summary>
+        private static void TypeAndPress(DataGridView view, int row, string text, Keys key)
+        {
+            view.CurrentCell = view.Rows[row].Cells[0];
+            Assert.True(view.BeginEdit(true));
+            view.EditingControl.Text = text;
+            typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { key });
+        }
+
+        /// <summary>
+        /// Two rows added with the form's Add button, a name typed in each, Enter and Tab to move on, Save:
+        /// the form closes and the list read again holds both. (The form is left open when a step fails:
+        /// Mono's view hangs as a half-failed edit is closed.)
+        /// </summary>
+        [Fact]
+        public void LeaveTypesTypedInTheGridAreSaved()
+        {
+            LeaveTypeAdminForm form = new LeaveTypeAdminForm();
+            form.Show();
+            Button add = Find<Button>(form, "addButton");
+            add.PerformClick();
+            add.PerformClick();
+            DataGridView view = Find<UltraGrid>(form, "leaveTypesGrid").Controls.OfType<DataGridView>().Single();
+            int first = view.RowCount - 2;
+
+            TypeAndPress(view, first, "Jury service", Keys.Enter);
+            Assert.Equal(first + 1, view.CurrentCellAddress.Y);
+            TypeAndPress(view, first + 1, "Study leave", Keys.Tab);
+            Find<Button>(form, "saveButton").PerformClick();
+
+            Assert.True(form.IsDisposed);
+            string[] names = LeaveTypes.GetLeaveTypes().Cast<LeaveType>().Select(t => t.Description).ToArray();
+            Assert.Contains("Jury service", names);
+            Assert.Contains("Study leave", names);
         }
     }
 

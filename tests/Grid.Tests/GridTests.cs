@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using ExcelDataReader;
 using Infragistics.Excel;
 using Infragistics.Win.UltraWinEditors;
@@ -17,6 +20,9 @@ namespace Grid.Tests
 		public string Name { get; set; }
 		public decimal Fee { get; set; }
 		public BindingList<Visit> Visits { get; set; } = new BindingList<Visit>();
+		/// <summary>A state flag, as business objects have: not a column.</summary>
+		[Browsable(false)]
+		public bool IsDirty { get; set; }
 	}
 
 	public class Visit
@@ -72,6 +78,141 @@ namespace Grid.Tests
 			UltraGridChildBand visits = grid.Rows[1].ChildBands["Visits"];
 			Assert.Equal("Rome", visits.Rows[0].Cells["Place"].Value);
 			Assert.Same(grid.Rows[1], visits.Rows[0].ParentRow);
+		}
+
+		/// <summary>The grid in a shown form, and the DataGridView that it shows its rows in.</summary>
+		private static DataGridView Show(UltraGrid grid, Form form)
+		{
+			grid.Dock = DockStyle.Fill;
+			form.Controls.Add(grid);
+			form.Show();
+			return grid.Controls.OfType<DataGridView>().Single();
+		}
+
+		/// <summary>A key pressed in the view, as its form hands on Tab and Enter.</summary>
+		private static void Press(DataGridView view, System.Windows.Forms.Keys key)
+		{
+			typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { key });
+		}
+
+		private static void TypeIn(DataGridView view, int row, int column, string text)
+		{
+			view.CurrentCell = view.Rows[row].Cells[column];
+			Assert.True(view.BeginEdit(true));
+			view.EditingControl.Text = text;
+		}
+
+		[Fact]
+		public void TabAndEnterAfterTypingInACellWriteTheValueAndMoveOn()
+		{
+			BindingList<Person> people = People();
+			// The form is closed only when the view came through: a view that failed halfway hangs Mono as it closes.
+			Form form = new Form();
+			DataGridView view = Show(DesignedGrid(people), form);
+
+			TypeIn(view, 0, 0, "Abe");
+			Press(view, System.Windows.Forms.Keys.Tab);
+			Assert.Equal("Abe", people[0].Name);
+			Assert.Equal(new System.Drawing.Point(1, 0), view.CurrentCellAddress);
+
+			TypeIn(view, 0, 1, "4.5");
+			Press(view, System.Windows.Forms.Keys.Enter);
+			Assert.Equal(4.5m, people[0].Fee);
+			Assert.Equal(new System.Drawing.Point(1, 1), view.CurrentCellAddress);
+			form.Dispose();
+		}
+
+		[Fact]
+		public void ChoosingATextInADropDownCellWritesItsDataValue()
+		{
+			UltraDropDown dropDown = new UltraDropDown();
+			dropDown.DataSource = new BindingList<KeyValuePair<decimal, string>> {
+				new KeyValuePair<decimal, string>(7m, "Low"), new KeyValuePair<decimal, string>(20m, "High") };
+			dropDown.ValueMember = "Key";
+			dropDown.DisplayMember = "Value";
+			BindingList<Person> people = People();
+			UltraGrid grid = DesignedGrid(null);
+			grid.DisplayLayout.Bands[0].Columns.Add("Fee").EditorControl = dropDown;
+			grid.DataSource = people;
+			using (Form form = new Form())
+			{
+				DataGridView view = Show(grid, form);
+				Assert.Equal(new object[] { "Low", "High" }, ((DataGridViewComboBoxColumn)view.Columns[0]).Items.Cast<object>().ToArray());
+				// the view writes the text that the user picked
+				view.Rows[2].Cells[0].Value = "High";
+				Assert.Equal(20m, people[2].Fee);
+				Assert.Equal("High", grid.Rows[2].Cells["Fee"].Text);
+
+				view.Rows[2].Cells[0].Value = "";
+				Assert.Equal(20m, people[2].Fee);
+			}
+		}
+
+		[Fact]
+		public void HeaderClickSortsTheRowsAndASecondClickReversesThem()
+		{
+			BindingList<Person> people = People();
+			UltraGrid grid = DesignedGrid(people);
+			using (Form form = new Form())
+			{
+				DataGridView view = Show(grid, form);
+				MethodInfo headerClick = typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.NonPublic | BindingFlags.Instance);
+				Action clickFee = () => headerClick.Invoke(view, new object[] {
+					new DataGridViewCellMouseEventArgs(1, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+
+				clickFee();
+				Assert.Equal(new[] { "Cid", "Bea", "Ada" }, Names(grid));
+				Assert.Equal("Cid", view.Rows[0].Cells[0].Value);
+				Assert.Equal(SortOrder.Ascending, view.Columns[1].HeaderCell.SortGlyphDirection);
+
+				clickFee();
+				Assert.Equal(new[] { "Ada", "Bea", "Cid" }, Names(grid));
+
+				// the order holds when the list changes, and a change to an item reaches its own row
+				people.Add(new Person { Name = "Dan", Fee = 9m });
+				Assert.Equal(new[] { "Ada", "Dan", "Bea", "Cid" }, Names(grid));
+				UltraGridRow initialized = null;
+				grid.InitializeRow += (s, e) => initialized = e.Row;
+				people.ResetItem(3);
+				Assert.Equal("Dan", initialized.Cells["Name"].Value);
+
+				grid.DisplayLayout.Override.HeaderClickAction = HeaderClickAction.Select;
+				clickFee();
+				Assert.Equal(new[] { "Ada", "Dan", "Bea", "Cid" }, Names(grid));
+			}
+		}
+
+		private static string[] Names(UltraGrid grid)
+		{
+			return grid.Rows.Cast<UltraGridRow>().Select(r => (string)r.Cells["Name"].Value).ToArray();
+		}
+
+		[Fact]
+		public void AddNewBoxButtonAddsAnItemAndActivatesItsRowWhenTheBandAllowsIt()
+		{
+			BindingList<Person> people = People();
+			UltraGrid grid = DesignedGrid(new BindingSource { DataSource = people });
+			grid.DisplayLayout.AddNewBox.Hidden = false;
+			using (Form form = new Form())
+			{
+				Show(grid, form);
+				Button add = grid.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single();
+				Assert.True(add.Visible);
+				Assert.False(add.Enabled);
+
+				grid.DisplayLayout.Bands[0].Override.AllowAddNew = AllowAddNew.Yes;
+				grid.DisplayLayout.Bands[0].AddButtonCaption = "Person";
+				grid.DisplayLayout.AddNewBox.Hidden = false;
+				Assert.True(add.Enabled);
+				Assert.Equal("Person", add.Text);
+				add.PerformClick();
+
+				Assert.Equal(4, people.Count);
+				Assert.Same(people[3], grid.ActiveRow.ListObject);
+
+				grid.DisplayLayout.AddNewBox.Hidden = true;
+				Assert.False(add.Parent.Visible);
+			}
 		}
 
 		private static string[] Keys(ColumnsCollection columns)

@@ -70,26 +70,31 @@ namespace Propraxis.Framework.Core
 
         #region State
 
+        [Browsable(false)]
         public bool IsNew
         {
             get { return _isNew; }
         }
 
+        [Browsable(false)]
         public bool IsDeleted
         {
             get { return _isDeleted; }
         }
 
+        [Browsable(false)]
         public virtual bool IsDirty
         {
             get { return _isDirty; }
         }
 
+        [Browsable(false)]
         public virtual bool IsValid
         {
             get { return _validationRules.IsValid; }
         }
 
+        [Browsable(false)]
         public virtual bool IsSavable
         {
             get { return IsDirty && IsValid; }
@@ -182,6 +187,7 @@ namespace Propraxis.Framework.Core
         {
         }
 
+        [Browsable(false)]
         public virtual BrokenRulesCollection BrokenRulesCollection
         {
             get { return _validationRules.GetBrokenRules(); }
