@@ -37,6 +37,8 @@ namespace EltaRia.WindowsUI
             this.filePathTextBox = new System.Windows.Forms.TextBox();
             this.connectionStringTextBox = new System.Windows.Forms.TextBox();
             this.dbVersionTextBox = new System.Windows.Forms.TextBox();
+            this.emailServerLabel = new System.Windows.Forms.Label();
+            this.emailServerTextBox = new System.Windows.Forms.TextBox();
             this.practiceGroupBox = new System.Windows.Forms.GroupBox();
             this.caseWareFileLabel = new System.Windows.Forms.Label();
             this.caseWarePrefixLabel = new System.Windows.Forms.Label();
@@ -129,10 +131,30 @@ namespace EltaRia.WindowsUI
             this.dbVersionTextBox.Size = new System.Drawing.Size(306, 20);
             this.dbVersionTextBox.TabIndex = 7;
             // 
+            // emailServerLabel
+            // 
+            this.emailServerLabel.AutoSize = true;
+            this.emailServerLabel.Location = new System.Drawing.Point(37, 127);
+            this.emailServerLabel.Name = "emailServerLabel";
+            this.emailServerLabel.Size = new System.Drawing.Size(73, 13);
+            this.emailServerLabel.Text = "E-mail server:";
+            // 
+            // emailServerTextBox
+            // 
+            this.emailServerTextBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
+                        | System.Windows.Forms.AnchorStyles.Right)));
+            this.emailServerTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this.practiceBindingSource, "EmailServer", true));
+            this.emailServerTextBox.Location = new System.Drawing.Point(116, 124);
+            this.emailServerTextBox.Name = "emailServerTextBox";
+            this.emailServerTextBox.Size = new System.Drawing.Size(306, 20);
+            this.emailServerTextBox.TabIndex = 10;
+            // 
             // practiceGroupBox
             // 
             this.practiceGroupBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
+            this.practiceGroupBox.Controls.Add(this.emailServerTextBox);
+            this.practiceGroupBox.Controls.Add(this.emailServerLabel);
             this.practiceGroupBox.Controls.Add(this.dbVersionTextBox);
             this.practiceGroupBox.Controls.Add(this.connectionStringTextBox);
             this.practiceGroupBox.Controls.Add(this.filePathTextBox);
@@ -143,7 +165,7 @@ namespace EltaRia.WindowsUI
             this.practiceGroupBox.Controls.Add(this.nameLabel);
             this.practiceGroupBox.Location = new System.Drawing.Point(3, 3);
             this.practiceGroupBox.Name = "practiceGroupBox";
-            this.practiceGroupBox.Size = new System.Drawing.Size(449, 139);
+            this.practiceGroupBox.Size = new System.Drawing.Size(449, 165);
             this.practiceGroupBox.TabIndex = 0;
             this.practiceGroupBox.TabStop = false;
             this.practiceGroupBox.Text = "Practice";
@@ -206,7 +228,7 @@ namespace EltaRia.WindowsUI
             this.integrationGroupBox.Controls.Add(this.caseWareIntegratedCheckBox);
             this.integrationGroupBox.Controls.Add(this.caseWarePrefixLabel);
             this.integrationGroupBox.Controls.Add(this.caseWareFileLabel);
-            this.integrationGroupBox.Location = new System.Drawing.Point(3, 148);
+            this.integrationGroupBox.Location = new System.Drawing.Point(3, 174);
             this.integrationGroupBox.Name = "integrationGroupBox";
             this.integrationGroupBox.Size = new System.Drawing.Size(449, 112);
             this.integrationGroupBox.TabIndex = 1;
@@ -216,7 +238,7 @@ namespace EltaRia.WindowsUI
             // button1
             // 
             this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Location = new System.Drawing.Point(377, 266);
+            this.button1.Location = new System.Drawing.Point(377, 292);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(75, 23);
             this.button1.TabIndex = 2;
@@ -232,7 +254,7 @@ namespace EltaRia.WindowsUI
             this.Controls.Add(this.practiceGroupBox);
             this.Controls.Add(this.button1);
             this.Name = "ConnectionSettingsControl";
-            this.Size = new System.Drawing.Size(468, 295);
+            this.Size = new System.Drawing.Size(468, 321);
             ((System.ComponentModel.ISupportInitialize)(this.practiceBindingSource)).EndInit();
             this.practiceGroupBox.ResumeLayout(false);
             this.practiceGroupBox.PerformLayout();
@@ -252,6 +274,8 @@ namespace EltaRia.WindowsUI
         private System.Windows.Forms.TextBox filePathTextBox;
         private System.Windows.Forms.TextBox connectionStringTextBox;
         private System.Windows.Forms.TextBox dbVersionTextBox;
+        private System.Windows.Forms.Label emailServerLabel;
+        private System.Windows.Forms.TextBox emailServerTextBox;
         private System.Windows.Forms.GroupBox practiceGroupBox;
         private System.Windows.Forms.Label caseWareFileLabel;
         private System.Windows.Forms.Label caseWarePrefixLabel;

@@ -743,8 +743,8 @@ namespace EltaRia.WindowsUI {
 
     /// <summary>
     /// An OK with a principal that is still not authenticated starts over through DoLogin, which
-    /// logs out and tries Windows login again before showing a fresh form. This call returns false
-    /// whatever that retry yields.
+    /// logs out and tries Windows login again before showing a fresh form, and returns what that
+    /// retry yields.
     /// </summary>
     private bool FormsLogin() {
 
@@ -756,8 +756,7 @@ namespace EltaRia.WindowsUI {
         if (user.Identity.IsAuthenticated) {
           return true;
         } else {
-          DoLogin();
-          return false;
+          return DoLogin();
         }
       }
 

@@ -20,7 +20,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private object MemberValue(UltraGridRow row, string member)
 		{
-			UltraGridColumn column = member.Length > 0 && row.Band.Columns.Exists(member) ? row.Band.Columns[member] : null;
+			// With no member set, a drop-down's rows stand for their first column's value.
+			UltraGridColumn column = member.Length > 0 && row.Band.Columns.Exists(member) ? row.Band.Columns[member]
+				: member.Length == 0 && row.Band.Columns.Count > 0 ? row.Band.Columns[0] : null;
 			return column != null ? row.GetCellValue(column) : row.ListObject;
 		}
 

@@ -94,8 +94,11 @@ namespace Infragistics.Win.UltraWinGrid
 
 				SelectType selectType = band.Resolve(o => o.SelectTypeRow, SelectType.Default);
 				this.view.MultiSelect = selectType == SelectType.Extended || selectType == SelectType.ExtendedAutoDrag;
-				this.view.ReadOnly = band.Resolve(o => o.AllowUpdate, DefaultableBoolean.Default) == DefaultableBoolean.False
-					|| band.Resolve(o => o.CellClickAction, CellClickAction.Default) == CellClickAction.RowSelect;
+				// A click on a row-select band selects its row; only a band that allows updates outright is
+				// still edited there, from the keyboard (F2 or typing).
+				DefaultableBoolean allowUpdate = band.Resolve(o => o.AllowUpdate, DefaultableBoolean.Default);
+				this.view.ReadOnly = allowUpdate == DefaultableBoolean.False
+					|| (band.Resolve(o => o.CellClickAction, CellClickAction.Default) == CellClickAction.RowSelect && allowUpdate != DefaultableBoolean.True);
 				this.view.RowHeadersVisible = band.Resolve(o => o.RowSelectors, DefaultableBoolean.Default) != DefaultableBoolean.False;
 				this.view.ColumnHeadersVisible = band.ColHeadersVisible;
 				this.view.AutoSizeColumnsMode = layout.AutoFitColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;

@@ -172,7 +172,11 @@ namespace Infragistics.Win.UltraWinGrid
 		/// <summary>The browsable properties of a list's items (a typed list gives its own).</summary>
 		internal static PropertyDescriptorCollection ItemProperties(IList list, Type listType)
 		{
-			if (list is ITypedList)
+			// Mono's BindingSource whose data source is a list type answers with that list's own properties.
+			BindingSource bindingSource = list as BindingSource;
+			if (bindingSource != null && bindingSource.DataSource is Type && IsListType((Type)bindingSource.DataSource))
+				listType = (Type)bindingSource.DataSource;
+			else if (list is ITypedList)
 				return Browsable(((ITypedList)list).GetItemProperties(null));
 			Type itemType = ItemType(list, listType);
 			return itemType == null ? PropertyDescriptorCollection.Empty : Browsable(TypeDescriptor.GetProperties(itemType));

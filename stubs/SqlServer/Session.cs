@@ -183,7 +183,8 @@ namespace EltaRia.Stubs.SqlServer
 
         private static string PgDatabase(string name)
         {
-            name = TSql.ObjectName(name);
+            // A database's name as a login, USE or CREATE gives it (already without its brackets).
+            name = (name ?? "").Trim().TrimStart('[').TrimEnd(']').ToLowerInvariant();
             return name == "master" || name == "tempdb" || name == "model" || name == "msdb" ? "postgres" : name;
         }
 
@@ -586,8 +587,8 @@ namespace EltaRia.Stubs.SqlServer
         private static string CheckedName(string name)
         {
             string pgName = PgDatabase(name);
-            if (pgName.Length == 0 || !pgName.All(c => char.IsLetterOrDigit(c) || c == '_'))
-                throw new SqlError(102, "Database names of this server are letters, digits and underscores: '" + name + "'.");
+            if (pgName.Length == 0 || !pgName.All(c => char.IsLetterOrDigit(c) || c == '_' || c == ' '))
+                throw new SqlError(102, "Database names of this server are letters, digits, spaces and underscores: '" + name + "'.");
             return pgName;
         }
 
@@ -597,7 +598,7 @@ namespace EltaRia.Stubs.SqlServer
             if (pgName == "postgres") throw new SqlError(1801, "Database '" + name + "' already exists. Choose a different database name.");
             if (!create && pg.Database == pgName) Use("master", null);
             using (var c = Maintenance())
-            using (var cmd = new NpgsqlCommand(create ? "CREATE DATABASE " + pgName : "DROP DATABASE " + pgName + " WITH (FORCE)", c))
+            using (var cmd = new NpgsqlCommand(create ? "CREATE DATABASE \"" + pgName + "\"" : "DROP DATABASE \"" + pgName + "\" WITH (FORCE)", c))
             {
                 try { cmd.ExecuteNonQuery(); }
                 catch (PostgresException e)
@@ -640,7 +641,7 @@ namespace EltaRia.Stubs.SqlServer
             string name = tokens[2].Text, pgName = CheckedName(name);
             if (backup)
             {
-                Tool("pg_dump", "-Fc -f \"" + file + "\" " + pgName, null);
+                Tool("pg_dump", "-Fc -f \"" + file + "\" \"" + pgName + "\"", null);
                 long pages = new FileInfo(file).Length / 8192 + 1;
                 tw.Message(false, 3014, 0, string.Format("BACKUP DATABASE successfully processed {0} pages in {1:0.000} seconds.", pages, watch.Elapsed.TotalSeconds), ServerName, "");
                 return;
@@ -651,11 +652,11 @@ namespace EltaRia.Stubs.SqlServer
             if (wasCurrent) Use("master", null);
             using (var c = Maintenance())
             {
-                new NpgsqlCommand("DROP DATABASE IF EXISTS " + pgName + " WITH (FORCE)", c).ExecuteNonQuery();
-                new NpgsqlCommand("CREATE DATABASE " + pgName, c).ExecuteNonQuery();
+                new NpgsqlCommand("DROP DATABASE IF EXISTS \"" + pgName + "\" WITH (FORCE)", c).ExecuteNonQuery();
+                new NpgsqlCommand("CREATE DATABASE \"" + pgName + "\"", c).ExecuteNonQuery();
             }
             NpgsqlConnection.ClearAllPools();
-            Tool("pg_restore", "--no-owner --exit-on-error -d " + pgName + " \"" + file + "\"", null);
+            Tool("pg_restore", "--no-owner --exit-on-error -d \"" + pgName + "\" \"" + file + "\"", null);
             if (wasCurrent) Use(name, null);
             long restored = new FileInfo(file).Length / 8192 + 1;
             tw.Message(false, 3014, 0, string.Format("RESTORE DATABASE successfully processed {0} pages in {1:0.000} seconds.", restored, watch.Elapsed.TotalSeconds), ServerName, "");

@@ -219,6 +219,28 @@ namespace Jobs.Tests
         }
 
         [Fact]
+        public void TheMailServerIsSetInToolsOptions()
+        {
+            try
+            {
+                using (OptionsForm form = new OptionsForm())
+                {
+                    form.Show();
+                    Type(form, "emailServerTextBox", "mail.example.com");
+                    Find<Button>(form, "button1").PerformClick();
+                }
+                Assert.Equal("mail.example.com", Practice.GetPractice().EmailServer);
+            }
+            finally
+            {
+                // The other mail tests send through the fixture's server.
+                Practice practice = Practice.GetPractice();
+                practice.EmailServer = "127.0.0.1";
+                practice.Save();
+            }
+        }
+
+        [Fact]
         public void ClientMailWithAnAttachmentReachesTheMailServerWithItsBody()
         {
             EmailTemplate template = EmailTemplate.NewEmailTemplate();

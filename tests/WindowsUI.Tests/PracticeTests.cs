@@ -69,6 +69,32 @@ namespace WindowsUI.Tests
             Assert.Equal("admin", Propraxis.Framework.ApplicationContext.User.Identity.Name);
         }
 
+        [Fact]
+        public void AWrongPasswordThenTheRightOneLogsTheUserIntoTheMainWindow()
+        {
+            // MainForm's login as its start and File > Change User run it: the login form answered
+            // first with a wrong password, then, shown again, with the right one.
+            Queue<string> passwords = new Queue<string>(new[] { "wrong", "admin" });
+            Timer answer = new Timer { Interval = 50 };
+            answer.Tick += (sender, e) =>
+            {
+                LoginForm form = Application.OpenForms.OfType<LoginForm>().FirstOrDefault(f => f.Visible);
+                if (form == null || passwords.Count == 0) return;
+                form.Controls["usernameTextBox"].Text = "admin";
+                form.Controls["passwordTextBox"].Text = passwords.Dequeue();
+                ((Button)form.Controls["okButton"]).PerformClick();
+            };
+            // Not disposed: the program's busy messages go to the main window's status bar.
+            MainForm main = new MainForm();
+            answer.Start();
+            bool loggedIn = (bool)typeof(MainForm).GetMethod("DoLogin", System.Reflection.BindingFlags.NonPublic
+                | System.Reflection.BindingFlags.Instance).Invoke(main, null);
+            answer.Dispose();
+            Assert.Empty(passwords);
+            Assert.True(loggedIn);
+            Assert.Equal("admin", Propraxis.Framework.ApplicationContext.User.Identity.Name);
+        }
+
         // Fills in and confirms the login form as MainForm shows it; OK closes it either way.
         private static bool Login(string username, string password)
         {
