@@ -25,6 +25,9 @@ namespace EltaRia.WindowsUI
 			InitializeComponent();
 
 			_client = client;
+			// A new client takes the first year end of the list, the one its combo shows.
+			if (_client.IsNew && _client.YearEnd == 0)
+				_client.YearEnd = YearEndList.DefaultYearEnd();
 			// Cancel returns the client to its state when the form opened or was last applied.
 			_client.BeginEdit();
 

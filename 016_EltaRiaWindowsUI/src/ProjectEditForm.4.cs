@@ -136,6 +136,12 @@ namespace EltaRia.WindowsUI
             scheduledEndCombo.DataBindings[1].DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
             statusCombo.DataBindings[0].DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
             milestoneCombo.DataBindings[0].DataSourceUpdateMode = DataSourceUpdateMode.OnPropertyChanged;
+            // Mono's Binding drops the formattingEnabled that its constructor is given. Set again,
+            // a date typed a character at a time is not written while it does not parse.
+            foreach (Control control in new Control[] { isCompleteCheckBox, preferredEndCombo, preferredStartCombo,
+                scheduledStartCombo, scheduledEndCombo, statusCombo, milestoneCombo })
+                foreach (Binding binding in control.DataBindings)
+                    binding.FormattingEnabled = true;
 
             // Runs last so that permission-based disabling overrides any Enabled state set earlier
             // in the load.

@@ -34,6 +34,9 @@ namespace EltaRia.WindowsUI
             if (Convert.ToInt32(clientCombo.Value) > 0 && _project.IsNew)
             {
                 int clientid = Convert.ToInt32(clientCombo.Value);
+                // The chosen client goes into the project first: the partner's change reads every
+                // binding back from the project.
+                clientCombo.DataBindings["Value"].WriteValue();
                 Client Client = Client.GetClient(clientid);
                 _project.EngagementPartnerId = Client.PartnerId;
             }

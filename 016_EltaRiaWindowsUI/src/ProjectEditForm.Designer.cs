@@ -1199,6 +1199,8 @@ namespace EltaRia.WindowsUI
 			// resourceGrid
 			// 
 			this.resourceGrid.DataSource = this.resourcesBindingSource;
+			// Updates allowed: a resource's RequiresEmail is ticked here for the notice e-mail.
+			this.resourceGrid.DisplayLayout.Override.AllowUpdate = Infragistics.Win.DefaultableBoolean.True;
 			this.resourceGrid.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.RowSelect;
 			this.resourceGrid.DisplayLayout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Single;
 			this.resourceGrid.Location = new System.Drawing.Point(6, 6);

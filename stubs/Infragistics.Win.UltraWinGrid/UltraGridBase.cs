@@ -264,8 +264,9 @@ namespace Infragistics.Win.UltraWinGrid
 			foreach (UltraGridColumn column in band.Columns)
 			{
 				nextPosition = Math.Max(nextPosition, column.Header.VisiblePosition + 1);
-				// A column bound to a property the new items lack (an earlier schema's) is bound no more.
-				if (column.descriptor != null && properties.Find(column.Key, false) == null)
+				// A column bound to a property the new items lack (an earlier schema's) is bound no more; a
+				// source with no items' properties yet (a binding source between two lists) changes none.
+				if (column.descriptor != null && properties.Count > 0 && properties.Find(column.Key, false) == null)
 				{
 					column.descriptor = null;
 					column.Hidden = true;

@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Admin;
 using EltaRia.BusinessLayer.Security;
@@ -253,6 +255,100 @@ namespace ClientsTests
 				// The tree's nodes filter the list; a client without projects is not among those with.
 				list.DisplayList("withProjects");
 				Assert.Empty(codes());
+			}
+		}
+
+		/// <summary>A control of a form, by its field name.</summary>
+		private static T FormControl<T>(Form form, string name)
+		{
+			return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		[Fact]
+		public void ClientEditFormShowsTheClientsOwnGroupAndYearEndAndCloses()
+		{
+			EltaRia.BusinessLayer.Admin.ClientGroups groups = EltaRia.BusinessLayer.Admin.ClientGroups.GetClientGroups();
+			EltaRia.BusinessLayer.Admin.ClientGroup group = (EltaRia.BusinessLayer.Admin.ClientGroup)((IBindingList)groups).AddNew();
+			group.Code = "G700";
+			group.Name = "Group 700";
+			groups.Save();
+			ClientGroupList.InvalidateCache();
+
+			EltaRia.WindowsUI.ClientEditForm form = new EltaRia.WindowsUI.ClientEditForm(Client.NewClient());
+			form.Show();
+			Application.DoEvents();
+			// A new client takes the year end its combo shows, the first of the list.
+			Assert.Equal(YearEndList.DefaultYearEnd(), form.Client.YearEnd);
+			Assert.Equal("January", FormControl<ComboBox>(form, "yearEndCombo").Text);
+			// No group: no row of the group list is shown, and none is written back.
+			Assert.Equal(-1, FormControl<ComboBox>(form, "clientGroupCombo").SelectedIndex);
+			form.Close();
+			Assert.True(form.IsDisposed);
+			Assert.Equal(0, form.Client.ClientGroupId);
+		}
+
+		[Fact]
+		public void ProjectEditFormKeepsTheChosenClientAndTakesItsPartner()
+		{
+			Resource partner = NewResource("R800", _fixture.PositionId, true);
+			partner.Partner = true;
+			SaveAsTheFormDoes(partner);
+			Client client = NewClient("C800", "Theta");
+			client.PartnerId = partner.Id;
+			SaveAsTheFormDoes(client);
+
+			Project project = Project.NewProject();
+			using (EltaRia.WindowsUI.ProjectEditForm form = new EltaRia.WindowsUI.ProjectEditForm(project))
+			{
+				form.Show();
+				Application.DoEvents();
+				Infragistics.Win.UltraWinGrid.UltraCombo clientCombo = FormControl<Infragistics.Win.UltraWinGrid.UltraCombo>(form, "clientCombo");
+				clientCombo.Value = client.Id;
+				Application.DoEvents();
+				Assert.Equal(partner.Id, project.EngagementPartnerId);
+				Assert.Equal(client.Id, project.ClientId);
+				Assert.Equal(client.Id, Convert.ToInt32(clientCombo.Value));
+			}
+		}
+
+		[Fact]
+		public void ProjectDateTypedACharacterAtATimeIsKept()
+		{
+			Project project = Project.NewProject();
+			using (EltaRia.WindowsUI.ProjectEditForm form = new EltaRia.WindowsUI.ProjectEditForm(project))
+			{
+				form.Show();
+				FormControl<TabControl>(form, "projectEditTabControl").SelectedIndex = 1;
+				form.Activate();
+				Application.DoEvents();
+				EltaRia.WindowsControls.EltaRiaUltraCalendarCombo start = FormControl<EltaRia.WindowsControls.EltaRiaUltraCalendarCombo>(form, "preferredStartCombo");
+				start.Focus();
+				Application.DoEvents();
+				TextBox box = start.Controls.OfType<TextBox>().Single();
+				box.SelectAll();
+				DateTime typed = DateTime.Today.AddDays(40);
+				foreach (char c in typed.ToShortDateString())
+				{
+					box.SelectedText = c.ToString();
+					Application.DoEvents();
+				}
+				FormControl<Control>(form, "preferredEndCombo").Focus();
+				Application.DoEvents();
+				Assert.Equal(typed, Convert.ToDateTime(project.PreferredStart));
+				Assert.Equal(typed.ToShortDateString(), start.Text);
+			}
+		}
+
+		[Fact]
+		public void EditFormsWithoutADateClose()
+		{
+			Form[] forms = { new EltaRia.WindowsUI.ProjectEditForm(Project.NewProject()), new EltaRia.WindowsUI.ResourceEditForm(Resource.NewResource()) };
+			foreach (Form form in forms)
+			{
+				form.Show();
+				Application.DoEvents();
+				form.Close();
+				Assert.True(form.IsDisposed, form.Name);
 			}
 		}
 	}

@@ -182,6 +182,28 @@ namespace Grid.Tests
 		}
 
 		[Fact]
+		public void ABindingSourceHandedAnotherListThroughNullShowsItsRowsAndColumns()
+		{
+			// As an edit form rebinds its child lists after a save: the source's list set to null, then
+			// to the saved object's list, with list-change events turned off.
+			BindingSource source = new BindingSource { DataSource = People() };
+			UltraGrid grid = DesignedGrid(source);
+			using (Form form = new Form())
+			{
+				DataGridView view = Show(grid, form);
+				source.RaiseListChangedEvents = false;
+				source.DataSource = null;
+				BindingList<Person> saved = People();
+				saved.RemoveAt(0);
+				source.DataSource = saved;
+				source.RaiseListChangedEvents = true;
+				Assert.Equal(new[] { "Name", "Fee" }, view.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray());
+				Assert.Equal(2, view.RowCount);
+				Assert.Equal("Bea", view.Rows[0].Cells["Name"].Value);
+			}
+		}
+
+		[Fact]
 		public void HeaderClickSortsTheRowsAndASecondClickReversesThem()
 		{
 			BindingList<Person> people = People();
