@@ -102,6 +102,27 @@ namespace EltaRia.WindowsUI
         /// </summary>
         private void ResourceScheduleForm_Load(object sender, EventArgs e)
         {
+            int startMinutes = 0, endMinutes = 0;
+            if (_projectResource != null)
+            {
+                // This parses the stored date and time text together and keeps only the minutes
+                // since midnight, so the matching TimeList entry is selected. A time of 14:30
+                // selects key 870. They are read before the time lists are joined: joining a list
+                // selects its first time, which the SelectedIndexChanged handlers merge into the
+                // project resource.
+                startMinutes = Convert.ToInt32(Convert.ToDateTime(
+                         String.Format("{0} {1}",
+                            _projectResource.ScheduledStart,
+                            _projectResource.ScheduledTimeStart
+                         )).TimeOfDay.TotalMinutes);
+
+                endMinutes = Convert.ToInt32(Convert.ToDateTime(
+                         String.Format("{0} {1}",
+                            _projectResource.ScheduledEnd,
+                            _projectResource.ScheduledTimeEnd
+                         )).TimeOfDay.TotalMinutes);
+            }
+
             startTimeBindingSource.DataSource = TimeList.GetList();
             endTimeBindingSource.DataSource = TimeList.GetList();
             
@@ -116,22 +137,8 @@ namespace EltaRia.WindowsUI
             }
             else
             {
-                // This parses the stored date and time text together and keeps only the minutes
-                // since midnight, so the matching TimeList entry is selected. A time of 14:30
-                // selects key 870.
-                scheduledStartTimeCombo.SelectedValue =
-                    Convert.ToInt32(Convert.ToDateTime(
-                         String.Format("{0} {1}",
-                            _projectResource.ScheduledStart,
-                            _projectResource.ScheduledTimeStart
-                         )).TimeOfDay.TotalMinutes);
-
-                scheduledEndTimeCombo.SelectedValue =
-                    Convert.ToInt32(Convert.ToDateTime(
-                         String.Format("{0} {1}",
-                            _projectResource.ScheduledEnd,
-                            _projectResource.ScheduledTimeEnd
-                         )).TimeOfDay.TotalMinutes);
+                scheduledStartTimeCombo.SelectedValue = startMinutes;
+                scheduledEndTimeCombo.SelectedValue = endMinutes;
             }
         }
 

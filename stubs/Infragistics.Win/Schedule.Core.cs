@@ -445,10 +445,10 @@ namespace Infragistics.Win
 			return this.GetDataFilteredDestinationValue(sourceVal, direction, out isValid, owner, ownerContext);
 		}
 
-		/// <summary>Converts what is being edited: the edit text when it goes to the editor, the value otherwise.</summary>
+		/// <summary>Converts what is being edited: the edit text while in edit mode or when it goes to the editor, the value otherwise.</summary>
 		public object GetDataFilteredDestinationValue(ConversionDirection direction, out bool isValidConversion, EmbeddableEditorOwnerBase owner, object ownerContext)
 		{
-			object source = direction == ConversionDirection.DisplayToEditor ? (object)this.CurrentEditText : this.Value;
+			object source = direction == ConversionDirection.DisplayToEditor || this.IsInEditMode ? (object)this.CurrentEditText : this.Value;
 			return this.GetDataFilteredDestinationValue(source, direction, out isValidConversion, owner, ownerContext);
 		}
 

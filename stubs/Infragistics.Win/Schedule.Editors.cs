@@ -370,16 +370,17 @@ namespace Infragistics.Win
 			if (this.isDroppedDown)
 				this.CloseUp();
 			object edited = this.GetEditorValue();
-			this.OnEndEdit();
-			element.Owner.KeyDown -= new KeyEventHandler(this.OnOwnerKeyDown);
-			element.Owner.KeyPress -= new KeyPressEventHandler(this.OnOwnerKeyPress);
-			element.Owner.KeyUp -= new KeyEventHandler(this.OnOwnerKeyUp);
-			this.elementBeingEdited = null;
+			// Raised while still in edit mode: the owners' handlers read the element being edited.
 			if (applyChanges && !object.Equals(edited, this.value))
 			{
 				this.value = edited;
 				this.OnValueChanged();
 			}
+			this.OnEndEdit();
+			element.Owner.KeyDown -= new KeyEventHandler(this.OnOwnerKeyDown);
+			element.Owner.KeyPress -= new KeyPressEventHandler(this.OnOwnerKeyPress);
+			element.Owner.KeyUp -= new KeyEventHandler(this.OnOwnerKeyUp);
+			this.elementBeingEdited = null;
 			EventHandler after = this.AfterExitEditMode;
 			if (after != null)
 				after(this, EventArgs.Empty);

@@ -42,6 +42,8 @@ namespace Scheduling.Tests
                     cn.Open();
                     cm.ExecuteNonQuery();
                 }
+                // The drop ended the pooled connections of a fixture made before this one.
+                SqlConnection.ClearAllPools();
             }
             new EltaRiaDatabase().CreateDatabase(Database.SWConnection);
             Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
