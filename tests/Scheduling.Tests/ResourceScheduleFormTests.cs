@@ -100,6 +100,14 @@ namespace Scheduling.Tests
                 Application.DoEvents();
                 Assert.Equal((int)start.TimeOfDay.TotalMinutes, Private<ComboBox>(form, "scheduledStartTimeCombo").SelectedValue);
                 Assert.Equal((int)end.TimeOfDay.TotalMinutes, Private<ComboBox>(form, "scheduledEndTimeCombo").SelectedValue);
+
+                // A new start picked for it stays when the combo is left, and the times with it.
+                UltraCalendarCombo startCombo = Private<UltraCalendarCombo>(form, "scheduledStartCombo");
+                Pick(startCombo, start.Date.AddDays(1));
+                Private<UltraCalendarCombo>(form, "scheduledEndCombo").Focus();
+                Application.DoEvents();
+                Assert.Equal(start.Date.AddDays(1), Convert.ToDateTime(startCombo.Value).Date);
+                Assert.Equal((int)start.TimeOfDay.TotalMinutes, Private<ComboBox>(form, "scheduledStartTimeCombo").SelectedValue);
             }
         }
     }

@@ -10,17 +10,19 @@ namespace EltaRia.WindowsControls
     public class EltaRiaUltraCalendarCombo : Infragistics.Win.UltraWinSchedule.UltraCalendarCombo
     {
         private bool _typing;
+        private bool _changing;
 
         /// <summary>
         /// While a date is typed in the box, the object's date that its bindings read back after
-        /// each character is not set again: it would rewrite the text being typed.
+        /// each character is not set again: it would rewrite the text being typed. Nor is it while
+        /// the box's own change is being handed on (Mono's binding writes it straight back).
         /// </summary>
         public new object Value
         {
             get { return base.Value; }
             set
             {
-                if (!_typing)
+                if (!_typing && !_changing)
                     base.Value = value;
             }
         }
@@ -30,7 +32,7 @@ namespace EltaRia.WindowsControls
             get { return base.Text; }
             set
             {
-                if (!_typing)
+                if (!_typing && !_changing)
                     base.Text = value;
             }
         }
@@ -54,6 +56,19 @@ namespace EltaRia.WindowsControls
         {
             if ((e.Value == null || e.Value == DBNull.Value || object.Equals(e.Value, NullDateLabel)) && e.DesiredType == typeof(string))
                 e.Value = string.Empty;
+        }
+
+        protected override void OnValueChanged(EventArgs e)
+        {
+            _changing = true;
+            try
+            {
+                base.OnValueChanged(e);
+            }
+            finally
+            {
+                _changing = false;
+            }
         }
 
         protected override void OnEnter(EventArgs e)
