@@ -41,7 +41,9 @@ namespace Infragistics.Win.UltraWinGrid
 			this.view.DataError += delegate(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
 			this.view.DoubleClick += delegate(object sender, EventArgs e) { this.OnDoubleClick(e); };
 			this.view.Click += delegate(object sender, EventArgs e) { this.OnClick(e); };
-			this.view.MouseDown += delegate(object sender, MouseEventArgs e) { this.OnMouseDown(e); };
+			// A click focuses the view even where Mono's form still counts it as its active control after the
+			// rows were rebuilt under an edit (else that click focuses nothing and typing is lost).
+			this.view.MouseDown += delegate(object sender, MouseEventArgs e) { if (!this.view.ContainsFocus) this.view.Focus(); this.OnMouseDown(e); };
 			this.view.MouseUp += delegate(object sender, MouseEventArgs e) { this.OnMouseUp(e); };
 			this.view.KeyDown += delegate(object sender, KeyEventArgs e) { this.OnKeyDown(e); };
 			this.view.ColumnHeaderMouseClick += this.OnViewColumnHeaderMouseClick;
@@ -96,9 +98,7 @@ namespace Infragistics.Win.UltraWinGrid
 				this.view.MultiSelect = selectType == SelectType.Extended || selectType == SelectType.ExtendedAutoDrag;
 				// A click on a row-select band selects its row; only a band that allows updates outright is
 				// still edited there, from the keyboard (F2 or typing).
-				DefaultableBoolean allowUpdate = band.Resolve(o => o.AllowUpdate, DefaultableBoolean.Default);
-				this.view.ReadOnly = allowUpdate == DefaultableBoolean.False
-					|| (band.Resolve(o => o.CellClickAction, CellClickAction.Default) == CellClickAction.RowSelect && allowUpdate != DefaultableBoolean.True);
+				this.view.ReadOnly = IsReadOnly(band);
 				this.view.RowHeadersVisible = band.Resolve(o => o.RowSelectors, DefaultableBoolean.Default) != DefaultableBoolean.False;
 				this.view.ColumnHeadersVisible = band.ColHeadersVisible;
 				this.view.AutoSizeColumnsMode = layout.AutoFitColumns ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
@@ -167,9 +167,22 @@ namespace Infragistics.Win.UltraWinGrid
 			return items;
 		}
 
-		/// <summary>A list cell's editor offers the texts that its list holds now (it may be filled after the grid).</summary>
+		private static bool IsReadOnly(UltraGridBand band)
+		{
+			DefaultableBoolean allowUpdate = band.Resolve(o => o.AllowUpdate, DefaultableBoolean.Default);
+			return allowUpdate == DefaultableBoolean.False
+				|| (band.Resolve(o => o.CellClickAction, CellClickAction.Default) == CellClickAction.RowSelect && allowUpdate != DefaultableBoolean.True);
+		}
+
+		/// <summary>
+		/// No edit begins where the band's settings allow none now (a form may deny updates after the rows are
+		/// shown); a list cell's editor offers the texts that its list holds now (it may be filled after the grid).
+		/// </summary>
 		private void OnViewCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
 		{
+			e.Cancel = IsReadOnly(this.Rows.Band);
+			if (e.Cancel)
+				return;
 			DataGridViewComboBoxColumn viewColumn = this.view.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
 			if (viewColumn != null)
 				ShowListItems(viewColumn, this.shownColumns[e.ColumnIndex]);

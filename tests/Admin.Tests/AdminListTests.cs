@@ -219,6 +219,77 @@ namespace AdminTests
             Assert.Contains("Jury service", names);
             Assert.Contains("Study leave", names);
         }
+
+        /// <summary>
+        /// Positions added one after another: Add, a name typed, Add again (the focus leaves the grid and
+        /// its rows are rebuilt), a click in the new row and a name typed there, Save: both are saved,
+        /// and no blank one beside them.
+        /// </summary>
+        [Fact]
+        public void ResourcePositionsAddedOneAfterAnotherAreAllSaved()
+        {
+            ResourcePositionAdminForm form = new ResourcePositionAdminForm();
+            form.Show();
+            Button add = Find<Button>(form, "addButton");
+            add.PerformClick();
+            DataGridView view = Find<UltraGrid>(form, "resourcePositionsGrid").Controls.OfType<DataGridView>().Single();
+            int first = view.RowCount - 1;
+            view.CurrentCell = view.Rows[first].Cells[0];
+            Assert.True(view.BeginEdit(true));
+            view.EditingControl.Text = "Senior";
+            add.Focus();
+            add.PerformClick();
+
+            System.Drawing.Rectangle cell = view.GetCellDisplayRectangle(0, first + 1, false);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view,
+                new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
+            Assert.True(view.ContainsFocus);
+            TypeAndPress(view, first + 1, "Partner", Keys.Tab);
+            Find<Button>(form, "saveButton").PerformClick();
+
+            Assert.True(form.IsDisposed);
+            string[] names = ResourcePositions.GetResourcePositions().Select(p => p.Description).ToArray();
+            Assert.Contains("Senior", names);
+            Assert.Contains("Partner", names);
+            Assert.DoesNotContain(names, string.IsNullOrEmpty);
+        }
+
+        /// <summary>
+        /// A user whose role may only view resource positions gets their form with Add, Delete and Save
+        /// off, and a grid that takes no typing.
+        /// </summary>
+        [Fact]
+        public void AViewOnlyRoleGetsTheResourcePositionsReadOnly()
+        {
+            ResourcePositions positions = ResourcePositions.GetResourcePositions();
+            ((ResourcePosition)((IBindingList)positions).AddNew()).Description = "Auditor";
+            positions.Clone().Save();
+            Roles roles = Roles.GetRoles();
+            ((Role)((IBindingList)roles).AddNew()).Description = "Viewer";
+            roles = roles.Clone().Save();
+            Role role = Role.GetRole(roles.Single(r => r.Description == "Viewer").Id);
+            role.Functions.Assign(Function.GetFunction("View Resource Positions").Id);
+            role.Save();
+            Users users = Users.GetUsers();
+            ((User)((IBindingList)users).AddNew()).Username = "viewer";
+            users = users.Clone().Save();
+            User user = User.GetUser(users.Single(u => u.Username == "viewer").Id);
+            user.Password = "secret";
+            user.ConfirmPassword = "secret";
+            user.Roles.Assign(role.Id);
+            user.Save();
+            Assert.True(EltaRiaPrincipal.Login("viewer", "secret"));
+
+            ResourcePositionAdminForm form = new ResourcePositionAdminForm();
+            form.Show();
+            Assert.False(Find<Button>(form, "addButton").Enabled);
+            Assert.False(Find<Button>(form, "deleteButton").Enabled);
+            Assert.False(Find<Button>(form, "saveButton").Enabled);
+            DataGridView view = Find<UltraGrid>(form, "resourcePositionsGrid").Controls.OfType<DataGridView>().Single();
+            view.CurrentCell = view.Rows[0].Cells[0];
+            Assert.False(view.BeginEdit(true));
+            form.Dispose();
+        }
     }
 
     /// <summary>The rules the admin forms rest on.</summary>
