@@ -47,6 +47,7 @@ namespace Infragistics.Win.UltraWinGrid
 			this.view.MouseUp += delegate(object sender, MouseEventArgs e) { this.OnMouseUp(e); };
 			this.view.KeyDown += delegate(object sender, KeyEventArgs e) { this.OnKeyDown(e); };
 			this.view.ColumnHeaderMouseClick += this.OnViewColumnHeaderMouseClick;
+			this.view.CellPainting += this.OnViewCellPainting;
 			this.Controls.Add(this.view);
 
 			this.addNewBox.Dock = DockStyle.Bottom;
@@ -165,6 +166,19 @@ namespace Infragistics.Win.UltraWinGrid
 			else
 				return null;
 			return items;
+		}
+
+		/// <summary>Mono's view takes a text cell's "&amp;" for a mnemonic and hides it: such a text is drawn as it is.</summary>
+		private void OnViewCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+		{
+			string text = e.FormattedValue as string;
+			if (e.RowIndex < 0 || e.ColumnIndex < 0 || text == null || text.IndexOf('&') < 0 || !(this.view.Columns[e.ColumnIndex] is DataGridViewTextBoxColumn))
+				return;
+			e.Paint(e.CellBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+			Color color = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
+			TextRenderer.DrawText(e.Graphics, text, e.CellStyle.Font, Rectangle.Inflate(e.CellBounds, -2, 0), color,
+				TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+			e.Handled = true;
 		}
 
 		private static bool IsReadOnly(UltraGridBand band)
