@@ -2,13 +2,13 @@ using EltaRia.WindowsControls;
 
 namespace EltaRia.WindowsUI
 {
-	partial class ProjectAssignmentForm
+	partial class AssignmentForm
 	{
 		private System.ComponentModel.IContainer components = null;
-		private System.Windows.Forms.BindingSource projectBindingSource;
+		private System.Windows.Forms.BindingSource itemBindingSource;
 		private System.Windows.Forms.GroupBox assignmentGroupBox;
-		private System.Windows.Forms.Label projectLabel;
-		private EltaRiaUltraCombo projectCombo;
+		private System.Windows.Forms.Label itemLabel;
+		private EltaRiaUltraCombo itemCombo;
 		private System.Windows.Forms.BindingSource startTimeBindingSource;
 		private System.Windows.Forms.BindingSource endTimeBindingSource;
 		private System.Windows.Forms.Label startLabel;
@@ -32,10 +32,10 @@ namespace EltaRia.WindowsUI
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.projectBindingSource = new System.Windows.Forms.BindingSource(this.components);
+			this.itemBindingSource = new System.Windows.Forms.BindingSource(this.components);
 			this.assignmentGroupBox = new System.Windows.Forms.GroupBox();
-			this.projectLabel = new System.Windows.Forms.Label();
-			this.projectCombo = new EltaRiaUltraCombo();
+			this.itemLabel = new System.Windows.Forms.Label();
+			this.itemCombo = new EltaRiaUltraCombo();
 			this.startTimeBindingSource = new System.Windows.Forms.BindingSource(this.components);
 			this.endTimeBindingSource = new System.Windows.Forms.BindingSource(this.components);
 			this.startLabel = new System.Windows.Forms.Label();
@@ -46,23 +46,19 @@ namespace EltaRia.WindowsUI
 			this.endTimeCombo = new EltaRiaCombo();
 			this.okButton = new System.Windows.Forms.Button();
 			this.cancelButton = new System.Windows.Forms.Button();
-			((System.ComponentModel.ISupportInitialize)(this.projectBindingSource)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.itemBindingSource)).BeginInit();
 			this.assignmentGroupBox.SuspendLayout();
-			((System.ComponentModel.ISupportInitialize)(this.projectCombo)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.itemCombo)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.startTimeBindingSource)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.endTimeBindingSource)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.startDateCombo)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.endDateCombo)).BeginInit();
 			this.SuspendLayout();
 			// 
-			// projectBindingSource
-			// 
-			this.projectBindingSource.DataSource = typeof(EltaRia.BusinessLayer.ProjectList);
-			// 
 			// assignmentGroupBox
 			// 
-			this.assignmentGroupBox.Controls.Add(this.projectLabel);
-			this.assignmentGroupBox.Controls.Add(this.projectCombo);
+			this.assignmentGroupBox.Controls.Add(this.itemLabel);
+			this.assignmentGroupBox.Controls.Add(this.itemCombo);
 			this.assignmentGroupBox.Controls.Add(this.startLabel);
 			this.assignmentGroupBox.Controls.Add(this.startDateCombo);
 			this.assignmentGroupBox.Controls.Add(this.startTimeCombo);
@@ -72,26 +68,24 @@ namespace EltaRia.WindowsUI
 			this.assignmentGroupBox.Location = new System.Drawing.Point(8, 8);
 			this.assignmentGroupBox.Size = new System.Drawing.Size(340, 100);
 			this.assignmentGroupBox.TabStop = false;
-			this.assignmentGroupBox.Text = "Project Assignment";
 			this.assignmentGroupBox.Name = "assignmentGroupBox";
 			// 
-			// projectLabel
+			// itemLabel
 			// 
-			this.projectLabel.AutoSize = true;
-			this.projectLabel.Location = new System.Drawing.Point(10, 23);
-			this.projectLabel.Text = "Project:";
-			this.projectLabel.Name = "projectLabel";
-			this.projectLabel.TabIndex = 0;
+			this.itemLabel.AutoSize = true;
+			this.itemLabel.Location = new System.Drawing.Point(10, 23);
+			this.itemLabel.Name = "itemLabel";
+			this.itemLabel.TabIndex = 0;
 			// 
-			// projectCombo
+			// itemCombo
 			// 
-			this.projectCombo.DataSource = this.projectBindingSource;
-			this.projectCombo.ValueMember = "Id";
-			this.projectCombo.DisplayMember = "Name";
-			this.projectCombo.Location = new System.Drawing.Point(100, 20);
-			this.projectCombo.Size = new System.Drawing.Size(220, 21);
-			this.projectCombo.Name = "projectCombo";
-			this.projectCombo.TabIndex = 1;
+			this.itemCombo.DataSource = this.itemBindingSource;
+			this.itemCombo.ValueMember = "Id";
+			this.itemCombo.DisplayMember = "Name";
+			this.itemCombo.Location = new System.Drawing.Point(100, 20);
+			this.itemCombo.Size = new System.Drawing.Size(220, 21);
+			this.itemCombo.Name = "itemCombo";
+			this.itemCombo.TabIndex = 1;
 			// 
 			// startTimeBindingSource
 			// 
@@ -170,7 +164,7 @@ namespace EltaRia.WindowsUI
 			this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cancelButton.Name = "cancelButton";
 			// 
-			// ProjectAssignmentForm
+			// AssignmentForm
 			// 
 			this.Controls.Add(this.assignmentGroupBox);
 			this.Controls.Add(this.okButton);
@@ -181,16 +175,15 @@ namespace EltaRia.WindowsUI
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
-			this.Name = "ProjectAssignmentForm";
+			this.Name = "AssignmentForm";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Text = "Project Assignment";
 			this.AcceptButton = this.okButton;
 			this.CancelButton = this.cancelButton;
-			((System.ComponentModel.ISupportInitialize)(this.projectBindingSource)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.itemBindingSource)).EndInit();
 			this.assignmentGroupBox.ResumeLayout(false);
 			this.assignmentGroupBox.PerformLayout();
-			((System.ComponentModel.ISupportInitialize)(this.projectCombo)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.itemCombo)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.startTimeBindingSource)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.endTimeBindingSource)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.startDateCombo)).EndInit();
