@@ -148,39 +148,6 @@ namespace Grid.Tests
 			}
 		}
 
-		/// <summary>The import form's mapping grid: bound through a BindingSource set to the list's type, rows
-		/// selected by a click, updates allowed, and a drop-down of the file's column names with no members set.</summary>
-		[Fact]
-		public void AMappingGridOfAListTypeEditsItsDropDownCellWithTheDropDownsFirstColumn()
-		{
-			BindingSource source = new BindingSource();
-			source.DataSource = typeof(BindingList<Person>);
-			UltraGrid grid = new UltraGrid();
-			grid.DisplayLayout.Override.AllowUpdate = Infragistics.Win.DefaultableBoolean.True;
-			grid.DisplayLayout.Override.CellClickAction = CellClickAction.RowSelect;
-			grid.DataSource = source;
-			System.Data.DataTable fileColumns = new System.Data.DataTable();
-			fileColumns.Columns.Add("CSV Field");
-			fileColumns.Rows.Add("Client Name");
-			fileColumns.Rows.Add("Mail");
-			UltraDropDown dropDown = new UltraDropDown();
-			dropDown.DataSource = fileColumns;
-			grid.DisplayLayout.Bands[0].Columns["Name"].ValueList = dropDown;
-			using (Form form = new Form())
-			{
-				DataGridView view = Show(grid, form);
-				// the item's properties, not the list's own (Count, AllowNew ...)
-				Assert.Equal(new[] { "Id", "Name", "Fee" }, view.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray());
-				BindingList<Person> people = People();
-				source.DataSource = people;
-				DataGridViewComboBoxColumn name = (DataGridViewComboBoxColumn)view.Columns["Name"];
-				Assert.False(view.ReadOnly || name.ReadOnly);
-				Assert.Equal(new object[] { "Client Name", "Mail" }, name.Items.Cast<object>().ToArray());
-				view.Rows[0].Cells["Name"].Value = "Mail";
-				Assert.Equal("Mail", people[0].Name);
-			}
-		}
-
 		[Fact]
 		public void ABindingSourceHandedAnotherListThroughNullShowsItsRowsAndColumns()
 		{

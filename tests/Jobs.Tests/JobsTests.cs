@@ -118,6 +118,66 @@ namespace Jobs.Tests
         }
 
         [Fact]
+        public void ACsvOfTwoClientsPickedInTheImportFormIsMappedInItsGridAndImported()
+        {
+            if (Environment.GetEnvironmentVariable("ODBCSYSINI") == null)
+                Environment.SetEnvironmentVariable("ODBCSYSINI", Path.GetFullPath(Path.Combine(
+                    Path.GetDirectoryName(typeof(JobsTests).Assembly.Location), "../../../../stubs/TextOdbc")));
+            string folder = Path.Combine(_fixture.Folder, "import");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "two.csv"),
+                "Code,Name,Mail\r\nK201,\"Kent, Ltd\",kent@example.com\r\nK202,Lane Co,lane@example.com\r\n");
+            using (ImportForm form = new ImportForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                Func<string, object> field = name => typeof(ImportForm).GetField(name,
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                Action<string, object[]> call = (name, args) => typeof(ImportForm).GetMethod(name,
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, args);
+
+                // The Client table chosen, then the file as the form takes it from its file dialog.
+                ((UltraCombo)field("tableCombo")).Value = "Schedule_ClientImport";
+                ((TextBox)field("csvFileTextBox")).Text = Path.Combine(folder, "two.csv");
+                call("GetMappings", null);
+                call("GetSystemFields", new[] { field("mappings") });
+                call("LoadCSVFile", new object[] { folder, "two.csv" });
+                Application.DoEvents();
+
+                // Each system field gets a file column from the CSV Field drop-down of the grid.
+                DataGridView view = ((Control)field("mappingGrid")).Controls.OfType<DataGridView>().Single();
+                DataGridViewComboBoxColumn csvField = view.Columns.OfType<DataGridViewComboBoxColumn>().Single();
+                Dictionary<string, string> map = new Dictionary<string, string> {
+                    { "clientintegrationlink", "Code" }, { "name", "Name" }, { "email", "Mail" } };
+                foreach (DataGridViewRow row in view.Rows)
+                {
+                    string system = Convert.ToString(row.Cells[0].Value).ToLowerInvariant();
+                    if (!map.ContainsKey(system))
+                        continue;
+                    view.CurrentCell = row.Cells[csvField.Index];
+                    Assert.True(view.BeginEdit(true));
+                    Assert.Equal(new object[] { "Code", "Name", "Mail" }, csvField.Items.Cast<object>().ToArray());
+                    row.Cells[csvField.Index].Value = map[system];
+                    view.EndEdit();
+                }
+
+                // Import's message box is answered as it shows.
+                Timer answer = new Timer { Interval = 100 };
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Modal).ToArray())
+                        shown.Close();
+                };
+                answer.Start();
+                ((Button)field("importButton")).PerformClick();
+                answer.Dispose();
+            }
+            ClientInfo kent = ClientList.GetClientList().Cast<ClientInfo>().Single(c => c.Code == "K201");
+            Assert.Equal("Kent, Ltd", kent.Name);
+            Assert.Contains(ClientList.GetClientList().Cast<ClientInfo>(), c => c.Code == "K202" && c.Name == "Lane Co");
+        }
+
+        [Fact]
         public void EachReportOfTheReportsFolderShowsItsRowsAndAFolderShowsNothing()
         {
             using (ReportControl view = new ReportControl())
