@@ -160,7 +160,7 @@ namespace EltaRia.Stubs.SqlServer
                 var pe = e as PostgresException;
                 if (pe != null && pe.SqlState == "3D000")
                     e = new SqlError(4060, "Cannot open database \"" + loginDatabase + "\" requested by the login. The login failed.", 11);
-                else if (!(e is SqlError))
+                else if (pe != null && pe.SqlState.StartsWith("28"))
                     e = new SqlError(18456, "Login failed for user '" + user + "'.", 14);
                 Error(tw, e);
                 tw.Done(0xFD, TokenWriter.DoneError, 0, 0);
@@ -193,7 +193,9 @@ namespace EltaRia.Stubs.SqlServer
             var b = new NpgsqlConnectionStringBuilder
             {
                 Host = settings.PgHost, Port = settings.PgPort, Username = user.ToLowerInvariant(), Password = password,
-                Database = PgDatabase(sqlDatabase), Enlist = false, Timeout = 15, CommandTimeout = 0
+                Database = PgDatabase(sqlDatabase), Enlist = false, Timeout = 15, CommandTimeout = 0,
+                // The client pools its sessions; a PostgreSQL connection lives as long as the session or USE that opened it.
+                Pooling = false
             };
             var c = new NpgsqlConnection(b.ConnectionString);
             c.Notice += (s, e) => { var tw = current; if (tw != null) tw.Message(false, 0, 0, e.Notice.MessageText, ServerName, ""); };
@@ -608,8 +610,6 @@ namespace EltaRia.Stubs.SqlServer
                     throw;
                 }
             }
-            // Pooled connections to a dropped database are dead: a new one of the same name needs fresh ones.
-            if (!create) NpgsqlConnection.ClearAllPools();
         }
 
         /// <summary>BACKUP DATABASE name TO DISK = 'file', RESTORE DATABASE name FROM DISK = 'file', RESTORE FILELISTONLY FROM DISK = 'file'.</summary>
@@ -655,7 +655,6 @@ namespace EltaRia.Stubs.SqlServer
                 new NpgsqlCommand("DROP DATABASE IF EXISTS \"" + pgName + "\" WITH (FORCE)", c).ExecuteNonQuery();
                 new NpgsqlCommand("CREATE DATABASE \"" + pgName + "\"", c).ExecuteNonQuery();
             }
-            NpgsqlConnection.ClearAllPools();
             Tool("pg_restore", "--no-owner --exit-on-error -d \"" + pgName + "\" \"" + file + "\"", null);
             if (wasCurrent) Use(name, null);
             long restored = new FileInfo(file).Length / 8192 + 1;
