@@ -255,6 +255,46 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// A milestone added with the grid's add-new box, a name typed, a status picked by its text in
+        /// the Project Status drop-down, Save: the milestone is saved with that status's id.
+        /// </summary>
+        [Fact]
+        public void AMilestoneAddedInTheAddBoxIsSavedWithTheStatusPickedInItsDropDown()
+        {
+            ProjectMilestoneAdminForm form = new ProjectMilestoneAdminForm();
+            form.Show();
+            UltraGrid grid = Find<UltraGrid>(form, "projectMilestoneGrid");
+            DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+            int rows = view.RowCount;
+            Button add = grid.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single();
+            Assert.Equal("Project Milestone", add.Text);
+            add.PerformClick();
+            Assert.Equal(rows + 1, view.RowCount);
+
+            TypeAndPress(view, rows, "Sign-off", Keys.Tab);
+            DataGridViewComboBoxColumn status = (DataGridViewComboBoxColumn)view.Columns[view.CurrentCellAddress.X];
+            Assert.True(view.BeginEdit(true));
+            Assert.Contains("Completed", status.Items.Cast<object>());
+            // A message box (a value that could not be written, a save refused) is closed as it shows.
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                        shown.Close();
+                };
+                answer.Start();
+                view.CurrentCell.Value = "Completed";
+                view.EndEdit();
+                Find<Button>(form, "saveButton").PerformClick();
+            }
+
+            Assert.True(form.IsDisposed);
+            int completed = EltaRia.BusinessLayer.ProjectStatusList.GetList().Single(s => s.Value == "Completed").Key;
+            Assert.Equal(completed, ProjectMilestones.GetProjectMilestones().Single(m => m.Description == "Sign-off").ProjectStatusId);
+        }
+
+        /// <summary>
         /// A user whose role may only view resource positions gets their form with Add, Delete and Save
         /// off, and a grid that takes no typing.
         /// </summary>

@@ -339,6 +339,37 @@ namespace ClientsTests
 			}
 		}
 
+		/// <summary>
+		/// Apply saves the project and sets the Resources tab's binding source to none, then to the saved
+		/// project's list: the grid still shows the assigned resource in the same columns.
+		/// </summary>
+		[Fact]
+		public void ProjectEditFormApplyKeepsTheAssignedResourceShown()
+		{
+			Client client = NewClient("C900", "Iota");
+			Resource resource = NewResource("R900", _fixture.PositionId, true);
+			Project project = Project.NewProject();
+			project.ClientId = client.Id;
+			project.Name = "Iota audit";
+			project.TypeId = _fixture.TypeId;
+			project.InChargeId = resource.Id;
+			project.Resources.Assign(resource.Id, DateTime.Today, DateTime.Today.AddDays(1));
+			project = project.Save();
+
+			using (EltaRia.WindowsUI.ProjectEditForm form = new EltaRia.WindowsUI.ProjectEditForm(Project.GetProject(project.Id)))
+			{
+				form.Show();
+				Application.DoEvents();
+				DataGridView view = FormControl<Control>(form, "resourceGrid").Controls.OfType<DataGridView>().Single();
+				string[] columns = view.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray();
+				Assert.Equal(1, view.RowCount);
+				FormControl<Button>(form, "applyButton").PerformClick();
+				Application.DoEvents();
+				Assert.Equal(columns, view.Columns.Cast<DataGridViewColumn>().Select(c => c.Name).ToArray());
+				Assert.Equal(1, view.RowCount);
+			}
+		}
+
 		[Fact]
 		public void EditFormsWithoutADateClose()
 		{
