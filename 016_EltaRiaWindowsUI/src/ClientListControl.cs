@@ -63,6 +63,11 @@ namespace EltaRia.WindowsUI
 				return;
 			((MainForm)FindForm()).ShowEditClient(Convert.ToInt32(e.Row.Cells["Id"].Value));
 		}
+
+		private void exportToExcelMenu_Click(object sender, EventArgs e)
+		{
+			((MainForm)FindForm()).ExportGridToExcel(clientGrid, "Clients");
+		}
 	}
 
 	/// <summary>

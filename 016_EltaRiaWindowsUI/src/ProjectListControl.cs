@@ -50,5 +50,10 @@ namespace EltaRia.WindowsUI
 				return;
 			((MainForm)FindForm()).ShowEditProject(Convert.ToInt32(e.Row.Cells["Id"].Value));
 		}
+
+		private void exportToExcelMenu_Click(object sender, EventArgs e)
+		{
+			((MainForm)FindForm()).ExportGridToExcel(projectGrid, "Projects");
+		}
 	}
 }

@@ -7,6 +7,8 @@ namespace EltaRia.WindowsUI
 		private System.ComponentModel.IContainer components = null;
 		private EltaRiaUltraGrid resourceGrid;
 		private System.Windows.Forms.BindingSource resourceBindingSource;
+		private System.Windows.Forms.ContextMenuStrip contextMenu;
+		private System.Windows.Forms.ToolStripMenuItem exportToExcelMenu;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -22,12 +24,16 @@ namespace EltaRia.WindowsUI
 			this.components = new System.ComponentModel.Container();
 			this.resourceGrid = new EltaRiaUltraGrid();
 			this.resourceBindingSource = new System.Windows.Forms.BindingSource(this.components);
+			this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.exportToExcelMenu = new System.Windows.Forms.ToolStripMenuItem();
 			((System.ComponentModel.ISupportInitialize)(this.resourceGrid)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.resourceBindingSource)).BeginInit();
+			this.contextMenu.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// resourceGrid
 			// 
+			this.resourceGrid.ContextMenuStrip = this.contextMenu;
 			this.resourceGrid.DataSource = this.resourceBindingSource;
 			this.resourceGrid.DisplayLayout.AutoFitColumns = true;
 			this.resourceGrid.DisplayLayout.Override.AllowUpdate = Infragistics.Win.DefaultableBoolean.False;
@@ -42,6 +48,18 @@ namespace EltaRia.WindowsUI
 			// 
 			this.resourceBindingSource.DataSource = typeof(EltaRia.BusinessLayer.ResourceInfo);
 			// 
+			// contextMenu
+			// 
+			this.contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.exportToExcelMenu});
+			this.contextMenu.Name = "contextMenu";
+			// 
+			// exportToExcelMenu
+			// 
+			this.exportToExcelMenu.Name = "exportToExcelMenu";
+			this.exportToExcelMenu.Text = "Export to Excel...";
+			this.exportToExcelMenu.Click += new System.EventHandler(this.exportToExcelMenu_Click);
+			// 
 			// ResourceListControl
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
@@ -51,6 +69,7 @@ namespace EltaRia.WindowsUI
 			this.Size = new System.Drawing.Size(600, 400);
 			((System.ComponentModel.ISupportInitialize)(this.resourceGrid)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.resourceBindingSource)).EndInit();
+			this.contextMenu.ResumeLayout(false);
 			this.ResumeLayout(false);
 		}
 	}
