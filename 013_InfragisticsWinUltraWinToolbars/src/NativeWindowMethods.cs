@@ -517,7 +517,18 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// </summary>
 		internal static char MapVirtualKeyApi(char vkey)
 		{
-			return (char)MapVirtualKey(vkey, 2);
+			try
+			{
+				return (char)MapVirtualKey(vkey, 2);
+			}
+			catch
+			{
+				// Where user32 lacks the call (Mono), the letter and digit keys, whose virtual key
+				// codes are their characters, map to themselves and the other keys to none.
+				if ( ( vkey >= 'A' && vkey <= 'Z' ) || ( vkey >= '0' && vkey <= '9' ) )
+					return vkey;
+				return (char)0;
+			}
 		}
 
 		internal static void PostMessageApi(IntPtr hWnd, int msg, IntPtr wparam, IntPtr lparam)

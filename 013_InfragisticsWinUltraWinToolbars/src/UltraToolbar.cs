@@ -5049,7 +5049,10 @@ namespace Infragistics.Win.UltraWinToolbars
 
                 info.ToolArea = area;
                 info.FirstToolLocation = area.Location;
-                info.ToolbarMetrics = toolbar.GetMetrics( new Size( Math.Max( 0, area.Width ), Math.Max( 0, area.Height ) ), Size.Empty );
+                // A floating toolbar, in a floating window or a popup, keeps the rows of the floating
+                // size that its window was sized to, as its keyboard navigation does.
+                info.ToolbarMetrics = toolbar.DockedPosition == DockedPosition.Floating ? toolbar.GetMetrics( toolbar.FloatingSize, Size.Empty )
+                    : toolbar.GetMetrics( new Size( Math.Max( 0, area.Width ), Math.Max( 0, area.Height ) ), Size.Empty );
                 return info;
             }
         }

@@ -221,6 +221,9 @@ namespace Infragistics.Win
 					// The capture ends first: a click may open a modal dialog, whose clicks the control must not take.
 					this.Capture = false;
 					element.ProcessMouseUpAhead(new MouseEventArgs(button, 1, (short)(lParam & 0xFFFF), (short)(lParam >> 16), 0));
+					// The click may have closed the popup that held this control, and disposed it.
+					if (this.IsDisposed)
+						return;
 				}
 			}
 			base.WndProc(ref m);

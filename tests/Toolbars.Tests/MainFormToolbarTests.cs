@@ -1,0 +1,153 @@
+using System;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EltaRia.BusinessLayer;
+using EltaRia.Settings;
+using EltaRia.WindowsUI;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinToolbars;
+using Xunit;
+
+namespace Toolbars.Tests
+{
+	/// <summary>
+	/// The practice that the test config names, created as the practice wizard creates one, after
+	/// dropping what a previous run left.
+	/// </summary>
+	public class PracticeFixture
+	{
+		public PracticeFixture( )
+		{
+			SqlConnectionStringBuilder practice = new SqlConnectionStringBuilder( Database.SWConnection );
+			string master = EltaRiaDatabase.BuildConnectionString( practice.DataSource, practice.InitialCatalog,
+				practice.UserID, practice.Password, false, true );
+			if ( DatabaseList.GetDatabaseList( master ).Any( d => string.Equals( d.Name, practice.InitialCatalog, StringComparison.OrdinalIgnoreCase ) ) )
+			{
+				using ( SqlConnection cn = new SqlConnection( master ) )
+				using ( SqlCommand cm = new SqlCommand( "DROP DATABASE [" + practice.InitialCatalog + "]", cn ) )
+				{
+					cn.Open( );
+					cm.ExecuteNonQuery( );
+				}
+			}
+			string folder = System.IO.Path.Combine( System.IO.Path.GetTempPath( ), "eltaria-toolbars-tests" );
+			if ( System.IO.Directory.Exists( folder ) ) System.IO.Directory.Delete( folder, true );
+			System.IO.Directory.CreateDirectory( folder );
+			new EltaRiaPractice( ).CreatePractice( folder, "Toolbars", practice.InitialCatalog, Database.SWConnection );
+			Practice created = Practice.NewPractice( );
+			created.PracticeName = "Toolbars";
+			created.Save( );
+		}
+	}
+
+	/// <summary>
+	/// The main window as the program starts it (its login answered as admin), worked through its
+	/// own toolbars: the mouse as the window's messages bring it, keys as the message loop's filters
+	/// see them.
+	/// </summary>
+	public class MainFormToolbarTests : IClassFixture<PracticeFixture>, IDisposable
+	{
+		const int WM_KEYDOWN = 0x0100, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202;
+
+		[System.Runtime.InteropServices.DllImport( "libX11" )]
+		static extern int XSetInputFocus( IntPtr display, IntPtr window, int revertTo, IntPtr time );
+
+		private readonly MainForm main;
+		private readonly UltraToolbarsManager manager;
+
+		public MainFormToolbarTests( PracticeFixture fixture )
+		{
+			Timer login = new Timer { Interval = 50 };
+			login.Tick += delegate
+			{
+				LoginForm form = Application.OpenForms.OfType<LoginForm>( ).FirstOrDefault( f => f.Visible );
+				if ( form == null ) return;
+				form.Controls[ "usernameTextBox" ].Text = "admin";
+				form.Controls[ "passwordTextBox" ].Text = "admin";
+				( (Button)form.Controls[ "okButton" ] ).PerformClick( );
+			};
+			login.Start( );
+			this.main = new MainForm( );
+			this.main.Show( );
+			Application.DoEvents( );
+			login.Dispose( );
+			// Mono takes the active window from the window manager, or else from the X input focus;
+			// the tests' display has no window manager, so the focus goes to the main window as one
+			// would put it there.
+			Type x11 = typeof( Form ).Assembly.GetType( "System.Windows.Forms.XplatUIX11" );
+			XSetInputFocus( (IntPtr)x11.GetField( "DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic ).GetValue( null ), this.main.Handle, 0, IntPtr.Zero );
+			Application.DoEvents( );
+			this.manager = (UltraToolbarsManager)typeof( MainForm ).GetField( "toolBarManager", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( this.main );
+		}
+
+		public void Dispose( )
+		{
+			this.main.Dispose( );
+		}
+
+		// The instance of a tool that is on screen: on a toolbar, or in an open popup.
+		private ToolBase Shown( string key )
+		{
+			return this.manager.Tools[ key ].SharedProps.ToolInstances.Cast<ToolBase>( ).Single( t => t.UIElement != null );
+		}
+
+		// A left press and release on an element, as the window receives them.
+		private static void Click( UIElement element )
+		{
+			Point p = new Point( element.Rect.X + element.Rect.Width / 2, element.Rect.Y + element.Rect.Height / 2 );
+			IntPtr lParam = (IntPtr)( p.Y << 16 | p.X );
+			Control control = element.Control;
+			MethodInfo wndProc = typeof( Control ).GetMethod( "WndProc", BindingFlags.Instance | BindingFlags.NonPublic );
+			wndProc.Invoke( control, new object[] { Message.Create( control.Handle, WM_LBUTTONDOWN, (IntPtr)1, lParam ) } );
+			wndProc.Invoke( control, new object[] { Message.Create( control.Handle, WM_LBUTTONUP, IntPtr.Zero, lParam ) } );
+			Application.DoEvents( );
+		}
+
+		[Fact]
+		public void AFormOpenedFromTheNewDropDownIsClosedAndTheMainWindowGoesOn( )
+		{
+			PopupMenuTool newTool = (PopupMenuTool)this.Shown( "newDefault" );
+			Click( newTool.UIElement.GetDescendant( typeof( PopupToolDropDownButtonUIElement ) ) );
+			Assert.True( newTool.IsOpen );
+
+			// The resource form that the drop-down's last item, Resource, opens, closed with its Close
+			// button.
+			bool closed = false;
+			Timer close = new Timer { Interval = 100 };
+			close.Tick += delegate
+			{
+				ResourceEditForm form = Application.OpenForms.OfType<ResourceEditForm>( ).FirstOrDefault( f => f.Visible );
+				if ( form == null ) return;
+				( (Button)form.Controls.Find( "closeButton", true ).Single( ) ).PerformClick( );
+				closed = true;
+			};
+			close.Start( );
+			Click( this.Shown( "newResource" ).UIElement );
+			close.Dispose( );
+
+			Assert.True( closed );
+			Assert.False( newTool.IsOpen );
+			Assert.True( this.main.Visible );
+		}
+
+		[Fact]
+		public void ALetterPressedInAnOpenMenuChoosesTheItemItNames( )
+		{
+			PopupMenuTool view = (PopupMenuTool)this.Shown( "View" );
+			Click( view.UIElement );
+			Assert.True( view.IsOpen );
+			Assert.True( this.main.StatusBar.Visible );
+
+			// "S" of "&Status Bar".
+			Message key = Message.Create( this.main.Handle, WM_KEYDOWN, (IntPtr)Keys.S, IntPtr.Zero );
+			Application.FilterMessage( ref key );
+			Application.DoEvents( );
+
+			Assert.False( view.IsOpen );
+			Assert.False( this.main.StatusBar.Visible );
+		}
+	}
+}
