@@ -93,6 +93,7 @@ namespace EltaRia.WindowsUI
             // EvaluateLicense when MainForm is constructed.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            DialogButtons.Install();
 
             EvaluateLicense();
         }

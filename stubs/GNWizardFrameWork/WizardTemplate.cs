@@ -10,7 +10,9 @@ using System.Windows.Forms;
 namespace GNWizardFrameWork
 {
     /// <summary>A wizard of pages with Back, Next, Cancel and Finish buttons.</summary>
-    public class WizardTemplate : UserControl
+    /// <remarks>A panel, not a container control: Mono raises Leave on the focused control of a
+    /// nested container each time the form is activated again, after a message box for one.</remarks>
+    public class WizardTemplate : Panel
     {
         public delegate void OnMoveNextEventHandler(WizardPage NextWizPanel);
         public delegate void CancelClickEventHandler();

@@ -1,0 +1,77 @@
+using System;
+using System.ComponentModel;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+
+namespace EltaRia.WindowsUI
+{
+    /// <summary>
+    /// Lets a Click handler keep its modal form open by setting the form's DialogResult back to
+    /// None, as the forms do after a message that refuses their input. On .NET a button sets its
+    /// DialogResult on the form before its Click handlers, and the modal loop closes the form
+    /// after them if the result is still set. Mono's form closes as soon as the button sets it,
+    /// before the handlers. So, on Mono, the buttons of the program's modal forms hand their
+    /// DialogResult to the form without closing it before their handlers, and close the form
+    /// with it after them. Where Form has no such field (.NET) nothing is changed.
+    /// </summary>
+    public sealed class DialogButtons : IMessageFilter
+    {
+        // Mono's own members: the form's result behind its setter, a control's event handlers and
+        // the key of its Click handlers among them.
+        private static readonly FieldInfo FormResult = typeof(Form).GetField("dialog_result", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly PropertyInfo Events = typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly FieldInfo ClickEvent = typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly DialogButtons Filter = new DialogButtons();
+
+        private readonly ConditionalWeakTable<Form, object> _hooked = new ConditionalWeakTable<Form, object>();
+
+        /// <summary>Run once by Main: each modal form of the program is taken in hand before its
+        /// loop handles its first message.</summary>
+        public static void Install()
+        {
+            if (FormResult == null || ClickEvent == null)
+                return;
+            Application.RemoveMessageFilter(Filter);
+            Application.AddMessageFilter(Filter);
+        }
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            object hooked;
+            foreach (Form form in Application.OpenForms)
+                if (form.Modal && !form.InvokeRequired && form.GetType().Assembly == typeof(DialogButtons).Assembly
+                    && !_hooked.TryGetValue(form, out hooked))
+                {
+                    _hooked.Add(form, null);
+                    HookButtons(form, form);
+                }
+            return false;
+        }
+
+        private static void HookButtons(Form form, Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                Button button = control as Button;
+                if (button != null && button.DialogResult != DialogResult.None)
+                {
+                    DialogResult result = button.DialogResult;
+                    // None: Mono's button leaves the form alone.
+                    button.DialogResult = DialogResult.None;
+                    EventHandlerList events = (EventHandlerList)Events.GetValue(button, null);
+                    object key = ClickEvent.GetValue(null);
+                    events[key] = Delegate.Combine(
+                        new EventHandler(delegate { FormResult.SetValue(form, result); }),
+                        events[key],
+                        new EventHandler(delegate
+                        {
+                            if (form.Modal && form.Visible && form.DialogResult != DialogResult.None)
+                                form.DialogResult = form.DialogResult;
+                        }));
+                }
+                HookButtons(form, control);
+            }
+        }
+    }
+}

@@ -1,0 +1,180 @@
+using System;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Windows.Forms;
+using EltaRia.BusinessLayer;
+using EltaRia.BusinessLayer.Security;
+using EltaRia.WindowsUI;
+using Xunit;
+
+namespace WindowsUI.Tests
+{
+    /// <summary>
+    /// The practice of PracticeFixture made again for this class: the pooled connections, which its
+    /// drop of the database ends, are let go before it and after the class.
+    /// </summary>
+    public class DialogPracticeFixture : IDisposable
+    {
+        public DialogPracticeFixture()
+        {
+            SqlConnection.ClearAllPools();
+            new PracticeFixture();
+        }
+
+        public void Dispose()
+        {
+            SqlConnection.ClearAllPools();
+        }
+    }
+
+    /// <summary>
+    /// The program's modal dialogs as MainForm opens them, answered step by step as a user would,
+    /// with the dialog set-up that Main makes.
+    /// </summary>
+    public class ModalDialogTests : IClassFixture<DialogPracticeFixture>
+    {
+        public ModalDialogTests()
+        {
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+            DialogButtons.Install();
+        }
+
+        // Runs the steps in order on a timer while show runs: each step returns false, having done
+        // nothing, until what it waits for is there. Past a minute, the open dialogs are closed.
+        private static void Run(Action show, params Func<bool>[] steps)
+        {
+            int next = 0;
+            DateTime deadline = DateTime.Now.AddMinutes(1);
+            using (Timer timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += delegate
+                {
+                    if (DateTime.Now > deadline)
+                        Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close());
+                    else if (next < steps.Length && steps[next]())
+                        next++;
+                };
+                timer.Start();
+                show();
+            }
+            Assert.Equal(steps.Length, next);
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        // Clicked after the timer's tick: a message box that the click shows runs its own loop,
+        // in which the timer ticks again.
+        private static void Click(Button button)
+        {
+            button.BeginInvoke((Action)button.PerformClick);
+        }
+
+        // Typed into the box and left: the box's binding writes the text to its object.
+        private static void Type(Form form, string box, string text)
+        {
+            TextBox textBox = Find<TextBox>(form, box);
+            textBox.Text = text;
+            foreach (Binding binding in textBox.DataBindings)
+                binding.WriteValue();
+        }
+
+        private static Form MessageBoxShown()
+        {
+            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
+        }
+
+        private static bool AnswerMessageBox(Action before = null)
+        {
+            Form box = MessageBoxShown();
+            if (box == null) return false;
+            if (before != null) before();
+            Click(box.Controls.OfType<Button>().Single(b => b.Text == "OK"));
+            return true;
+        }
+
+        [Fact]
+        public void ANewClientRefusedByItsRulesKeepsItsFormOpenWithWhatWasTyped()
+        {
+            MainForm main = new MainForm();
+            ClientEditForm form = null;
+            int shownTicks = 0;
+            string codeAfterMessage = null;
+            Run(main.ShowEditClient,
+                () =>
+                {
+                    // A user sees the form before clicking: its loop has handled its first messages.
+                    form = Application.OpenForms.OfType<ClientEditForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null || ++shownTicks < 3) return false;
+                    Type(form, "codeTextBox", "C901");
+                    Click(Find<Button>(form, "okButton"));
+                    return true;
+                },
+                () => AnswerMessageBox(),
+                () =>
+                {
+                    if (MessageBoxShown() != null || !form.Visible) return false;
+                    codeAfterMessage = Find<TextBox>(form, "codeTextBox").Text;
+                    Type(form, "nameTextBox", "Iota");
+                    Type(form, "emailTextBox", "c901@example.com");
+                    Click(Find<Button>(form, "okButton"));
+                    return true;
+                });
+            Assert.Equal("C901", codeAfterMessage);
+            Assert.Equal(DialogResult.OK, form.DialogResult);
+            Assert.False(form.Client.IsNew);
+            Assert.Equal("Iota", form.Client.Name);
+        }
+
+        [Fact]
+        public void AnExistingDatabaseNameIsRefusedOnceAndTheUserIsLeftInTheBox()
+        {
+            SqlConnectionStringBuilder connection = new SqlConnectionStringBuilder(Database.SWConnection);
+            MainForm main = new MainForm();
+            PracticeWizardForm wizard = null;
+            int refusals = 0;
+            int quietTicks = 0;
+            bool leftInTheBox = false;
+            Func<string, Button> wizardButton = text => Find<Control>(wizard, "practiceWizard").Controls.OfType<Button>().Single(b => b.Text == text);
+            Run(main.ShowPracticeWizard,
+                () =>
+                {
+                    wizard = Application.OpenForms.OfType<PracticeWizardForm>().FirstOrDefault(f => f.Visible);
+                    if (wizard == null) return false;
+                    Find<TextBox>(wizard, "practiceNameTextBox").Text = "Second";
+                    Find<TextBox>(wizard, "practicePathTextBox").Text = System.IO.Path.GetTempPath();
+                    wizardButton("&Next >").PerformClick();
+                    Find<Control>(wizard, "sqlServerCombo").Text = connection.DataSource;
+                    Find<TextBox>(wizard, "passwordTextBox").Text = connection.Password;
+                    Click(Find<Button>(wizard, "testSQLConnectionButton"));
+                    return true;
+                },
+                () => AnswerMessageBox(),
+                () =>
+                {
+                    if (MessageBoxShown() != null) return false;
+                    wizardButton("&Next >").PerformClick();
+                    TextBox name = Find<TextBox>(wizard, "databaseNameTextBox");
+                    name.Text = connection.InitialCatalog.ToUpper();
+                    // What Tab does: the next control is selected.
+                    wizard.BeginInvoke((Action)(() => wizard.SelectNextControl(name, true, true, true, true)));
+                    return true;
+                },
+                () => AnswerMessageBox(() => refusals++),
+                () =>
+                {
+                    // A refusal again is counted and answered with a new name, which ends them.
+                    if (AnswerMessageBox(() => { refusals++; Find<TextBox>(wizard, "databaseNameTextBox").Text = "Second"; }))
+                        return false;
+                    if (++quietTicks < 10) return false;
+                    leftInTheBox = Find<TextBox>(wizard, "databaseNameTextBox").Focused;
+                    Click(wizardButton("Cancel"));
+                    return true;
+                });
+            Assert.Equal(1, refusals);
+            Assert.True(leftInTheBox);
+        }
+    }
+}
