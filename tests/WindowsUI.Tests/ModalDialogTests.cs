@@ -10,28 +10,10 @@ using Xunit;
 namespace WindowsUI.Tests
 {
     /// <summary>
-    /// The practice of PracticeFixture made again for this class: the pooled connections, which its
-    /// drop of the database ends, are let go before it and after the class.
-    /// </summary>
-    public class DialogPracticeFixture : IDisposable
-    {
-        public DialogPracticeFixture()
-        {
-            SqlConnection.ClearAllPools();
-            new PracticeFixture();
-        }
-
-        public void Dispose()
-        {
-            SqlConnection.ClearAllPools();
-        }
-    }
-
-    /// <summary>
     /// The program's modal dialogs as MainForm opens them, answered step by step as a user would,
     /// with the dialog set-up that Main makes.
     /// </summary>
-    public class ModalDialogTests : IClassFixture<DialogPracticeFixture>
+    public class ModalDialogTests : IClassFixture<PracticeFixture>
     {
         public ModalDialogTests()
         {

@@ -23,6 +23,8 @@ namespace WindowsUI.Tests
 
         public PracticeFixture()
         {
+            // Each test class makes the practice again: the pooled connections to the one it drops go first.
+            SqlConnection.ClearAllPools();
             SqlConnectionStringBuilder practice = new SqlConnectionStringBuilder(Database.SWConnection);
             string master = EltaRiaDatabase.BuildConnectionString(practice.DataSource, practice.InitialCatalog,
                 practice.UserID, practice.Password, false, true);
