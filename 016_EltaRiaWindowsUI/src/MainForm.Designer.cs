@@ -552,7 +552,7 @@ namespace EltaRia.WindowsUI
             this.unscheduledProjectTree.HideSelection = false;
             this.unscheduledProjectTree.Location = new System.Drawing.Point(0, 20);
             this.unscheduledProjectTree.Name = "unscheduledProjectTree";
-            _ClientTree_Override.SelectionType = Infragistics.Win.UltraWinTree.SelectType.None;
+            _ClientTree_Override.SelectionType = Infragistics.Win.UltraWinTree.SelectType.Single;
             this.unscheduledProjectTree.Override = _ClientTree_Override;
             this.unscheduledProjectTree.Size = new System.Drawing.Size(167, 316);
             this.unscheduledProjectTree.TabIndex = 72;

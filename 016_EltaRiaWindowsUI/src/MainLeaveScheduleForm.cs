@@ -153,10 +153,6 @@ namespace EltaRia.WindowsUI
 
         private void okButton_Click(object sender, EventArgs e)
         {
-            startDateCombo.Text = _startDate.ToString();
-            endDateCombo.Text = _endDate.ToString();
-            startTimeCombo.Text = _startDate.ToShortTimeString();
-            endTimeCombo.Text = _endDate.ToShortTimeString();
             try
             {
                 _startDate = GetControlDateTime(startDateCombo, startTimeCombo);
@@ -194,6 +190,11 @@ namespace EltaRia.WindowsUI
                 }
                 else
                 {
+                    // The entry takes the dates and times entered; its time combos are not bound
+                    // back to it.
+                    LeaveResource entry = (LeaveResource)leaveResourceBindingSource.Current;
+                    entry.ScheduledStart = _startDate.ToString();
+                    entry.ScheduledEnd = _endDate.ToString();
                     SaveLeave(false);
                     this.DialogResult = DialogResult.OK;
                     this.Close();

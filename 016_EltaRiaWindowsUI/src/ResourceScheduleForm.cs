@@ -14,6 +14,7 @@ namespace EltaRia.WindowsUI
 
         private Practice _practice;
         private ProjectResource _projectResource;
+        private int _startMinutes, _endMinutes;
 
         /// <summary>
         /// This is set only when OK is clicked. Before that it stays 0.
@@ -63,6 +64,24 @@ namespace EltaRia.WindowsUI
             InitializeComponent();
 
             _projectResource = projectResource;
+
+            // This parses the stored date and time text together and keeps only the minutes
+            // since midnight, so the matching TimeList entry is selected. A time of 14:30
+            // selects key 870. They are read before the form binds: binding sets the date combos
+            // to the days alone, which their bindings hand back to the project resource, and
+            // joining the time lists selects their first time, which the SelectedIndexChanged
+            // handlers merge into it.
+            _startMinutes = Convert.ToInt32(Convert.ToDateTime(
+                     String.Format("{0} {1}",
+                        _projectResource.ScheduledStart,
+                        _projectResource.ScheduledTimeStart
+                     )).TimeOfDay.TotalMinutes);
+
+            _endMinutes = Convert.ToInt32(Convert.ToDateTime(
+                     String.Format("{0} {1}",
+                        _projectResource.ScheduledEnd,
+                        _projectResource.ScheduledTimeEnd
+                     )).TimeOfDay.TotalMinutes);
             
             projectResourceBindingSource.DataSource = _projectResource;
 
@@ -102,25 +121,13 @@ namespace EltaRia.WindowsUI
         /// </summary>
         private void ResourceScheduleForm_Load(object sender, EventArgs e)
         {
-            int startMinutes = 0, endMinutes = 0;
             if (_projectResource != null)
             {
-                // This parses the stored date and time text together and keeps only the minutes
-                // since midnight, so the matching TimeList entry is selected. A time of 14:30
-                // selects key 870. They are read before the time lists are joined: joining a list
-                // selects its first time, which the SelectedIndexChanged handlers merge into the
-                // project resource.
-                startMinutes = Convert.ToInt32(Convert.ToDateTime(
-                         String.Format("{0} {1}",
-                            _projectResource.ScheduledStart,
-                            _projectResource.ScheduledTimeStart
-                         )).TimeOfDay.TotalMinutes);
-
-                endMinutes = Convert.ToInt32(Convert.ToDateTime(
-                         String.Format("{0} {1}",
-                            _projectResource.ScheduledEnd,
-                            _projectResource.ScheduledTimeEnd
-                         )).TimeOfDay.TotalMinutes);
+                // The date combos are not set again from the project resource's dates, which are
+                // its days alone: each change of the project resource would set their times back
+                // to midnight, and their bindings would hand that back to it.
+                scheduledStartCombo.DataBindings[0].ControlUpdateMode = ControlUpdateMode.Never;
+                scheduledEndCombo.DataBindings[0].ControlUpdateMode = ControlUpdateMode.Never;
             }
 
             startTimeBindingSource.DataSource = TimeList.GetList();
@@ -137,8 +144,8 @@ namespace EltaRia.WindowsUI
             }
             else
             {
-                scheduledStartTimeCombo.SelectedValue = startMinutes;
-                scheduledEndTimeCombo.SelectedValue = endMinutes;
+                scheduledStartTimeCombo.SelectedValue = _startMinutes;
+                scheduledEndTimeCombo.SelectedValue = _endMinutes;
             }
         }
 

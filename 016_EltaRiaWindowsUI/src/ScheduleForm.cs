@@ -100,7 +100,8 @@ namespace EltaRia.WindowsUI
 			int resourceId = Convert.ToInt32(resourceCombo.Value ?? 0);
 			if (start > end || projectId <= 0 || resourceId <= 0)
 			{
-				MessageBox.Show(Resources.SelectDatesMessage, Resources.EltaRiaHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(projectId <= 0 ? Resources.SelectProjectMessage : resourceId <= 0 ? Resources.SelectResourceMessage : Resources.SelectDatesMessage,
+					Resources.EltaRiaHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 			try

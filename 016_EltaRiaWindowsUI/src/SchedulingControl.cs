@@ -19,8 +19,7 @@ namespace EltaRia.WindowsUI
     public class SchedulingControl : WinPart
     {
         /// <summary>
-        /// Start and end of the visible range. SetView and SetLastYearView both overwrite them, so
-        /// they hold whichever range was set last.
+        /// Start and end of the range that the upper schedule shows, set by SetView.
         /// </summary>
         private ScheduleView _scheduleView;
         private DateTime _startDate;
@@ -116,8 +115,7 @@ namespace EltaRia.WindowsUI
         /// <summary>
         /// The order matters. The ranges are set first, then bar styles are built, because the
         /// display methods give each bar a style index that SetTimeBarStyles assigns.
-        /// SetLastYearView runs second, so after construction the date fields hold last year's
-        /// range.
+        /// SetLastYearView keeps last year's range to itself, so the date fields hold this year's.
         /// </summary>
         public SchedulingControl()
         {
@@ -303,12 +301,13 @@ namespace EltaRia.WindowsUI
 
         /// <summary>
         /// Shows the same span one year earlier. For example, 29 Feb 2024 becomes 28 Feb 2023,
-        /// because AddYears clamps the day. The shifted dates replace _startDate and _endDate.
+        /// because AddYears clamps the day. The shifted dates are local: the fields keep the upper
+        /// schedule's range, whose notes and print are asked for.
         /// </summary>
         public void SetLastYearView(DateTime startDate, DateTime endDate)
         {
-            _startDate = startDate.AddYears(-1);
-            _endDate = endDate.AddYears(-1);
+            DateTime _startDate = startDate.AddYears(-1);
+            DateTime _endDate = endDate.AddYears(-1);
 
             switch (_scheduleView)
             {
@@ -485,8 +484,7 @@ namespace EltaRia.WindowsUI
         }
 
         /// <summary>
-        /// Prints only the upper schedule. The subtitle uses the current StartDate and EndDate,
-        /// which may hold last year's range if SetLastYearView was called last.
+        /// Prints only the upper schedule. The subtitle uses its StartDate and EndDate.
         /// </summary>
         private void ShowPrintDialog()
         {

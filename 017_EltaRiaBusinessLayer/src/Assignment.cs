@@ -203,7 +203,7 @@ namespace EltaRia.BusinessLayer
 
         public static byte[] AddAssignment(SqlConnection cn,
             int projectId, int resourceId, SmartDate scheduledStart, SmartDate scheduledEnd,
-            decimal workingHours, decimal workingValue, byte[] timestamp)
+            decimal workingHours, decimal workingValue, byte[] timestamp, out int newId)
         {
             using (SqlCommand cm = cn.CreateCommand())
             {
@@ -213,8 +213,10 @@ namespace EltaRia.BusinessLayer
                 param.Direction = ParameterDirection.Output;
                 cm.Parameters.Add(param);
 
-                return DoAddUpdate(cm, projectId, resourceId, scheduledStart, scheduledEnd,
+                byte[] lastChanged = DoAddUpdate(cm, projectId, resourceId, scheduledStart, scheduledEnd,
                            workingHours, workingValue);
+                newId = (int)param.Value;
+                return lastChanged;
             }
         }
 

@@ -300,7 +300,7 @@ namespace EltaRia.BusinessLayer
             // record.
             _timestamp = Assignment.AddAssignment(cn, leave.Id, _resourceId,
                 _scheduledStart, _scheduledEnd, _workingHours, _workingValue,
-                _timestamp);
+                _timestamp, out _timeId);
             MarkOld();
         }
 

@@ -316,7 +316,7 @@ namespace EltaRia.BusinessLayer
             if (!this.IsDirty)
                 return;
 
-            this._timestamp = Assignment.AddAssignment(cn, project.Id, this._resourceId, this._scheduledStart, this._scheduledEnd, this._workingHours, this._workingValue, _timestamp);
+            this._timestamp = Assignment.AddAssignment(cn, project.Id, this._resourceId, this._scheduledStart, this._scheduledEnd, this._workingHours, this._workingValue, _timestamp, out this._timeId);
             MarkOld();
         }
 

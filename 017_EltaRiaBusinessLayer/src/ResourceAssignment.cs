@@ -229,7 +229,7 @@ namespace EltaRia.BusinessLayer
             // if we're not dirty then don't update the database
             if (!this.IsDirty) return;
 
-            Assignment.AddAssignment(cn, _projectId, resource.Id, _scheduledStart, _scheduledEnd, _workingHours, _workingValue, _timestamp);
+            Assignment.AddAssignment(cn, _projectId, resource.Id, _scheduledStart, _scheduledEnd, _workingHours, _workingValue, _timestamp, out _timeId);
             MarkOld();
         }
 

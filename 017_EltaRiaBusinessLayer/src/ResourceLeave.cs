@@ -238,7 +238,7 @@ namespace EltaRia.BusinessLayer {
 
       // insert calls sproc
       Assignment.AddAssignment(cn, _leaveId, resource.Id, _scheduledStart, _scheduledEnd,
-        _workingHours, _workingValue, _timestamp);
+        _workingHours, _workingValue, _timestamp, out _timeId);
 
       MarkOld();
     }

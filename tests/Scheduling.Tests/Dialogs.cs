@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Scheduling.Tests
@@ -14,9 +15,13 @@ namespace Scheduling.Tests
     {
         private readonly Queue<Tuple<Type, Func<Form, string>>> _steps = new Queue<Tuple<Type, Func<Form, string>>>();
         private readonly Timer _timer = new Timer { Interval = 100 };
+        private Form _answered;
 
         /// <summary>The dialogs answered, in order.</summary>
         public readonly List<Type> Answered = new List<Type>();
+
+        /// <summary>The messages of the message boxes shown, each answered with its first button.</summary>
+        public readonly List<string> Messages = new List<string>();
 
         public Dialogs Click<T>(string button) where T : Form
         {
@@ -33,6 +38,16 @@ namespace Scheduling.Tests
         {
             _timer.Tick += delegate
             {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    // Mono's message box draws its message rather than showing it in a control.
+                    Messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                    Buttons(box).First().PerformClick();
+                }
+                // A dialog that its answer left open (its own check refused it) is closed, so that
+                // the test goes on to fail rather than wait.
+                if (_answered != null && _answered.Visible && Application.OpenForms.Cast<Form>().Last(f => f.Visible) == _answered)
+                    _answered.Close();
                 if (_steps.Count == 0) return;
                 Tuple<Type, Func<Form, string>> step = _steps.Peek();
                 Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal && step.Item1.IsInstanceOfType(f));
@@ -41,9 +56,15 @@ namespace Scheduling.Tests
                 Answered.Add(step.Item1);
                 string text = step.Item2(form);
                 Button button = Buttons(form).Single(b => b.Text == text);
+                _answered = form;
                 // A button the user could not click closes the dialog unanswered rather than
-                // leaving the test waiting.
-                if (button.Enabled) button.PerformClick(); else form.Close();
+                // leaving the test waiting. The click runs after this tick, so that the timer
+                // answers the message boxes that it shows.
+                form.BeginInvoke((Action)(() =>
+                {
+                    if (form.IsDisposed || !form.Visible) return;
+                    if (button.Enabled) button.PerformClick(); else form.Close();
+                }));
             };
             _timer.Start();
         }

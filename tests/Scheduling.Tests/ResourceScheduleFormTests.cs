@@ -32,7 +32,7 @@ namespace Scheduling.Tests
         }
 
         /// <summary>Enters the combo and puts <paramref name="date"/> into the text it edits.</summary>
-        private static void Pick(UltraCalendarCombo combo, DateTime date)
+        internal static void Pick(UltraCalendarCombo combo, DateTime date)
         {
             combo.Focus();
             Application.DoEvents();

@@ -11,6 +11,7 @@ using EltaRia.BusinessLayer.Admin;
 using EltaRia.BusinessLayer.Security;
 using EltaRia.Settings;
 using EltaRia.WindowsUI;
+using Infragistics.Win.UltraWinSchedule;
 using Xunit;
 
 namespace Scheduling.Tests
@@ -80,15 +81,15 @@ namespace Scheduling.Tests
             Holiday = leave.Save();
         }
 
-        /// <summary>A project of the client with the resource booked on it today from 9:00 to 12:00.</summary>
-        public Project Book(Resource resource, string name)
+        /// <summary>A project of the client with the resource booked on it today (or so many days on) from 9:00 to 12:00.</summary>
+        public Project Book(Resource resource, string name, int days = 0)
         {
             Project project = Project.NewProject();
             project.ClientId = ClientId;
             project.TypeId = _typeId;
             project.InChargeId = resource.Id;
             project.Name = name;
-            project.Resources.Assign(resource.Id, DateTime.Today.AddHours(9), DateTime.Today.AddHours(12));
+            project.Resources.Assign(resource.Id, DateTime.Today.AddDays(days).AddHours(9), DateTime.Today.AddDays(days).AddHours(12));
             return project.Save();
         }
 
@@ -307,10 +308,15 @@ namespace Scheduling.Tests
             short row = RowOf(dan.Id);
             Point free = PointsOver(row, 0).Last();
             Mouse("OnMouseMove", MouseButtons.None, free);
+            // Dates entered in place of the day the form opens with.
+            DateTime start = DateTime.Today.AddDays(15), end = DateTime.Today.AddDays(16);
             using (Dialogs dialogs = new Dialogs().Answer<MainLeaveScheduleForm>(form =>
             {
                 Control leave = Private<Control>(form, "leaveCombo");
                 leave.GetType().GetProperty("Value").SetValue(leave, _fixture.Holiday.Id);
+                ResourceScheduleFormTests.Pick(Private<UltraCalendarCombo>(form, "startDateCombo"), start);
+                ResourceScheduleFormTests.Pick(Private<UltraCalendarCombo>(form, "endDateCombo"), end);
+                Private<Control>(form, "startTimeCombo").Focus();
                 return "Save";
             }))
             {
@@ -320,7 +326,82 @@ namespace Scheduling.Tests
 
             LeaveResource entry = Leave.GetLeave(_fixture.Holiday.Id).Resources.Cast<LeaveResource>().Single();
             Assert.Equal(dan.Id, entry.ResourceId);
+            Assert.Equal(start, Convert.ToDateTime(entry.ScheduledStart));
+            Assert.Equal(end.AddMinutes(Practice.GetPractice().ResourceEnd), Convert.ToDateTime(entry.ScheduledEnd + " " + entry.ScheduledTimeEnd));
+            Assert.True(entry.WorkingHours > 0);
             Assert.Contains(Tuple.Create(_fixture.Holiday.Id.ToString(), entry.TimeId, "Annual leave"), Rows()[row - 1].Item3);
+        }
+    
+        [Fact]
+        public void AnUnscheduledProjectOpensFromItsTreeAndItsScheduleEntryFromTheMenu()
+        {
+            Project project = Project.NewProject();
+            project.ClientId = _fixture.ClientId;
+            project.TypeId = _fixture.Audit.TypeId;
+            project.InChargeId = _fixture.Ann.Id;
+            project.Name = "Unbooked audit";
+            project = project.Save();
+            // As MainForm does when it is shown.
+            typeof(MainForm).GetField("_practice", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_main, Practice.GetPractice());
+            typeof(MainForm).GetMethod("PopulateUnscheduledProjectTree", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_main, null);
+            Infragistics.Win.UltraWinTree.UltraTree tree = Private<Infragistics.Win.UltraWinTree.UltraTree>(_main, "unscheduledProjectTree");
+            // As a right click on the project's node selects it.
+            tree.Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>().SelectMany(n => n.Nodes.Cast<Infragistics.Win.UltraWinTree.UltraTreeNode>())
+                .Single(n => n.Key == project.Id.ToString()).Selected = true;
+
+            object opened = null, scheduled = null;
+            using (Dialogs dialogs = new Dialogs()
+                .Answer<ProjectEditForm>(form => { opened = Private<Project>(form, "_project").Id;
+                    // As its Cancel button, whose DialogResult closes it.
+                    form.DialogResult = DialogResult.Cancel;
+                    return "Cancel"; })
+                .Answer<ScheduleForm>(form => { scheduled = Private<Control>(form, "projectCombo").GetType().GetProperty("Value").GetValue(Private<Control>(form, "projectCombo")); return "Cancel"; }))
+            {
+                Private<ToolStripMenuItem>(_main, "editProjectMenu").PerformClick();
+                Private<ToolStripMenuItem>(_main, "scheduleProjectMenu").PerformClick();
+            }
+            Assert.Equal(project.Id, opened);
+            Assert.Equal(project.Id, scheduled);
+        }
+
+        [Fact]
+        public void ProjectNotesListTheNotesOfTheMonthShown()
+        {
+            Tuple<Resource, Project> booked = Booked("Nel");
+            Project project = Project.GetProject(booked.Item2.Id);
+            project.Logs.Assign(booked.Item1.Id, 0, "Planning meeting held", 60);
+            project.Save();
+            // As MainForm shows the month of today.
+            DateTime first = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+            _view.SetView(first, first.AddMonths(1).AddDays(-1));
+            _view.SetLastYearView(first, first.AddMonths(1).AddDays(-1));
+            _view.DisplaySchedule();
+            short row = RowOf(booked.Item1.Id);
+            Mouse("OnMouseMove", MouseButtons.None, PointsOver(row, 1).First());
+            typeof(SchedulingControl).GetField("_selectedBarIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_view, row);
+            typeof(SchedulingControl).GetField("_selectedBar", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_view, (short)1);
+
+            int listed = -1;
+            using (Dialogs dialogs = new Dialogs().Answer<ProjectLogForm>(form => { listed = Private<BindingSource>(form, "projectLogsBindingSource").Count; return "Close"; }))
+                Private<ToolStripMenuItem>(_view, "projectLogMenu").PerformClick();
+            Assert.Equal(1, listed);
+        }
+
+        [Fact]
+        public void AScheduleEntryWithoutAProjectOrAResourceSaysWhichIsMissing()
+        {
+            DateTime start = DateTime.Today.AddDays(20).AddHours(9);
+            using (Dialogs dialogs = new Dialogs())
+            using (ScheduleForm form = new ScheduleForm(start, start.AddHours(3)))
+            {
+                form.Show();
+                Application.DoEvents();
+                Private<Button>(form, "okButton").PerformClick();
+                Control project = Private<Control>(form, "projectCombo");
+                project.GetType().GetProperty("Value").SetValue(project, _fixture.Audit.Id);
+                Private<Button>(form, "okButton").PerformClick();
+                Assert.Equal(new[] { "Please select a project.", "Please select a resource." }, dialogs.Messages);
+            }
         }
     }
 }

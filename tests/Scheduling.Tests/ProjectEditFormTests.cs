@@ -1,0 +1,124 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EltaRia.BusinessLayer;
+using EltaRia.BusinessLayer.Security;
+using EltaRia.WindowsUI;
+using Infragistics.Win.UltraWinGrid;
+using Xunit;
+
+namespace Scheduling.Tests
+{
+    /// <summary>
+    /// A saved project opened in ProjectEditForm as the project list opens it, its resources added
+    /// with the Add button and edited by a double click on their row, as the user does.
+    /// </summary>
+    public class ProjectEditFormTests : IClassFixture<ScheduleFixture>
+    {
+        private readonly ScheduleFixture _fixture;
+
+        public ProjectEditFormTests(ScheduleFixture fixture)
+        {
+            _fixture = fixture;
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+        }
+
+        private static T Private<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static ProjectEditForm Open(Project project)
+        {
+            ProjectEditForm form = new ProjectEditForm(Project.GetProject(project.Id));
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static void ShowResourcesTab(ProjectEditForm form)
+        {
+            Private<TabControl>(form, "projectEditTabControl").SelectedTab = Private<TabPage>(form, "resourcesTab");
+            Application.DoEvents();
+        }
+
+        /// <summary>Double-clicks the resource row of the form's assignment of the resource.</summary>
+        private static void DoubleClickRow(ProjectEditForm form, int resourceId)
+        {
+            ShowResourcesTab(form);
+            UltraGrid grid = Private<UltraGrid>(form, "resourceGrid");
+            int timeId = Private<Project>(form, "_project").Resources.Cast<ProjectResource>().Single(r => r.ResourceId == resourceId).TimeId;
+            grid.ActiveRow = Enumerable.Range(0, grid.Rows.Count).Select(i => grid.Rows[i]).Single(r => Convert.ToInt32(r.Cells["TimeId"].Value) == timeId);
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Picks a time in a time combo of ResourceScheduleForm, as the user does.</summary>
+        private static void PickTime(ResourceScheduleForm form, string combo, int minutes)
+        {
+            Private<ComboBox>(form, combo).Focus();
+            Private<ComboBox>(form, combo).SelectedValue = minutes;
+        }
+
+        private static DateTime Start(ProjectResource booking)
+        {
+            return Convert.ToDateTime(booking.ScheduledStart + " " + booking.ScheduledTimeStart);
+        }
+
+        private static DateTime End(ProjectResource booking)
+        {
+            return Convert.ToDateTime(booking.ScheduledEnd + " " + booking.ScheduledTimeEnd);
+        }
+
+        [Fact]
+        public void AnAssignmentAddedThenAppliedIsSavedWhenEditedAgain()
+        {
+            Resource cy = _fixture.NewResource("Cy", "Twice", true), dee = _fixture.NewResource("Dee", "Twice", true);
+            Project project = _fixture.Book(_fixture.NewResource("Al", "Twice", true), "Twice audit");
+            using (Dialogs dialogs = new Dialogs())
+            using (ProjectEditForm form = Open(project))
+            {
+                ShowResourcesTab(form);
+                foreach (Resource resource in new[] { cy, dee })
+                {
+                    dialogs.Answer<ResourceScheduleForm>(f => { Private<Control>(f, "resourceCombo").GetType().GetProperty("Value").SetValue(Private<Control>(f, "resourceCombo"), resource.Id); return "OK"; });
+                    Private<Button>(form, "scheduleButton").PerformClick();
+                }
+                Private<Button>(form, "applyButton").PerformClick();
+
+                dialogs.Answer<ResourceScheduleForm>(f => { PickTime(f, "scheduledEndTimeCombo", 16 * 60); return "OK"; });
+                DoubleClickRow(form, cy.Id);
+                Private<Button>(form, "applyButton").PerformClick();
+                Assert.Empty(dialogs.Messages);
+            }
+            ProjectResource saved = Project.GetProject(project.Id).Resources.Cast<ProjectResource>().Single(r => r.ResourceId == cy.Id);
+            Assert.Equal(16 * 60, End(saved).TimeOfDay.TotalMinutes);
+        }
+
+        [Fact]
+        public void AnOpenedAssignmentShowsItsTimesAndKeepsThosePicked()
+        {
+            Resource eve = _fixture.NewResource("Eve", "Times", true);
+            // Booked on a day other than the one the date combos start with.
+            Project project = _fixture.Book(eve, "Times audit", 2);
+            int start = -1, end = -1;
+            using (Dialogs dialogs = new Dialogs().Answer<ResourceScheduleForm>(f =>
+            {
+                start = (int)Private<ComboBox>(f, "scheduledStartTimeCombo").SelectedValue;
+                end = (int)Private<ComboBox>(f, "scheduledEndTimeCombo").SelectedValue;
+                PickTime(f, "scheduledStartTimeCombo", 10 * 60);
+                return "OK";
+            }))
+            using (ProjectEditForm form = Open(project))
+            {
+                DoubleClickRow(form, eve.Id);
+                Assert.Equal(new[] { 9 * 60, 12 * 60 }, new[] { start, end });
+                Private<Button>(form, "applyButton").PerformClick();
+                Assert.Empty(dialogs.Messages);
+            }
+            ProjectResource saved = Project.GetProject(project.Id).Resources.Cast<ProjectResource>().Single();
+            Assert.Equal(DateTime.Today.AddDays(2).AddHours(10), Start(saved));
+            Assert.Equal(DateTime.Today.AddDays(2).AddHours(12), End(saved));
+        }
+    }
+}
