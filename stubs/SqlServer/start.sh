@@ -20,6 +20,8 @@ chmod 1777 "$run"
 if ! "$pgbin/pg_isready" -q -h "$PGHOST" -p "$PGPORT"; then
   if [ ! -f "$PGDATA/PG_VERSION" ]; then
     "${as[@]}" mkdir -p "$PGDATA"
+    # a folder left by someone else (made by root, say) is handed to the cluster's owner
+    [ "$(id -u)" = 0 ] && chown postgres: "$PGDATA" && chmod 700 "$PGDATA"
     (umask 077; printf '%s\n' "$PGPASSWORD" > "$run/pw")
     [ "$(id -u)" = 0 ] && chown postgres "$run/pw"
     # ICU's root locale sorts text as SQL Server's default collation does (case-insensitively).
