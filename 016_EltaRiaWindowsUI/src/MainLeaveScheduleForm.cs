@@ -153,6 +153,9 @@ namespace EltaRia.WindowsUI
 
         private void okButton_Click(object sender, EventArgs e)
         {
+            // The time combos are hidden: the entry keeps the times the form was opened with.
+            startTimeCombo.Text = _startDate.ToShortTimeString();
+            endTimeCombo.Text = _endDate.ToShortTimeString();
             try
             {
                 _startDate = GetControlDateTime(startDateCombo, startTimeCombo);

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EltaRia.BusinessLayer;
+using EltaRia.BusinessLayer.Admin;
 using EltaRia.BusinessLayer.Security;
 using EltaRia.WindowsUI;
 using Infragistics.Win.UltraWinGrid;
@@ -68,6 +69,35 @@ namespace Scheduling.Tests
         private static DateTime End(ProjectResource booking)
         {
             return Convert.ToDateTime(booking.ScheduledEnd + " " + booking.ScheduledTimeEnd);
+        }
+
+        [Fact]
+        public void AReopenedProjectShowsItsOwnStatusAndMilestone()
+        {
+            Project project = _fixture.Book(_fixture.NewResource("Ed", "Status", true), "Status audit");
+            using (ProjectEditForm form = Open(project))
+            {
+                Assert.Equal(project.StatusId, Private<ComboBox>(form, "statusCombo").SelectedValue);
+                Assert.Equal(project.MilestoneId, Private<ComboBox>(form, "milestoneCombo").SelectedValue);
+                Assert.Equal(project.StatusId, Private<Project>(form, "_project").StatusId);
+            }
+        }
+
+        [Fact]
+        public void AProjectTypeAddedFromTheProjectFormIsOfferedInIt()
+        {
+            using (Dialogs dialogs = new Dialogs().Answer<ProjectTypeAdminForm>(admin =>
+            {
+                ProjectType type = (ProjectType)((System.ComponentModel.IBindingList)Private<ProjectTypes>(admin, "_projectTypes")).AddNew();
+                type.Description = "Review";
+                return "Save";
+            }))
+            using (ProjectEditForm form = Open(_fixture.Audit))
+            {
+                Private<Button>(form, "newProjectTypeButton").PerformClick();
+                Assert.Equal(new[] { typeof(ProjectTypeAdminForm) }, dialogs.Answered);
+                Assert.Contains("Review", Private<BindingSource>(form, "projectTypeBindingSource").List.Cast<ProjectTypeList.NameValuePair>().Select(t => t.Value));
+            }
         }
 
         [Fact]

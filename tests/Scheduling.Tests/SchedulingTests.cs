@@ -326,7 +326,7 @@ namespace Scheduling.Tests
 
             LeaveResource entry = Leave.GetLeave(_fixture.Holiday.Id).Resources.Cast<LeaveResource>().Single();
             Assert.Equal(dan.Id, entry.ResourceId);
-            Assert.Equal(start, Convert.ToDateTime(entry.ScheduledStart));
+            Assert.Equal(start.AddMinutes(Practice.GetPractice().ResourceStart), Convert.ToDateTime(entry.ScheduledStart + " " + entry.ScheduledTimeStart));
             Assert.Equal(end.AddMinutes(Practice.GetPractice().ResourceEnd), Convert.ToDateTime(entry.ScheduledEnd + " " + entry.ScheduledTimeEnd));
             Assert.True(entry.WorkingHours > 0);
             Assert.Contains(Tuple.Create(_fixture.Holiday.Id.ToString(), entry.TimeId, "Annual leave"), Rows()[row - 1].Item3);

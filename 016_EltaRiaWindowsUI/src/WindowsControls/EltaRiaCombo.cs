@@ -11,7 +11,14 @@ namespace EltaRia.WindowsControls
     {
         protected override void OnBindingContextChanged(EventArgs e)
         {
+            // The first row selected as the list is joined is not written into the object.
+            Binding binding = DataBindings["SelectedValue"];
+            DataSourceUpdateMode mode = binding == null ? DataSourceUpdateMode.Never : binding.DataSourceUpdateMode;
+            if (binding != null)
+                binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
             base.OnBindingContextChanged(e);
+            if (binding != null)
+                binding.DataSourceUpdateMode = mode;
             ShowBoundValue();
         }
 
