@@ -761,12 +761,13 @@ namespace EltaRia.WindowsUI
 
                 // The report loads fresh copies from the store, so unsaved edits on the form are
                 // not included. The partner comes from the client's PartnerId rather than from the
-                // project.
+                // project; a client without one gives none, as a project without a location does.
                 parameters.Add(Project.GetProject(_project.Id));
                 parameters.Add(Client.GetClient(_project.ClientId));
                 parameters.Add(Admin.ProjectTypes.GetProjectTypes().GetProjectTypeById(_project.TypeId));
                 parameters.Add(Resource.GetResource(_project.InChargeId));
-                parameters.Add(Resource.GetResource(Client.GetClient(_project.ClientId).PartnerId));
+                int partnerId = Client.GetClient(_project.ClientId).PartnerId;
+                parameters.Add(partnerId > 0 ? Resource.GetResource(partnerId) : null);
                 parameters.Add(Admin.Locations.GetLocations().GetLocationById(_project.LocationId));
 
                 // The parameter order above must match what ReportForm and the AssignmentControl

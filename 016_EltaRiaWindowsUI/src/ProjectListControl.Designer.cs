@@ -43,6 +43,7 @@ namespace EltaRia.WindowsUI
 			this.projectGrid.Name = "projectGrid";
 			this.projectGrid.TabIndex = 0;
 			this.projectGrid.DoubleClickRow += new Infragistics.Win.UltraWinGrid.DoubleClickRowEventHandler(this.projectGrid_DoubleClickRow);
+			this.projectGrid.AfterRowActivate += new System.EventHandler(this.projectGrid_AfterRowActivate);
 			// 
 			// projectBindingSource
 			// 

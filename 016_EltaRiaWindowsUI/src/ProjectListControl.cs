@@ -51,6 +51,16 @@ namespace EltaRia.WindowsUI
 			((MainForm)FindForm()).ShowEditProject(Convert.ToInt32(e.Row.Cells["Id"].Value));
 		}
 
+		/// <summary>
+		/// The project of the active row is shown in MainForm's Selected Project pane.
+		/// </summary>
+		private void projectGrid_AfterRowActivate(object sender, EventArgs e)
+		{
+			MainForm main = FindForm() as MainForm;
+			if (main != null && projectGrid.ActiveRow != null)
+				main.SelectProject(Convert.ToInt32(projectGrid.ActiveRow.Cells["Id"].Value));
+		}
+
 		private void exportToExcelMenu_Click(object sender, EventArgs e)
 		{
 			((MainForm)FindForm()).ExportGridToExcel(projectGrid, "Projects");

@@ -873,6 +873,8 @@ namespace EltaRia.WindowsUI
         private void projectMenu_Click(object sender, EventArgs e)
         {
             MainForm.Instance.ShowEditProject(Convert.ToInt32(mainSchedule.get_BarKeyID(_selectedBarIndex, _selectedBar)));
+            // What the project form saved (its assignments, by Apply or OK) is shown.
+            DisplaySchedule();
         }
 
         /// <summary>

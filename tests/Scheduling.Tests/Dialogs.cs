@@ -55,15 +55,16 @@ namespace Scheduling.Tests
                 _steps.Dequeue();
                 Answered.Add(step.Item1);
                 string text = step.Item2(form);
-                Button button = Buttons(form).Single(b => b.Text == text);
+                Button button = Buttons(form).SingleOrDefault(b => b.Text == text);
                 _answered = form;
-                // A button the user could not click closes the dialog unanswered rather than
-                // leaving the test waiting. The click runs after this tick, so that the timer
-                // answers the message boxes that it shows.
+                // A button the user could not click, or one the form has not (a form closed with
+                // its title bar), closes the dialog unanswered rather than leaving the test
+                // waiting. The click runs after this tick, so that the timer answers the message
+                // boxes that it shows.
                 form.BeginInvoke((Action)(() =>
                 {
                     if (form.IsDisposed || !form.Visible) return;
-                    if (button.Enabled) button.PerformClick(); else form.Close();
+                    if (button != null && button.Enabled) button.PerformClick(); else form.Close();
                 }));
             };
             _timer.Start();

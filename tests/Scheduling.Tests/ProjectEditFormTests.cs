@@ -72,6 +72,20 @@ namespace Scheduling.Tests
         }
 
         [Fact]
+        public void TheControlSheetOfAProjectWhoseClientHasNoPartnerOpens()
+        {
+            ReportForm shown = null;
+            // The fixture's client has no partner.
+            using (Dialogs dialogs = new Dialogs().Answer<ReportForm>(f => { shown = f; return "Close"; }))
+            using (ProjectEditForm form = Open(_fixture.Audit))
+            {
+                Private<Button>(form, "projectReportButton").PerformClick();
+                Assert.Empty(dialogs.Messages);
+                Assert.Equal(new[] { typeof(ReportForm) }, dialogs.Answered);
+            }
+        }
+
+        [Fact]
         public void AReopenedProjectShowsItsOwnStatusAndMilestone()
         {
             Project project = _fixture.Book(_fixture.NewResource("Ed", "Status", true), "Status audit");

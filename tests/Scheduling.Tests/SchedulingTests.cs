@@ -388,6 +388,29 @@ namespace Scheduling.Tests
         }
 
         [Fact]
+        public void AnAssignmentRemovedInTheProjectOpenedFromABarLeavesTheSchedule()
+        {
+            Tuple<Resource, Project> booked = Booked("Gil");
+            short row = RowOf(booked.Item1.Id);
+            // As a right click on the bar selects it.
+            typeof(SchedulingControl).GetField("_selectedBarIndex", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_view, row);
+            typeof(SchedulingControl).GetField("_selectedBar", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_view, (short)1);
+            using (Dialogs dialogs = new Dialogs().Answer<ProjectEditForm>(form =>
+            {
+                Private<TabControl>(form, "projectEditTabControl").SelectedTab = Private<TabPage>(form, "resourcesTab");
+                Application.DoEvents();
+                Private<Button>(form, "removeButton").PerformClick();
+                return "OK";
+            }))
+            {
+                Private<ToolStripMenuItem>(_view, "projectMenu").PerformClick();
+                Assert.Equal(new[] { typeof(ProjectEditForm) }, dialogs.Answered);
+            }
+            Assert.Empty(Project.GetProject(booked.Item2.Id).Resources);
+            Assert.Empty(Rows()[RowOf(booked.Item1.Id) - 1].Item3);
+        }
+
+        [Fact]
         public void AScheduleEntryWithoutAProjectOrAResourceSaysWhichIsMissing()
         {
             DateTime start = DateTime.Today.AddDays(20).AddHours(9);
@@ -401,6 +424,40 @@ namespace Scheduling.Tests
                 project.GetType().GetProperty("Value").SetValue(project, _fixture.Audit.Id);
                 Private<Button>(form, "okButton").PerformClick();
                 Assert.Equal(new[] { "Please select a project.", "Please select a resource." }, dialogs.Messages);
+            }
+        }
+    }
+
+    /// <summary>
+    /// The Projects view as MainForm shows it, beside the Selected Project pane of its navigation bar.
+    /// </summary>
+    public class ProjectListTests : IClassFixture<ScheduleFixture>
+    {
+        private readonly ScheduleFixture _fixture;
+
+        public ProjectListTests(ScheduleFixture fixture)
+        {
+            _fixture = fixture;
+            Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+        }
+
+        private static T Private<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void AProjectPickedInTheListIsShownInTheSelectedProjectPane()
+        {
+            using (MainForm main = new MainForm())
+            {
+                ProjectListControl list = new ProjectListControl { Dock = DockStyle.Fill };
+                Private<Panel>(main, "mainPanel").Controls.Add(list);
+                Infragistics.Win.UltraWinGrid.UltraGrid grid = Private<Infragistics.Win.UltraWinGrid.UltraGrid>(list, "projectGrid");
+                grid.ActiveRow = null;
+                grid.ActiveRow = Enumerable.Range(0, grid.Rows.Count).Select(i => grid.Rows[i])
+                    .Single(r => Convert.ToInt32(r.Cells["Id"].Value) == _fixture.Audit.Id);
+                Assert.Equal(_fixture.Audit.Id, ((Project)Private<BindingSource>(main, "projectBindingSource").Current).Id);
             }
         }
     }
