@@ -40,6 +40,9 @@ namespace EltaRia.WindowsUI
     private void SelectTemplate(int templateId)
     {
       _templateId = templateId;
+      // No resource template yet: there is no body to show.
+      if (templateId == 0)
+        return;
       EmailTemplate template = EmailTemplate.GetEmailTemplate(templateId);
       mailBodyEditor.Text = template.Body;
     }

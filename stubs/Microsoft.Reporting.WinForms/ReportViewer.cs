@@ -71,10 +71,24 @@ namespace Microsoft.Reporting.WinForms
                 grid.RowHeadersVisible = false;
                 grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
                 grid.DataSource = table;
+                grid.CellPainting += OnGridCellPainting;
                 grid.Height = grid.ColumnHeadersHeight + Math.Max(table.Rows.Count, 1) * grid.RowTemplate.Height + SystemInformation.HorizontalScrollBarHeight + 4;
                 Add(grid);
             }
             ResumeLayout(true);
+        }
+
+        /// <summary>Mono's view takes a cell's "&amp;" for a mnemonic and hides it: such a text is drawn as it is.</summary>
+        private static void OnGridCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            string text = e.FormattedValue as string;
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || text == null || text.IndexOf('&') < 0)
+                return;
+            e.Paint(e.CellBounds, e.PaintParts & ~DataGridViewPaintParts.ContentForeground);
+            Color color = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor;
+            TextRenderer.DrawText(e.Graphics, text, e.CellStyle.Font, Rectangle.Inflate(e.CellBounds, -2, 0), color,
+                TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            e.Handled = true;
         }
 
         private void Add(Control control)

@@ -371,6 +371,19 @@ namespace ClientsTests
 		}
 
 		[Fact]
+		public void EmailResourcesFormOpensBeforeAnyResourceTemplateIsMade()
+		{
+			// The practice has no e-mail templates: the form shows no body, and no template is chosen.
+			using (EltaRia.WindowsUI.AttachFilesForm form = new EltaRia.WindowsUI.AttachFilesForm())
+			{
+				form.Show();
+				Application.DoEvents();
+				Assert.Equal(0, form.TemplateId);
+				Assert.Equal(string.Empty, FormControl<Control>(form, "mailBodyEditor").Text);
+			}
+		}
+
+		[Fact]
 		public void EditFormsWithoutADateClose()
 		{
 			Form[] forms = { new EltaRia.WindowsUI.ProjectEditForm(Project.NewProject()), new EltaRia.WindowsUI.ResourceEditForm(Resource.NewResource()) };
