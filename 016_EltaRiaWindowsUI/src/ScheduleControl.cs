@@ -9,16 +9,22 @@ namespace EltaRia.WindowsUI
     /// </summary>
     public static class ScheduleControl
     {
-        /// <summary>The minutes since midnight of a date and time given as text.</summary>
+        /// <summary>The minutes since midnight of a date and time given as text (0 for no date).</summary>
         public static int GetBarTime(string dateTime)
         {
-            return (int)Convert.ToDateTime(dateTime).TimeOfDay.TotalMinutes;
+            return (int)ToDateTime(dateTime).TimeOfDay.TotalMinutes;
         }
 
-        /// <summary>The day of a date and time given as text, as a whole OLE automation date.</summary>
+        /// <summary>The day of a date and time given as text, as a whole OLE automation date (0 for no date).</summary>
         public static int GetBarDate(string dateTime)
         {
-            return (int)Convert.ToDateTime(dateTime).Date.ToOADate();
+            return (int)ToDateTime(dateTime).Date.ToOADate();
+        }
+
+        /// <summary>An empty date, as a project without scheduled dates has, is the earliest date.</summary>
+        private static DateTime ToDateTime(string dateTime)
+        {
+            return Convert.ToDateTime(string.IsNullOrEmpty(dateTime) ? null : dateTime);
         }
 
         /// <summary>The dates from start to end, each from the working day's start to its end (in minutes).</summary>

@@ -225,6 +225,34 @@ namespace Scheduling.Tests
         }
 
         [Fact]
+        public void TheScheduleLoadsWhenAProjectsScheduledDatesWereCleared()
+        {
+            // As the project form's Dates tab leaves a project whose scheduled dates are emptied.
+            Project undated = Project.NewProject();
+            undated.ClientId = _fixture.ClientId;
+            undated.TypeId = _fixture.Audit.TypeId;
+            undated.InChargeId = _fixture.Ann.Id;
+            undated.Name = "Undated audit";
+            undated.ScheduledStart = "";
+            undated.ScheduledEnd = "";
+            undated = undated.Save();
+            try
+            {
+                using (Dialogs dialogs = new Dialogs())
+                using (SchedulingControl view = new SchedulingControl())
+                {
+                    Assert.Empty(dialogs.Messages);
+                    var client = Rows(Private<AxctSchedule>(view, "mainScheduleLastYear")).Single(r => r.Item2 == _fixture.ClientId);
+                    Assert.Contains(Tuple.Create(_fixture.Audit.Id.ToString(), _fixture.Audit.Id, "Beta audit"), client.Item3);
+                }
+            }
+            finally
+            {
+                Project.DeleteProject(undated.Id);
+            }
+        }
+
+        [Fact]
         public void ABarDraggedAnHourLaterReschedulesItsAssignment()
         {
             Tuple<Resource, Project> booked = Booked("Bea");
@@ -425,6 +453,7 @@ namespace Scheduling.Tests
                 Private<Button>(form, "okButton").PerformClick();
                 Assert.Equal(new[] { "Please select a project.", "Please select a resource." }, dialogs.Messages);
             }
+        }
         }
     }
 
