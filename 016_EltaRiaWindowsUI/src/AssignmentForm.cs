@@ -17,6 +17,7 @@ namespace EltaRia.WindowsUI
 		private DateTime _scheduledStart;
 		private DateTime _scheduledEnd;
 		private int _assignedId;
+		private string _selectItemMessage;
 
 		public DateTime ScheduledStart
 		{
@@ -36,11 +37,12 @@ namespace EltaRia.WindowsUI
 
 		/// <summary>
 		/// A form for assignments to <paramref name="items"/>, named <paramref name="kind"/> ("Project",
-		/// "Leave").
+		/// "Leave"); <paramref name="selectItemMessage"/> asks for an item when none is chosen.
 		/// </summary>
-		protected AssignmentForm(string kind, object items)
+		protected AssignmentForm(string kind, object items, string selectItemMessage)
 		{
 			InitializeComponent();
+			_selectItemMessage = selectItemMessage;
 			Text = assignmentGroupBox.Text = kind + " Assignment";
 			itemLabel.Text = kind + ":";
 			itemBindingSource.DataSource = items;
@@ -107,7 +109,7 @@ namespace EltaRia.WindowsUI
 			}
 			if (ItemId <= 0 || _scheduledStart > _scheduledEnd)
 			{
-				MessageBox.Show(Resources.SelectDatesMessage, Resources.EltaRiaHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(ItemId <= 0 ? _selectItemMessage : Resources.SelectDatesMessage, Resources.EltaRiaHeader, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				DialogResult = DialogResult.None;
 				return;
 			}

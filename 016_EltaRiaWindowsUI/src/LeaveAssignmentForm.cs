@@ -15,7 +15,7 @@ namespace EltaRia.WindowsUI
 		}
 
 		public LeaveAssignmentForm()
-			: base("Leave", LeaveList.GetLeaveList())
+			: base("Leave", LeaveList.GetLeaveList(), EltaRia.WindowsUI.Properties.Resources.SelectLeaveMessage)
 		{
 		}
 

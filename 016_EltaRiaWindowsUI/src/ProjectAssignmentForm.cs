@@ -15,7 +15,7 @@ namespace EltaRia.WindowsUI
 		}
 
 		public ProjectAssignmentForm()
-			: base("Project", ProjectList.GetProjectList())
+			: base("Project", ProjectList.GetProjectList(), EltaRia.WindowsUI.Properties.Resources.SelectProjectMessage)
 		{
 		}
 

@@ -454,6 +454,18 @@ namespace Scheduling.Tests
                 Assert.Equal(new[] { "Please select a project.", "Please select a resource." }, dialogs.Messages);
             }
         }
+
+        [Fact]
+        public void LeaveAssignedWithoutALeaveChosenAsksForIt()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            using (LeaveAssignmentForm form = new LeaveAssignmentForm())
+            {
+                form.Show();
+                Application.DoEvents();
+                ((Button)typeof(AssignmentForm).GetField("okButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+                Assert.Equal(new[] { "Please select a leave type." }, dialogs.Messages);
+            }
         }
     }
 
