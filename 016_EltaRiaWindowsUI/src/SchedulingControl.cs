@@ -552,6 +552,8 @@ namespace EltaRia.WindowsUI
                 {
                     MainForm.Instance.ShowMainProjectSchedule(mainSchedule.get_ItemData(e.nIndex), start, end);
                 }
+                // A bar drawn and then cancelled is not kept: the schedule shows what is stored.
+                DisplaySchedule();
 
 
             }
@@ -590,6 +592,8 @@ namespace EltaRia.WindowsUI
                     }
 
                     MainForm.Instance.ShowMainProjectSchedule(Convert.ToInt32(mainSchedule.get_BarKeyID(e.nIndex, e.nBar)), mainSchedule.get_ItemData(e.nIndex), mainSchedule.get_BarData(e.nIndex, e.nBar), start, end);
+                    // A move or resize that was cancelled is undone: the schedule shows what is stored.
+                    DisplaySchedule();
                 }
             }
             catch (Exception ex)

@@ -279,6 +279,26 @@ namespace Scheduling.Tests
         }
 
         [Fact]
+        public void ABarDraggedAndCancelledReturnsToItsAssignment()
+        {
+            Tuple<Resource, Project> booked = Booked("Ben");
+            short row = RowOf(booked.Item1.Id);
+            List<Point> bar = PointsOver(row, 1);
+            Point from = new Point((bar.Max(p => p.X) + bar.Min(p => p.X)) / 2, bar[0].Y + 2);
+            int hour = (bar.Max(p => p.X) - bar.Min(p => p.X)) / 3;
+
+            using (Dialogs dialogs = new Dialogs().Click<ScheduleForm>("Cancel"))
+            {
+                Mouse("OnMouseDown", MouseButtons.Left, from);
+                Mouse("OnMouseMove", MouseButtons.Left, new Point(from.X + hour, from.Y));
+                Mouse("OnMouseUp", MouseButtons.Left, new Point(from.X + hour, from.Y));
+                Assert.Equal(new[] { typeof(ScheduleForm) }, dialogs.Answered);
+            }
+
+            Assert.Equal(9 * 60, _schedule.get_BarTimeStart(RowOf(booked.Item1.Id), 1));
+        }
+
+        [Fact]
         public void ABarDoubleClickedOpensItsAssignment()
         {
             Tuple<Resource, Project> booked = Booked("Cal");
@@ -326,6 +346,8 @@ namespace Scheduling.Tests
             }
             Assert.Equal(DateTime.Today, start);
             Assert.Equal(DateTime.Today.AddDays(1), end);
+            // The bar drawn for the cancelled entry is not kept.
+            Assert.Empty(Rows()[RowOf(eve.Id) - 1].Item3);
         }
 
         [Fact]
