@@ -39,7 +39,9 @@ namespace EltaRia.WindowsUI
 			InitializeComponent();
 			_project = project;
 			resourceBindingSource.DataSource = ResourceList.GetResourceList();
-			milestoneBindingSource.DataSource = ProjectMilestoneList.GetList(_project.StatusId);
+			// Every milestone, as the project's log grid shows them: an entry logged at a milestone of
+			// an earlier status keeps it.
+			milestoneBindingSource.DataSource = ProjectMilestoneList.GetList();
 			timeBindingSource.DataSource = TimeList.GetList();
 		}
 

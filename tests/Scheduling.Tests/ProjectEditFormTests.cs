@@ -115,6 +115,35 @@ namespace Scheduling.Tests
         }
 
         [Fact]
+        public void ALogEntryOfAnEarlierMilestoneKeepsItWhenEdited()
+        {
+            // Logged while the project was unscheduled, then the project was scheduled.
+            Project project = Project.NewProject();
+            project.ClientId = _fixture.ClientId;
+            project.TypeId = _fixture.Audit.TypeId;
+            project.InChargeId = _fixture.Ann.Id;
+            project.Name = "Logged audit";
+            int logged = project.MilestoneId;
+            project.Logs.Assign(_fixture.Ann.Id, logged, "Before", 30);
+            project = project.Save();
+            project.Resources.Assign(_fixture.Ann.Id, DateTime.Today.AddDays(30).AddHours(9), DateTime.Today.AddDays(30).AddHours(12));
+            project = project.Save();
+            Assert.NotEqual(logged, project.MilestoneId);
+
+            using (Dialogs dialogs = new Dialogs().Click<ProjectLogEditForm>("OK"))
+            using (ProjectEditForm form = Open(project))
+            {
+                Private<TabControl>(form, "projectEditTabControl").SelectedTab = Private<TabPage>(form, "projectLogTab");
+                Application.DoEvents();
+                UltraGrid grid = Private<UltraGrid>(form, "projectLogGrid");
+                grid.ActiveRow = grid.Rows[0];
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+                Assert.Equal(new[] { typeof(ProjectLogEditForm) }, dialogs.Answered);
+                Assert.Equal(logged, Private<Project>(form, "_project").Logs.Cast<ProjectLog>().Single().ProjectMilestoneId);
+            }
+        }
+
+        [Fact]
         public void AnAssignmentAddedThenAppliedIsSavedWhenEditedAgain()
         {
             Resource cy = _fixture.NewResource("Cy", "Twice", true), dee = _fixture.NewResource("Dee", "Twice", true);
