@@ -56,7 +56,8 @@ namespace EltaRia.WindowsUI
     /// <param name="e"></param>
     private void attachButton_Click(object sender, EventArgs e)
     {
-      attachmentDialog.ShowDialog();
+      if (attachmentDialog.ShowDialog() != DialogResult.OK)
+        return;
       foreach (string s in attachmentDialog.FileNames)
       {
         attachmentListBox.Items.Add(s);

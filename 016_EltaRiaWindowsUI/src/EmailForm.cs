@@ -179,7 +179,8 @@ namespace EltaRia.WindowsUI
 
         private void attachButton_Click(object sender, EventArgs e)
         {
-            attachmentDialog.ShowDialog();
+            if (attachmentDialog.ShowDialog() != DialogResult.OK)
+                return;
 
             foreach (string fileName in attachmentDialog.FileNames)
             {

@@ -383,6 +383,36 @@ namespace ClientsTests
 			}
 		}
 
+		/// <summary>
+		/// Attach... of the client e-mail and of Email Resources, a file picked before: the file
+		/// dialog closed with Cancel attaches nothing.
+		/// </summary>
+		[Fact]
+		public void AttachCancelledAttachesNothing()
+		{
+			Project project = Project.NewProject();
+			project.ClientId = NewClient("C950", "Kappa").Id;
+			string file = System.IO.Path.GetTempFileName();
+			Form[] forms = { new EltaRia.WindowsUI.EmailForm(project), new EltaRia.WindowsUI.AttachFilesForm() };
+			foreach (Form form in forms)
+				using (form)
+				using (Timer cancel = new Timer { Interval = 300 })
+				{
+					form.Show();
+					Application.DoEvents();
+					FormControl<OpenFileDialog>(form, "attachmentDialog").FileName = file;
+					cancel.Tick += (s, e) =>
+					{
+						foreach (Form open in Application.OpenForms.Cast<Form>().ToArray())
+							if (open != form && open.Modal)
+								open.Close();
+					};
+					cancel.Start();
+					FormControl<Button>(form, "attachButton").PerformClick();
+					Assert.Equal(0, FormControl<CheckedListBox>(form, "attachmentListBox").Items.Count);
+				}
+		}
+
 		[Fact]
 		public void EditFormsWithoutADateClose()
 		{
