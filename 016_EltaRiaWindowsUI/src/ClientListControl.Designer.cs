@@ -9,6 +9,7 @@ namespace EltaRia.WindowsUI
 		private System.Windows.Forms.BindingSource clientBindingSource;
 		private System.Windows.Forms.ContextMenuStrip contextMenu;
 		private System.Windows.Forms.ToolStripMenuItem exportToExcelMenu;
+		private System.Windows.Forms.ToolStripMenuItem newProjectMenu;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -26,6 +27,7 @@ namespace EltaRia.WindowsUI
 			this.clientBindingSource = new System.Windows.Forms.BindingSource(this.components);
 			this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
 			this.exportToExcelMenu = new System.Windows.Forms.ToolStripMenuItem();
+			this.newProjectMenu = new System.Windows.Forms.ToolStripMenuItem();
 			((System.ComponentModel.ISupportInitialize)(this.clientGrid)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.clientBindingSource)).BeginInit();
 			this.contextMenu.SuspendLayout();
@@ -51,6 +53,7 @@ namespace EltaRia.WindowsUI
 			// contextMenu
 			// 
 			this.contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+			this.newProjectMenu,
 			this.exportToExcelMenu});
 			this.contextMenu.Name = "contextMenu";
 			// 
@@ -59,6 +62,12 @@ namespace EltaRia.WindowsUI
 			this.exportToExcelMenu.Name = "exportToExcelMenu";
 			this.exportToExcelMenu.Text = "Export to Excel...";
 			this.exportToExcelMenu.Click += new System.EventHandler(this.exportToExcelMenu_Click);
+			// 
+			// newProjectMenu
+			// 
+			this.newProjectMenu.Name = "newProjectMenu";
+			this.newProjectMenu.Text = "New Project...";
+			this.newProjectMenu.Click += new System.EventHandler(this.newProjectMenu_Click);
 			// 
 			// ClientListControl
 			// 

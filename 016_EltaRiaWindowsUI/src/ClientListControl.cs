@@ -64,6 +64,15 @@ namespace EltaRia.WindowsUI
 			((MainForm)FindForm()).ShowEditClient(Convert.ToInt32(e.Row.Cells["Id"].Value));
 		}
 
+		/// <summary>
+		/// A new project for the client of the active row.
+		/// </summary>
+		private void newProjectMenu_Click(object sender, EventArgs e)
+		{
+			if (clientGrid.ActiveRow != null)
+				((MainForm)FindForm()).ShowProjectWithClient(Convert.ToInt32(clientGrid.ActiveRow.Cells["Id"].Value));
+		}
+
 		private void exportToExcelMenu_Click(object sender, EventArgs e)
 		{
 			((MainForm)FindForm()).ExportGridToExcel(clientGrid, "Clients");

@@ -413,6 +413,33 @@ namespace ClientsTests
 				}
 		}
 
+		/// <summary>New Project... in the context menu of the Clients view: the project form opens on the client of the active row.</summary>
+		[Fact]
+		public void NewProjectOfTheClientsViewOpensForTheActiveClient()
+		{
+			Client client = NewClient("C960", "Lambda");
+			int opened = 0;
+			using (EltaRia.WindowsUI.MainForm main = new EltaRia.WindowsUI.MainForm())
+			using (Timer close = new Timer { Interval = 300 })
+			{
+				typeof(EltaRia.WindowsUI.MainForm).GetMethod("ShowListControl", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { "Clients" });
+				EltaRia.WindowsUI.ClientListControl list = FormControl<Control>(main, "mainPanel").Controls.OfType<EltaRia.WindowsUI.ClientListControl>().Single();
+				Infragistics.Win.UltraWinGrid.UltraGrid grid = list.Controls.OfType<Infragistics.Win.UltraWinGrid.UltraGrid>().Single();
+				grid.ActiveRow = Enumerable.Range(0, grid.Rows.Count).Select(i => grid.Rows[i]).Single(r => r.Cells["Code"].Value.ToString() == "C960");
+				close.Tick += (s, e) =>
+				{
+					foreach (EltaRia.WindowsUI.ProjectEditForm form in Application.OpenForms.OfType<EltaRia.WindowsUI.ProjectEditForm>().ToArray())
+					{
+						opened = form.Project.ClientId;
+						form.Close();
+					}
+				};
+				close.Start();
+				grid.ContextMenuStrip.Items["newProjectMenu"].PerformClick();
+			}
+			Assert.Equal(client.Id, opened);
+		}
+
 		[Fact]
 		public void EditFormsWithoutADateClose()
 		{
