@@ -1201,7 +1201,15 @@ namespace EltaRia.BusinessLayer
         }
 
         private Project()
-        { /* require use of factory methods */ }
+        { /* require use of factory methods */
+            _invoices.ListChanged += _invoices_ListChanged; }
+
+        /// <summary>A copy (Apply saves one) lists its invoices' changes in its total too.</summary>
+        [System.Runtime.Serialization.OnDeserialized]
+        private void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
+        {
+            _invoices.ListChanged += _invoices_ListChanged;
+        }
 
         public override Project Save()
         {

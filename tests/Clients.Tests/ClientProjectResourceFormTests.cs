@@ -370,6 +370,35 @@ namespace ClientsTests
 			}
 		}
 
+		/// <summary>
+		/// The Invoices tab of a new project, and of the project saved by Apply: an invoice added
+		/// (as Add does after its dialog) is counted in the Total shown at once.
+		/// </summary>
+		[Fact]
+		public void InvoiceAddedToANewOrAppliedProjectIsInItsTotal()
+		{
+			Resource resource = NewResource("R970", _fixture.PositionId, true);
+			Project project = Project.NewProject();
+			using (EltaRia.WindowsUI.ProjectEditForm form = new EltaRia.WindowsUI.ProjectEditForm(project))
+			{
+				form.Show();
+				Application.DoEvents();
+				TextBox total = FormControl<TextBox>(form, "invoiceTotalTextBox");
+				form.Project.Invoices.Assign(1, "INV-1", 12.5m, DateTime.Today);
+				Application.DoEvents();
+				Assert.Equal(12.5m, Convert.ToDecimal(total.Text));
+
+				project.ClientId = NewClient("C970", "Mu").Id;
+				project.TypeId = _fixture.TypeId;
+				project.InChargeId = resource.Id;
+				FormControl<Button>(form, "applyButton").PerformClick();
+				Application.DoEvents();
+				form.Project.Invoices.Assign(1, "INV-2", 10m, DateTime.Today);
+				Application.DoEvents();
+				Assert.Equal(22.5m, Convert.ToDecimal(total.Text));
+			}
+		}
+
 		[Fact]
 		public void EmailResourcesFormOpensBeforeAnyResourceTemplateIsMade()
 		{
