@@ -295,6 +295,34 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// The resource form's "..." beside Position: a position added in the admin form and saved is
+        /// offered in the form's Position combo.
+        /// </summary>
+        [Fact]
+        public void APositionAddedFromTheResourceFormIsOfferedInIt()
+        {
+            using (ResourceEditForm form = new ResourceEditForm(Resource.NewResource()))
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    ResourcePositionAdminForm admin = Application.OpenForms.OfType<ResourcePositionAdminForm>().FirstOrDefault(f => f.Modal);
+                    if (admin == null) return;
+                    answer.Stop();
+                    ((ResourcePosition)((BindingSource)typeof(ResourcePositionAdminForm).GetField("resourcePositionsBindingSource",
+                        BindingFlags.NonPublic | BindingFlags.Instance).GetValue(admin)).AddNew()).Description = "Manager";
+                    Find<Button>(admin, "saveButton").PerformClick();
+                };
+                answer.Start();
+                form.Show();
+                Find<Button>(form, "newPositionButton").PerformClick();
+                BindingSource positions = (BindingSource)typeof(ResourceEditForm).GetField("resourcePositionBindingSource",
+                    BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                Assert.Contains("Manager", positions.List.Cast<ResourcePositionList.NameValuePair>().Select(p => p.Value));
+            }
+        }
+
+        /// <summary>
         /// A user whose role may only view resource positions gets their form with Add, Delete and Save
         /// off, and a grid that takes no typing.
         /// </summary>
