@@ -323,6 +323,40 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// A leave type added and deleted again before Save (never stored) is dropped, and the rest
+        /// is saved.
+        /// </summary>
+        [Fact]
+        public void ALeaveTypeAddedThenDeletedBeforeSaveIsDropped()
+        {
+            LeaveTypeAdminForm form = new LeaveTypeAdminForm();
+            form.Show();
+            BindingSource types = (BindingSource)typeof(LeaveTypeAdminForm).GetField("leaveTypesBindingSource",
+                BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            ((LeaveType)types.AddNew()).Description = "Maternity";
+            ((LeaveType)types.AddNew()).Description = "Mistake";
+            UltraGrid grid = Find<UltraGrid>(form, "leaveTypesGrid");
+            grid.Selected.Rows.Clear();
+            grid.Rows.Cast<UltraGridRow>().Single(r => ((LeaveType)r.ListObject).Description == "Mistake").Selected = true;
+            Find<Button>(form, "deleteButton").PerformClick();
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                        shown.Close();
+                };
+                answer.Start();
+                Find<Button>(form, "saveButton").PerformClick();
+            }
+
+            Assert.True(form.IsDisposed);
+            string[] names = LeaveTypes.GetLeaveTypes().Cast<LeaveType>().Select(t => t.Description).ToArray();
+            Assert.Contains("Maternity", names);
+            Assert.DoesNotContain("Mistake", names);
+        }
+
+        /// <summary>
         /// A user whose role may only view resource positions gets their form with Add, Delete and Save
         /// off, and a grid that takes no typing.
         /// </summary>

@@ -214,6 +214,7 @@ namespace EltaRia.BusinessLayer.Admin
                 // Delete leaves.
                 foreach (LeaveType leavetype in DeletedList)
                 {
+                    if (leavetype.IsNew) continue;
                     allLeave = LeaveList.GetLeaveList(leavetype.Description);
                     leave = Leave.GetLeave(allLeave[0].Id);
                     leave.Delete();
