@@ -32,7 +32,12 @@ namespace EltaRia.WindowsUI
 
         private void addButton_Click(object sender, EventArgs e)
         {
-            clientGroupsBindingSource.AddNew();
+            // The new row is activated, made the one selected row and the grid focused, so that typing
+            // goes into the new row and Delete acts on it.
+            UltraGridRow row = clientGroupsGrid.DisplayLayout.Bands[0].AddNew();
+            clientGroupsGrid.Selected.Rows.Clear();
+            row.Selected = true;
+            clientGroupsGrid.Focus();
         }
 
         private void deleteButton_Click(object sender, EventArgs e)

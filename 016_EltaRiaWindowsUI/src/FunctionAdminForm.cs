@@ -32,7 +32,12 @@ namespace EltaRia.WindowsUI
 
         private void addButton_Click(object sender, EventArgs e)
         {
-            functionsBindingSource.AddNew();
+            // The new row is activated, made the one selected row and the grid focused, so that typing
+            // goes into the new row and Delete acts on it.
+            UltraGridRow row = functionsGrid.DisplayLayout.Bands[0].AddNew();
+            functionsGrid.Selected.Rows.Clear();
+            row.Selected = true;
+            functionsGrid.Focus();
         }
 
         private void deleteButton_Click(object sender, EventArgs e)

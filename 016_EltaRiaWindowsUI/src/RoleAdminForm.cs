@@ -34,7 +34,12 @@ namespace EltaRia.WindowsUI
 
         private void addButton_Click(object sender, EventArgs e)
         {
-            rolesBindingSource.AddNew();
+            // The new row is activated, made the one selected row and the grid focused, so that typing
+            // goes into the new row and Delete acts on it.
+            UltraGridRow row = rolesGrid.DisplayLayout.Bands[0].AddNew();
+            rolesGrid.Selected.Rows.Clear();
+            row.Selected = true;
+            rolesGrid.Focus();
         }
 
         private void deleteButton_Click(object sender, EventArgs e)

@@ -34,7 +34,12 @@ namespace EltaRia.WindowsUI
 
         private void addButton_Click(object sender, EventArgs e)
         {
-            usersBindingSource.AddNew();
+            // The new row is activated, made the one selected row and the grid focused, so that typing
+            // goes into the new row and Delete acts on it.
+            UltraGridRow row = usersGrid.DisplayLayout.Bands[0].AddNew();
+            usersGrid.Selected.Rows.Clear();
+            row.Selected = true;
+            usersGrid.Focus();
         }
 
         private void deleteButton_Click(object sender, EventArgs e)

@@ -72,6 +72,16 @@ namespace Infragistics.Win.UltraWinGrid
 		public UltraGridOverride Override { get { return this.overrideObj ?? (this.overrideObj = new UltraGridOverride()); } set { this.overrideObj = value; } }
 		internal bool HasOverride { get { return this.overrideObj != null; } }
 
+		/// <summary>Ends the edit in progress, adds an item to the grid's list and activates its row, as the add-new box does.</summary>
+		public UltraGridRow AddNew()
+		{
+			UltraGridBase grid = this.layout == null ? null : this.layout.Grid;
+			if (grid == null)
+				return null;
+			grid.UpdateData();
+			return grid.AddNew();
+		}
+
 		/// <summary>A setting of this band's override, or the layout's where the band leaves it at <paramref name="unset"/>.</summary>
 		internal T Resolve<T>(Func<UltraGridOverride, T> get, T unset)
 		{

@@ -316,6 +316,13 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		/// <summary>The grid's keys go to the view that shows its rows.</summary>
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus(e);
+			this.view.Focus();
+		}
+
 		private void OnAddNewButtonClick(object sender, EventArgs e)
 		{
 			this.view.EndEdit();

@@ -188,7 +188,8 @@ namespace AdminTests
         private static void TypeAndPress(DataGridView view, int row, string text, Keys key)
         {
             view.CurrentCell = view.Rows[row].Cells[0];
-            Assert.True(view.BeginEdit(true));
+            // A click in the current cell of the focused grid has begun its edit already.
+            Assert.True(view.IsCurrentCellInEditMode || view.BeginEdit(true));
             view.EditingControl.Text = text;
             typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { key });
         }
@@ -292,6 +293,32 @@ namespace AdminTests
             Assert.True(form.IsDisposed);
             int completed = EltaRia.BusinessLayer.ProjectStatusList.GetList().Single(s => s.Value == "Completed").Key;
             Assert.Equal(completed, ProjectMilestones.GetProjectMilestones().Single(m => m.Description == "Sign-off").ProjectStatusId);
+        }
+
+        /// <summary>
+        /// Add, then typing at once, as with the grid's add-new box: the new row is the current and the
+        /// one selected row of the focused grid, takes what is typed, and is saved.
+        /// </summary>
+        [Fact]
+        public void WhatIsTypedAfterAddGoesIntoTheNewRow()
+        {
+            InvoiceTypeAdminForm form = new InvoiceTypeAdminForm();
+            form.Show();
+            Button add = Find<Button>(form, "addButton");
+            add.Focus();
+            add.PerformClick();
+            UltraGrid grid = Find<UltraGrid>(form, "invoiceTypesGrid");
+            DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+            Assert.True(view.ContainsFocus);
+            Assert.Equal(view.RowCount - 1, view.CurrentCellAddress.Y);
+            Assert.Equal(new[] { grid.ActiveRow }, grid.Selected.Rows.Cast<UltraGridRow>());
+            Assert.True(view.BeginEdit(true));
+            view.EditingControl.Text = "Interim";
+            view.EndEdit();
+            Find<Button>(form, "saveButton").PerformClick();
+
+            Assert.True(form.IsDisposed);
+            Assert.Contains(InvoiceTypes.GetInvoiceTypes().Cast<InvoiceType>(), t => t.Description == "Interim");
         }
 
         /// <summary>
