@@ -108,6 +108,11 @@ namespace Infragistics.Win
 		{
 			if (!this.exclusionRect.IsEmpty && this.exclusionRect.Contains(bounds))
 				return band;
+			// Mono shows no top-level window smaller than the minimum window size, so a band would
+			// cover what lies beside the popup (the menu bar's other menus): it is left out.
+			Size min = SystemInformation.MinimumWindowSize;
+			if (bounds.Width < min.Width || bounds.Height < min.Height)
+				return band;
 			if (band == null)
 			{
 				band = new Form();

@@ -149,5 +149,19 @@ namespace Toolbars.Tests
 			Assert.False( view.IsOpen );
 			Assert.False( this.main.StatusBar.Visible );
 		}
+
+		[Fact]
+		public void AnOpenMenuLeavesTheOtherMenusOfTheBarInSight( )
+		{
+			Form[] before = Application.OpenForms.Cast<Form>( ).ToArray( );
+			PopupMenuTool file = (PopupMenuTool)this.Shown( "File" );
+			Click( file.UIElement );
+			Assert.True( file.IsOpen );
+
+			// No window that the menu opened (its drop shadow) lies over the View menu beside it.
+			UIElement view = this.Shown( "View" ).UIElement;
+			Rectangle onScreen = view.Control.RectangleToScreen( view.Rect );
+			Assert.DoesNotContain( Application.OpenForms.Cast<Form>( ).Except( before ), f => f.Visible && f.Bounds.IntersectsWith( onScreen ) );
+		}
 	}
 }
