@@ -31,7 +31,7 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>A tool tip shown beside the pointer over a control, without taking activation.</summary>
-	public partial class ToolTip : IDisposable
+	public partial class ToolTip : IDisposable, IMessageFilter
 	{
 		private Control owner;
 		private System.Windows.Forms.ToolTip tip = new System.Windows.Forms.ToolTip();
@@ -66,16 +66,34 @@ namespace Infragistics.Win
 				this.tip.Show(this.toolTipText, this.owner, point, this.tip.AutoPopDelay);
 			else
 				this.tip.Show(this.toolTipText, this.owner, point);
+			this.HideOnPress();
 		}
 
 		public void Hide()
 		{
+			Application.RemoveMessageFilter(this);
 			if (this.owner != null && !this.owner.IsDisposed)
 				this.tip.Hide(this.owner);
 		}
 
+		// A shown tip hides when a mouse button is pressed, as the press acts on what lies under it.
+		private void HideOnPress()
+		{
+			Application.RemoveMessageFilter(this);
+			Application.AddMessageFilter(this);
+		}
+
+		bool IMessageFilter.PreFilterMessage(ref Message m)
+		{
+			if ((m.Msg == 0x201 || m.Msg == 0x204 || m.Msg == 0x207 || m.Msg == 0xA1 || m.Msg == 0xA4 || m.Msg == 0xA7)
+				&& this.owner != null && !this.owner.IsDisposed)
+				this.tip.Hide(this.owner);
+			return false;
+		}
+
 		public void Dispose()
 		{
+			Application.RemoveMessageFilter(this);
 			this.tip.Dispose();
 		}
 	}

@@ -71,6 +71,7 @@ namespace Infragistics.Win
 			if (this.owner == null || this.owner.IsDisposed || string.IsNullOrEmpty(this.toolTipText))
 				return;
 			this.tip.Show(this.toolTipText, this.owner, this.owner.PointToClient(screenPoint), this.tip.AutoPopDelay);
+			this.HideOnPress();
 		}
 
 		/// <summary>Shows the text over <paramref name="screenRect"/>, wrapped at <paramref name="maxWidth"/> pixels.</summary>

@@ -50,7 +50,7 @@ namespace Toolbars.Tests
 	/// </summary>
 	public class MainFormToolbarTests : IClassFixture<PracticeFixture>, IDisposable
 	{
-		const int WM_KEYDOWN = 0x0100, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202;
+		const int WM_KEYDOWN = 0x0100, WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_MOUSEHOVER = 0x02A1;
 
 		[System.Runtime.InteropServices.DllImport( "libX11" )]
 		static extern int XSetInputFocus( IntPtr display, IntPtr window, int revertTo, IntPtr time );
@@ -106,6 +106,16 @@ namespace Toolbars.Tests
 			Application.DoEvents( );
 		}
 
+		// A mouse message at the middle of an element, as the message loop's filters and then the
+		// window receive it.
+		private static void Send( UIElement element, int msg, int wParam )
+		{
+			Point p = new Point( element.Rect.X + element.Rect.Width / 2, element.Rect.Y + element.Rect.Height / 2 );
+			Message m = Message.Create( element.Control.Handle, msg, (IntPtr)wParam, (IntPtr)( p.Y << 16 | p.X ) );
+			if ( !Application.FilterMessage( ref m ) )
+				typeof( Control ).GetMethod( "WndProc", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( element.Control, new object[] { m } );
+		}
+
 		[Fact]
 		public void AFormOpenedFromTheNewDropDownIsClosedAndTheMainWindowGoesOn( )
 		{
@@ -131,6 +141,39 @@ namespace Toolbars.Tests
 			Assert.True( closed );
 			Assert.False( newTool.IsOpen );
 			Assert.True( this.main.Visible );
+		}
+
+		[Fact]
+		public void TheTipOfNewIsGoneWhileTheFormThatNewOpensIsUp( )
+		{
+			UIElement newButton = this.Shown( "newDefault" ).UIElement;
+			Send( newButton, WM_MOUSEMOVE, 0 );
+			Send( newButton, WM_MOUSEHOVER, 0 );
+			Infragistics.Win.ToolTip tip = (Infragistics.Win.ToolTip)typeof( UltraToolbarsManager ).GetField( "toolTip", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( this.manager );
+			Func<bool> tipUp = ( ) =>
+			{
+				object window = typeof( System.Windows.Forms.ToolTip ).GetField( "tooltip_window", BindingFlags.Instance | BindingFlags.NonPublic )
+					.GetValue( typeof( Infragistics.Win.ToolTip ).GetField( "tip", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( tip ) );
+				return ( (Control)window ).Visible;
+			};
+			Assert.True( tipUp( ) );
+
+			// The form that New opens, looked at and closed.
+			bool? upUnderForm = null;
+			Timer close = new Timer { Interval = 100 };
+			close.Tick += delegate
+			{
+				Form form = Application.OpenForms.Cast<Form>( ).FirstOrDefault( f => f.Visible && f.Modal );
+				if ( form == null ) return;
+				upUnderForm = tipUp( );
+				form.Close( );
+			};
+			close.Start( );
+			Send( newButton, WM_LBUTTONDOWN, 1 );
+			Send( newButton, WM_LBUTTONUP, 0 );
+			close.Dispose( );
+
+			Assert.False( upUnderForm ?? true );
 		}
 
 		[Fact]
