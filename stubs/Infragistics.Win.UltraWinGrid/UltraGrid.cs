@@ -38,6 +38,8 @@ namespace Infragistics.Win.UltraWinGrid
 			this.view.SelectionChanged += this.OnViewSelectionChanged;
 			this.view.CurrentCellChanged += this.OnViewCurrentCellChanged;
 			this.view.ColumnWidthChanged += this.OnViewColumnWidthChanged;
+			// Mono's view leaves an open cell editor where it stands as the rows scroll: the edit ends with the scroll.
+			this.view.Scroll += delegate(object sender, ScrollEventArgs e) { if (!this.syncing) this.view.EndEdit(); };
 			this.view.DataError += delegate(object sender, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
 			this.view.DoubleClick += delegate(object sender, EventArgs e) { this.OnDoubleClick(e); };
 			this.view.Click += delegate(object sender, EventArgs e) { this.OnClick(e); };
