@@ -512,6 +512,8 @@ namespace Jobs.Tests
             string folder = Path.Combine(_fixture.Folder, "export");
             Directory.CreateDirectory(folder);
             string path = Path.Combine(folder, "Jobs_Clients.xls");
+            // Mono's file dialogs list the desktop folder and stop at a message where a new machine has none.
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             using (MainForm main = new MainForm())
             {
                 // The Clients group of the navigation pane, as MainForm shows it.
