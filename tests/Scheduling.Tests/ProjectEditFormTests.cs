@@ -8,6 +8,7 @@ using EltaRia.BusinessLayer.Security;
 using EltaRia.WindowsUI;
 using Infragistics.Win.UltraWinGrid;
 using Xunit;
+using static Scheduling.Tests.SchedulingTests;
 
 namespace Scheduling.Tests
 {
@@ -23,11 +24,6 @@ namespace Scheduling.Tests
         {
             _fixture = fixture;
             Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
-        }
-
-        private static T Private<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         private static ProjectEditForm Open(Project project)

@@ -8,6 +8,7 @@ using EltaRia.WindowsUI;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
 using Xunit;
+using static Scheduling.Tests.SchedulingTests;
 
 namespace Scheduling.Tests
 {
@@ -24,11 +25,6 @@ namespace Scheduling.Tests
         {
             _fixture = fixture;
             Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
-        }
-
-        private static T Private<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         /// <summary>Enters the combo and puts <paramref name="date"/> into the text it edits.</summary>

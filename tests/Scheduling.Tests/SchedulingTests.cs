@@ -13,6 +13,7 @@ using EltaRia.Settings;
 using EltaRia.WindowsUI;
 using Infragistics.Win.UltraWinSchedule;
 using Xunit;
+using static Scheduling.Tests.SchedulingTests;
 
 namespace Scheduling.Tests
 {
@@ -135,7 +136,7 @@ namespace Scheduling.Tests
             _main.Dispose();
         }
 
-        private static T Private<T>(object owner, string field)
+        internal static T Private<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
@@ -502,11 +503,6 @@ namespace Scheduling.Tests
         {
             _fixture = fixture;
             Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
-        }
-
-        private static T Private<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
         [Fact]
