@@ -68,7 +68,7 @@ namespace ctSchedule
 
         public ctScheduleControl()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.Selectable, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.Selectable, true);
             BackColor = SystemColors.Window;
             _dateStart = _dateEnd = (int)DateTime.Today.ToOADate();
             _scroll.ValueChanged += (sender, e) => Invalidate();
