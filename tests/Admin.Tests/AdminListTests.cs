@@ -296,6 +296,75 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// A milestone that a project is at, deleted in the form and saved: the form warns, stays open
+        /// and keeps it; an unused one deleted then is saved.
+        /// </summary>
+        [Fact]
+        public void AMilestoneInUseIsNotDeleted()
+        {
+            ProjectMilestones milestones = ProjectMilestones.GetProjectMilestones();
+            foreach (string name in new[] { "Fieldwork", "Spare" })
+            {
+                ProjectMilestone added = (ProjectMilestone)((IBindingList)milestones).AddNew();
+                added.Description = name;
+                added.ProjectStatusId = 1;
+            }
+            milestones = milestones.Clone().Save();
+            ProjectTypes types = ProjectTypes.GetProjectTypes();
+            ((ProjectType)((IBindingList)types).AddNew()).Description = "Audit";
+            types = types.Clone().Save();
+            Client client = Client.NewClient();
+            client.Code = "C200";
+            client.Name = "Milestone Ltd";
+            client.Email = "milestone@example.com";
+            client = client.Save();
+            Resource resource = Resource.NewResource();
+            resource.Code = "R200";
+            resource.FirstName = "Bo";
+            resource.LastName = "Day";
+            resource = resource.Save();
+            Project project = Project.NewProject();
+            project.ClientId = client.Id;
+            project.InChargeId = resource.Id;
+            project.TypeId = types.Cast<ProjectType>().Single(t => t.Description == "Audit").Id;
+            project.Name = "Milestone project";
+            project.MilestoneId = milestones.Single(m => m.Description == "Fieldwork").Id;
+            project.Save();
+
+            ProjectMilestoneAdminForm form = new ProjectMilestoneAdminForm();
+            form.Show();
+            UltraGrid grid = Find<UltraGrid>(form, "projectMilestoneGrid");
+            ToolStripMenuItem delete = (ToolStripMenuItem)typeof(ProjectMilestoneAdminForm).GetField("deleteMenu",
+                BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            int warnings = 0;
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        warnings++;
+                        shown.Close();
+                    }
+                };
+                answer.Start();
+                foreach (string name in new[] { "Fieldwork", "Spare" })
+                {
+                    grid.Selected.Rows.Clear();
+                    grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == name).Selected = true;
+                    delete.PerformClick();
+                    Find<Button>(form, "saveButton").PerformClick();
+                    Assert.Equal(name == "Spare", form.IsDisposed);
+                }
+            }
+
+            Assert.Equal(1, warnings);
+            string[] names = ProjectMilestones.GetProjectMilestones().Select(m => m.Description).ToArray();
+            Assert.Contains("Fieldwork", names);
+            Assert.DoesNotContain("Spare", names);
+        }
+
+        /// <summary>
         /// Add, then typing at once, as with the grid's add-new box: the new row is the current and the
         /// one selected row of the focused grid, takes what is typed, and is saved.
         /// </summary>
