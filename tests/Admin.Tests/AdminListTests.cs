@@ -313,21 +313,7 @@ namespace AdminTests
             ProjectTypes types = ProjectTypes.GetProjectTypes();
             ((ProjectType)((IBindingList)types).AddNew()).Description = "Audit";
             types = types.Clone().Save();
-            Client client = Client.NewClient();
-            client.Code = "C200";
-            client.Name = "Milestone Ltd";
-            client.Email = "milestone@example.com";
-            client = client.Save();
-            Resource resource = Resource.NewResource();
-            resource.Code = "R200";
-            resource.FirstName = "Bo";
-            resource.LastName = "Day";
-            resource = resource.Save();
-            Project project = Project.NewProject();
-            project.ClientId = client.Id;
-            project.InChargeId = resource.Id;
-            project.TypeId = types.Cast<ProjectType>().Single(t => t.Description == "Audit").Id;
-            project.Name = "Milestone project";
+            Project project = AdminRuleTests.NewProject("200", types.Cast<ProjectType>().Single(t => t.Description == "Audit").Id, 0);
             project.MilestoneId = milestones.Single(m => m.Description == "Fieldwork").Id;
             project.Save();
 
@@ -519,6 +505,33 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// A project of the given type, not yet saved, for a new client in the given group and a new
+        /// in-charge resource, all coded by code.
+        /// </summary>
+        internal static Project NewProject(string code, int typeId, int clientGroupId)
+        {
+            Client client = Client.NewClient();
+            client.Code = "C" + code;
+            client.Name = code + " Ltd";
+            client.Email = code + "@example.com";
+            client.ClientGroupId = clientGroupId;
+            client = client.Save();
+
+            Resource resource = Resource.NewResource();
+            resource.Code = "R" + code;
+            resource.FirstName = "Ann";
+            resource.LastName = "Lee";
+            resource = resource.Save();
+
+            Project project = Project.NewProject();
+            project.ClientId = client.Id;
+            project.InChargeId = resource.Id;
+            project.TypeId = typeId;
+            project.Name = code + " project";
+            return project;
+        }
+
+        /// <summary>
         /// The forms show their "still in use" message on SQL error 547: a project type that a project
         /// uses, and a client group that a client belongs to.
         /// </summary>
@@ -537,25 +550,7 @@ namespace AdminTests
             groups = groups.Clone().Save();
             int groupId = groups.Single(g => g.Name == "In use").Id;
 
-            Client client = Client.NewClient();
-            client.Code = "C100";
-            client.Name = "Grouped Ltd";
-            client.Email = "grouped@example.com";
-            client.ClientGroupId = groupId;
-            client = client.Save();
-
-            Resource resource = Resource.NewResource();
-            resource.Code = "R100";
-            resource.FirstName = "Ann";
-            resource.LastName = "Lee";
-            resource = resource.Save();
-
-            Project project = Project.NewProject();
-            project.ClientId = client.Id;
-            project.InChargeId = resource.Id;
-            project.TypeId = typeId;
-            project.Name = "Review project";
-            project.Save();
+            NewProject("100", typeId, groupId).Save();
 
             types = ProjectTypes.GetProjectTypes();
             types.Remove(typeId);
