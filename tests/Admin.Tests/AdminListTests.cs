@@ -296,6 +296,61 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// A milestone that a project is at, deleted in the form and saved: the form warns, stays open
+        /// and keeps it; an unused one deleted then is saved.
+        /// </summary>
+        [Fact]
+        public void AMilestoneInUseIsNotDeleted()
+        {
+            ProjectMilestones milestones = ProjectMilestones.GetProjectMilestones();
+            foreach (string name in new[] { "Fieldwork", "Spare" })
+            {
+                ProjectMilestone added = (ProjectMilestone)((IBindingList)milestones).AddNew();
+                added.Description = name;
+                added.ProjectStatusId = 1;
+            }
+            milestones = milestones.Clone().Save();
+            ProjectTypes types = ProjectTypes.GetProjectTypes();
+            ((ProjectType)((IBindingList)types).AddNew()).Description = "Audit";
+            types = types.Clone().Save();
+            Project project = AdminRuleTests.NewProject("200", types.Cast<ProjectType>().Single(t => t.Description == "Audit").Id, 0);
+            project.MilestoneId = milestones.Single(m => m.Description == "Fieldwork").Id;
+            project.Save();
+
+            ProjectMilestoneAdminForm form = new ProjectMilestoneAdminForm();
+            form.Show();
+            UltraGrid grid = Find<UltraGrid>(form, "projectMilestoneGrid");
+            ToolStripMenuItem delete = (ToolStripMenuItem)typeof(ProjectMilestoneAdminForm).GetField("deleteMenu",
+                BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            int warnings = 0;
+            using (Timer answer = new Timer { Interval = 100 })
+            {
+                answer.Tick += (sender, e) =>
+                {
+                    foreach (Form shown in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        warnings++;
+                        shown.Close();
+                    }
+                };
+                answer.Start();
+                foreach (string name in new[] { "Fieldwork", "Spare" })
+                {
+                    grid.Selected.Rows.Clear();
+                    grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == name).Selected = true;
+                    delete.PerformClick();
+                    Find<Button>(form, "saveButton").PerformClick();
+                    Assert.Equal(name == "Spare", form.IsDisposed);
+                }
+            }
+
+            Assert.Equal(1, warnings);
+            string[] names = ProjectMilestones.GetProjectMilestones().Select(m => m.Description).ToArray();
+            Assert.Contains("Fieldwork", names);
+            Assert.DoesNotContain("Spare", names);
+        }
+
+        /// <summary>
         /// Add, then typing at once, as with the grid's add-new box: the new row is the current and the
         /// one selected row of the focused grid, takes what is typed, and is saved.
         /// </summary>
@@ -450,6 +505,33 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// A project of the given type, not yet saved, for a new client in the given group and a new
+        /// in-charge resource, all coded by code.
+        /// </summary>
+        internal static Project NewProject(string code, int typeId, int clientGroupId)
+        {
+            Client client = Client.NewClient();
+            client.Code = "C" + code;
+            client.Name = code + " Ltd";
+            client.Email = code + "@example.com";
+            client.ClientGroupId = clientGroupId;
+            client = client.Save();
+
+            Resource resource = Resource.NewResource();
+            resource.Code = "R" + code;
+            resource.FirstName = "Ann";
+            resource.LastName = "Lee";
+            resource = resource.Save();
+
+            Project project = Project.NewProject();
+            project.ClientId = client.Id;
+            project.InChargeId = resource.Id;
+            project.TypeId = typeId;
+            project.Name = code + " project";
+            return project;
+        }
+
+        /// <summary>
         /// The forms show their "still in use" message on SQL error 547: a project type that a project
         /// uses, and a client group that a client belongs to.
         /// </summary>
@@ -468,25 +550,7 @@ namespace AdminTests
             groups = groups.Clone().Save();
             int groupId = groups.Single(g => g.Name == "In use").Id;
 
-            Client client = Client.NewClient();
-            client.Code = "C100";
-            client.Name = "Grouped Ltd";
-            client.Email = "grouped@example.com";
-            client.ClientGroupId = groupId;
-            client = client.Save();
-
-            Resource resource = Resource.NewResource();
-            resource.Code = "R100";
-            resource.FirstName = "Ann";
-            resource.LastName = "Lee";
-            resource = resource.Save();
-
-            Project project = Project.NewProject();
-            project.ClientId = client.Id;
-            project.InChargeId = resource.Id;
-            project.TypeId = typeId;
-            project.Name = "Review project";
-            project.Save();
+            NewProject("100", typeId, groupId).Save();
 
             types = ProjectTypes.GetProjectTypes();
             types.Remove(typeId);
