@@ -14,6 +14,8 @@ namespace EltaRia.WindowsUI
     /// before the handlers. So, on Mono, the buttons of the program's modal forms hand their
     /// DialogResult to the form without closing it before their handlers, and close the form
     /// with it after them. Where Form has no such field (.NET) nothing is changed.
+    /// Escape in an open list closes the list only: .NET's combo takes Escape as its own key while
+    /// its list is down, Mono's leaves it to the form, whose Cancel button then closes the form.
     /// </summary>
     public sealed class DialogButtons : IMessageFilter
     {
@@ -23,6 +25,7 @@ namespace EltaRia.WindowsUI
         private static readonly PropertyInfo Events = typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly FieldInfo ClickEvent = typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static);
         private static readonly DialogButtons Filter = new DialogButtons();
+        private const int WM_KEYDOWN = 0x0100;
 
         private readonly ConditionalWeakTable<Form, object> _hooked = new ConditionalWeakTable<Form, object>();
 
@@ -38,6 +41,13 @@ namespace EltaRia.WindowsUI
 
         public bool PreFilterMessage(ref Message m)
         {
+            Control control = m.Msg == WM_KEYDOWN && (Keys)m.WParam == Keys.Escape ? Control.FromHandle(m.HWnd) : null;
+            ComboBox combo = control as ComboBox ?? (control == null ? null : control.Parent as ComboBox);
+            if (combo != null && combo.DroppedDown)
+            {
+                combo.DroppedDown = false;
+                return true;
+            }
             object hooked;
             foreach (Form form in Application.OpenForms)
                 if (form.Modal && !form.InvokeRequired && form.GetType().Assembly == typeof(DialogButtons).Assembly

@@ -131,12 +131,19 @@ namespace Infragistics.Win
 	public partial class EmbeddableTextBox : TextBox
 	{
 		private bool disableOwnerOnLeaveNotification;
+		internal EmbeddableEditorBase Editor;
 
 		/// <summary>When set, the next loss of focus doesn't end the edit (a drop-down takes the focus).</summary>
 		public bool DisableOwnerOnLeaveNotification
 		{
 			get { return this.disableOwnerOnLeaveNotification; }
 			set { this.disableOwnerOnLeaveNotification = value; }
+		}
+
+		/// <summary>Escape is the editor's while its list is dropped down (it closes the list), not the form's Cancel button's.</summary>
+		protected override bool IsInputKey(Keys keyData)
+		{
+			return (keyData == Keys.Escape && this.Editor != null && this.Editor.IsDroppedDown) || base.IsInputKey(keyData);
 		}
 	}
 
@@ -555,6 +562,7 @@ namespace Infragistics.Win
 				if (this.textBox == null)
 				{
 					this.textBox = new EmbeddableTextBox();
+					this.textBox.Editor = this;
 					this.textBox.BorderStyle = System.Windows.Forms.BorderStyle.None;
 					this.textBox.KeyDown += new KeyEventHandler(this.OnTextBoxKeyDown);
 					this.textBox.KeyPress += new KeyPressEventHandler(this.OnTextBoxKeyPress);
@@ -688,8 +696,10 @@ namespace Infragistics.Win
 
 		private void OnTextBoxKeyDown(object sender, KeyEventArgs e)
 		{
+			// Escape in the open list is the editor's key to close it; the edit goes on.
+			bool closesList = e.KeyCode == Keys.Escape && this.IsDroppedDown;
 			this.RaiseEditorKeyDown(e);
-			if (e.Handled || !this.IsInEditMode)
+			if (e.Handled || !this.IsInEditMode || closesList)
 				return;
 			if (e.KeyCode == Keys.Escape)
 			{

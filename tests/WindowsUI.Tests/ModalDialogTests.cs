@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Security;
@@ -63,6 +64,17 @@ namespace WindowsUI.Tests
                 binding.WriteValue();
         }
 
+        // A key as the keyboard brings it: posted to the control, read by the dialog's own loop
+        // (its message filters, then the control's and the form's key processing).
+        private static void Press(Control control, Keys key)
+        {
+            Assembly forms = typeof(Form).Assembly;
+            Type msg = forms.GetType("System.Windows.Forms.Msg");
+            forms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null,
+                new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x0100), (IntPtr)key, IntPtr.Zero });
+        }
+
         private static Form MessageBoxShown()
         {
             return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
@@ -108,6 +120,39 @@ namespace WindowsUI.Tests
             Assert.Equal(DialogResult.OK, form.DialogResult);
             Assert.False(form.Client.IsNew);
             Assert.Equal("Iota", form.Client.Name);
+        }
+
+        [Fact]
+        public void EscapeInAnOpenListClosesTheListOnlyAndASecondEscapeCancelsTheForm()
+        {
+            ProjectInvoiceEditForm form = null;
+            ComboBox list = null;
+            bool openAfterFirst = false, listDownAfterFirst = true;
+            string numberAfterFirst = null;
+            // As the project form's Invoices > Add opens it.
+            Run(() => { form = new ProjectInvoiceEditForm(); form.ShowDialog(); },
+                () =>
+                {
+                    if (form == null || !form.Visible) return false;
+                    Find<TextBox>(form, "invoiceNumberTextBox").Text = "INV-7";
+                    list = Find<ComboBox>(form, "invoiceTypeCombo");
+                    list.Focus();
+                    list.DroppedDown = true;
+                    Press(list, Keys.Escape);
+                    return true;
+                },
+                () =>
+                {
+                    openAfterFirst = form.Visible;
+                    listDownAfterFirst = list.DroppedDown;
+                    numberAfterFirst = Find<TextBox>(form, "invoiceNumberTextBox").Text;
+                    Press(list, Keys.Escape);
+                    return true;
+                });
+            Assert.True(openAfterFirst);
+            Assert.False(listDownAfterFirst);
+            Assert.Equal("INV-7", numberAfterFirst);
+            Assert.Equal(DialogResult.Cancel, form.DialogResult);
         }
 
         [Fact]
