@@ -513,12 +513,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		protected override bool ProcessMnemonic( char charCode )
 		{
 			if ( null != this.toolbarsManager && ! this.toolbarsManager.Customizing )
-			{
-				// Mnemonics are handed to the manager only from floating areas; docked areas use
-				// the base processing.
-				if ( this.DockedPosition == DockedPosition.Floating )
-					return this.toolbarsManager.ProcessMnemonic( charCode );
-			}
+				return this.toolbarsManager.ProcessMnemonic( charCode );
 
 			return base.ProcessMnemonic( charCode );
 		}

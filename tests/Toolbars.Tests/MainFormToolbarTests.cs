@@ -50,10 +50,14 @@ namespace Toolbars.Tests
 	/// </summary>
 	public class MainFormToolbarTests : IClassFixture<PracticeFixture>, IDisposable
 	{
-		const int WM_KEYDOWN = 0x0100, WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_MOUSEHOVER = 0x02A1;
+		const int WM_KEYDOWN = 0x0100, WM_SYSCHAR = 0x0106, WM_MOUSEMOVE = 0x0200, WM_LBUTTONDOWN = 0x0201, WM_LBUTTONUP = 0x0202, WM_MOUSEHOVER = 0x02A1;
 
 		[System.Runtime.InteropServices.DllImport( "libX11" )]
 		static extern int XSetInputFocus( IntPtr display, IntPtr window, int revertTo, IntPtr time );
+		[System.Runtime.InteropServices.DllImport( "libX11" )]
+		static extern byte XKeysymToKeycode( IntPtr display, IntPtr keysym );
+		[System.Runtime.InteropServices.DllImport( "libXtst.so.6" )]
+		static extern int XTestFakeKeyEvent( IntPtr display, uint keycode, bool isPress, IntPtr delay );
 
 		private readonly MainForm main;
 		private readonly UltraToolbarsManager manager;
@@ -191,6 +195,37 @@ namespace Toolbars.Tests
 
 			Assert.False( view.IsOpen );
 			Assert.False( this.main.StatusBar.Visible );
+		}
+
+		// Mono's DoEvents hands key messages to the filters and the window but leaves out the message
+		// loop's pre-processing, where a character typed with Alt reaches the form's mnemonics.
+		private class PreProcessing : IMessageFilter
+		{
+			public bool PreFilterMessage( ref Message m )
+			{
+				Control control = Control.FromHandle( m.HWnd );
+				return m.Msg == WM_SYSCHAR && control != null && control.PreProcessControlMessage( ref m ) == PreProcessControlState.MessageProcessed;
+			}
+		}
+
+		[Fact]
+		public void AltWithTheLetterOfAMenuOpensThatMenu( )
+		{
+			PopupMenuTool tools = (PopupMenuTool)this.Shown( "Tools" );
+			IMessageFilter loop = new PreProcessing( );
+			Application.AddMessageFilter( loop );
+
+			// Alt+T of "&Tools" as the keyboard types it: T pressed and released while Alt is held.
+			IntPtr display = (IntPtr)typeof( Form ).Assembly.GetType( "System.Windows.Forms.XplatUIX11" ).GetField( "DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic ).GetValue( null );
+			foreach ( int[] key in new[] { new[] { 0xffe9, 1 }, new[] { 't', 1 }, new[] { 't', 0 }, new[] { 0xffe9, 0 } } )
+			{
+				XTestFakeKeyEvent( display, XKeysymToKeycode( display, (IntPtr)key[ 0 ] ), key[ 1 ] == 1, IntPtr.Zero );
+				System.Threading.Thread.Sleep( 50 );
+				Application.DoEvents( );
+			}
+			Application.RemoveMessageFilter( loop );
+
+			Assert.True( tools.IsOpen );
 		}
 
 		[Fact]
