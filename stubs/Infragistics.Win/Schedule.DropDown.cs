@@ -15,6 +15,7 @@ namespace Infragistics.Win
 			internal Control OwnerControl;
 			internal Control DroppedControl;
 			internal EventHandler CloseUpHandler;
+			internal Control FocusedBefore;
 			internal bool Closing;
 
 			internal DropDownWindow()
@@ -94,6 +95,8 @@ namespace Infragistics.Win
 			window.Controls.Add(dropDownControl);
 			windows.Add(window);
 			exclusionRects[window] = exclusionRect;
+			for (window.FocusedBefore = Form.ActiveForm; window.FocusedBefore is ContainerControl && ((ContainerControl)window.FocusedBefore).ActiveControl != null; )
+				window.FocusedBefore = ((ContainerControl)window.FocusedBefore).ActiveControl;
 			window.Show();
 			window.Bounds = new Rectangle(point, size);
 			if (takeFocus)
@@ -110,7 +113,11 @@ namespace Infragistics.Win
 				return;
 			window.Closing = true;
 			windows.Remove(window);
+			bool hadFocus = window.ContainsFocus;
 			window.Hide();
+			// The focus that the drop-down took goes back to where it was, so keys reach that form again.
+			if (hadFocus && window.FocusedBefore != null && !window.FocusedBefore.IsDisposed)
+				window.FocusedBefore.Focus();
 			window.Controls.Remove(window.DroppedControl);
 			window.DroppedControl.Dock = DockStyle.None;
 			EventHandler handler = window.CloseUpHandler;
