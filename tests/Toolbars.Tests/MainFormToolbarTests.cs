@@ -215,17 +215,29 @@ namespace Toolbars.Tests
 			IMessageFilter loop = new PreProcessing( );
 			Application.AddMessageFilter( loop );
 
-			// Alt+T of "&Tools" as the keyboard types it: T pressed and released while Alt is held.
+			// Keys as the keyboard types them: a key pressed (1) or released (0); Alt is held around a letter.
 			IntPtr display = (IntPtr)typeof( Form ).Assembly.GetType( "System.Windows.Forms.XplatUIX11" ).GetField( "DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic ).GetValue( null );
-			foreach ( int[] key in new[] { new[] { 0xffe9, 1 }, new[] { 't', 1 }, new[] { 't', 0 }, new[] { 0xffe9, 0 } } )
+			Action<int[][]> type = keys =>
 			{
-				XTestFakeKeyEvent( display, XKeysymToKeycode( display, (IntPtr)key[ 0 ] ), key[ 1 ] == 1, IntPtr.Zero );
-				System.Threading.Thread.Sleep( 50 );
-				Application.DoEvents( );
-			}
+				foreach ( int[] key in keys )
+				{
+					XTestFakeKeyEvent( display, XKeysymToKeycode( display, (IntPtr)key[ 0 ] ), key[ 1 ] == 1, IntPtr.Zero );
+					System.Threading.Thread.Sleep( 50 );
+					Application.DoEvents( );
+				}
+			};
+			const int alt = 0xffe9, escape = 0xff1b;
+			type( new[] { new[] { alt, 1 }, new[] { 't', 1 }, new[] { 't', 0 }, new[] { alt, 0 } } );
+			bool toolsOpened = tools.IsOpen;
+
+			// Left with Escape, the menu hands the keys back to the main window, where Alt+F opens File.
+			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 },
+				new[] { alt, 1 }, new[] { 'f', 1 }, new[] { 'f', 0 }, new[] { alt, 0 } } );
 			Application.RemoveMessageFilter( loop );
 
-			Assert.True( tools.IsOpen );
+			Assert.True( toolsOpened );
+			Assert.False( tools.IsOpen );
+			Assert.True( ( (PopupMenuTool)this.Shown( "File" ) ).IsOpen );
 		}
 
 		[Fact]
