@@ -29,6 +29,9 @@ namespace Infragistics.Win
 			protected override void OnDeactivate(EventArgs e)
 			{
 				base.OnDeactivate(e);
+				foreach (DropDownWindow window in windows)
+					if (window != this && this.Contains(window.OwnerControl))
+						return;
 				if (!this.Closing)
 					CloseDropDown(this.OwnerControl);
 			}
@@ -40,28 +43,43 @@ namespace Infragistics.Win
 		{
 			foreach (DropDownWindow window in windows)
 			{
-				if (window.OwnerControl == control || window.DroppedControl == control)
+				if (window.OwnerControl == control)
 					return window;
 			}
 			return null;
 		}
 
-		/// <summary>Whether a drop-down of, or showing, <paramref name="control"/> is open.</summary>
+		/// <summary>Whether a drop-down of <paramref name="control"/> (its owner) is open.</summary>
 		public static bool IsDroppedDown(Control control)
 		{
 			return control != null && Find(control) != null;
+		}
+
+		/// <summary>Whether <paramref name="dropDownControl"/> is shown in an open drop-down (the value lists' and combos' own lists).</summary>
+		internal static bool IsShowing(Control dropDownControl)
+		{
+			return dropDownControl != null && windows.Contains(dropDownControl.Parent);
+		}
+
+		/// <summary>Closes the drop-down that shows <paramref name="dropDownControl"/>.</summary>
+		internal static void CloseShowing(Control dropDownControl)
+		{
+			if (IsShowing(dropDownControl))
+				CloseDropDown(((DropDownWindow)dropDownControl.Parent).OwnerControl);
 		}
 
 		public static void DropDown(Control owner, Control dropDownControl, EventHandler dropDownHandler, EventHandler closeUpHandler,
 			Rectangle exclusionRect, Size size, Point location, bool alignRight)
 		{
 			DropDown(owner, dropDownControl, dropDownHandler, closeUpHandler, exclusionRect, size, location, alignRight, false, true, false,
-				alignRight ? DropDownPosition.RightAligned : DropDownPosition.LeftAligned);
+				DropDownPosition.BelowExclusionRect);
 		}
 
 		/// <summary>
-		/// Shows <paramref name="dropDownControl"/> at <paramref name="size"/>: with an exclusion rectangle below it
-		/// (above when the screen has no room), else at <paramref name="location"/>; right-aligned positions end at the point.
+		/// Shows <paramref name="dropDownControl"/> at <paramref name="size"/>: beside an exclusion rectangle for the positions
+		/// left or right of it (a submenu, at the point's height; on the other side when the screen has no room), below one
+		/// for the others (above when the screen has no room), else at <paramref name="location"/>; with alignRight it ends
+		/// at the point.
 		/// </summary>
 		public static void DropDown(Control owner, Control dropDownControl, EventHandler dropDownHandler, EventHandler closeUpHandler,
 			Rectangle exclusionRect, Size size, Point location, bool alignRight, bool reserved1, bool takeFocus, bool reserved2,
@@ -72,11 +90,19 @@ namespace Infragistics.Win
 			CloseDropDown(owner);
 
 			Point point = location;
-			bool rightAligned = alignRight || position == DropDownPosition.RightAligned || position == DropDownPosition.LeftAlignRight;
+			bool rightAligned = alignRight || position == DropDownPosition.LeftAlignRight;
 			if (rightAligned)
 				point.X -= size.Width;
 			Rectangle screen = Screen.FromPoint(location).WorkingArea;
-			if (!exclusionRect.IsEmpty)
+			bool left = position == DropDownPosition.LeftAligned || position == DropDownPosition.LeftOfExclusionRect;
+			if (!exclusionRect.IsEmpty && (left || position == DropDownPosition.RightAligned || position == DropDownPosition.RightOfExclusionRect
+				|| position == DropDownPosition.RightOrLeft))
+			{
+				if (left ? exclusionRect.Left - size.Width < screen.Left : exclusionRect.Right + size.Width > screen.Right)
+					left = !left;
+				point = new Point(left ? exclusionRect.Left - size.Width : exclusionRect.Right, location.Y);
+			}
+			else if (!exclusionRect.IsEmpty)
 			{
 				point.Y = exclusionRect.Bottom;
 				if (point.Y + size.Height > screen.Bottom && exclusionRect.Top - size.Height >= screen.Top)
@@ -105,7 +131,7 @@ namespace Infragistics.Win
 				dropDownHandler(owner, EventArgs.Empty);
 		}
 
-		/// <summary>Closes the drop-down of, or showing, <paramref name="control"/> and calls its close-up handler.</summary>
+		/// <summary>Closes the drop-down of <paramref name="control"/> (its owner) and calls its close-up handler.</summary>
 		public static void CloseDropDown(Control control)
 		{
 			DropDownWindow window = control == null ? null : Find(control);

@@ -90,7 +90,7 @@ namespace Infragistics.Win
 
 		public int DropDownListMinWidth { get { return this.dropDownListMinWidth; } set { this.dropDownListMinWidth = value; } }
 
-		bool IValueList.IsDroppedDown { get { return this.listBox != null && DropDownManager.IsDroppedDown(this.listBox); } }
+		bool IValueList.IsDroppedDown { get { return this.listBox != null && DropDownManager.IsShowing(this.listBox); } }
 
 		void IValueList.Activate(IValueListOwner owner) { this.owner = owner; }
 
@@ -128,7 +128,7 @@ namespace Infragistics.Win
 		void IValueList.CloseUp()
 		{
 			if (this.listBox != null)
-				DropDownManager.CloseDropDown(this.listBox);
+				DropDownManager.CloseShowing(this.listBox);
 		}
 
 		private void OnListGotFocus(object sender, EventArgs e)
@@ -149,7 +149,7 @@ namespace Infragistics.Win
 				current.OnSelectedItemChanged();
 				current.OnSelectionChangeCommitted();
 			}
-			DropDownManager.CloseDropDown(this.listBox);
+			DropDownManager.CloseShowing(this.listBox);
 		}
 
 		private void OnClosed(object sender, EventArgs e)

@@ -329,7 +329,7 @@ namespace Infragistics.Win
 		protected override void DoCloseUp()
 		{
 			if (this.list != null)
-				DropDownManager.CloseDropDown(this.list);
+				DropDownManager.CloseShowing(this.list);
 			this.RaiseAfterCloseUp();
 		}
 

@@ -190,7 +190,7 @@ namespace Infragistics.Win
 				exclusionRects[window] = exclusionRect;
 		}
 
-		/// <summary>Gives the open drop-down the size of <paramref name="rect"/> and, with an exclusion rectangle, places it below that.</summary>
+		/// <summary>Gives the open drop-down the bounds of <paramref name="rect"/>; with no location in it and an exclusion rectangle, places it below that.</summary>
 		public static void ResetDropDownPositionAndSize(Control control, Rectangle rect, Rectangle exclusionRect)
 		{
 			DropDownWindow window = Find(control);
@@ -199,7 +199,8 @@ namespace Infragistics.Win
 			Point location = rect.Location.IsEmpty ? window.Location : rect.Location;
 			if (!exclusionRect.IsEmpty)
 			{
-				location = new Point(exclusionRect.Left, exclusionRect.Bottom);
+				if (rect.Location.IsEmpty)
+					location = new Point(exclusionRect.Left, exclusionRect.Bottom);
 				exclusionRects[window] = exclusionRect;
 			}
 			window.Bounds = new Rectangle(location, rect.Size);
