@@ -209,7 +209,7 @@ namespace Toolbars.Tests
 		}
 
 		[Fact]
-		public void AltWithTheLetterOfAMenuOpensThatMenu( )
+		public void AltWithTheLetterOfAMenuOpensThatMenuAndReturnOpensASubmenuBesideIt( )
 		{
 			PopupMenuTool tools = (PopupMenuTool)this.Shown( "Tools" );
 			IMessageFilter loop = new PreProcessing( );
@@ -233,11 +233,18 @@ namespace Toolbars.Tests
 			// Left with Escape, the menu hands the keys back to the main window, where Alt+F opens File.
 			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 },
 				new[] { alt, 1 }, new[] { 'f', 1 }, new[] { 'f', 0 }, new[] { alt, 0 } } );
+			bool fileOpened = ( (PopupMenuTool)this.Shown( "File" ) ).IsOpen, toolsClosed = !tools.IsOpen;
+
+			// Alt+T, then Return on its first item, Admin: Admin's submenu opens and Tools stays open.
+			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 },
+				new[] { alt, 1 }, new[] { 't', 1 }, new[] { 't', 0 }, new[] { alt, 0 }, new[] { 0xff0d, 1 }, new[] { 0xff0d, 0 } } );
 			Application.RemoveMessageFilter( loop );
 
 			Assert.True( toolsOpened );
-			Assert.False( tools.IsOpen );
-			Assert.True( ( (PopupMenuTool)this.Shown( "File" ) ).IsOpen );
+			Assert.True( toolsClosed );
+			Assert.True( fileOpened );
+			Assert.True( this.manager.Tools[ "toolsAdmin" ].SharedProps.ToolInstances.Cast<PopupMenuTool>( ).Any( t => t.IsOpen ) );
+			Assert.True( tools.IsOpen );
 		}
 
 		[Fact]
