@@ -139,9 +139,10 @@ namespace Infragistics.Win
 				return;
 			window.Closing = true;
 			windows.Remove(window);
-			bool hadFocus = window.ContainsFocus;
+			bool hadFocus = window.ContainsFocus || Form.ActiveForm == window;
 			window.Hide();
-			// The focus that the drop-down took goes back to where it was, so keys reach that form again.
+			// The focus that the drop-down took (or its window, as a date picked in a calendar leaves it) goes back to where it
+			// was, so keys reach that form again.
 			if (hadFocus && window.FocusedBefore != null && !window.FocusedBefore.IsDisposed)
 				window.FocusedBefore.Focus();
 			window.Controls.Remove(window.DroppedControl);
