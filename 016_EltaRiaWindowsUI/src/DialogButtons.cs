@@ -14,16 +14,18 @@ namespace EltaRia.WindowsUI
     /// before the handlers. So, on Mono, the buttons of the program's modal forms hand their
     /// DialogResult to the form without closing it before their handlers, and close the form
     /// with it after them. Where Form has no such field (.NET) nothing is changed.
-    /// Escape in an open list closes the list only: .NET's combo takes Escape as its own key while
-    /// its list is down, Mono's leaves it to the form, whose Cancel button then closes the form.
+    /// Escape or Return in an open list closes the list only: .NET's combo takes them as its own keys
+    /// while its list is down, Mono's leaves them to the form, whose Cancel or OK button then closes
+    /// the form.
     /// </summary>
     public sealed class DialogButtons : IMessageFilter
     {
         // Mono's own members: the form's result behind its setter, a control's event handlers and
-        // the key of its Click handlers among them.
+        // the key of its Click handlers among them, and a combo's list with its highlighted item.
         private static readonly FieldInfo FormResult = typeof(Form).GetField("dialog_result", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly PropertyInfo Events = typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly FieldInfo ClickEvent = typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly FieldInfo ComboList = typeof(ComboBox).GetField("listbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly DialogButtons Filter = new DialogButtons();
         private const int WM_KEYDOWN = 0x0100;
 
@@ -41,10 +43,16 @@ namespace EltaRia.WindowsUI
 
         public bool PreFilterMessage(ref Message m)
         {
-            Control control = m.Msg == WM_KEYDOWN && (Keys)m.WParam == Keys.Escape ? Control.FromHandle(m.HWnd) : null;
+            Keys key = (Keys)m.WParam;
+            Control control = m.Msg == WM_KEYDOWN && (key == Keys.Escape || key == Keys.Return) ? Control.FromHandle(m.HWnd) : null;
             ComboBox combo = control as ComboBox ?? (control == null ? null : control.Parent as ComboBox);
             if (combo != null && combo.DroppedDown)
             {
+                // Return takes the item under the pointer or the keys, as .NET's list does.
+                object list = key == Keys.Return && ComboList != null ? ComboList.GetValue(combo) : null;
+                PropertyInfo highlighted = list == null ? null : list.GetType().GetProperty("HighlightedIndex", BindingFlags.Public | BindingFlags.Instance);
+                if (highlighted != null && (int)highlighted.GetValue(list, null) >= 0)
+                    combo.SelectedIndex = (int)highlighted.GetValue(list, null);
                 combo.DroppedDown = false;
                 return true;
             }

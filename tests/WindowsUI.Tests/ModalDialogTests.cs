@@ -156,6 +156,39 @@ namespace WindowsUI.Tests
         }
 
         [Fact]
+        public void ReturnInAnOpenListTakesTheHighlightedItemAndLeavesTheFormOpen()
+        {
+            ProjectLogEditForm form = null;
+            ComboBox list = null;
+            bool openAfterReturn = false, listDownAfterReturn = true;
+            int before = -1, picked = -1;
+            // As the project form's Logs > Add opens it.
+            Run(() => { form = new ProjectLogEditForm(Project.NewProject()); form.ShowDialog(); },
+                () =>
+                {
+                    if (form == null || !form.Visible) return false;
+                    list = Find<ComboBox>(form, "completeTimeCombo");
+                    before = list.SelectedIndex;
+                    list.Focus();
+                    list.DroppedDown = true;
+                    Press(list, Keys.Down);
+                    Press(list, Keys.Return);
+                    return true;
+                },
+                () =>
+                {
+                    openAfterReturn = form.Visible;
+                    listDownAfterReturn = list.DroppedDown;
+                    picked = list.SelectedIndex;
+                    form.Close();
+                    return true;
+                });
+            Assert.True(openAfterReturn);
+            Assert.False(listDownAfterReturn);
+            Assert.Equal(before + 1, picked);
+        }
+
+        [Fact]
         public void AnExistingDatabaseNameIsRefusedOnceAndTheUserIsLeftInTheBox()
         {
             SqlConnectionStringBuilder connection = new SqlConnectionStringBuilder(Database.SWConnection);
