@@ -118,6 +118,8 @@ namespace EltaRia.Settings
                 }
 
                 SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
+                // A restore needs the database to itself: the pooled connections to it are let go first.
+                SqlConnection.ClearAllPools();
                 ExecuteOnMaster(connectionString, string.Format("RESTORE DATABASE [{0}] FROM DISK = @file",
                     builder.InitialCatalog.Replace("]", "]]")), databaseBackup);
 

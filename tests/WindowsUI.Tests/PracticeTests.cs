@@ -149,5 +149,24 @@ namespace WindowsUI.Tests
             }
             Assert.Equal(connection, Database.SWConnection);
         }
+
+        [Fact]
+        public void AfterARestoreOverTheOpenPracticeItsListsComeFromTheRestoredData()
+        {
+            // As File > Restore does in the running program: the practice's connections are in the pool.
+            Assert.True(EltaRia.BusinessLayer.Security.EltaRiaPrincipal.LoginWindows("admin"));
+            string backups = Path.Combine(_fixture.Folder, "before-client");
+            Directory.CreateDirectory(backups);
+            EltaRiaPractice.BackupPractice(_fixture.PracticeFile, backups);
+            Client client = Client.NewClient();
+            client.Code = "C001";
+            client.Name = "Acme Ltd";
+            client.Email = "acme@example.com";
+            client = client.Save();
+            Assert.Contains(ClientList.GetClientList().Cast<ClientInfo>(), c => c.Id == client.Id);
+
+            EltaRiaPractice.RestorePractice(_fixture.Folder, Database.SWConnection, Path.Combine(backups, "Tests.scb"));
+            Assert.DoesNotContain(ClientList.GetClientList().Cast<ClientInfo>(), c => c.Id == client.Id);
+        }
     }
 }
