@@ -21,14 +21,20 @@ namespace Infragistics.Win.UltraWinToolbars
 	{	
 		// IMessageFilter for handling keyboard input. Keyboard input is applicable to
 		// our tools such as combos, state buttons etc... and is not dependent on their
-		// focus or visibity.
+		// focus or visibity, only on whether the container they dock within can be seen.
 		//
 		bool IMessageFilter.PreFilterMessage( ref Message msg )
 		{
-			// Do not handle the keyboard input if we are in the customize mode.
+			// Do not handle the keyboard input if we are in the customize mode, nor while the
+			// toolbars can't be seen: the container is hidden, or a control in front of it covers
+			// it whole (such as a view behind another one).
 			//
-			if ( this.Customizing )
+			if ( this.Customizing || !this.dockWithinContainer.Visible )
 				return false;			
+			for ( Control c = this.dockWithinContainer; null != c.Parent; c = c.Parent )
+				for ( int i = c.Parent.Controls.GetChildIndex( c ) - 1; i >= 0; i-- )
+					if ( c.Parent.Controls[ i ].Visible && c.Parent.Controls[ i ].Bounds.Contains( c.Bounds ) )
+						return false;
 
 			switch ( msg.Msg )
 			{

@@ -226,8 +226,19 @@ namespace Toolbars.Tests
 					Application.DoEvents( );
 				}
 			};
-			const int alt = 0xffe9, escape = 0xff1b;
-			type( new[] { new[] { alt, 1 }, new[] { 't', 1 }, new[] { 't', 0 }, new[] { alt, 0 } } );
+			const int alt = 0xffe9, escape = 0xff1b, f10 = 0xffc7;
+
+			// Go > Clients while the schedule holds the focus, then F10 and Return: the main window's File
+			// opens and the header stays, as the Scheduling view left behind Clients takes no keys.
+			this.main.Controls.Find( "mainSchedule", true ).Single( ).Controls[ 0 ].Focus( );
+			Click( this.Shown( "Go" ).UIElement );
+			Click( this.Shown( "goClients" ).UIElement );
+			string header = this.main.Controls[ "TopLabel" ].Text;
+			type( new[] { new[] { f10, 1 }, new[] { f10, 0 }, new[] { 0xff0d, 1 }, new[] { 0xff0d, 0 } } );
+			bool fileByF10 = ( (PopupMenuTool)this.Shown( "File" ) ).IsOpen;
+			string headerAfterF10 = this.main.Controls[ "TopLabel" ].Text;
+			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 },
+				new[] { alt, 1 }, new[] { 't', 1 }, new[] { 't', 0 }, new[] { alt, 0 } } );
 			bool toolsOpened = tools.IsOpen;
 
 			// Left with Escape, the menu hands the keys back to the main window, where Alt+F opens File.
@@ -240,6 +251,9 @@ namespace Toolbars.Tests
 				new[] { alt, 1 }, new[] { 't', 1 }, new[] { 't', 0 }, new[] { alt, 0 }, new[] { 0xff0d, 1 }, new[] { 0xff0d, 0 } } );
 			Application.RemoveMessageFilter( loop );
 
+			Assert.Equal( "Clients", header );
+			Assert.Equal( header, headerAfterF10 );
+			Assert.True( fileByF10 );
 			Assert.True( toolsOpened );
 			Assert.True( toolsClosed );
 			Assert.True( fileOpened );
