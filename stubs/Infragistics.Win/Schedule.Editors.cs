@@ -303,6 +303,12 @@ namespace Infragistics.Win
 					return converted;
 				}
 			}
+			// The display side is text: a value that is not text is the editor's already and is handed on as it is.
+			if (direction == ConversionDirection.DisplayToEditor && sourceVal != null && !(sourceVal is string))
+			{
+				isValidConversion = true;
+				return sourceVal;
+			}
 			return this.GetAutoConvertedDestinationValue(direction, sourceVal, destinationType, out isValidConversion, owner, ownerContext);
 		}
 

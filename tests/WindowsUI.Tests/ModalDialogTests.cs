@@ -2,10 +2,12 @@ using System;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Security;
 using EltaRia.WindowsUI;
+using Infragistics.Win.UltraWinSchedule;
 using Xunit;
 
 namespace WindowsUI.Tests
@@ -42,6 +44,9 @@ namespace WindowsUI.Tests
             }
             Assert.Equal(steps.Length, next);
         }
+
+        [DllImport("libX11")]
+        private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
 
         private static T Find<T>(Control parent, string name) where T : Control
         {
@@ -153,6 +158,48 @@ namespace WindowsUI.Tests
             Assert.False(listDownAfterFirst);
             Assert.Equal("INV-7", numberAfterFirst);
             Assert.Equal(DialogResult.Cancel, form.DialogResult);
+        }
+
+        [Fact]
+        public void EscapeInAnOpenCalendarClosesTheCalendarOnlyAndKeepsTheDateFromBefore()
+        {
+            MainLeaveScheduleForm form = null;
+            UltraCalendarCombo start = null;
+            bool downBefore = false, openAfter = false, downAfter = true;
+            object before = null, after = null;
+            // As the Scheduling view opens it for Schedule Unavailable Time.
+            Run(() => { form = new MainLeaveScheduleForm(Resource.NewResource(), DateTime.Today, DateTime.Today); form.ShowDialog(); },
+                () =>
+                {
+                    if (form == null || !form.Visible) return false;
+                    // The tests' display has no window manager: the focus goes to the dialog as one would put it there.
+                    XSetInputFocus((IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                        .GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), form.Handle, 0, IntPtr.Zero);
+                    return true;
+                },
+                () =>
+                {
+                    if (Form.ActiveForm != form) return false;
+                    start = Find<UltraCalendarCombo>(form, "startDateCombo");
+                    start.Focus();
+                    before = start.Value;
+                    start.DroppedDown = true;
+                    downBefore = start.DroppedDown;
+                    Press(start.Controls.OfType<TextBox>().Single(), Keys.Escape);
+                    return true;
+                },
+                () =>
+                {
+                    openAfter = form.Visible;
+                    downAfter = start.DroppedDown;
+                    after = start.Value;
+                    form.Close();
+                    return true;
+                });
+            Assert.True(downBefore);
+            Assert.True(openAfter);
+            Assert.False(downAfter);
+            Assert.Equal(before, after);
         }
 
         [Fact]

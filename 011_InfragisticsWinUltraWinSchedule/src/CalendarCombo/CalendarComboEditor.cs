@@ -1063,8 +1063,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 				// This path always reports a valid conversion; text that cannot be parsed becomes
 				// DBNull instead.
 				isValidConversion = true;
-                // The source must be a string here; any other type makes the cast throw before the
-                // try block below.
+                // The source is text or null here: a value that is not text is handed on before this.
                 string text = (string)sourceVal;
                 
                 IFormatProvider provider = null;
