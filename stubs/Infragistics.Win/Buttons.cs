@@ -349,7 +349,16 @@ namespace Infragistics.Win
 			}
 			this.repeatTimer.Interval = Math.Max(1, this.autoRepeatDelay);
 			if (this.IsMouseDownAndOver)
-				this.OnClick();
+				this.ClickWhilePressed();
+		}
+
+		/// <summary>A repeating button clicks while it is still pressed, in the state MouseDownWhilePressed.</summary>
+		private void ClickWhilePressed()
+		{
+			UIElementButtonState state = this.buttonStateValue;
+			this.buttonStateValue = UIElementButtonState.MouseDownWhilePressed;
+			this.OnClick();
+			this.buttonStateValue = state;
 		}
 
 		private void StopRepeat()
@@ -368,6 +377,13 @@ namespace Infragistics.Win
 			this.StopRepeat();
 			if (repeated && this.IsMouseDown)
 			{
+				this.ResetButtonState();
+				return true;
+			}
+			// Else it clicks as it is released over it.
+			if (this.autoScrollEnabled && this.IsMouseDown && this.Rect.Contains(e.X, e.Y) && this.CanClickButton)
+			{
+				this.ClickWhilePressed();
 				this.ResetButtonState();
 				return true;
 			}

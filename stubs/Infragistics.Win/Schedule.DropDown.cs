@@ -17,6 +17,7 @@ namespace Infragistics.Win
 			internal EventHandler CloseUpHandler;
 			internal Control FocusedBefore;
 			internal bool Closing;
+			internal bool TakesNoInput;
 
 			internal DropDownWindow()
 			{
@@ -24,6 +25,20 @@ namespace Infragistics.Win
 				this.ShowInTaskbar = false;
 				this.StartPosition = FormStartPosition.Manual;
 				this.TopMost = true;
+			}
+
+			// A drop-down that doesn't take the focus doesn't take the activation either, not even from a click in it, so the
+			// owner's form stays active (a calendar combo closes its calendar when that form is deactivated). Mono tells the
+			// window manager that a window takes no input for this style alone, and enables the window as it makes it.
+			protected override CreateParams CreateParams
+			{
+				get
+				{
+					CreateParams cp = base.CreateParams;
+					if (this.TakesNoInput)
+						cp.Style |= 0x08000000;	// WS_DISABLED
+					return cp;
+				}
 			}
 
 			protected override void OnDeactivate(EventArgs e)
@@ -71,8 +86,9 @@ namespace Infragistics.Win
 		public static void DropDown(Control owner, Control dropDownControl, EventHandler dropDownHandler, EventHandler closeUpHandler,
 			Rectangle exclusionRect, Size size, Point location, bool alignRight)
 		{
-			DropDown(owner, dropDownControl, dropDownHandler, closeUpHandler, exclusionRect, size, location, alignRight, false, true, false,
-				DropDownPosition.BelowExclusionRect);
+			// A control that can't be selected (a calendar) leaves the focus with its owner.
+			DropDown(owner, dropDownControl, dropDownHandler, closeUpHandler, exclusionRect, size, location, alignRight, false,
+				dropDownControl != null && dropDownControl.CanSelect, false, DropDownPosition.BelowExclusionRect);
 		}
 
 		/// <summary>
@@ -115,6 +131,7 @@ namespace Infragistics.Win
 			window.OwnerControl = owner;
 			window.DroppedControl = dropDownControl;
 			window.CloseUpHandler = closeUpHandler;
+			window.TakesNoInput = !takeFocus;
 			window.Bounds = new Rectangle(point, size);
 			dropDownControl.Dock = DockStyle.Fill;
 			dropDownControl.Visible = true;

@@ -90,6 +90,32 @@ namespace Schedule.Tests
 		}
 
 		[Fact]
+		public void TheDropDownCalendarsNextMonthArrowScrollsItOnAMonth( )
+		{
+			this.combo.Value = new DateTime( 2026, 12, 22 );
+			UIElement button = this.combo.UIElement.GetDescendant( typeof( EditorWithTextBaseDropDownButtonUIElement ) );
+			Rectangle rect = button.Rect;
+			MouseEventArgs e = new MouseEventArgs( MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0 );
+			this.combo.UIElement.ProcessMouseDown( e );
+			this.combo.UIElement.ProcessMouseUp( e );
+			int first = this.combo.FirstMonth.MonthNumber;
+
+			// The drop-down's own element tree, as its control routes the mouse.
+			ControlUIElementBase calendar = this.combo.CalendarDropDownUIElement;
+			calendar.VerifyChildElements( );
+			ScrollButtonUIElement next = null;
+			foreach ( UIElement child in calendar.ChildElements )
+				if ( child is ScrollButtonUIElement && ( (ScrollButtonUIElement)child ).ScrollButton == ScrollButton.Right )
+					next = (ScrollButtonUIElement)child;
+			rect = next.Rect;
+			e = new MouseEventArgs( MouseButtons.Left, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0 );
+			calendar.ProcessMouseDown( e );
+			calendar.ProcessMouseUp( e );
+
+			Assert.Equal( first % 12 + 1, this.combo.FirstMonth.MonthNumber );
+		}
+
+		[Fact]
 		public void TheComboTakesADateValueAndShowsIt( )
 		{
 			DateTime date = new DateTime( 2026, 12, 22 );
