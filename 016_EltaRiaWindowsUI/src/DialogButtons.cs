@@ -17,6 +17,8 @@ namespace EltaRia.WindowsUI
     /// Escape or Return in an open list closes the list only: .NET's combo takes them as its own keys
     /// while its list is down, Mono's leaves them to the form, whose Cancel or OK button then closes
     /// the form.
+    /// The letter of a button that a message box doesn't have is taken as nothing, as on .NET: Mono's
+    /// box reads its third button for I (Ignore) without looking whether it has one, and throws.
     /// </summary>
     public sealed class DialogButtons : IMessageFilter
     {
@@ -26,8 +28,11 @@ namespace EltaRia.WindowsUI
         private static readonly PropertyInfo Events = typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly FieldInfo ClickEvent = typeof(Control).GetField("ClickEvent", BindingFlags.NonPublic | BindingFlags.Static);
         private static readonly FieldInfo ComboList = typeof(ComboBox).GetField("listbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly FieldInfo BoxButtons = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic) == null ? null
+            : typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly DialogButtons Filter = new DialogButtons();
         private const int WM_KEYDOWN = 0x0100;
+        private const int WM_CHAR = 0x0102;
 
         private readonly ConditionalWeakTable<Form, object> _hooked = new ConditionalWeakTable<Form, object>();
 
@@ -55,6 +60,14 @@ namespace EltaRia.WindowsUI
                     combo.SelectedIndex = (int)highlighted.GetValue(list, null);
                 combo.DroppedDown = false;
                 return true;
+            }
+            Form box = m.Msg == WM_CHAR && char.ToUpperInvariant((char)m.WParam) == 'I' && BoxButtons != null && Control.FromHandle(m.HWnd) != null
+                ? Control.FromHandle(m.HWnd).FindForm() : null;
+            if (box != null && box.GetType() == BoxButtons.DeclaringType)
+            {
+                Button[] buttons = (Button[])BoxButtons.GetValue(box);
+                if (buttons.Length < 3 || buttons[2] == null)
+                    return true;
             }
             object hooked;
             foreach (Form form in Application.OpenForms)
