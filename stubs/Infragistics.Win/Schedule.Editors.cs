@@ -565,7 +565,7 @@ namespace Infragistics.Win
 		{
 			get
 			{
-				if (this.textBox == null)
+				if (this.textBox == null || this.textBox.IsDisposed)
 				{
 					this.textBox = new EmbeddableTextBox();
 					this.textBox.Editor = this;
@@ -689,7 +689,9 @@ namespace Infragistics.Win
 			if (this.textBox == null)
 				return;
 			this.textBox.Visible = false;
-			if (this.textBox.Parent != null)
+			// A box that has the focus (its owner is being left) stays in the owner: out of the form, it would take the focus out
+			// of it, and the form would not hand the focus to the control being entered (a combo whose arrow was clicked).
+			if (this.textBox.Parent != null && !this.textBox.Focused)
 				this.textBox.Parent.Controls.Remove(this.textBox);
 		}
 

@@ -73,11 +73,23 @@ namespace WindowsUI.Tests
         // (its message filters, then the control's and the form's key processing).
         private static void Press(Control control, Keys key)
         {
+            Post(control.Handle, 0x0100, (int)key, 0);
+        }
+
+        private static void Post(IntPtr handle, int message, int wParam, int lParam)
+        {
             Assembly forms = typeof(Form).Assembly;
             Type msg = forms.GetType("System.Windows.Forms.Msg");
             forms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null,
                 new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
-                .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x0100), (IntPtr)key, IntPtr.Zero });
+                .Invoke(null, new object[] { handle, Enum.ToObject(msg, message), (IntPtr)wParam, (IntPtr)lParam });
+        }
+
+        // The window that the keyboard's keys go to.
+        private static IntPtr KeyboardFocus()
+        {
+            return (IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI")
+                .GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
         }
 
         private static Form MessageBoxShown()
@@ -233,6 +245,49 @@ namespace WindowsUI.Tests
             Assert.True(openAfter);
             Assert.False(downAfter);
             Assert.Equal(before, after);
+        }
+
+        [Fact]
+        public void AClickOnAListsArrowAfterADateFieldTakesTheKeysSoEscapeClosesTheList()
+        {
+            ResourceEditForm form = null;
+            ComboBox list = null;
+            bool openAfter = false, downBefore = false, downAfter = true;
+            // As Resources > New opens it: the Start Date field is used, then the Pre Name list's arrow is clicked.
+            Run(() => { form = new ResourceEditForm(Resource.NewResource()); form.ShowDialog(); },
+                () =>
+                {
+                    if (form == null || !form.Visible) return false;
+                    XSetInputFocus((IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                        .GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), form.Handle, 0, IntPtr.Zero);
+                    return true;
+                },
+                () =>
+                {
+                    if (Form.ActiveForm != form) return false;
+                    Find<UltraCalendarCombo>(form, "startDateCombo").Focus();
+                    list = Find<ComboBox>(form, "preNameCombo");
+                    // A click on its arrow, as the pointer brings it.
+                    Post(list.Handle, 0x0201, 1, (list.Height / 2 << 16) | (list.Width - 8));
+                    Post(list.Handle, 0x0202, 0, (list.Height / 2 << 16) | (list.Width - 8));
+                    return true;
+                },
+                () =>
+                {
+                    downBefore = list.DroppedDown;
+                    Post(KeyboardFocus(), 0x0100, (int)Keys.Escape, 0);
+                    return true;
+                },
+                () =>
+                {
+                    openAfter = form.Visible;
+                    downAfter = list.DroppedDown;
+                    form.Close();
+                    return true;
+                });
+            Assert.True(downBefore);
+            Assert.True(openAfter);
+            Assert.False(downAfter);
         }
 
         [Fact]
