@@ -779,9 +779,9 @@ namespace EltaRia.BusinessLayer
             foreach (ResourceAssignment item in _assignments)
             {
                 var project = Project.GetProject(item.ProjectId);
-                if (Convert.ToDateTime(item.ScheduledStart) < Convert.ToDateTime(project.ScheduledStart))
+                if (Convert.ToDateTime(item.ScheduledStart) < new SmartDate(project.ScheduledStart).Date)
                     project.ScheduledStart = item.ScheduledStart;
-                if (Convert.ToDateTime(item.ScheduledEnd) > Convert.ToDateTime(project.ScheduledEnd))
+                if (Convert.ToDateTime(item.ScheduledEnd) > new SmartDate(project.ScheduledEnd, false).Date)
                     project.ScheduledEnd = item.ScheduledEnd;
                 project.Save();
             }

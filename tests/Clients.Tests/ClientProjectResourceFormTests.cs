@@ -188,6 +188,35 @@ namespace ClientsTests
 			Assert.Throws<InvalidOperationException>(() => fetched.Assignments.AssignTo(project.Id, start, end, resource.Id));
 		}
 
+		/// <summary>
+		/// The resource form's Schedule and Remove on a project whose scheduled dates were cleared: the
+		/// project keeps its empty dates, as its own rule reads them (start earliest, end latest).
+		/// </summary>
+		[Fact]
+		public void AssignmentOfAProjectWithoutScheduledDatesIsAddedAndRemoved()
+		{
+			Resource resource = NewResource("R310", _fixture.PositionId, true);
+			Project project = Project.NewProject();
+			project.ClientId = NewClient("C310", "Omicron").Id;
+			project.TypeId = _fixture.TypeId;
+			project.InChargeId = resource.Id;
+			project.Resources.Assign(resource.Id, DateTime.Today.AddHours(8), DateTime.Today.AddHours(17));
+			project = project.Save();
+			project.BeginEdit();
+			project.ScheduledStart = "";
+			project.ScheduledEnd = "";
+			SaveAsTheFormDoes(project);
+
+			Resource edited = Resource.GetResource(resource.Id);
+			edited.BeginEdit();
+			ResourceAssignment first = edited.Assignments.Cast<ResourceAssignment>().Single();
+			edited.Assignments.AssignTo(project.Id, DateTime.Today.AddDays(1).AddHours(8), DateTime.Today.AddDays(1).AddHours(17), resource.Id);
+			edited.Assignments.Remove(project.Id, first.ScheduledStart, first.ScheduledEnd);
+			Assert.Equal(DateTime.Today.AddDays(1).ToShortDateString(), edited.Assignments.Cast<ResourceAssignment>().Single().ScheduledStart);
+			Assert.Equal("", Project.GetProject(project.Id).ScheduledStart);
+			Assert.Equal("", Project.GetProject(project.Id).ScheduledEnd);
+		}
+
 		[Fact]
 		public void ScheduleEntryIsAddedToTheProjectAndMovedByItsTimeId()
 		{
