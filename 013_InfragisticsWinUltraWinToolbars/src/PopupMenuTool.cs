@@ -1256,13 +1256,8 @@ public class PopupToolDropDownButtonUIElement : UIElement
 		// drop-down as that element decides.
 		PopupToolUIElement popupToolElement = this.Parent as PopupToolUIElement;
 
-		// The owning element has then had the press, so it is not routed on to it a second time,
-		// which would close the drop-down it just opened.
 		if ( null != popupToolElement )
-		{
-			popupToolElement.ForwardOnMouseDown( e, adjustableArea, ref captureMouseForElement );
-			return true;
-		}
+			return popupToolElement.ForwardOnMouseDown( e, adjustableArea, ref captureMouseForElement );
 
 		return base.OnMouseDown( e, adjustableArea, ref captureMouseForElement );
 	}

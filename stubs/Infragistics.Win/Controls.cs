@@ -192,7 +192,7 @@ namespace Infragistics.Win
 				this.control.ResetCursor();
 		}
 
-		/// <summary>Routes a button down to the element under the pointer and then its ancestors until one handles it.</summary>
+		/// <summary>Routes a button down to the element under the pointer and then its ancestors until one handles it, or a suite part's element keeps it.</summary>
 		public void ProcessMouseDown(MouseEventArgs e)
 		{
 			this.VerifyChildElements(true);
@@ -204,6 +204,7 @@ namespace Infragistics.Win
 			for (UIElement target = element; target != null; target = target.Parent)
 			{
 				UIElement capture = null;
+				mouseDownPassedOn = false;
 				bool handled = target.InternalMouseDown(e, adjustableArea, ref capture);
 				if (capture != null)
 				{
@@ -212,7 +213,7 @@ namespace Infragistics.Win
 					if (this.control != null)
 						this.control.Capture = true;
 				}
-				if (handled)
+				if (handled || !mouseDownPassedOn && target.GetType().GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).DeclaringType.Assembly != typeof(UIElement).Assembly)
 					break;
 			}
 			if (this.captureElement == null)

@@ -627,11 +627,15 @@ namespace Infragistics.Win
 
 		#region Mouse and keys
 
-		/// <summary>A button went down over this element; return true when handled. Set <paramref name="captureMouseForElement"/> to get the following moves and the button up.</summary>
+		/// <summary>A button went down over this element; return true when handled. Set <paramref name="captureMouseForElement"/> to get the following moves and the button up.
+		/// Calling this passes the press on to the parents; a suite part's override that returns false without it keeps the press.</summary>
 		protected virtual bool OnMouseDown(MouseEventArgs e, bool adjustableArea, ref UIElement captureMouseForElement)
 		{
+			mouseDownPassedOn = true;
 			return false;
 		}
+
+		internal static bool mouseDownPassedOn;
 
 		/// <summary>A button came up; return true when handled.</summary>
 		protected virtual bool OnMouseUp(MouseEventArgs e)

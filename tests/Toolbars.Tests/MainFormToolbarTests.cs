@@ -249,6 +249,14 @@ namespace Toolbars.Tests
 			// Alt+T, then Return on its first item, Admin: Admin's submenu opens and Tools stays open.
 			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 },
 				new[] { alt, 1 }, new[] { 't', 1 }, new[] { 't', 0 }, new[] { alt, 0 }, new[] { 0xff0d, 1 }, new[] { 0xff0d, 0 } } );
+			bool adminOpened = this.manager.Tools[ "toolsAdmin" ].SharedProps.ToolInstances.Cast<PopupMenuTool>( ).Any( t => t.IsOpen ), toolsStayed = tools.IsOpen;
+
+			// File opened with the mouse and left with Escape (the menu, then the bar's highlight):
+			// Alt pressed and released, then T, opens Tools at the first try.
+			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 } } );
+			Click( this.Shown( "File" ).UIElement );
+			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 },
+				new[] { alt, 1 }, new[] { alt, 0 }, new[] { 't', 1 }, new[] { 't', 0 } } );
 			Application.RemoveMessageFilter( loop );
 
 			Assert.Equal( "Clients", header );
@@ -257,7 +265,8 @@ namespace Toolbars.Tests
 			Assert.True( toolsOpened );
 			Assert.True( toolsClosed );
 			Assert.True( fileOpened );
-			Assert.True( this.manager.Tools[ "toolsAdmin" ].SharedProps.ToolInstances.Cast<PopupMenuTool>( ).Any( t => t.IsOpen ) );
+			Assert.True( adminOpened );
+			Assert.True( toolsStayed );
 			Assert.True( tools.IsOpen );
 		}
 
