@@ -17,6 +17,7 @@ namespace AxCTSCHEDULELib
         private ctSchedule.ctScheduleControl control;
 
         private delegate void MessageCall(Control control, ref Message m);
+        private delegate bool MessageTest(Control control, ref Message m);
 
         private static readonly Action<Control> createHandle = ControlMember<Action<Control>>("CreateHandle");
         private static readonly Action<Control, EventArgs> onHandleCreated = ControlMember<Action<Control, EventArgs>>("OnHandleCreated");
@@ -25,6 +26,7 @@ namespace AxCTSCHEDULELib
         private static readonly Func<Control, char, bool> processMnemonic = ControlMember<Func<Control, char, bool>>("ProcessMnemonic");
         private static readonly Func<Control, char, bool> isInputChar = ControlMember<Func<Control, char, bool>>("IsInputChar");
         private static readonly MessageCall wndProc = ControlMember<MessageCall>("WndProc");
+        private static readonly MessageTest preProcessMessage = ControlMember<MessageTest>("PreProcessMessage");
 
         /// <summary>A call of Control's own member, past AxHost's override of it.</summary>
         private static T ControlMember<T>(string name) where T : class
@@ -47,6 +49,7 @@ namespace AxCTSCHEDULELib
         protected override bool ProcessMnemonic(char charCode) { return processMnemonic(this, charCode); }
         protected override bool IsInputChar(char charCode) { return isInputChar(this, charCode); }
         protected override void WndProc(ref Message m) { wndProc(this, ref m); }
+        public override bool PreProcessMessage(ref Message msg) { return preProcessMessage(this, ref msg); }
 
         // Mono's AxHost leaves these unimplemented; the hosted control's properties are always valid.
         protected new bool PropsValid() { return true; }

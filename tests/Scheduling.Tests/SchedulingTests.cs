@@ -254,6 +254,14 @@ namespace Scheduling.Tests
         }
 
         [Fact]
+        public void AKeyPressedInTheScheduleGoesToTheWindowsOwnKeyHandling()
+        {
+            // As the message loop hands the schedule a key when it has the focus after a click.
+            Message down = Message.Create(_schedule.Handle, 0x0100, (IntPtr)Keys.Down, IntPtr.Zero);
+            Assert.False(_schedule.PreProcessMessage(ref down));
+        }
+
+        [Fact]
         public void ABarDraggedAnHourLaterReschedulesItsAssignment()
         {
             Tuple<Resource, Project> booked = Booked("Bea");
