@@ -110,9 +110,9 @@ namespace Infragistics.Win
 			if (rightAligned)
 				point.X -= size.Width;
 			Rectangle screen = Screen.FromPoint(location).WorkingArea;
-			bool left = position == DropDownPosition.LeftAligned || position == DropDownPosition.LeftOfExclusionRect;
+			bool left = position == DropDownPosition.LeftAligned || position == DropDownPosition.LeftOfExclusionRect || position == DropDownPosition.LeftCornerOfControl;
 			if (!exclusionRect.IsEmpty && (left || position == DropDownPosition.RightAligned || position == DropDownPosition.RightOfExclusionRect
-				|| position == DropDownPosition.RightOrLeft))
+				|| position == DropDownPosition.RightOrLeft || position == DropDownPosition.RightCornerOfControl))
 			{
 				if (left ? exclusionRect.Left - size.Width < screen.Left : exclusionRect.Right + size.Width > screen.Right)
 					left = !left;
@@ -159,9 +159,9 @@ namespace Infragistics.Win
 			bool hadFocus = window.ContainsFocus || Form.ActiveForm == window;
 			window.Hide();
 			// The focus that the drop-down took (or its window, as a date picked in a calendar leaves it) goes back to where it
-			// was, so keys reach that form again.
-			if (hadFocus && window.FocusedBefore != null && !window.FocusedBefore.IsDisposed)
-				window.FocusedBefore.Focus();
+			// was (to its form, when that control can no longer take it, hidden as a view changed), so keys reach that form again.
+			if (hadFocus && window.FocusedBefore != null && !window.FocusedBefore.IsDisposed && !window.FocusedBefore.Focus())
+				window.FocusedBefore.FindForm().Focus();
 			window.Controls.Remove(window.DroppedControl);
 			window.DroppedControl.Dock = DockStyle.None;
 			EventHandler handler = window.CloseUpHandler;

@@ -246,14 +246,31 @@ namespace Toolbars.Tests
 				new[] { alt, 1 }, new[] { 'f', 1 }, new[] { 'f', 0 }, new[] { alt, 0 } } );
 			bool fileOpened = ( (PopupMenuTool)this.Shown( "File" ) ).IsOpen, toolsClosed = !tools.IsOpen;
 
+			// The same from Scheduling with the focus in its calendar, which Clients hides: the keys come back all the same.
+			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 } } );
+			Click( this.Shown( "Go" ).UIElement );
+			Click( this.Shown( "goScheduling" ).UIElement );
+			this.main.Controls.Find( "calendarTree", true ).Single( ).Focus( );
+			Click( this.Shown( "Go" ).UIElement );
+			Click( this.Shown( "goClients" ).UIElement );
+			type( new[] { new[] { alt, 1 }, new[] { 't', 1 }, new[] { 't', 0 }, new[] { alt, 0 }, new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 },
+				new[] { alt, 1 }, new[] { 'f', 1 }, new[] { 'f', 0 }, new[] { alt, 0 } } );
+			Assert.True( ( (PopupMenuTool)this.Shown( "File" ) ).IsOpen );
+
 			// Alt+T, then Return on its first item, Admin: Admin's submenu opens and Tools stays open.
 			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 },
 				new[] { alt, 1 }, new[] { 't', 1 }, new[] { 't', 0 }, new[] { alt, 0 }, new[] { 0xff0d, 1 }, new[] { 0xff0d, 0 } } );
 			bool adminOpened = this.manager.Tools[ "toolsAdmin" ].SharedProps.ToolInstances.Cast<PopupMenuTool>( ).Any( t => t.IsOpen ), toolsStayed = tools.IsOpen;
 
+			// Down to Resource and Right: Resource's submenu opens beside the item, at its height.
+			type( new[] { new[] { 0xff54, 1 }, new[] { 0xff54, 0 }, new[] { 0xff53, 1 }, new[] { 0xff53, 0 } } );
+			UIElement resource = this.Shown( "adminResource" ).UIElement;
+			int resourceTop = resource.Control.RectangleToScreen( resource.Rect ).Top;
+			int submenuTop = Application.OpenForms.Cast<Form>( ).Last( f => f.Visible && f.GetType( ).Name == "DropDownWindow" ).Top;
+
 			// File opened with the mouse and left with Escape (the menu, then the bar's highlight):
 			// Alt pressed and released, then T, opens Tools at the first try.
-			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 } } );
+			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 } } );
 			Click( this.Shown( "File" ).UIElement );
 			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 },
 				new[] { alt, 1 }, new[] { alt, 0 }, new[] { 't', 1 }, new[] { 't', 0 } } );
@@ -267,6 +284,7 @@ namespace Toolbars.Tests
 			Assert.True( fileOpened );
 			Assert.True( adminOpened );
 			Assert.True( toolsStayed );
+			Assert.InRange( submenuTop, resourceTop - 1, resourceTop + 1 );
 			Assert.True( tools.IsOpen );
 		}
 
