@@ -160,8 +160,10 @@ namespace Infragistics.Win
 			window.Hide();
 			// The focus that the drop-down took (or its window, as a date picked in a calendar leaves it) goes back to where it
 			// was (to its form, when that control can no longer take it, hidden as a view changed), so keys reach that form again.
-			if (hadFocus && window.FocusedBefore != null && !window.FocusedBefore.IsDisposed && !window.FocusedBefore.Focus())
-				window.FocusedBefore.FindForm().Focus();
+			Form before = hadFocus && window.FocusedBefore != null && !window.FocusedBefore.IsDisposed && !window.FocusedBefore.Focus()
+				? window.FocusedBefore.FindForm() : null;
+			if (before != null)
+				before.Focus();
 			window.Controls.Remove(window.DroppedControl);
 			window.DroppedControl.Dock = DockStyle.None;
 			EventHandler handler = window.CloseUpHandler;
