@@ -48,6 +48,13 @@ namespace WindowsUI.Tests
         [DllImport("libX11")]
         private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
 
+        // The tests' display has no window manager: the focus goes to the dialog as one would put it there.
+        private static void FocusOn(Form form)
+        {
+            XSetInputFocus((IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+                .GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), form.Handle, 0, IntPtr.Zero);
+        }
+
         private static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
@@ -217,9 +224,7 @@ namespace WindowsUI.Tests
                 () =>
                 {
                     if (form == null || !form.Visible) return false;
-                    // The tests' display has no window manager: the focus goes to the dialog as one would put it there.
-                    XSetInputFocus((IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
-                        .GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), form.Handle, 0, IntPtr.Zero);
+                    FocusOn(form);
                     return true;
                 },
                 () =>
@@ -258,8 +263,7 @@ namespace WindowsUI.Tests
                 () =>
                 {
                     if (form == null || !form.Visible) return false;
-                    XSetInputFocus((IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
-                        .GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), form.Handle, 0, IntPtr.Zero);
+                    FocusOn(form);
                     return true;
                 },
                 () =>
