@@ -578,6 +578,8 @@ namespace EltaRia.WindowsUI
                 if (form.ShowDialog() == DialogResult.OK)
                 {
                     projectTypeBindingSource.DataSource = ProjectTypeList.GetList();
+                    // The reloaded list drops the combo's row: it shows the project's own type again.
+                    assignmentTypeCombo.DataBindings["SelectedValue"].ReadValue();
                 }
             }
         }

@@ -107,6 +107,7 @@ namespace Scheduling.Tests
                 Private<Button>(form, "newProjectTypeButton").PerformClick();
                 Assert.Equal(new[] { typeof(ProjectTypeAdminForm) }, dialogs.Answered);
                 Assert.Contains("Review", Private<BindingSource>(form, "projectTypeBindingSource").List.Cast<ProjectTypeList.NameValuePair>().Select(t => t.Value));
+                Assert.Equal((object)_fixture.Audit.TypeId, Private<ComboBox>(form, "assignmentTypeCombo").SelectedValue);
             }
         }
 
