@@ -151,12 +151,16 @@ namespace Infragistics.Win
 		private static readonly Hashtable exclusionRects = new Hashtable();
 		private static int autoCloseUpSuspended;
 
-		/// <summary>Shows a drop-down as the 12 argument overload, remembering the rectangle first asked for.</summary>
+		/// <summary>
+		/// Shows a drop-down as the 12 argument overload, remembering the rectangle first asked for. A control that can't be
+		/// selected (a menu) takes no focus, so a click in it leaves its owner's form active.
+		/// </summary>
 		public static void DropDown(Control owner, Control dropDownControl, EventHandler dropDownHandler, EventHandler closeUpHandler,
 			Rectangle exclusionRect, Size size, Point location, bool alignRight, bool reserved1, bool takeFocus, bool reserved2,
 			DropDownPosition position, bool reserved3)
 		{
-			DropDown(owner, dropDownControl, dropDownHandler, closeUpHandler, exclusionRect, size, location, alignRight, reserved1, takeFocus, reserved2, position);
+			DropDown(owner, dropDownControl, dropDownHandler, closeUpHandler, exclusionRect, size, location, alignRight, reserved1,
+				takeFocus && dropDownControl != null && dropDownControl.CanSelect, reserved2, position);
 			DropDownWindow window = Find(owner);
 			if (window != null)
 			{

@@ -58,6 +58,14 @@ namespace Toolbars.Tests
 		static extern byte XKeysymToKeycode( IntPtr display, IntPtr keysym );
 		[System.Runtime.InteropServices.DllImport( "libXtst.so.6" )]
 		static extern int XTestFakeKeyEvent( IntPtr display, uint keycode, bool isPress, IntPtr delay );
+		[System.Runtime.InteropServices.DllImport( "libX11" )]
+		static extern int XChangeProperty( IntPtr display, IntPtr window, IntPtr property, IntPtr type, int format, int mode, IntPtr[] data, int count );
+		[System.Runtime.InteropServices.DllImport( "libX11" )]
+		static extern IntPtr XInternAtom( IntPtr display, string name, bool onlyIfExists );
+		[System.Runtime.InteropServices.DllImport( "libX11" )]
+		static extern IntPtr XDefaultRootWindow( IntPtr display );
+		[System.Runtime.InteropServices.DllImport( "libX11" )]
+		static extern int XDeleteProperty( IntPtr display, IntPtr window, IntPtr property );
 
 		private readonly MainForm main;
 		private readonly UltraToolbarsManager manager;
@@ -274,6 +282,25 @@ namespace Toolbars.Tests
 			Click( this.Shown( "File" ).UIElement );
 			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 },
 				new[] { alt, 1 }, new[] { alt, 0 }, new[] { 't', 1 }, new[] { 't', 0 } } );
+			bool toolsAtFirstTry = tools.IsOpen;
+
+			// A click on Admin opens its submenu and Tools stays open. The window clicked in takes the activation from the
+			// main window, as a window manager hands it on (the root's active window), unless that window takes no input;
+			// the display is then left with no active window named, as the other tests find it.
+			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 } } );
+			Action<Control> activate = c =>
+			{
+				XChangeProperty( display, XDefaultRootWindow( display ), XInternAtom( display, "_NET_ACTIVE_WINDOW", false ), (IntPtr)33, 32, 0, new[] { c.Handle }, 1 );
+				System.Threading.Thread.Sleep( 100 );
+				Application.DoEvents( );
+			};
+			activate( this.main );
+			Click( tools.UIElement );
+			Form menu = this.Shown( "toolsAdmin" ).UIElement.Control.FindForm( );
+			if ( ( ( (CreateParams)typeof( Control ).GetProperty( "CreateParams", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( menu, null ) ).Style & 0x08000000 ) == 0 )
+				activate( menu );
+			Click( this.Shown( "toolsAdmin" ).UIElement );
+			XDeleteProperty( display, XDefaultRootWindow( display ), XInternAtom( display, "_NET_ACTIVE_WINDOW", false ) );
 			Application.RemoveMessageFilter( loop );
 
 			Assert.Equal( "Clients", header );
@@ -285,6 +312,8 @@ namespace Toolbars.Tests
 			Assert.True( adminOpened );
 			Assert.True( toolsStayed );
 			Assert.InRange( submenuTop, resourceTop - 1, resourceTop + 1 );
+			Assert.True( toolsAtFirstTry );
+			Assert.True( this.manager.Tools[ "toolsAdmin" ].SharedProps.ToolInstances.Cast<PopupMenuTool>( ).Any( t => t.IsOpen ) );
 			Assert.True( tools.IsOpen );
 		}
 
