@@ -117,6 +117,9 @@ namespace EltaRia.WindowsUI
         public MainForm()
         {
             InitializeComponent();
+            // Mono's Splitter looks for the control it resizes only when its own size changes; showing
+            // the navigation pane moves it beside the pane without that, so each move has it look again.
+            LeftSplit.Move += delegate { LeftSplit.PerformLayout(); };
 
             SetMainFormDisplayProperties();
         }

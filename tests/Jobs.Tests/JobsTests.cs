@@ -535,5 +535,36 @@ namespace Jobs.Tests
             Assert.Contains(rows, r => r.Contains("J001") && r.Contains("Jay One"));
             Assert.Contains(rows, r => r.Contains("J002") && r.Contains("Jay Two"));
         }
+
+        [Fact]
+        public void LeftSplitOfTheMainWindowDraggedWidensTheNavigationPane()
+        {
+            // The main window as the program starts it, its login answered as admin.
+            Timer login = new Timer { Interval = 50 };
+            login.Tick += delegate
+            {
+                LoginForm form = Application.OpenForms.OfType<LoginForm>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                form.Controls["usernameTextBox"].Text = "admin";
+                form.Controls["passwordTextBox"].Text = "admin";
+                ((Button)form.Controls["okButton"]).PerformClick();
+            };
+            login.Start();
+            using (MainForm main = new MainForm())
+            {
+                main.Show();
+                login.Dispose();
+                Control split = main.Controls["LeftSplit"], pane = main.Controls["ExplorerBarMain"];
+                int width = pane.Width;
+
+                // Pressed on the splitter, dragged 100 pixels to the right and let go, as the window's
+                // messages bring the mouse (down, move, up).
+                MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (int[] m in new[] { new[] { 0x0201, 1, 2 }, new[] { 0x0200, 1, 102 }, new[] { 0x0202, 0, 102 } })
+                    wndProc.Invoke(split, new object[] { Message.Create(split.Handle, m[0], (IntPtr)m[1], (IntPtr)(100 << 16 | m[2])) });
+
+                Assert.Equal(width + 100, pane.Width);
+            }
+        }
     }
 }
