@@ -16,7 +16,8 @@ namespace EltaRia.WindowsUI
     /// with it after them. Where Form has no such field (.NET) nothing is changed.
     /// Escape or Return in an open list closes the list only: .NET's combo takes them as its own keys
     /// while its list is down, Mono's leaves them to the form, whose Cancel or OK button then closes
-    /// the form.
+    /// the form. Escape puts back the item from before the list opened, as .NET's does: Mono's combo
+    /// selects each item that the keys move to.
     /// The letter of a button that a message box doesn't have is taken as nothing, as on .NET: Mono's
     /// box reads its third button for I (Ignore) without looking whether it has one, and throws.
     /// </summary>
@@ -35,6 +36,8 @@ namespace EltaRia.WindowsUI
         private const int WM_CHAR = 0x0102;
 
         private readonly ConditionalWeakTable<Form, object> _hooked = new ConditionalWeakTable<Form, object>();
+        private ComboBox _dropped;
+        private int _selectedBeforeDrop;
 
         /// <summary>Run once by Main: each modal form of the program is taken in hand before its
         /// loop handles its first message.</summary>
@@ -53,11 +56,13 @@ namespace EltaRia.WindowsUI
             ComboBox combo = control as ComboBox ?? (control == null ? null : control.Parent as ComboBox);
             if (combo != null && combo.DroppedDown)
             {
-                // Return takes the item under the pointer or the keys, as .NET's list does.
+                // Return takes the item under the pointer or the keys, as .NET's list does; Escape the one from before.
                 object list = key == Keys.Return && ComboList != null ? ComboList.GetValue(combo) : null;
                 PropertyInfo highlighted = list == null ? null : list.GetType().GetProperty("HighlightedIndex", BindingFlags.Public | BindingFlags.Instance);
                 if (highlighted != null && (int)highlighted.GetValue(list, null) >= 0)
                     combo.SelectedIndex = (int)highlighted.GetValue(list, null);
+                else if (key == Keys.Escape && combo == _dropped)
+                    combo.SelectedIndex = _selectedBeforeDrop;
                 combo.DroppedDown = false;
                 return true;
             }
@@ -101,6 +106,9 @@ namespace EltaRia.WindowsUI
                                 form.DialogResult = form.DialogResult;
                         }));
                 }
+                ComboBox combo = control as ComboBox;
+                if (combo != null)
+                    combo.DropDown += delegate { Filter._dropped = combo; Filter._selectedBeforeDrop = combo.SelectedIndex; };
                 HookButtons(form, control);
             }
         }

@@ -213,6 +213,44 @@ namespace WindowsUI.Tests
         }
 
         [Fact]
+        public void EscapeAfterDownInAnOpenListPutsBackTheItemFromBeforeTheListOpened()
+        {
+            ProjectLogEditForm form = null;
+            ComboBox list = null;
+            bool listDownAfterEscape = true;
+            int before = -1, moved = -1, after = -1;
+            // As the project form's Logs > Add opens it.
+            Run(() => { form = new ProjectLogEditForm(Project.NewProject()); form.ShowDialog(); },
+                () =>
+                {
+                    if (form == null || !form.Visible) return false;
+                    list = Find<ComboBox>(form, "completeTimeCombo");
+                    before = list.SelectedIndex;
+                    list.Focus();
+                    list.DroppedDown = true;
+                    Press(list, Keys.Down);
+                    Press(list, Keys.Down);
+                    return true;
+                },
+                () =>
+                {
+                    moved = list.SelectedIndex;
+                    Press(list, Keys.Escape);
+                    return true;
+                },
+                () =>
+                {
+                    listDownAfterEscape = list.DroppedDown;
+                    after = list.SelectedIndex;
+                    form.Close();
+                    return true;
+                });
+            Assert.Equal(before + 2, moved);
+            Assert.False(listDownAfterEscape);
+            Assert.Equal(before, after);
+        }
+
+        [Fact]
         public void EscapeInAnOpenCalendarClosesTheCalendarOnlyAndKeepsTheDateFromBefore()
         {
             MainLeaveScheduleForm form = null;
