@@ -148,13 +148,19 @@ namespace Infragistics.Win
 				dropDownHandler(owner, EventArgs.Empty);
 		}
 
-		/// <summary>Closes the drop-down of <paramref name="control"/> (its owner) and calls its close-up handler.</summary>
+		/// <summary>
+		/// Closes the drop-down of <paramref name="control"/> (its owner) and calls its close-up handler, after closing those
+		/// dropped down from a control in it (a menu's submenus).
+		/// </summary>
 		public static void CloseDropDown(Control control)
 		{
 			DropDownWindow window = control == null ? null : Find(control);
 			if (window == null || window.Closing)
 				return;
 			window.Closing = true;
+			foreach (DropDownWindow opened in windows.ToArray())
+				if (window.Contains(opened.OwnerControl))
+					CloseDropDown(opened.OwnerControl);
 			windows.Remove(window);
 			bool hadFocus = window.ContainsFocus || Form.ActiveForm == window;
 			window.Hide();

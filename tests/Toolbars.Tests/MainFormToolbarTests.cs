@@ -276,6 +276,21 @@ namespace Toolbars.Tests
 			int resourceTop = resource.Control.RectangleToScreen( resource.Rect ).Top;
 			int submenuTop = Application.OpenForms.Cast<Form>( ).Last( f => f.Visible && f.GetType( ).Name == "DropDownWindow" ).Top;
 
+			// Left, up to Project, Right, down to Invoice Types and Return: its dialog shows with no menu left open behind it.
+			int menusBehindDialog = -1;
+			Timer dialog = new Timer { Interval = 50 };
+			dialog.Tick += delegate
+			{
+				Form form = Application.OpenForms.OfType<InvoiceTypeAdminForm>( ).FirstOrDefault( f => f.Visible );
+				if ( form == null ) return;
+				menusBehindDialog = Application.OpenForms.Cast<Form>( ).Count( f => f.Visible && f.GetType( ).Name == "DropDownWindow" );
+				form.Close( );
+			};
+			dialog.Start( );
+			type( new[] { new[] { 0xff51, 1 }, new[] { 0xff51, 0 }, new[] { 0xff52, 1 }, new[] { 0xff52, 0 }, new[] { 0xff53, 1 }, new[] { 0xff53, 0 },
+				new[] { 0xff54, 1 }, new[] { 0xff54, 0 }, new[] { 0xff54, 1 }, new[] { 0xff54, 0 }, new[] { 0xff0d, 1 }, new[] { 0xff0d, 0 } } );
+			dialog.Dispose( );
+
 			// File opened with the mouse and left with Escape (the menu, then the bar's highlight):
 			// Alt pressed and released, then T, opens Tools at the first try.
 			type( new[] { new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 }, new[] { escape, 1 }, new[] { escape, 0 } } );
@@ -312,6 +327,7 @@ namespace Toolbars.Tests
 			Assert.True( adminOpened );
 			Assert.True( toolsStayed );
 			Assert.InRange( submenuTop, resourceTop - 1, resourceTop + 1 );
+			Assert.Equal( 0, menusBehindDialog );
 			Assert.True( toolsAtFirstTry );
 			Assert.True( this.manager.Tools[ "toolsAdmin" ].SharedProps.ToolInstances.Cast<PopupMenuTool>( ).Any( t => t.IsOpen ) );
 			Assert.True( tools.IsOpen );
