@@ -194,10 +194,13 @@ namespace EltaRia.WindowsUI
                 else
                 {
                     // The entry takes the dates and times entered; its time combos are not bound
-                    // back to it.
+                    // back to it. There is none when the leave type picked was refused.
                     LeaveResource entry = (LeaveResource)leaveResourceBindingSource.Current;
-                    entry.ScheduledStart = _startDate.ToString();
-                    entry.ScheduledEnd = _endDate.ToString();
+                    if (entry != null)
+                    {
+                        entry.ScheduledStart = _startDate.ToString();
+                        entry.ScheduledEnd = _endDate.ToString();
+                    }
                     SaveLeave(false);
                     this.DialogResult = DialogResult.OK;
                     this.Close();

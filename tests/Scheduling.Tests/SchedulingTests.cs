@@ -383,12 +383,47 @@ namespace Scheduling.Tests
                 Assert.Equal(new[] { typeof(MainLeaveScheduleForm) }, dialogs.Answered);
             }
 
-            LeaveResource entry = Leave.GetLeave(_fixture.Holiday.Id).Resources.Cast<LeaveResource>().Single();
-            Assert.Equal(dan.Id, entry.ResourceId);
+            LeaveResource entry = Leave.GetLeave(_fixture.Holiday.Id).Resources.Cast<LeaveResource>().Single(r => r.ResourceId == dan.Id);
             Assert.Equal(start.AddMinutes(Practice.GetPractice().ResourceStart), Convert.ToDateTime(entry.ScheduledStart + " " + entry.ScheduledTimeStart));
             Assert.Equal(end.AddMinutes(Practice.GetPractice().ResourceEnd), Convert.ToDateTime(entry.ScheduledEnd + " " + entry.ScheduledTimeEnd));
             Assert.True(entry.WorkingHours > 0);
             Assert.Contains(Tuple.Create(_fixture.Holiday.Id.ToString(), entry.TimeId, "Annual leave"), Rows()[row - 1].Item3);
+        }
+
+        [Fact]
+        public void SaveAfterARefusedLeaveTypeClosesTheFormAndKeepsTheEntry()
+        {
+            Resource kim = _fixture.NewResource("Kim", "Away", true);
+            DateTime start = DateTime.Today.AddMinutes(Practice.GetPractice().ResourceStart);
+            Leave holiday = Leave.GetLeave(_fixture.Holiday.Id);
+            holiday.Resources.Assign(kim.Id, start, DateTime.Today.AddMinutes(Practice.GetPractice().ResourceEnd));
+            holiday.Save();
+            _view.DisplaySchedule();
+            Mouse("OnMouseMove", MouseButtons.None, PointsOver(RowOf(kim.Id), 0).Last());
+            List<string> messages = null;
+            DialogResult saved = DialogResult.None;
+            using (Dialogs dialogs = new Dialogs().Answer<MainLeaveScheduleForm>(form =>
+            {
+                // The form's message boxes show while this answer runs, so a timer of their own
+                // answers them; Save is clicked here so that what it throws reaches the test.
+                using (Dialogs shown = new Dialogs())
+                {
+                    Control leave = Private<Control>(form, "leaveCombo");
+                    leave.GetType().GetProperty("Value").SetValue(leave, _fixture.Holiday.Id);
+                    Private<Button>(form, "okButton").PerformClick();
+                    saved = form.DialogResult;
+                    messages = shown.Messages;
+                }
+                return "Save";
+            }))
+            {
+                Private<ToolStripMenuItem>(_view, "scheduleTimeOffMenu").PerformClick();
+                Assert.Equal(new[] { typeof(MainLeaveScheduleForm) }, dialogs.Answered);
+            }
+            Assert.Equal(new[] { "Kim Away is already assigned to this project for these dates" }, messages);
+            Assert.Equal(DialogResult.OK, saved);
+            LeaveResource entry = Leave.GetLeave(_fixture.Holiday.Id).Resources.Cast<LeaveResource>().Single(r => r.ResourceId == kim.Id);
+            Assert.Equal(start, Convert.ToDateTime(entry.ScheduledStart + " " + entry.ScheduledTimeStart));
         }
     
         [Fact]
