@@ -128,9 +128,14 @@ namespace Infragistics.Win
 
 	public partial class ToolTip
 	{
-		/// <summary>Shows the tip at <paramref name="screenPoint"/>, ending there when it is aligned right.</summary>
+		/// <summary>
+		/// Shows the tip at <paramref name="screenPoint"/>, ending there when it is aligned right; as a window's tool
+		/// tip, only while the owner's window is the active one.
+		/// </summary>
 		public void Show(Point screenPoint, bool alignRight)
 		{
+			if (this.owner == null || this.owner.TopLevelControl != Form.ActiveForm)
+				return;
 			if (alignRight && this.toolTipText != null && this.owner != null)
 				screenPoint.X -= TextRenderer.MeasureText(this.toolTipText, this.font ?? this.owner.Font).Width;
 			this.Show(screenPoint);

@@ -86,13 +86,17 @@ namespace Toolbars.Tests
 			this.main.Show( );
 			Application.DoEvents( );
 			login.Dispose( );
-			// Mono takes the active window from the window manager, or else from the X input focus;
-			// the tests' display has no window manager, so the focus goes to the main window as one
-			// would put it there.
-			Type x11 = typeof( Form ).Assembly.GetType( "System.Windows.Forms.XplatUIX11" );
-			XSetInputFocus( (IntPtr)x11.GetField( "DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic ).GetValue( null ), this.main.Handle, 0, IntPtr.Zero );
-			Application.DoEvents( );
+			TakeFocus( this.main );
 			this.manager = (UltraToolbarsManager)typeof( MainForm ).GetField( "toolBarManager", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( this.main );
+		}
+
+		// Mono takes the active window from the window manager, or else from the X input focus; the
+		// tests' display has no window manager, so the focus goes to a form as one would put it there.
+		private static void TakeFocus( Form form )
+		{
+			Type x11 = typeof( Form ).Assembly.GetType( "System.Windows.Forms.XplatUIX11" );
+			XSetInputFocus( (IntPtr)x11.GetField( "DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic ).GetValue( null ), form.Handle, 0, IntPtr.Zero );
+			Application.DoEvents( );
 		}
 
 		public void Dispose( )
@@ -161,14 +165,7 @@ namespace Toolbars.Tests
 			UIElement newButton = this.Shown( "newDefault" ).UIElement;
 			Send( newButton, WM_MOUSEMOVE, 0 );
 			Send( newButton, WM_MOUSEHOVER, 0 );
-			Infragistics.Win.ToolTip tip = (Infragistics.Win.ToolTip)typeof( UltraToolbarsManager ).GetField( "toolTip", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( this.manager );
-			Func<bool> tipUp = ( ) =>
-			{
-				object window = typeof( System.Windows.Forms.ToolTip ).GetField( "tooltip_window", BindingFlags.Instance | BindingFlags.NonPublic )
-					.GetValue( typeof( Infragistics.Win.ToolTip ).GetField( "tip", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( tip ) );
-				return ( (Control)window ).Visible;
-			};
-			Assert.True( tipUp( ) );
+			Assert.True( this.TipUp( ) );
 
 			// The form that New opens, looked at and closed.
 			bool? upUnderForm = null;
@@ -177,7 +174,7 @@ namespace Toolbars.Tests
 			{
 				Form form = Application.OpenForms.Cast<Form>( ).FirstOrDefault( f => f.Visible && f.Modal );
 				if ( form == null ) return;
-				upUnderForm = tipUp( );
+				upUnderForm = this.TipUp( );
 				form.Close( );
 			};
 			close.Start( );
@@ -186,6 +183,40 @@ namespace Toolbars.Tests
 			close.Dispose( );
 
 			Assert.False( upUnderForm ?? true );
+		}
+
+		[Fact]
+		public void AHoverThatReachesNewWhileTheFormItOpenedIsUpShowsNoTip( )
+		{
+			// New clicked before the pointer rested on it for the hover time: the hover comes to the main
+			// window while the form has taken its place as the active window.
+			UIElement newButton = this.Shown( "newDefault" ).UIElement;
+			Send( newButton, WM_MOUSEMOVE, 0 );
+			bool? upUnderForm = null;
+			Timer close = new Timer { Interval = 100 };
+			close.Tick += delegate
+			{
+				Form form = Application.OpenForms.Cast<Form>( ).FirstOrDefault( f => f.Visible && f.Modal );
+				if ( form == null ) return;
+				TakeFocus( form );
+				Send( newButton, WM_MOUSEHOVER, 0 );
+				upUnderForm = this.TipUp( );
+				form.Close( );
+			};
+			close.Start( );
+			Send( newButton, WM_LBUTTONDOWN, 1 );
+			Send( newButton, WM_LBUTTONUP, 0 );
+			close.Dispose( );
+
+			Assert.False( upUnderForm ?? true );
+		}
+
+		// Whether the toolbars' tip is on screen: the window of the WinForms tip that the manager's tip shows.
+		private bool TipUp( )
+		{
+			object tip = typeof( UltraToolbarsManager ).GetField( "toolTip", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( this.manager );
+			return tip != null && ( (Control)typeof( System.Windows.Forms.ToolTip ).GetField( "tooltip_window", BindingFlags.Instance | BindingFlags.NonPublic )
+				.GetValue( typeof( Infragistics.Win.ToolTip ).GetField( "tip", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( tip ) ) ).Visible;
 		}
 
 		[Fact]
