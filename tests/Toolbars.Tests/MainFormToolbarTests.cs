@@ -167,22 +167,7 @@ namespace Toolbars.Tests
 			Send( newButton, WM_MOUSEHOVER, 0 );
 			Assert.True( this.TipUp( ) );
 
-			// The form that New opens, looked at and closed.
-			bool? upUnderForm = null;
-			Timer close = new Timer { Interval = 100 };
-			close.Tick += delegate
-			{
-				Form form = Application.OpenForms.Cast<Form>( ).FirstOrDefault( f => f.Visible && f.Modal );
-				if ( form == null ) return;
-				upUnderForm = this.TipUp( );
-				form.Close( );
-			};
-			close.Start( );
-			Send( newButton, WM_LBUTTONDOWN, 1 );
-			Send( newButton, WM_LBUTTONUP, 0 );
-			close.Dispose( );
-
-			Assert.False( upUnderForm ?? true );
+			Assert.False( this.TipUpUnderTheFormThatNewOpens( newButton, false ) );
 		}
 
 		[Fact]
@@ -192,14 +177,24 @@ namespace Toolbars.Tests
 			// window while the form has taken its place as the active window.
 			UIElement newButton = this.Shown( "newDefault" ).UIElement;
 			Send( newButton, WM_MOUSEMOVE, 0 );
+			Assert.False( this.TipUpUnderTheFormThatNewOpens( newButton, true ) );
+		}
+
+		// New clicked; whether the tip is up while the form that it opens is up (with hover, after a hover that
+		// reaches New once that form has the focus); the form is then closed.
+		private bool TipUpUnderTheFormThatNewOpens( UIElement newButton, bool hover )
+		{
 			bool? upUnderForm = null;
 			Timer close = new Timer { Interval = 100 };
 			close.Tick += delegate
 			{
 				Form form = Application.OpenForms.Cast<Form>( ).FirstOrDefault( f => f.Visible && f.Modal );
 				if ( form == null ) return;
-				TakeFocus( form );
-				Send( newButton, WM_MOUSEHOVER, 0 );
+				if ( hover )
+				{
+					TakeFocus( form );
+					Send( newButton, WM_MOUSEHOVER, 0 );
+				}
 				upUnderForm = this.TipUp( );
 				form.Close( );
 			};
@@ -207,8 +202,7 @@ namespace Toolbars.Tests
 			Send( newButton, WM_LBUTTONDOWN, 1 );
 			Send( newButton, WM_LBUTTONUP, 0 );
 			close.Dispose( );
-
-			Assert.False( upUnderForm ?? true );
+			return upUnderForm ?? true;
 		}
 
 		// Whether the toolbars' tip is on screen: the window of the WinForms tip that the manager's tip shows.
