@@ -180,12 +180,12 @@ namespace WindowsUI.Tests
         }
 
         [Fact]
-        public void ReturnInAnOpenListTakesTheHighlightedItemAndLeavesTheFormOpen()
+        public void ReturnInAnOpenListTakesTheHighlightedItemAndLeavesTheFormOpenAndEscapePutsBackTheItemFromBefore()
         {
             ProjectLogEditForm form = null;
             ComboBox list = null;
-            bool openAfterReturn = false, listDownAfterReturn = true;
-            int before = -1, picked = -1;
+            bool openAfterReturn = false, listDownAfterReturn = true, listDownAfterEscape = true;
+            int before = -1, picked = -1, moved = -1, after = -1;
             // As the project form's Logs > Add opens it.
             Run(() => { form = new ProjectLogEditForm(Project.NewProject()); form.ShowDialog(); },
                 () =>
@@ -204,29 +204,7 @@ namespace WindowsUI.Tests
                     openAfterReturn = form.Visible;
                     listDownAfterReturn = list.DroppedDown;
                     picked = list.SelectedIndex;
-                    form.Close();
-                    return true;
-                });
-            Assert.True(openAfterReturn);
-            Assert.False(listDownAfterReturn);
-            Assert.Equal(before + 1, picked);
-        }
-
-        [Fact]
-        public void EscapeAfterDownInAnOpenListPutsBackTheItemFromBeforeTheListOpened()
-        {
-            ProjectLogEditForm form = null;
-            ComboBox list = null;
-            bool listDownAfterEscape = true;
-            int before = -1, moved = -1, after = -1;
-            // As the project form's Logs > Add opens it.
-            Run(() => { form = new ProjectLogEditForm(Project.NewProject()); form.ShowDialog(); },
-                () =>
-                {
-                    if (form == null || !form.Visible) return false;
-                    list = Find<ComboBox>(form, "completeTimeCombo");
-                    before = list.SelectedIndex;
-                    list.Focus();
+                    // Mono's list selects each item that the keys move to; Escape puts back the one from before.
                     list.DroppedDown = true;
                     Press(list, Keys.Down);
                     Press(list, Keys.Down);
@@ -245,9 +223,12 @@ namespace WindowsUI.Tests
                     form.Close();
                     return true;
                 });
-            Assert.Equal(before + 2, moved);
+            Assert.True(openAfterReturn);
+            Assert.False(listDownAfterReturn);
+            Assert.Equal(before + 1, picked);
+            Assert.Equal(picked + 2, moved);
             Assert.False(listDownAfterEscape);
-            Assert.Equal(before, after);
+            Assert.Equal(picked, after);
         }
 
         [Fact]
