@@ -1202,13 +1202,15 @@ namespace EltaRia.BusinessLayer
 
         private Project()
         { /* require use of factory methods */
-            _invoices.ListChanged += _invoices_ListChanged; }
+            _invoices.ListChanged += _invoices_ListChanged;
+            _resources.ListChanged += _resources_ListChanged; }
 
-        /// <summary>A copy (Apply saves one) lists its invoices' changes in its total too.</summary>
+        /// <summary>A copy (Apply saves one) lists its invoices' changes in its total, and its resources' in its dates, too.</summary>
         [System.Runtime.Serialization.OnDeserialized]
         private void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
         {
             _invoices.ListChanged += _invoices_ListChanged;
+            _resources.ListChanged += _resources_ListChanged;
         }
 
         public override Project Save()

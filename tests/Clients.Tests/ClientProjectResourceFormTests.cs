@@ -401,10 +401,11 @@ namespace ClientsTests
 
 		/// <summary>
 		/// The Invoices tab of a new project, and of the project saved by Apply: an invoice added
-		/// (as Add does after its dialog) is counted in the Total shown at once.
+		/// (as Add does after its dialog) is counted in the Total shown at once. Likewise a resource
+		/// scheduled on its Resources tab past the project's scheduled end moves that end.
 		/// </summary>
 		[Fact]
-		public void InvoiceAddedToANewOrAppliedProjectIsInItsTotal()
+		public void InvoiceOrResourceAddedToANewOrAppliedProjectIsInItsTotalOrDates()
 		{
 			Resource resource = NewResource("R970", _fixture.PositionId, true);
 			Project project = Project.NewProject();
@@ -416,6 +417,8 @@ namespace ClientsTests
 				form.Project.Invoices.Assign(1, "INV-1", 12.5m, DateTime.Today);
 				Application.DoEvents();
 				Assert.Equal(12.5m, Convert.ToDecimal(total.Text));
+				form.Project.Resources.Assign(resource.Id, DateTime.Today, DateTime.Today.AddDays(2));
+				Assert.Equal(DateTime.Today.AddDays(2), Convert.ToDateTime(form.Project.ScheduledEnd).Date);
 
 				project.ClientId = NewClient("C970", "Mu").Id;
 				project.TypeId = _fixture.TypeId;
@@ -425,6 +428,8 @@ namespace ClientsTests
 				form.Project.Invoices.Assign(1, "INV-2", 10m, DateTime.Today);
 				Application.DoEvents();
 				Assert.Equal(22.5m, Convert.ToDecimal(total.Text));
+				form.Project.Resources.Assign(resource.Id, DateTime.Today.AddDays(5), DateTime.Today.AddDays(6));
+				Assert.Equal(DateTime.Today.AddDays(6), Convert.ToDateTime(form.Project.ScheduledEnd).Date);
 			}
 		}
 
