@@ -427,6 +427,28 @@ namespace Scheduling.Tests
         }
     
         [Fact]
+        public void ALeaveTypeWithLeaveScheduledIsRefusedOnDeleteAndItsLeaveAndOtherTypesStay()
+        {
+            // Tools > Admin > Resource > Leave Types: "Jury" and "Jury duty" added (each gets its leave),
+            // leave of Jury scheduled, then Jury deleted and saved.
+            LeaveTypes types = LeaveTypes.GetLeaveTypes();
+            ((LeaveType)((System.ComponentModel.IBindingList)types).AddNew()).Description = "Jury";
+            ((LeaveType)((System.ComponentModel.IBindingList)types).AddNew()).Description = "Jury duty";
+            types = types.Save();
+            LeaveType jury = types.Cast<LeaveType>().Single(t => t.Description == "Jury");
+            Leave leave = Leave.GetLeave(LeaveList.GetLeaveList(jury.Id).Single().Id);
+            leave.Resources.Assign(_fixture.NewResource("Lee", "Court", true).Id, DateTime.Today, DateTime.Today);
+            leave.Save();
+
+            types.Remove(jury);
+            Propraxis.Framework.DataPortalException refused = Assert.Throws<Propraxis.Framework.DataPortalException>(() => types.Save());
+            Assert.Equal(547, ((SqlException)refused.GetBaseException()).Number);
+            Assert.Single(Leave.GetLeave(leave.Id).Resources.Cast<LeaveResource>());
+            int duty = LeaveTypes.GetLeaveTypes().Cast<LeaveType>().Single(t => t.Description == "Jury duty").Id;
+            Assert.Single(LeaveList.GetLeaveList(duty).Cast<LeaveInfo>());
+        }
+
+        [Fact]
         public void AnUnscheduledProjectOpensFromItsTreeAndItsScheduleEntryFromTheMenu()
         {
             Project project = Project.NewProject();

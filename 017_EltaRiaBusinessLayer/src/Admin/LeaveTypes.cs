@@ -215,10 +215,19 @@ namespace EltaRia.BusinessLayer.Admin
                 foreach (LeaveType leavetype in DeletedList)
                 {
                     if (leavetype.IsNew) continue;
-                    allLeave = LeaveList.GetLeaveList(leavetype.Description);
-                    leave = Leave.GetLeave(allLeave[0].Id);
-                    leave.Delete();
-                    leave.Save();
+                    // The type's own leave (a name can begin another type's), and only while none of it is
+                    // scheduled: a type in use keeps it, so its delete is refused (547).
+                    allLeave = LeaveList.GetLeaveList(leavetype.Id);
+                    bool scheduled = false;
+                    foreach (LeaveInfo info in allLeave)
+                        scheduled |= Leave.GetLeave(info.Id).Resources.Count > 0;
+                    if (!scheduled)
+                        foreach (LeaveInfo info in allLeave)
+                        {
+                            leave = Leave.GetLeave(info.Id);
+                            leave.Delete();
+                            leave.Save();
+                        }
                     leavetype.DeleteSelf(cn);
                 }
 
