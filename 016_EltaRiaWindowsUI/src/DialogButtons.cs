@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace EltaRia.WindowsUI
@@ -20,6 +21,9 @@ namespace EltaRia.WindowsUI
     /// selects each item that the keys move to.
     /// The letter of a button that a message box doesn't have is taken as nothing, as on .NET: Mono's
     /// box reads its third button for I (Ignore) without looking whether it has one, and throws.
+    /// An exception that an event handler leaves is shown in the exception dialog, and the program goes
+    /// on unless Abort is picked, as on .NET: Mono, which takes no session as interactive, ends the
+    /// program's message loops instead and leaves it running with no window.
     /// </summary>
     public sealed class DialogButtons : IMessageFilter
     {
@@ -47,6 +51,15 @@ namespace EltaRia.WindowsUI
                 return;
             Application.RemoveMessageFilter(Filter);
             Application.AddMessageFilter(Filter);
+            Application.ThreadException -= ShowException;
+            Application.ThreadException += ShowException;
+        }
+
+        private static void ShowException(object sender, ThreadExceptionEventArgs e)
+        {
+            using (ThreadExceptionDialog dialog = new ThreadExceptionDialog(e.Exception))
+                if (dialog.ShowDialog() == DialogResult.Abort)
+                    Application.Exit();
         }
 
         public bool PreFilterMessage(ref Message m)

@@ -361,5 +361,51 @@ namespace WindowsUI.Tests
             Assert.Equal(1, refusals);
             Assert.True(leftInTheBox);
         }
+
+        [Fact]
+        public void AnErrorLeftByAHandlerIsShownAndTheFormGoesOn()
+        {
+            RestoreForm form = null;
+            FileDialog files = null;
+            string notABackup = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(notABackup, "code,name\nC1,One\n");
+            bool shown = false, openAfter = false;
+            // As File > Restore opens it: "..." beside the backup file, and a CSV file picked in the file
+            // dialog, which the form's handler reads as a backup's connection string and can't (first commit).
+            Run(() => { form = new RestoreForm(); form.ShowDialog(); },
+                () =>
+                {
+                    if (form == null || !form.Visible) return false;
+                    files = (FileDialog)typeof(RestoreForm).GetField("openBackupFileDialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    // Pressed with the mouse: what its handler leaves goes where a click's does.
+                    Button browse = Find<Button>(form, "backupPathButton");
+                    Post(browse.Handle, 0x0201, 1, 5 << 16 | 5);
+                    Post(browse.Handle, 0x0202, 0, 5 << 16 | 5);
+                    return true;
+                },
+                () =>
+                {
+                    if (!Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible && f != form)) return false;
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(files)).Text = notABackup;
+                    Click((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(files));
+                    return true;
+                },
+                () =>
+                {
+                    Form error = Application.OpenForms.OfType<ThreadExceptionDialog>().FirstOrDefault(f => f.Visible);
+                    if (error == null) return false;
+                    shown = true;
+                    error.Close();
+                    return true;
+                },
+                () =>
+                {
+                    openAfter = form.Visible;
+                    form.Close();
+                    return true;
+                });
+            Assert.True(shown);
+            Assert.True(openAfter);
+        }
     }
 }
