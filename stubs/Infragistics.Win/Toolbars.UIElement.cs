@@ -136,7 +136,7 @@ namespace Infragistics.Win
 		{
 			if (this.owner == null || this.owner.TopLevelControl != Form.ActiveForm)
 				return;
-			if (alignRight && this.toolTipText != null && this.owner != null)
+			if (alignRight && this.toolTipText != null)
 				screenPoint.X -= TextRenderer.MeasureText(this.toolTipText, this.font ?? this.owner.Font).Width;
 			this.Show(screenPoint);
 		}

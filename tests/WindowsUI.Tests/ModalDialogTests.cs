@@ -404,6 +404,7 @@ namespace WindowsUI.Tests
                     form.Close();
                     return true;
                 });
+            System.IO.File.Delete(notABackup);
             Assert.True(shown);
             Assert.True(openAfter);
         }
