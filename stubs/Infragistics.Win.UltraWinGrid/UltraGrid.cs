@@ -22,7 +22,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGrid()
 		{
-			this.view = new DataGridView();
+			this.view = new ListKeysView();
 			this.view.Dock = DockStyle.Fill;
 			this.view.AllowUserToAddRows = false;
 			this.view.AllowUserToDeleteRows = false;
@@ -62,6 +62,34 @@ namespace Infragistics.Win.UltraWinGrid
 			this.addNewBox.Controls.Add(this.addNewPrompt);
 			this.addNewBox.Controls.Add(this.addNewButton);
 			this.Controls.Add(this.addNewBox);
+		}
+
+		/// <summary>
+		/// Mono's view keeps the keys while a list cell's list is open: it hands each to the list, then takes
+		/// it itself as well, so Up, Down and Return end the edit with the item that the list moved to and move
+		/// to another row. Those keys stay in the open list: Up and Down move in it, Return takes its item.
+		/// </summary>
+		private sealed class ListKeysView : DataGridView
+		{
+			private bool listOpen;
+
+			protected override bool ProcessKeyEventArgs(ref Message m)
+			{
+				ComboBox list = this.EditingControl as ComboBox;
+				this.listOpen = list != null && list.DroppedDown;
+				bool processed = base.ProcessKeyEventArgs(ref m);
+				this.listOpen = false;
+				return processed;
+			}
+
+			protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+			{
+				if (!this.listOpen || (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down && e.KeyCode != Keys.Return))
+					return base.ProcessDataGridViewKey(e);
+				if (e.KeyCode == Keys.Return)
+					this.EndEdit();
+				return true;
+			}
 		}
 
 		public event DoubleClickRowEventHandler DoubleClickRow;

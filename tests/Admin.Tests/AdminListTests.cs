@@ -194,6 +194,15 @@ namespace AdminTests
             typeof(DataGridView).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { key });
         }
 
+        /// <summary>A key as the keyboard brings it: posted to the control and read by the form's loop.</summary>
+        private static void Press(Control control, Keys key)
+        {
+            Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+            typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null,
+                new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x0100), (IntPtr)key, IntPtr.Zero });
+        }
+
         /// <summary>
         /// Two rows added with the form's Add button, a name typed in each, Enter and Tab to move on, Save:
         /// the form closes and the list read again holds both. (The form is left open when a step fails:
@@ -293,6 +302,62 @@ namespace AdminTests
             Assert.True(form.IsDisposed);
             int completed = EltaRia.BusinessLayer.ProjectStatusList.GetList().Single(s => s.Value == "Completed").Key;
             Assert.Equal(completed, ProjectMilestones.GetProjectMilestones().Single(m => m.Description == "Sign-off").ProjectStatusId);
+        }
+
+        /// <summary>
+        /// Project Milestones as the menu opens it, the Scheduled row's Project Status list opened: Down moves
+        /// in the list, which stays open, and the row stays current; Return takes Completed into the cell and
+        /// the row stays current.
+        /// </summary>
+        [Fact]
+        public void DownInAnOpenStatusListMovesInTheListAndReturnTakesItsItem()
+        {
+            int step = 0, scheduled = -1, rowAfterDown = -1, rowAfterReturn = -1;
+            ComboBox list = null;
+            bool openAfterDown = false, openAfterReturn = true;
+            object cellAfterReturn = null;
+            using (MainForm main = new MainForm())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    ProjectMilestoneAdminForm form = Application.OpenForms.OfType<ProjectMilestoneAdminForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    UltraGrid grid = Find<UltraGrid>(form, "projectMilestoneGrid");
+                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+                    switch (step++)
+                    {
+                        case 2:
+                            // A click on the arrow of the row's status cell: its edit begins and its list opens.
+                            scheduled = grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == "Scheduled").Index;
+                            view.CurrentCell = view.Rows[scheduled].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Project Status");
+                            view.BeginEdit(true);
+                            list = (ComboBox)view.EditingControl;
+                            list.DroppedDown = true;
+                            Press(view, Keys.Down);
+                            break;
+                        case 3:
+                            rowAfterDown = view.CurrentCellAddress.Y;
+                            openAfterDown = list.DroppedDown;
+                            Press(view, Keys.Return);
+                            break;
+                        case 4:
+                            rowAfterReturn = view.CurrentCellAddress.Y;
+                            openAfterReturn = list.DroppedDown;
+                            cellAfterReturn = view.Rows[scheduled].Cells[view.CurrentCellAddress.X].FormattedValue;
+                            form.Close();
+                            break;
+                    }
+                };
+                timer.Start();
+                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminProjectMilestones" });
+            }
+
+            Assert.Equal(scheduled, rowAfterDown);
+            Assert.True(openAfterDown);
+            Assert.Equal(scheduled, rowAfterReturn);
+            Assert.False(openAfterReturn);
+            Assert.Equal("Completed", cellAfterReturn);
         }
 
         /// <summary>
