@@ -4342,8 +4342,10 @@ namespace Infragistics.Win.UltraWinSchedule
 					return true;
 
 				case CalendarComboAction.CancelCloseUp:
-					this.RestorePreDropDownSettings();
+					// Closed first: a selection put back while dropped down is taken as a pick, and
+					// its value (none, for an empty selection) would reach the owner's bindings.
 					this.CloseUp();
+					this.RestorePreDropDownSettings();
 					return true;
 
 				case CalendarComboAction.PreviousControl:

@@ -368,6 +368,56 @@ namespace ClientsTests
 			}
 		}
 
+		[System.Runtime.InteropServices.DllImport("libX11")]
+		private static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
+
+		// The tests' display has no window manager: the focus goes to the form as one would put it there.
+		private static void FocusOn(Form form)
+		{
+			XSetInputFocus((IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+				.GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), form.Handle, 0, IntPtr.Zero);
+		}
+
+		/// <summary>A key as the keyboard brings it: posted to the control, read by the message loop.</summary>
+		private static void Press(Control control, Keys key)
+		{
+			Assembly forms = typeof(Form).Assembly;
+			Type msg = forms.GetType("System.Windows.Forms.Msg");
+			forms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null,
+				new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+				.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x0100), (IntPtr)(int)key, IntPtr.Zero });
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void EscapeInAProjectDatesOpenCalendarLeavesItsOtherDates()
+		{
+			string day = new DateTime(2026, 12, 14).ToShortDateString();
+			Project project = Project.NewProject();
+			project.ClientId = NewClient("C980", "Nu").Id;
+			project.TypeId = _fixture.TypeId;
+			project.InChargeId = NewResource("R980", _fixture.PositionId, true).Id;
+			project.PreferredStart = day;
+			project.PreferredEnd = day;
+			project = project.Save();
+
+			// As the Projects view opens it, on its Dates tab.
+			using (EltaRia.WindowsUI.ProjectEditForm form = new EltaRia.WindowsUI.ProjectEditForm(Project.GetProject(project.Id)))
+			{
+				form.Show();
+				FormControl<TabControl>(form, "projectEditTabControl").SelectedIndex = 1;
+				FocusOn(form);
+				for (int i = 0; i < 50 && Form.ActiveForm != form; i++) { System.Threading.Thread.Sleep(20); Application.DoEvents(); }
+				EltaRia.WindowsControls.EltaRiaUltraCalendarCombo start = FormControl<EltaRia.WindowsControls.EltaRiaUltraCalendarCombo>(form, "preferredStartCombo");
+				start.Focus();
+				start.DroppedDown = true;
+				Application.DoEvents();
+				Press(start.Controls.OfType<TextBox>().Single(), Keys.Escape);
+				Assert.False(start.DroppedDown);
+				Assert.Equal(day, form.Project.PreferredEnd);
+			}
+		}
+
 		/// <summary>
 		/// Apply saves the project and sets the Resources tab's binding source to none, then to the saved
 		/// project's list: the grid still shows the assigned resource in the same columns.
