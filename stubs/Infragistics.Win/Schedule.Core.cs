@@ -559,10 +559,11 @@ namespace Infragistics.Win
 
 	public abstract partial class UltraControlBase
 	{
-		/// <summary>Moves the focus to the next (or previous) control in the tab order of the parent; false when none took it.</summary>
+		/// <summary>Moves the focus to the next (or previous) control in the tab order of the form; false when none took it.</summary>
 		protected bool SetFocusToNextControl(bool forward)
 		{
-			return this.Parent != null && this.Parent.SelectNextControl(this, forward, true, true, true);
+			Control form = this.FindForm();
+			return form != null && form.SelectNextControl(this, forward, true, true, true);
 		}
 
 		private IUIElementDrawFilter drawFilter;

@@ -140,10 +140,15 @@ namespace Infragistics.Win
 			set { this.disableOwnerOnLeaveNotification = value; }
 		}
 
-		/// <summary>Escape is the editor's while its list is dropped down (it closes the list), not the form's Cancel button's.</summary>
+		/// <summary>
+		/// Escape is the editor's while its list is dropped down (it closes the list), not the form's Cancel button's; Tab and
+		/// Shift+Tab are the editor's when its owner maps them (a calendar combo moves the focus on from itself), not the form's.
+		/// </summary>
 		protected override bool IsInputKey(Keys keyData)
 		{
-			return (keyData == Keys.Escape && this.Editor != null && this.Editor.IsDroppedDown) || base.IsInputKey(keyData);
+			EmbeddableUIElementBase element = this.Editor != null ? this.Editor.ElementBeingEdited : null;
+			return (keyData == Keys.Escape && this.Editor != null && this.Editor.IsDroppedDown)
+				|| ((keyData & ~Keys.Shift) == Keys.Tab && element != null && element.Owner.IsKeyMapped(keyData, element)) || base.IsInputKey(keyData);
 		}
 	}
 
@@ -695,10 +700,14 @@ namespace Infragistics.Win
 				this.textBox.Parent.Controls.Remove(this.textBox);
 		}
 
+		/// <summary>
+		/// Gives the focus to the text box from its owner control. An owner being entered hasn't the focus yet (Mono raises Enter
+		/// before it gives it): the box then waits for the owner's GotFocus, which hands the focus on and selects the text.
+		/// </summary>
 		public override bool Focus()
 		{
 			if (this.textBox != null && this.IsInEditMode && this.textBox.Visible)
-				return this.textBox.Focus();
+				return this.textBox.Parent != null && this.textBox.Parent.ContainsFocus && this.textBox.Focus();
 			return base.Focus();
 		}
 

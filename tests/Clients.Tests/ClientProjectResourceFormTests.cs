@@ -389,6 +389,84 @@ namespace ClientsTests
 			Application.DoEvents();
 		}
 
+		[System.Runtime.InteropServices.DllImport("libX11")]
+		private static extern byte XKeysymToKeycode(IntPtr display, IntPtr keysym);
+		[System.Runtime.InteropServices.DllImport("libXtst.so.6")]
+		private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool isPress, IntPtr delay);
+
+		// Mono's DoEvents leaves out the message loop's pre-processing of keys, where the form takes its dialog keys (Tab).
+		private class PreProcessing : IMessageFilter
+		{
+			public bool PreFilterMessage(ref Message m)
+			{
+				Control control = Control.FromHandle(m.HWnd);
+				return m.Msg == 0x0100 && control != null && control.PreProcessControlMessage(ref m) == PreProcessControlState.MessageProcessed;
+			}
+		}
+
+		/// <summary>
+		/// A new resource's form as Resources > New opens it, keys read as its loop reads them: Tab from Code into Start Date
+		/// selects its text, so a date typed there replaces it and Tab takes it; Shift+Tab from Start Date goes back to Code.
+		/// </summary>
+		private static void InANewResourceForm(Action<EltaRia.WindowsUI.ResourceEditForm, TextBox, Control> keys)
+		{
+			IMessageFilter loop = new PreProcessing();
+			Application.AddMessageFilter(loop);
+			try
+			{
+				using (EltaRia.WindowsUI.ResourceEditForm form = new EltaRia.WindowsUI.ResourceEditForm(Resource.NewResource()))
+				{
+					form.Show();
+					FocusOn(form);
+					for (int i = 0; i < 50 && Form.ActiveForm != form; i++) { System.Threading.Thread.Sleep(20); Application.DoEvents(); }
+					keys(form, FormControl<TextBox>(form, "codeTextBox"), FormControl<Control>(form, "startDateCombo"));
+				}
+			}
+			finally
+			{
+				Application.RemoveMessageFilter(loop);
+			}
+		}
+
+		[Fact]
+		public void DateTypedIntoAStartDateEnteredWithTabIsTaken()
+		{
+			InANewResourceForm((form, code, start) =>
+			{
+				code.Focus();
+				Press(code, Keys.Tab);
+				TextBox box = start.Controls.OfType<TextBox>().Single();
+				DateTime typed = new DateTime(2026, 3, 1);
+				foreach (char c in typed.ToShortDateString())
+				{
+					box.SelectedText = c.ToString();
+					Application.DoEvents();
+				}
+				Press(box, Keys.Tab);
+				Assert.Equal(typed.ToShortDateString(), form.Resource.StartDate);
+			});
+		}
+
+		[Fact]
+		public void ShiftTabFromAStartDateGoesBackToTheControlBefore()
+		{
+			InANewResourceForm((form, code, start) =>
+			{
+				start.Focus();
+				Application.DoEvents();
+				IntPtr display = (IntPtr)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11")
+					.GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+				// Shift held around Tab, as the keyboard types it.
+				foreach (int[] key in new[] { new[] { 0xffe1, 1 }, new[] { 0xff09, 1 }, new[] { 0xff09, 0 }, new[] { 0xffe1, 0 } })
+				{
+					XTestFakeKeyEvent(display, XKeysymToKeycode(display, (IntPtr)key[0]), key[1] == 1, IntPtr.Zero);
+					System.Threading.Thread.Sleep(50);
+					Application.DoEvents();
+				}
+				Assert.True(code.Focused, "focused: " + form.ActiveControl);
+			});
+		}
+
 		[Fact]
 		public void EscapeInAProjectDatesOpenCalendarLeavesItsOtherDates()
 		{
