@@ -55,19 +55,27 @@ namespace Infragistics.Win.UltraWinGrid
 	{
 	}
 
-	/// <summary>A combo box over the rows of its data source; its Value is the selected row's ValueMember.</summary>
+	/// <summary>A combo box over the rows of its data source; its Value is the selected row's ValueMember.
+	/// Mono's box selects each item that the keys move
+	/// to while its list is open: the combo takes the box's item when the list closes (on a click, Return,
+	/// Tab or a click elsewhere), and keeps its Value where the list closes on the item from before (Escape).
+	/// The list closes as the focus leaves, before the combo's binding reads its Value.</summary>
 	[Designer("Infragistics.Win.UltraWinGrid.Design.UltraComboDesigner, Infragistics.Win.UltraWinGrid.Design")]
 	public class UltraCombo : UltraDropDownBase
 	{
 		private readonly ComboBox box = new ComboBox();
 		private object value;
 		private bool syncing;
+		private int droppedIndex;
 
 		public UltraCombo()
 		{
 			this.box.Dock = DockStyle.Fill;
 			this.box.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.box.SelectedIndexChanged += this.OnBoxSelectedIndexChanged;
+			this.box.DropDown += delegate { if (!this.box.DroppedDown) this.droppedIndex = this.box.SelectedIndex; };
+			this.box.DropDownClosed += delegate(object sender, EventArgs e) { if (this.box.SelectedIndex != this.droppedIndex) this.OnBoxSelectedIndexChanged(sender, e); };
+			this.box.Leave += delegate { this.box.DroppedDown = false; };
 			this.box.TextChanged += delegate(object sender, EventArgs e) { if (!this.syncing) this.OnTextChanged(e); };
 			this.Controls.Add(this.box);
 			this.Height = this.box.PreferredHeight;
@@ -155,7 +163,7 @@ namespace Infragistics.Win.UltraWinGrid
 
 		private void OnBoxSelectedIndexChanged(object sender, EventArgs e)
 		{
-			if (this.syncing)
+			if (this.syncing || this.box.DroppedDown)
 				return;
 			int index = this.box.SelectedIndex;
 			UltraGridRow row = index >= 0 && index < this.Rows.Count ? this.Rows[index] : null;

@@ -180,6 +180,61 @@ namespace WindowsUI.Tests
         }
 
         [Fact]
+        public void EscapeInAnOpenClientListOfANewProjectLeavesTheProjectAsItWasAndTheFocusFree()
+        {
+            Client client = Client.NewClient();
+            client.Code = "C902";
+            client.Name = "Kappa";
+            client.Email = "c902@example.com";
+            client.Save();
+            ProjectEditForm form = null;
+            ComboBox list = null;
+            TextBox name = null;
+            int clientId = -1;
+            string nameAfter = null;
+            bool leftTheList = false;
+            // As Projects > New opens it: the Client list opened, Down, Escape, then a click in the Name box.
+            Run(new MainForm().ShowEditProject,
+                () =>
+                {
+                    form = Application.OpenForms.OfType<ProjectEditForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return false;
+                    FocusOn(form);
+                    return true;
+                },
+                () =>
+                {
+                    if (Form.ActiveForm != form) return false;
+                    list = Find<Control>(form, "clientCombo").Controls.OfType<ComboBox>().Single();
+                    list.Focus();
+                    list.DroppedDown = true;
+                    Press(list, Keys.Down);
+                    Press(list, Keys.Escape);
+                    return true;
+                },
+                () =>
+                {
+                    clientId = form.Project.ClientId;
+                    nameAfter = form.Project.Name;
+                    name = Find<TextBox>(form, "nameTextBox");
+                    Post(name.Handle, 0x0201, 1, 5 << 16 | 5);
+                    Post(name.Handle, 0x0202, 0, 5 << 16 | 5);
+                    return true;
+                },
+                () =>
+                {
+                    leftTheList = name.Focused;
+                    // A client picked, which let the form close before the mend.
+                    list.Parent.GetType().GetProperty("Value").SetValue(list.Parent, client.Id);
+                    form.Close();
+                    return true;
+                });
+            Assert.Equal(0, clientId);
+            Assert.Equal("", nameAfter);
+            Assert.True(leftTheList);
+        }
+
+        [Fact]
         public void ReturnInAnOpenListTakesTheHighlightedItemAndLeavesTheFormOpenAndEscapePutsBackTheItemFromBefore()
         {
             ProjectLogEditForm form = null;
