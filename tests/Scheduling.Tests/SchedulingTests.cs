@@ -544,6 +544,31 @@ namespace Scheduling.Tests
         }
 
         [Fact]
+        public void TabFromTheClientOntoTheProjectListLetsDownPickTheProject()
+        {
+            DateTime start = DateTime.Today.AddDays(20).AddHours(9);
+            Type xplat = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI"), msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
+            // As Schedule Project in a resource's row opens it: a client picked with the mouse, then Tab and Down.
+            using (ScheduleForm form = new ScheduleForm(_fixture.Ann.Id, start, start.AddHours(3)))
+            {
+                form.Show();
+                Application.DoEvents();
+                Control client = Private<Control>(form, "clientCombo"), project = Private<Control>(form, "projectCombo");
+                ComboBox clientList = client.Controls.OfType<ComboBox>().Single();
+                clientList.Select();
+                client.GetType().GetProperty("Value").SetValue(client, _fixture.ClientId);
+                // What Tab does: the next control is selected.
+                form.SelectNextControl(clientList, true, true, true, true);
+                // Down as the keyboard brings it, to the window that has the keyboard.
+                IntPtr focus = (IntPtr)xplat.GetMethod("GetFocus", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                xplat.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                    .Invoke(null, new object[] { focus, Enum.ToObject(msg, 0x0100), (IntPtr)(int)Keys.Down, IntPtr.Zero });
+                Application.DoEvents();
+                Assert.NotNull(project.GetType().GetProperty("Value").GetValue(project));
+            }
+        }
+
+        [Fact]
         public void LeaveAssignedWithoutALeaveChosenAsksForIt()
         {
             using (Dialogs dialogs = new Dialogs())
