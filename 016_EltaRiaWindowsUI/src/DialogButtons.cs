@@ -121,7 +121,8 @@ namespace EltaRia.WindowsUI
                 }
                 ComboBox combo = control as ComboBox;
                 if (combo != null)
-                    combo.DropDown += delegate { Filter._dropped = combo; Filter._selectedBeforeDrop = combo.SelectedIndex; };
+                    // Alt+Down in an open list raises DropDown again: the item from before stays the one from the first.
+                    combo.DropDown += delegate { if (!combo.DroppedDown) { Filter._dropped = combo; Filter._selectedBeforeDrop = combo.SelectedIndex; } };
                 HookButtons(form, control);
             }
         }
