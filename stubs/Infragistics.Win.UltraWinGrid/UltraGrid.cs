@@ -65,26 +65,29 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		/// <summary>
-		/// Mono's view keeps the keys while a list cell's list is open: it hands each to the list, then takes
-		/// it itself as well, so Up, Down and Return end the edit with the item that the list moved to and move
-		/// to another row. Those keys stay in the open list: Up and Down move in it, Return takes its item.
+		/// Mono's view keeps the keys while a list cell is in edit: it hands each to the list, then takes it
+		/// itself as well, so Up, Down and Return end the edit with the item that the list moved to and move
+		/// to another row. As on .NET, Up and Down stay in the list (open or closed) and move in it; Return in
+		/// an open list takes its item.
 		/// </summary>
 		private sealed class ListKeysView : DataGridView
 		{
+			private ComboBox list;
 			private bool listOpen;
 
 			protected override bool ProcessKeyEventArgs(ref Message m)
 			{
-				ComboBox list = this.EditingControl as ComboBox;
-				this.listOpen = list != null && list.DroppedDown;
+				this.list = this.EditingControl as ComboBox;
+				this.listOpen = this.list != null && this.list.DroppedDown;
 				bool processed = base.ProcessKeyEventArgs(ref m);
+				this.list = null;
 				this.listOpen = false;
 				return processed;
 			}
 
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e)
 			{
-				if (!this.listOpen || (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down && e.KeyCode != Keys.Return))
+				if (this.list == null || (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down && (e.KeyCode != Keys.Return || !this.listOpen)))
 					return base.ProcessDataGridViewKey(e);
 				if (e.KeyCode == Keys.Return)
 					this.EndEdit();

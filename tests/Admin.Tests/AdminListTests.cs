@@ -195,12 +195,19 @@ namespace AdminTests
         }
 
         /// <summary>A key as the keyboard brings it: posted to the control and read by the form's loop.</summary>
-        private static void Press(Control control, Keys key)
+        private static void Press(Control control, Keys key, int message = 0x0100)
         {
             Type msg = typeof(Form).Assembly.GetType("System.Windows.Forms.Msg");
             typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic, null,
                 new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
-                .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, 0x0100), (IntPtr)key, IntPtr.Zero });
+                .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, message), (IntPtr)key, IntPtr.Zero });
+        }
+
+        /// <summary>A letter typed: its key, then its character.</summary>
+        private static void Type(Control control, char letter)
+        {
+            Press(control, (Keys)letter);
+            Press(control, (Keys)letter, 0x0102);
         }
 
         /// <summary>
@@ -358,6 +365,53 @@ namespace AdminTests
             Assert.Equal(scheduled, rowAfterReturn);
             Assert.False(openAfterReturn);
             Assert.Equal("Completed", cellAfterReturn);
+        }
+
+        /// <summary>
+        /// Project Milestones as the menu opens it, U typed in the Scheduled row's closed Project Status cell and
+        /// Down pressed: as on .NET the key acts on the cell's item only, the row stays current, and Tab stores
+        /// the item that the cell shows.
+        /// </summary>
+        [Fact]
+        public void DownInATypedStatusCellStaysInTheRowAndStoresWhatTheCellShows()
+        {
+            int step = 0, scheduled = -1, rowAfterDown = -1;
+            string shown = null;
+            int stored = -1;
+            using (MainForm main = new MainForm())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    ProjectMilestoneAdminForm form = Application.OpenForms.OfType<ProjectMilestoneAdminForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    UltraGrid grid = Find<UltraGrid>(form, "projectMilestoneGrid");
+                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+                    switch (step++)
+                    {
+                        case 2:
+                            scheduled = grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == "Scheduled").Index;
+                            view.CurrentCell = view.Rows[scheduled].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Project Status");
+                            Type(view, 'U');
+                            Press(view, Keys.Down);
+                            break;
+                        case 3:
+                            rowAfterDown = view.CurrentCellAddress.Y;
+                            shown = view.EditingControl == null ? null : view.EditingControl.Text;
+                            Press(view, Keys.Tab);
+                            break;
+                        case 4:
+                            stored = ((ProjectMilestone)grid.Rows[scheduled].ListObject).ProjectStatusId;
+                            form.Close();
+                            break;
+                    }
+                };
+                timer.Start();
+                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminProjectMilestones" });
+            }
+
+            Assert.Equal(scheduled, rowAfterDown);
+            Assert.Equal(EltaRia.BusinessLayer.ProjectStatusList.GetList().Single(s => s.Value == shown).Key, stored);
         }
 
         /// <summary>
