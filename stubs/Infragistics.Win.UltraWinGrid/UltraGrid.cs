@@ -22,6 +22,9 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGrid()
 		{
+			// Tab and Shift+Tab pass through the grid to the view (a grid that took the focus would hand it back
+			// to the view, so Shift+Tab from the view could not leave it).
+			this.SetStyle(ControlStyles.Selectable, false);
 			this.view = new ListKeysView();
 			this.view.Dock = DockStyle.Fill;
 			this.view.AllowUserToAddRows = false;
@@ -68,7 +71,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// Mono's view keeps the keys while a list cell is in edit: it hands each to the list, then takes it
 		/// itself as well, so Up, Down and Return end the edit with the item that the list moved to and move
 		/// to another row. As on .NET, Up and Down stay in the list (open or closed) and move in it; Return in
-		/// an open list takes its item.
+		/// an open list takes its item. With no rows, Mono's view keeps Tab and Shift+Tab (it moves to a cell of
+		/// row -1): they leave it for the next or previous control, as on .NET.
 		/// </summary>
 		private sealed class ListKeysView : DataGridView
 		{
@@ -87,6 +91,8 @@ namespace Infragistics.Win.UltraWinGrid
 
 			protected override bool ProcessDataGridViewKey(KeyEventArgs e)
 			{
+				if (e.KeyCode == Keys.Tab && this.RowCount == 0)
+					return false;
 				if (this.list == null || (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down && (e.KeyCode != Keys.Return || !this.listOpen)))
 					return base.ProcessDataGridViewKey(e);
 				if (e.KeyCode == Keys.Return)

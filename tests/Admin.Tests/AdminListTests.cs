@@ -415,6 +415,46 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// E-mail Templates as the menu opens it with no template: the focus starts in the empty grid, and Tab
+        /// takes it on to the Add button, as on .NET.
+        /// </summary>
+        [Fact]
+        public void TabLeavesAnEmptyGrid()
+        {
+            int step = 0, rows = -1;
+            bool startsInGrid = false;
+            string focusedAfterTab = null;
+            using (MainForm main = new MainForm())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    EmailTemplateListForm form = Application.OpenForms.OfType<EmailTemplateListForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    DataGridView view = Find<UltraGrid>(form, "emailTemplateGrid").Controls.OfType<DataGridView>().Single();
+                    switch (step++)
+                    {
+                        case 2:
+                            rows = view.RowCount;
+                            startsInGrid = view.Focused;
+                            Press(view, Keys.Tab);
+                            break;
+                        case 3:
+                            focusedAfterTab = form.ActiveControl.Name;
+                            form.Close();
+                            break;
+                    }
+                };
+                timer.Start();
+                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminEmailTemplates" });
+            }
+
+            Assert.Equal(0, rows);
+            Assert.True(startsInGrid);
+            Assert.Equal("addButton", focusedAfterTab);
+        }
+
+        /// <summary>
         /// A milestone that a project is at, deleted in the form and saved: the form warns, stays open
         /// and keeps it; an unused one deleted then is saved.
         /// </summary>
