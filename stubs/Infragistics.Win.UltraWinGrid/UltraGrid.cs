@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid.Design;
@@ -71,7 +72,7 @@ namespace Infragistics.Win.UltraWinGrid
 		/// Mono's view keeps the keys while a list cell is in edit: it hands each to the list, then takes it
 		/// itself as well, so Up, Down and Return end the edit with the item that the list moved to and move
 		/// to another row. As on .NET, Up and Down stay in the list (open or closed) and move in it; Return in
-		/// an open list takes its item. With no rows, Mono's view keeps Tab and Shift+Tab (it moves to a cell of
+		/// an open list takes its item. Delete outside an edit is the grid's own row delete. With no rows, Mono's view keeps Tab and Shift+Tab (it moves to a cell of
 		/// row -1): they leave it for the next or previous control, as on .NET.
 		/// </summary>
 		private sealed class ListKeysView : DataGridView
@@ -93,6 +94,8 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if (e.KeyCode == Keys.Tab && this.RowCount == 0)
 					return false;
+				if (e.KeyCode == Keys.Delete && !this.IsCurrentCellInEditMode)
+					return ((UltraGrid)this.Parent).DeleteSelectedRows();
 				if (this.list == null || (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down && (e.KeyCode != Keys.Return || !this.listOpen)))
 					return base.ProcessDataGridViewKey(e);
 				if (e.KeyCode == Keys.Return)
@@ -102,6 +105,17 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public event DoubleClickRowEventHandler DoubleClickRow;
+
+		/// <summary>Takes the selected rows out of the bound list, as the forms' deletes do, where the band allows deletes.</summary>
+		private bool DeleteSelectedRows()
+		{
+			if (this.Rows.Band.Resolve(o => o.AllowDelete, DefaultableBoolean.Default) != DefaultableBoolean.True)
+				return false;
+			foreach (UltraGridRow row in new List<UltraGridRow>(this.Selected.Rows.Cast<UltraGridRow>()))
+				if (row.ParentRow == null)
+					this.Rows.List.Remove(row.ListObject);
+			return true;
+		}
 
 		/// <summary>The DataGridView that shows the rows.</summary>
 		internal DataGridView View { get { return this.view; } }

@@ -455,6 +455,48 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// Project Types as the menu opens it (its grid allows deletes): a type's row made current, Delete pressed
+        /// and Save: the type is gone from the grid and from the list read again.
+        /// </summary>
+        [Fact]
+        public void DeleteInProjectTypesDeletesTheSelectedType()
+        {
+            ProjectTypes types = ProjectTypes.GetProjectTypes();
+            ((ProjectType)((IBindingList)types).AddNew()).Description = "Obsolete";
+            types.Clone().Save();
+            int step = 0;
+            bool goneFromGrid = false;
+            using (MainForm main = new MainForm())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    ProjectTypeAdminForm form = Application.OpenForms.OfType<ProjectTypeAdminForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    UltraGrid grid = Find<UltraGrid>(form, "projectTypeGrid");
+                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+                    switch (step++)
+                    {
+                        case 2:
+                            view.CurrentCell = view.Rows[grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectType)r.ListObject).Description == "Obsolete").Index].Cells[0];
+                            Press(view, Keys.Delete);
+                            break;
+                        case 3:
+                            goneFromGrid = grid.Rows.Cast<UltraGridRow>().All(r => ((ProjectType)r.ListObject).Description != "Obsolete");
+                            Find<Button>(form, "saveButton").PerformClick();
+                            if (!form.IsDisposed) form.Close();
+                            break;
+                    }
+                };
+                timer.Start();
+                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminProjectTypes" });
+            }
+
+            Assert.True(goneFromGrid);
+            Assert.DoesNotContain(ProjectTypes.GetProjectTypes().Cast<ProjectType>(), t => t.Description == "Obsolete");
+        }
+
+        /// <summary>
         /// A milestone that a project is at, deleted in the form and saved: the form warns, stays open
         /// and keeps it; an unused one deleted then is saved.
         /// </summary>
