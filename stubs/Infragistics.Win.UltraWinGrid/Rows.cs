@@ -313,7 +313,10 @@ namespace Infragistics.Win.UltraWinGrid
 				{
 					object converted = value;
 					Type type = Nullable.GetUnderlyingType(this.column.DataType) ?? this.column.DataType;
-					if (value != null && value != DBNull.Value && !type.IsInstanceOfType(value) && value is IConvertible)
+					// A text for a type that Convert cannot reach (a colour: "Blue", "192, 0, 0") goes through the type's converter.
+					if (value is string && !type.IsInstanceOfType(value) && !typeof(IConvertible).IsAssignableFrom(type))
+						converted = TypeDescriptor.GetConverter(type).ConvertFromString((string)value);
+					else if (value != null && value != DBNull.Value && !type.IsInstanceOfType(value) && value is IConvertible)
 						converted = Convert.ChangeType(value, type);
 					this.column.descriptor.SetValue(item, converted);
 				}

@@ -188,7 +188,7 @@ namespace Infragistics.Win.UltraWinGrid
 			viewColumn.HeaderText = column.Header.Caption;
 			viewColumn.Width = Math.Max(column.Width, 5);
 			viewColumn.Tag = column;
-			viewColumn.ReadOnly = column.CellActivation != Activation.AllowEdit || (valueList != null && !isList);
+			viewColumn.ReadOnly = column.CellActivation != Activation.AllowEdit;
 			viewColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
 
 			AppearanceData data = new AppearanceData();

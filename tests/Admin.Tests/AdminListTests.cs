@@ -203,11 +203,14 @@ namespace AdminTests
                 .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, message), (IntPtr)key, IntPtr.Zero });
         }
 
-        /// <summary>A letter typed: its key, then its character.</summary>
-        private static void Type(Control control, char letter)
+        /// <summary>Letters typed: each one's key, then its character.</summary>
+        private static void Type(Control control, string text)
         {
-            Press(control, (Keys)letter);
-            Press(control, (Keys)letter, 0x0102);
+            foreach (char letter in text)
+            {
+                Press(control, (Keys)char.ToUpperInvariant(letter));
+                Press(control, (Keys)letter, 0x0102);
+            }
         }
 
         /// <summary>
@@ -392,7 +395,7 @@ namespace AdminTests
                         case 2:
                             scheduled = grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == "Scheduled").Index;
                             view.CurrentCell = view.Rows[scheduled].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Project Status");
-                            Type(view, 'U');
+                            Type(view, "U");
                             Press(view, Keys.Down);
                             break;
                         case 3:
@@ -494,6 +497,47 @@ namespace AdminTests
 
             Assert.True(goneFromGrid);
             Assert.DoesNotContain(ProjectTypes.GetProjectTypes().Cast<ProjectType>(), t => t.Description == "Obsolete");
+        }
+
+        /// <summary>
+        /// Project Types as the menu opens it: Blue typed in a type's Bar Fore Color cell (a colour picker column),
+        /// Tab and Save: the type is stored with a blue bar fore colour.
+        /// </summary>
+        [Fact]
+        public void AColourTypedInBarForeColorIsSaved()
+        {
+            ProjectTypes types = ProjectTypes.GetProjectTypes();
+            ((ProjectType)((IBindingList)types).AddNew()).Description = "Coloured";
+            types.Clone().Save();
+            int step = 0;
+            using (MainForm main = new MainForm())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    ProjectTypeAdminForm form = Application.OpenForms.OfType<ProjectTypeAdminForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    UltraGrid grid = Find<UltraGrid>(form, "projectTypeGrid");
+                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+                    switch (step++)
+                    {
+                        case 2:
+                            view.CurrentCell = view.Rows[grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectType)r.ListObject).Description == "Coloured").Index]
+                                .Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Bar Fore Color");
+                            Type(view, "Blue");
+                            Press(view, Keys.Tab);
+                            break;
+                        case 3:
+                            Find<Button>(form, "saveButton").PerformClick();
+                            if (!form.IsDisposed) form.Close();
+                            break;
+                    }
+                };
+                timer.Start();
+                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminProjectTypes" });
+            }
+
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), ProjectTypes.GetProjectTypes().Cast<ProjectType>().Single(t => t.Description == "Coloured").StyleForeColor.ToArgb());
         }
 
         /// <summary>
