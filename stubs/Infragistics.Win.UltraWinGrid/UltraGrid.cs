@@ -72,8 +72,10 @@ namespace Infragistics.Win.UltraWinGrid
 		/// Mono's view keeps the keys while a list cell is in edit: it hands each to the list, then takes it
 		/// itself as well, so Up, Down and Return end the edit with the item that the list moved to and move
 		/// to another row. As on .NET, Up and Down stay in the list (open or closed) and move in it; Return in
-		/// an open list takes its item. Delete outside an edit is the grid's own row delete. With no rows, Mono's view keeps Tab and Shift+Tab (it moves to a cell of
-		/// row -1): they leave it for the next or previous control, as on .NET.
+		/// an open list takes its item; F4 and Alt+Down or Alt+Up open or close it (Mono's view leaves F4 and moves
+		/// to another row on Alt+Down). Delete outside an edit is the grid's own row delete. With no rows, Mono's
+		/// view keeps Tab and Shift+Tab (it moves to a cell of row -1): they leave it for the next or previous
+		/// control, as on .NET.
 		/// </summary>
 		private sealed class ListKeysView : DataGridView
 		{
@@ -96,6 +98,11 @@ namespace Infragistics.Win.UltraWinGrid
 					return false;
 				if (e.KeyCode == Keys.Delete && !this.IsCurrentCellInEditMode)
 					return ((UltraGrid)this.Parent).DeleteSelectedRows();
+				if ((e.KeyCode == Keys.F4 || (e.Alt && (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up))) && this.EditingControl is ComboBox)
+				{
+					((ComboBox)this.EditingControl).DroppedDown = !((ComboBox)this.EditingControl).DroppedDown;
+					return true;
+				}
 				if (this.list == null || (e.KeyCode != Keys.Up && e.KeyCode != Keys.Down && (e.KeyCode != Keys.Return || !this.listOpen)))
 					return base.ProcessDataGridViewKey(e);
 				if (e.KeyCode == Keys.Return)

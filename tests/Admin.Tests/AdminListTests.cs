@@ -541,6 +541,46 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// Project Milestones as the menu opens it: F4 in the Scheduled row's closed Project Status cell opens its
+        /// list, as on .NET.
+        /// </summary>
+        [Fact]
+        public void F4InAStatusCellOpensItsList()
+        {
+            int step = 0;
+            bool open = false;
+            using (MainForm main = new MainForm())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    ProjectMilestoneAdminForm form = Application.OpenForms.OfType<ProjectMilestoneAdminForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    UltraGrid grid = Find<UltraGrid>(form, "projectMilestoneGrid");
+                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
+                    switch (step++)
+                    {
+                        case 2:
+                            view.CurrentCell = view.Rows[grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == "Scheduled").Index]
+                                .Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Project Status");
+                            Press(view, Keys.F4);
+                            break;
+                        case 3:
+                            ComboBox list = view.EditingControl as ComboBox;
+                            open = list != null && list.DroppedDown;
+                            if (list != null) list.DroppedDown = false;
+                            form.Close();
+                            break;
+                    }
+                };
+                timer.Start();
+                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminProjectMilestones" });
+            }
+
+            Assert.True(open);
+        }
+
+        /// <summary>
         /// A milestone that a project is at, deleted in the form and saved: the form warns, stays open
         /// and keeps it; an unused one deleted then is saved.
         /// </summary>
