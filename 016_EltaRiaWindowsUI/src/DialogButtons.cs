@@ -24,6 +24,9 @@ namespace EltaRia.WindowsUI
     /// An exception that an event handler leaves is shown in the exception dialog, and the program goes
     /// on unless Abort is picked, as on .NET: Mono, which takes no session as interactive, ends the
     /// program's message loops instead and leaves it running with no window.
+    /// Ctrl+Tab and Ctrl+PageDown in a field of a tab page show the next page, Ctrl+Shift+Tab and
+    /// Ctrl+PageUp the previous one, and the page's first field takes the focus, as .NET's TabControl
+    /// does from its children: Mono's takes the keys only where it has the focus itself.
     /// </summary>
     public sealed class DialogButtons : IMessageFilter
     {
@@ -65,6 +68,21 @@ namespace EltaRia.WindowsUI
         public bool PreFilterMessage(ref Message m)
         {
             Keys key = (Keys)m.WParam;
+            TabControl tabs = null;
+            if (m.Msg == WM_KEYDOWN && (Control.ModifierKeys & Keys.Control) != 0 && (key == Keys.Tab || key == Keys.PageDown || key == Keys.PageUp))
+                for (Control parent = Control.FromHandle(m.HWnd); parent != null && tabs == null; parent = parent.Parent)
+                    tabs = parent as TabControl;
+            if (tabs != null && !tabs.Focused && tabs.TabCount > 0)
+            {
+                bool forward = key == Keys.PageDown || key == Keys.Tab && (Control.ModifierKeys & Keys.Shift) == 0;
+                // The field is left first: a field whose input is refused keeps the focus and the page.
+                if (tabs.Focus() && tabs.Focused)
+                {
+                    tabs.SelectedIndex = (tabs.SelectedIndex + (forward ? 1 : tabs.TabCount - 1)) % tabs.TabCount;
+                    tabs.SelectedTab.SelectNextControl(null, true, true, true, false);
+                }
+                return true;
+            }
             Control control = m.Msg == WM_KEYDOWN && (key == Keys.Escape || key == Keys.Return) ? Control.FromHandle(m.HWnd) : null;
             ComboBox combo = control as ComboBox ?? (control == null ? null : control.Parent as ComboBox);
             if (combo != null && combo.DroppedDown)

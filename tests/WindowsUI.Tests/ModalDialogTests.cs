@@ -83,6 +83,15 @@ namespace WindowsUI.Tests
             Post(control.Handle, 0x0100, (int)key, 0);
         }
 
+        // A modifier held down, as the X server's key events leave it in Mono's keyboard state.
+        private static void Hold(Keys modifier, bool down)
+        {
+            Assembly forms = typeof(Form).Assembly;
+            object keyboard = forms.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+            state[(int)modifier] = (byte)(down ? 0x80 : 0);
+        }
+
         private static void Post(IntPtr handle, int message, int wParam, int lParam)
         {
             Assembly forms = typeof(Form).Assembly;
@@ -232,6 +241,45 @@ namespace WindowsUI.Tests
             Assert.Equal(0, clientId);
             Assert.Equal("", nameAfter);
             Assert.True(leftTheList);
+        }
+
+        [Fact]
+        public void CtrlPageDownInAFieldOfTheProjectFormShowsTheNextPageAndLeavesTheFieldAsItWas()
+        {
+            ProjectEditForm form = null;
+            ComboBox status = null;
+            TabControl tabs = null;
+            int statusBefore = -1, statusAfter = -1, pageAfter = -1;
+            // As Projects > New opens it: the Status list focused, then Ctrl+PageDown.
+            Run(new MainForm().ShowEditProject,
+                () =>
+                {
+                    form = Application.OpenForms.OfType<ProjectEditForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return false;
+                    FocusOn(form);
+                    return true;
+                },
+                () =>
+                {
+                    if (Form.ActiveForm != form) return false;
+                    status = Find<ComboBox>(form, "statusCombo");
+                    tabs = Find<TabControl>(form, "projectEditTabControl");
+                    status.Focus();
+                    statusBefore = status.SelectedIndex;
+                    Hold(Keys.ControlKey, true);
+                    Press(status, Keys.PageDown);
+                    return true;
+                },
+                () =>
+                {
+                    Hold(Keys.ControlKey, false);
+                    statusAfter = status.SelectedIndex;
+                    pageAfter = tabs.SelectedIndex;
+                    form.Close();
+                    return true;
+                });
+            Assert.Equal(statusBefore, statusAfter);
+            Assert.Equal(1, pageAfter);
         }
 
         [Fact]
