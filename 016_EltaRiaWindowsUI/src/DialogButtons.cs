@@ -27,6 +27,9 @@ namespace EltaRia.WindowsUI
     /// Ctrl+Tab and Ctrl+PageDown in a field of a tab page show the next page, Ctrl+Shift+Tab and
     /// Ctrl+PageUp the previous one, and the page's first field takes the focus, as .NET's TabControl
     /// does from its children: Mono's takes the keys only where it has the focus itself.
+    /// An arrow with Alt or Ctrl that the control doesn't take as its own goes to it as a key (Alt+Down
+    /// opens a date field's calendar) and moves no focus, as .NET's forms leave it: Mono's form moves the
+    /// focus with it.
     /// </summary>
     public sealed class DialogButtons : IMessageFilter
     {
@@ -38,8 +41,11 @@ namespace EltaRia.WindowsUI
         private static readonly FieldInfo ComboList = typeof(ComboBox).GetField("listbox_ctrl", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly FieldInfo BoxButtons = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic) == null ? null
             : typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly MethodInfo IsInputKey = typeof(Control).GetMethod("IsInputKey", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly DialogButtons Filter = new DialogButtons();
         private const int WM_KEYDOWN = 0x0100;
+        private const int WM_SYSKEYDOWN = 0x0104;
         private const int WM_CHAR = 0x0102;
 
         private readonly ConditionalWeakTable<Form, object> _hooked = new ConditionalWeakTable<Form, object>();
@@ -81,6 +87,13 @@ namespace EltaRia.WindowsUI
                     tabs.SelectedIndex = (tabs.SelectedIndex + (forward ? 1 : tabs.TabCount - 1)) % tabs.TabCount;
                     tabs.SelectedTab.SelectNextControl(null, true, true, true, false);
                 }
+                return true;
+            }
+            Control focused = (m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN) && key >= Keys.Left && key <= Keys.Down
+                && (Control.ModifierKeys & (Keys.Alt | Keys.Control)) != 0 ? Control.FromHandle(m.HWnd) : null;
+            if (focused != null && !(bool)IsInputKey.Invoke(focused, new object[] { key | Control.ModifierKeys }))
+            {
+                WndProc.Invoke(focused, new object[] { m });
                 return true;
             }
             Control control = m.Msg == WM_KEYDOWN && (key == Keys.Escape || key == Keys.Return) ? Control.FromHandle(m.HWnd) : null;

@@ -375,6 +375,74 @@ namespace WindowsUI.Tests
         }
 
         [Fact]
+        public void AltDownInATextBoxLeavesTheFocusThere()
+        {
+            ProjectEditForm form = null;
+            TextBox name = null;
+            bool stayed = false;
+            // As Projects > New opens it: Alt+Down in the Name box.
+            Run(new MainForm().ShowEditProject,
+                () =>
+                {
+                    form = Application.OpenForms.OfType<ProjectEditForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return false;
+                    FocusOn(form);
+                    return true;
+                },
+                () =>
+                {
+                    if (Form.ActiveForm != form) return false;
+                    name = Find<TextBox>(form, "nameTextBox");
+                    name.Focus();
+                    Hold(Keys.Menu, true);
+                    Post(name.Handle, 0x0104, (int)Keys.Down, 0);
+                    return true;
+                },
+                () =>
+                {
+                    Hold(Keys.Menu, false);
+                    stayed = name.Focused;
+                    form.Close();
+                    return true;
+                });
+            Assert.True(stayed);
+        }
+
+        [Fact]
+        public void AltDownOnADateFieldOpensItsCalendar()
+        {
+            ResourceScheduleForm form = null;
+            UltraCalendarCombo start = null;
+            bool downAfter = false;
+            // As the project form's Resources > Add opens it: Alt+Down on Scheduled Start.
+            Run(() => { form = new ResourceScheduleForm(); form.ShowDialog(); },
+                () =>
+                {
+                    if (form == null || !form.Visible) return false;
+                    FocusOn(form);
+                    return true;
+                },
+                () =>
+                {
+                    if (Form.ActiveForm != form) return false;
+                    start = Find<UltraCalendarCombo>(form, "scheduledStartCombo");
+                    start.Focus();
+                    Hold(Keys.Menu, true);
+                    Post(start.Controls.OfType<TextBox>().Single().Handle, 0x0104, (int)Keys.Down, 0);
+                    return true;
+                },
+                () =>
+                {
+                    Hold(Keys.Menu, false);
+                    downAfter = start.DroppedDown;
+                    start.DroppedDown = false;
+                    form.Close();
+                    return true;
+                });
+            Assert.True(downAfter);
+        }
+
+        [Fact]
         public void AClickOnAListsArrowAfterADateFieldTakesTheKeysSoEscapeClosesTheList()
         {
             ResourceEditForm form = null;
