@@ -30,6 +30,8 @@ namespace EltaRia.WindowsUI
     /// An arrow with Alt or Ctrl that the control doesn't take as its own goes to it as a key (Alt+Down
     /// opens a date field's calendar) and moves no focus, as .NET's forms leave it: Mono's form moves the
     /// focus with it.
+    /// Tab and Shift+Tab on a link label move the focus on from it, as from .NET's label past its last
+    /// link: Mono's selects its first link again and keeps the focus.
     /// </summary>
     public sealed class DialogButtons : IMessageFilter
     {
@@ -42,6 +44,7 @@ namespace EltaRia.WindowsUI
         private static readonly FieldInfo BoxButtons = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic) == null ? null
             : typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("buttons", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly MethodInfo IsInputKey = typeof(Control).GetMethod("IsInputKey", BindingFlags.NonPublic | BindingFlags.Instance);
+        private static readonly MethodInfo ProcessDialogKey = typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly MethodInfo WndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
         private static readonly DialogButtons Filter = new DialogButtons();
         private const int WM_KEYDOWN = 0x0100;
@@ -94,6 +97,13 @@ namespace EltaRia.WindowsUI
             if (focused != null && !(bool)IsInputKey.Invoke(focused, new object[] { key | Control.ModifierKeys }))
             {
                 WndProc.Invoke(focused, new object[] { m });
+                return true;
+            }
+            LinkLabel link = m.Msg == WM_KEYDOWN && key == Keys.Tab && (Control.ModifierKeys & (Keys.Alt | Keys.Control)) == 0
+                ? Control.FromHandle(m.HWnd) as LinkLabel : null;
+            if (link != null && link.Parent != null)
+            {
+                ProcessDialogKey.Invoke(link.Parent, new object[] { key | Control.ModifierKeys });
                 return true;
             }
             Control control = m.Msg == WM_KEYDOWN && (key == Keys.Escape || key == Keys.Return) ? Control.FromHandle(m.HWnd) : null;

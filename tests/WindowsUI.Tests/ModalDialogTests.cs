@@ -485,6 +485,45 @@ namespace WindowsUI.Tests
         }
 
         [Fact]
+        public void TabOnALinkOfAUsersRolesMovesTheFocusOn()
+        {
+            UserAdminForm form = null;
+            LinkLabel link = null;
+            bool onLinkBefore = false, onLinkAfter = true;
+            // As Tools > Admin > Security > Users opens it: a user selected, Tab onto Select All, Tab again.
+            Run(() => { form = new UserAdminForm(); form.ShowDialog(); },
+                () =>
+                {
+                    if (form == null || !form.Visible) return false;
+                    FocusOn(form);
+                    return true;
+                },
+                () =>
+                {
+                    if (Form.ActiveForm != form) return false;
+                    Find<Infragistics.Win.UltraWinGrid.UltraGrid>(form, "usersGrid").Rows[0].Selected = true;
+                    return true;
+                },
+                () =>
+                {
+                    link = form.Controls.Find("selectAllLink", true).OfType<LinkLabel>().FirstOrDefault(l => l.Visible);
+                    if (link == null) return false;
+                    link.Focus();
+                    onLinkBefore = link.Focused;
+                    Press(link, Keys.Tab);
+                    return true;
+                },
+                () =>
+                {
+                    onLinkAfter = link.Focused;
+                    form.Close();
+                    return true;
+                });
+            Assert.True(onLinkBefore);
+            Assert.False(onLinkAfter);
+        }
+
+        [Fact]
         public void AnExistingDatabaseNameIsRefusedOnceAndTheUserIsLeftInTheBox()
         {
             SqlConnectionStringBuilder connection = new SqlConnectionStringBuilder(Database.SWConnection);
