@@ -18,7 +18,8 @@ namespace EltaRia.WindowsUI
     /// Escape or Return in an open list closes the list only: .NET's combo takes them as its own keys
     /// while its list is down, Mono's leaves them to the form, whose Cancel or OK button then closes
     /// the form. Escape puts back the item from before the list opened, as .NET's does: Mono's combo
-    /// selects each item that the keys move to.
+    /// selects each item that the keys move to. F4 opens a list and closes it on the item under the
+    /// pointer or the keys, as .NET's combo does: Mono's has no F4.
     /// The letter of a button that a message box doesn't have is taken as nothing, as on .NET: Mono's
     /// box reads its third button for I (Ignore) without looking whether it has one, and throws.
     /// An exception that an event handler leaves is shown in the exception dialog, and the program goes
@@ -106,12 +107,17 @@ namespace EltaRia.WindowsUI
                 ProcessDialogKey.Invoke(link.Parent, new object[] { key | Control.ModifierKeys });
                 return true;
             }
-            Control control = m.Msg == WM_KEYDOWN && (key == Keys.Escape || key == Keys.Return) ? Control.FromHandle(m.HWnd) : null;
+            Control control = m.Msg == WM_KEYDOWN && (key == Keys.Escape || key == Keys.Return || key == Keys.F4) ? Control.FromHandle(m.HWnd) : null;
             ComboBox combo = control as ComboBox ?? (control == null ? null : control.Parent as ComboBox);
+            if (combo != null && key == Keys.F4 && !combo.DroppedDown)
+            {
+                combo.DroppedDown = true;
+                return true;
+            }
             if (combo != null && combo.DroppedDown)
             {
-                // Return takes the item under the pointer or the keys, as .NET's list does; Escape the one from before.
-                object list = key == Keys.Return && ComboList != null ? ComboList.GetValue(combo) : null;
+                // Return and F4 take the item under the pointer or the keys, as .NET's list does; Escape the one from before.
+                object list = key != Keys.Escape && ComboList != null ? ComboList.GetValue(combo) : null;
                 PropertyInfo highlighted = list == null ? null : list.GetType().GetProperty("HighlightedIndex", BindingFlags.Public | BindingFlags.Instance);
                 if (highlighted != null && (int)highlighted.GetValue(list, null) >= 0)
                     combo.SelectedIndex = (int)highlighted.GetValue(list, null);

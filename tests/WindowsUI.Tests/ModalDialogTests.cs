@@ -335,6 +335,38 @@ namespace WindowsUI.Tests
         }
 
         [Fact]
+        public void F4OpensAndClosesAList()
+        {
+            ScheduleForm form = null;
+            ComboBox list = null;
+            bool downAfterFirst = false, downAfterSecond = true;
+            // As the Scheduling view opens it: F4 on the start time list, then F4 again.
+            Run(() => { form = new ScheduleForm(DateTime.Today.AddHours(8), DateTime.Today.AddHours(17)); form.ShowDialog(); },
+                () =>
+                {
+                    if (form == null || !form.Visible) return false;
+                    list = Find<ComboBox>(form, "startTimeCombo");
+                    list.Focus();
+                    Press(list, Keys.F4);
+                    return true;
+                },
+                () =>
+                {
+                    downAfterFirst = list.DroppedDown;
+                    Press(list, Keys.F4);
+                    return true;
+                },
+                () =>
+                {
+                    downAfterSecond = list.DroppedDown;
+                    form.Close();
+                    return true;
+                });
+            Assert.True(downAfterFirst);
+            Assert.False(downAfterSecond);
+        }
+
+        [Fact]
         public void EscapeInAnOpenCalendarClosesTheCalendarOnlyAndKeepsTheDateFromBefore()
         {
             MainLeaveScheduleForm form = null;
