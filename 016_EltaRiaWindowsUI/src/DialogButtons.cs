@@ -55,6 +55,7 @@ namespace EltaRia.WindowsUI
         private readonly ConditionalWeakTable<Form, object> _hooked = new ConditionalWeakTable<Form, object>();
         private ComboBox _dropped;
         private int _selectedBeforeDrop;
+        private string _textBeforeDrop;
 
         /// <summary>Run once by Main: each modal form of the program is taken in hand before its
         /// loop handles its first message.</summary>
@@ -122,7 +123,12 @@ namespace EltaRia.WindowsUI
                 if (highlighted != null && (int)highlighted.GetValue(list, null) >= 0)
                     combo.SelectedIndex = (int)highlighted.GetValue(list, null);
                 else if (key == Keys.Escape && combo == _dropped)
+                {
                     combo.SelectedIndex = _selectedBeforeDrop;
+                    // A box that takes typing gets back its text too (one that is no item of the list).
+                    if (combo.DropDownStyle != ComboBoxStyle.DropDownList)
+                        combo.Text = _textBeforeDrop;
+                }
                 combo.DroppedDown = false;
                 return true;
             }
@@ -169,7 +175,7 @@ namespace EltaRia.WindowsUI
                 ComboBox combo = control as ComboBox;
                 if (combo != null)
                     // Alt+Down in an open list raises DropDown again: the item from before stays the one from the first.
-                    combo.DropDown += delegate { if (!combo.DroppedDown) { Filter._dropped = combo; Filter._selectedBeforeDrop = combo.SelectedIndex; } };
+                    combo.DropDown += delegate { if (!combo.DroppedDown) { Filter._dropped = combo; Filter._selectedBeforeDrop = combo.SelectedIndex; Filter._textBeforeDrop = combo.Text; } };
                 HookButtons(form, control);
             }
         }

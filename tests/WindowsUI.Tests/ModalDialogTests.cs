@@ -335,6 +335,34 @@ namespace WindowsUI.Tests
         }
 
         [Fact]
+        public void EscapeInAnOpenListOfABoxThatTakesTypingKeepsTheTextTypedBefore()
+        {
+            ResourceEditForm form = null;
+            ComboBox list = null;
+            string after = null;
+            // As Resources > New opens it: "Oq" typed into Pre Name, its list opened, Down, Escape.
+            Run(() => { form = new ResourceEditForm(Resource.NewResource()); form.ShowDialog(); },
+                () =>
+                {
+                    if (form == null || !form.Visible) return false;
+                    list = Find<ComboBox>(form, "preNameCombo");
+                    list.Focus();
+                    list.Text = "Oq";
+                    list.DroppedDown = true;
+                    Press(list, Keys.Down);
+                    Press(list, Keys.Escape);
+                    return true;
+                },
+                () =>
+                {
+                    after = list.Text;
+                    form.Close();
+                    return true;
+                });
+            Assert.Equal("Oq", after);
+        }
+
+        [Fact]
         public void F4OpensAndClosesAList()
         {
             ScheduleForm form = null;
