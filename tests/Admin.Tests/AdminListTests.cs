@@ -214,6 +214,28 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// The admin form as its menu item shows it (MainForm.HandleMenuClick, modal); each tick of a timer, once the
+        /// form is up, hands the form, its grid, the grid's view and the tick's number to step.
+        /// </summary>
+        private static void ShowFromMenu<TForm>(string menuItem, string gridName, Action<TForm, UltraGrid, DataGridView, int> step) where TForm : Form
+        {
+            int next = 0;
+            using (MainForm main = new MainForm())
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    TForm form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    UltraGrid grid = Find<UltraGrid>(form, gridName);
+                    step(form, grid, grid.Controls.OfType<DataGridView>().Single(), next++);
+                };
+                timer.Start();
+                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { menuItem });
+            }
+        }
+
+        /// <summary>
         /// Two rows added with the form's Add button, a name typed in each, Enter and Tab to move on, Save:
         /// the form closes and the list read again holds both. (The form is left open when a step fails:
         /// Mono's view hangs as a half-failed edit is closed.)
@@ -315,54 +337,47 @@ namespace AdminTests
         }
 
         /// <summary>
-        /// Project Milestones as the menu opens it, the Scheduled row's Project Status list opened: Down moves
+        /// Project Milestones as the menu opens it, the Scheduled row's Project Status list opened with F4: Down moves
         /// in the list, which stays open, and the row stays current; Return takes Completed into the cell and
         /// the row stays current.
         /// </summary>
         [Fact]
         public void DownInAnOpenStatusListMovesInTheListAndReturnTakesItsItem()
         {
-            int step = 0, scheduled = -1, rowAfterDown = -1, rowAfterReturn = -1;
+            int scheduled = -1, rowAfterDown = -1, rowAfterReturn = -1;
             ComboBox list = null;
-            bool openAfterDown = false, openAfterReturn = true;
+            bool openAfterF4 = false, openAfterDown = false, openAfterReturn = true;
             object cellAfterReturn = null;
-            using (MainForm main = new MainForm())
-            using (Timer timer = new Timer { Interval = 200 })
+            ShowFromMenu<ProjectMilestoneAdminForm>("adminProjectMilestones", "projectMilestoneGrid", (form, grid, view, step) =>
             {
-                timer.Tick += delegate
+                switch (step)
                 {
-                    ProjectMilestoneAdminForm form = Application.OpenForms.OfType<ProjectMilestoneAdminForm>().FirstOrDefault(f => f.Visible);
-                    if (form == null) return;
-                    UltraGrid grid = Find<UltraGrid>(form, "projectMilestoneGrid");
-                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
-                    switch (step++)
-                    {
-                        case 2:
-                            // A click on the arrow of the row's status cell: its edit begins and its list opens.
-                            scheduled = grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == "Scheduled").Index;
-                            view.CurrentCell = view.Rows[scheduled].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Project Status");
-                            view.BeginEdit(true);
-                            list = (ComboBox)view.EditingControl;
-                            list.DroppedDown = true;
-                            Press(view, Keys.Down);
-                            break;
-                        case 3:
-                            rowAfterDown = view.CurrentCellAddress.Y;
-                            openAfterDown = list.DroppedDown;
-                            Press(view, Keys.Return);
-                            break;
-                        case 4:
-                            rowAfterReturn = view.CurrentCellAddress.Y;
-                            openAfterReturn = list.DroppedDown;
-                            cellAfterReturn = view.Rows[scheduled].Cells[view.CurrentCellAddress.X].FormattedValue;
-                            form.Close();
-                            break;
-                    }
-                };
-                timer.Start();
-                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminProjectMilestones" });
-            }
+                    case 2:
+                        // F4 in the row's status cell: its edit begins and its list opens, as on .NET.
+                        scheduled = grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == "Scheduled").Index;
+                        view.CurrentCell = view.Rows[scheduled].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Project Status");
+                        Press(view, Keys.F4);
+                        break;
+                    case 3:
+                        list = view.EditingControl as ComboBox;
+                        openAfterF4 = list != null && list.DroppedDown;
+                        Press(view, Keys.Down);
+                        break;
+                    case 4:
+                        rowAfterDown = view.CurrentCellAddress.Y;
+                        openAfterDown = list.DroppedDown;
+                        Press(view, Keys.Return);
+                        break;
+                    case 5:
+                        rowAfterReturn = view.CurrentCellAddress.Y;
+                        openAfterReturn = list.DroppedDown;
+                        cellAfterReturn = view.Rows[scheduled].Cells[view.CurrentCellAddress.X].FormattedValue;
+                        form.Close();
+                        break;
+                }
+            });
 
+            Assert.True(openAfterF4);
             Assert.Equal(scheduled, rowAfterDown);
             Assert.True(openAfterDown);
             Assert.Equal(scheduled, rowAfterReturn);
@@ -378,40 +393,30 @@ namespace AdminTests
         [Fact]
         public void DownInATypedStatusCellStaysInTheRowAndStoresWhatTheCellShows()
         {
-            int step = 0, scheduled = -1, rowAfterDown = -1;
+            int scheduled = -1, rowAfterDown = -1;
             string shown = null;
             int stored = -1;
-            using (MainForm main = new MainForm())
-            using (Timer timer = new Timer { Interval = 200 })
+            ShowFromMenu<ProjectMilestoneAdminForm>("adminProjectMilestones", "projectMilestoneGrid", (form, grid, view, step) =>
             {
-                timer.Tick += delegate
+                switch (step)
                 {
-                    ProjectMilestoneAdminForm form = Application.OpenForms.OfType<ProjectMilestoneAdminForm>().FirstOrDefault(f => f.Visible);
-                    if (form == null) return;
-                    UltraGrid grid = Find<UltraGrid>(form, "projectMilestoneGrid");
-                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
-                    switch (step++)
-                    {
-                        case 2:
-                            scheduled = grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == "Scheduled").Index;
-                            view.CurrentCell = view.Rows[scheduled].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Project Status");
-                            Type(view, "U");
-                            Press(view, Keys.Down);
-                            break;
-                        case 3:
-                            rowAfterDown = view.CurrentCellAddress.Y;
-                            shown = view.EditingControl == null ? null : view.EditingControl.Text;
-                            Press(view, Keys.Tab);
-                            break;
-                        case 4:
-                            stored = ((ProjectMilestone)grid.Rows[scheduled].ListObject).ProjectStatusId;
-                            form.Close();
-                            break;
-                    }
-                };
-                timer.Start();
-                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminProjectMilestones" });
-            }
+                    case 2:
+                        scheduled = grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == "Scheduled").Index;
+                        view.CurrentCell = view.Rows[scheduled].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Project Status");
+                        Type(view, "U");
+                        Press(view, Keys.Down);
+                        break;
+                    case 3:
+                        rowAfterDown = view.CurrentCellAddress.Y;
+                        shown = view.EditingControl == null ? null : view.EditingControl.Text;
+                        Press(view, Keys.Tab);
+                        break;
+                    case 4:
+                        stored = ((ProjectMilestone)grid.Rows[scheduled].ListObject).ProjectStatusId;
+                        form.Close();
+                        break;
+                }
+            });
 
             Assert.Equal(scheduled, rowAfterDown);
             Assert.Equal(EltaRia.BusinessLayer.ProjectStatusList.GetList().Single(s => s.Value == shown).Key, stored);
@@ -424,33 +429,24 @@ namespace AdminTests
         [Fact]
         public void TabLeavesAnEmptyGrid()
         {
-            int step = 0, rows = -1;
+            int rows = -1;
             bool startsInGrid = false;
             string focusedAfterTab = null;
-            using (MainForm main = new MainForm())
-            using (Timer timer = new Timer { Interval = 200 })
+            ShowFromMenu<EmailTemplateListForm>("adminEmailTemplates", "emailTemplateGrid", (form, grid, view, step) =>
             {
-                timer.Tick += delegate
+                switch (step)
                 {
-                    EmailTemplateListForm form = Application.OpenForms.OfType<EmailTemplateListForm>().FirstOrDefault(f => f.Visible);
-                    if (form == null) return;
-                    DataGridView view = Find<UltraGrid>(form, "emailTemplateGrid").Controls.OfType<DataGridView>().Single();
-                    switch (step++)
-                    {
-                        case 2:
-                            rows = view.RowCount;
-                            startsInGrid = view.Focused;
-                            Press(view, Keys.Tab);
-                            break;
-                        case 3:
-                            focusedAfterTab = form.ActiveControl.Name;
-                            form.Close();
-                            break;
-                    }
-                };
-                timer.Start();
-                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminEmailTemplates" });
-            }
+                    case 2:
+                        rows = view.RowCount;
+                        startsInGrid = view.Focused;
+                        Press(view, Keys.Tab);
+                        break;
+                    case 3:
+                        focusedAfterTab = form.ActiveControl.Name;
+                        form.Close();
+                        break;
+                }
+            });
 
             Assert.Equal(0, rows);
             Assert.True(startsInGrid);
@@ -467,33 +463,22 @@ namespace AdminTests
             ProjectTypes types = ProjectTypes.GetProjectTypes();
             ((ProjectType)((IBindingList)types).AddNew()).Description = "Obsolete";
             types.Clone().Save();
-            int step = 0;
             bool goneFromGrid = false;
-            using (MainForm main = new MainForm())
-            using (Timer timer = new Timer { Interval = 200 })
+            ShowFromMenu<ProjectTypeAdminForm>("adminProjectTypes", "projectTypeGrid", (form, grid, view, step) =>
             {
-                timer.Tick += delegate
+                switch (step)
                 {
-                    ProjectTypeAdminForm form = Application.OpenForms.OfType<ProjectTypeAdminForm>().FirstOrDefault(f => f.Visible);
-                    if (form == null) return;
-                    UltraGrid grid = Find<UltraGrid>(form, "projectTypeGrid");
-                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
-                    switch (step++)
-                    {
-                        case 2:
-                            view.CurrentCell = view.Rows[grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectType)r.ListObject).Description == "Obsolete").Index].Cells[0];
-                            Press(view, Keys.Delete);
-                            break;
-                        case 3:
-                            goneFromGrid = grid.Rows.Cast<UltraGridRow>().All(r => ((ProjectType)r.ListObject).Description != "Obsolete");
-                            Find<Button>(form, "saveButton").PerformClick();
-                            if (!form.IsDisposed) form.Close();
-                            break;
-                    }
-                };
-                timer.Start();
-                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminProjectTypes" });
-            }
+                    case 2:
+                        view.CurrentCell = view.Rows[grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectType)r.ListObject).Description == "Obsolete").Index].Cells[0];
+                        Press(view, Keys.Delete);
+                        break;
+                    case 3:
+                        goneFromGrid = grid.Rows.Cast<UltraGridRow>().All(r => ((ProjectType)r.ListObject).Description != "Obsolete");
+                        Find<Button>(form, "saveButton").PerformClick();
+                        if (!form.IsDisposed) form.Close();
+                        break;
+                }
+            });
 
             Assert.True(goneFromGrid);
             Assert.DoesNotContain(ProjectTypes.GetProjectTypes().Cast<ProjectType>(), t => t.Description == "Obsolete");
@@ -509,75 +494,24 @@ namespace AdminTests
             ProjectTypes types = ProjectTypes.GetProjectTypes();
             ((ProjectType)((IBindingList)types).AddNew()).Description = "Coloured";
             types.Clone().Save();
-            int step = 0;
-            using (MainForm main = new MainForm())
-            using (Timer timer = new Timer { Interval = 200 })
+            ShowFromMenu<ProjectTypeAdminForm>("adminProjectTypes", "projectTypeGrid", (form, grid, view, step) =>
             {
-                timer.Tick += delegate
+                switch (step)
                 {
-                    ProjectTypeAdminForm form = Application.OpenForms.OfType<ProjectTypeAdminForm>().FirstOrDefault(f => f.Visible);
-                    if (form == null) return;
-                    UltraGrid grid = Find<UltraGrid>(form, "projectTypeGrid");
-                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
-                    switch (step++)
-                    {
-                        case 2:
-                            view.CurrentCell = view.Rows[grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectType)r.ListObject).Description == "Coloured").Index]
-                                .Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Bar Fore Color");
-                            Type(view, "Blue");
-                            Press(view, Keys.Tab);
-                            break;
-                        case 3:
-                            Find<Button>(form, "saveButton").PerformClick();
-                            if (!form.IsDisposed) form.Close();
-                            break;
-                    }
-                };
-                timer.Start();
-                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminProjectTypes" });
-            }
+                    case 2:
+                        view.CurrentCell = view.Rows[grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectType)r.ListObject).Description == "Coloured").Index]
+                            .Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Bar Fore Color");
+                        Type(view, "Blue");
+                        Press(view, Keys.Tab);
+                        break;
+                    case 3:
+                        Find<Button>(form, "saveButton").PerformClick();
+                        if (!form.IsDisposed) form.Close();
+                        break;
+                }
+            });
 
             Assert.Equal(System.Drawing.Color.Blue.ToArgb(), ProjectTypes.GetProjectTypes().Cast<ProjectType>().Single(t => t.Description == "Coloured").StyleForeColor.ToArgb());
-        }
-
-        /// <summary>
-        /// Project Milestones as the menu opens it: F4 in the Scheduled row's closed Project Status cell opens its
-        /// list, as on .NET.
-        /// </summary>
-        [Fact]
-        public void F4InAStatusCellOpensItsList()
-        {
-            int step = 0;
-            bool open = false;
-            using (MainForm main = new MainForm())
-            using (Timer timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += delegate
-                {
-                    ProjectMilestoneAdminForm form = Application.OpenForms.OfType<ProjectMilestoneAdminForm>().FirstOrDefault(f => f.Visible);
-                    if (form == null) return;
-                    UltraGrid grid = Find<UltraGrid>(form, "projectMilestoneGrid");
-                    DataGridView view = grid.Controls.OfType<DataGridView>().Single();
-                    switch (step++)
-                    {
-                        case 2:
-                            view.CurrentCell = view.Rows[grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectMilestone)r.ListObject).Description == "Scheduled").Index]
-                                .Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.HeaderText == "Project Status");
-                            Press(view, Keys.F4);
-                            break;
-                        case 3:
-                            ComboBox list = view.EditingControl as ComboBox;
-                            open = list != null && list.DroppedDown;
-                            if (list != null) list.DroppedDown = false;
-                            form.Close();
-                            break;
-                    }
-                };
-                timer.Start();
-                typeof(MainForm).GetMethod("HandleMenuClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { "adminProjectMilestones" });
-            }
-
-            Assert.True(open);
         }
 
         /// <summary>

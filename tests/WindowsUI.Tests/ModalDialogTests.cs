@@ -55,6 +55,19 @@ namespace WindowsUI.Tests
                 .GetField("DisplayHandle", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null), form.Handle, 0, IntPtr.Zero);
         }
 
+        // A first step: the form of type T, once it shows, is handed to found and given the focus.
+        private static Func<bool> FocusedWhenShown<T>(Action<T> found) where T : Form
+        {
+            return () =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return false;
+                found(form);
+                FocusOn(form);
+                return true;
+            };
+        }
+
         private static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true).Single();
@@ -204,13 +217,7 @@ namespace WindowsUI.Tests
             bool leftTheList = false;
             // As Projects > New opens it: the Client list opened, Down, Escape, then a click in the Name box.
             Run(new MainForm().ShowEditProject,
-                () =>
-                {
-                    form = Application.OpenForms.OfType<ProjectEditForm>().FirstOrDefault(f => f.Visible);
-                    if (form == null) return false;
-                    FocusOn(form);
-                    return true;
-                },
+                FocusedWhenShown<ProjectEditForm>(shown => form = shown),
                 () =>
                 {
                     if (Form.ActiveForm != form) return false;
@@ -252,13 +259,7 @@ namespace WindowsUI.Tests
             int statusBefore = -1, statusAfter = -1, pageAfter = -1;
             // As Projects > New opens it: the Status list focused, then Ctrl+PageDown.
             Run(new MainForm().ShowEditProject,
-                () =>
-                {
-                    form = Application.OpenForms.OfType<ProjectEditForm>().FirstOrDefault(f => f.Visible);
-                    if (form == null) return false;
-                    FocusOn(form);
-                    return true;
-                },
+                FocusedWhenShown<ProjectEditForm>(shown => form = shown),
                 () =>
                 {
                     if (Form.ActiveForm != form) return false;
@@ -403,12 +404,7 @@ namespace WindowsUI.Tests
             object before = null, after = null;
             // As the Scheduling view opens it for Schedule Unavailable Time.
             Run(() => { form = new MainLeaveScheduleForm(Resource.NewResource(), DateTime.Today, DateTime.Today); form.ShowDialog(); },
-                () =>
-                {
-                    if (form == null || !form.Visible) return false;
-                    FocusOn(form);
-                    return true;
-                },
+                FocusedWhenShown<MainLeaveScheduleForm>(shown => form = shown),
                 () =>
                 {
                     if (Form.ActiveForm != form) return false;
@@ -442,13 +438,7 @@ namespace WindowsUI.Tests
             bool stayed = false;
             // As Projects > New opens it: Alt+Down in the Name box.
             Run(new MainForm().ShowEditProject,
-                () =>
-                {
-                    form = Application.OpenForms.OfType<ProjectEditForm>().FirstOrDefault(f => f.Visible);
-                    if (form == null) return false;
-                    FocusOn(form);
-                    return true;
-                },
+                FocusedWhenShown<ProjectEditForm>(shown => form = shown),
                 () =>
                 {
                     if (Form.ActiveForm != form) return false;
@@ -476,12 +466,7 @@ namespace WindowsUI.Tests
             bool downAfter = false;
             // As the project form's Resources > Add opens it: Alt+Down on Scheduled Start.
             Run(() => { form = new ResourceScheduleForm(); form.ShowDialog(); },
-                () =>
-                {
-                    if (form == null || !form.Visible) return false;
-                    FocusOn(form);
-                    return true;
-                },
+                FocusedWhenShown<ResourceScheduleForm>(shown => form = shown),
                 () =>
                 {
                     if (Form.ActiveForm != form) return false;
@@ -510,12 +495,7 @@ namespace WindowsUI.Tests
             bool openAfter = false, downBefore = false, downAfter = true;
             // As Resources > New opens it: the Start Date field is used, then the Pre Name list's arrow is clicked.
             Run(() => { form = new ResourceEditForm(Resource.NewResource()); form.ShowDialog(); },
-                () =>
-                {
-                    if (form == null || !form.Visible) return false;
-                    FocusOn(form);
-                    return true;
-                },
+                FocusedWhenShown<ResourceEditForm>(shown => form = shown),
                 () =>
                 {
                     if (Form.ActiveForm != form) return false;
@@ -552,12 +532,7 @@ namespace WindowsUI.Tests
             bool onLinkBefore = false, onLinkAfter = true;
             // As Tools > Admin > Security > Users opens it: a user selected, Tab onto Select All, Tab again.
             Run(() => { form = new UserAdminForm(); form.ShowDialog(); },
-                () =>
-                {
-                    if (form == null || !form.Visible) return false;
-                    FocusOn(form);
-                    return true;
-                },
+                FocusedWhenShown<UserAdminForm>(shown => form = shown),
                 () =>
                 {
                     if (Form.ActiveForm != form) return false;
