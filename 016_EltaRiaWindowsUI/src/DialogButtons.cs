@@ -30,7 +30,7 @@ namespace EltaRia.WindowsUI
     /// does from its children: Mono's takes the keys only where it has the focus itself.
     /// An arrow with Alt or Ctrl that the control doesn't take as its own goes to it as a key (Alt+Down
     /// opens a date field's calendar) and moves no focus, as .NET's forms leave it: Mono's form moves the
-    /// focus with it.
+    /// focus with it. Alt+Up, as Alt+Down, opens or closes a list: Mono's takes it for Up.
     /// Tab and Shift+Tab on a link label move the focus on from it, as from .NET's label past its last
     /// link: Mono's selects its first link again and keeps the focus.
     /// </summary>
@@ -96,6 +96,14 @@ namespace EltaRia.WindowsUI
             }
             Control focused = (m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN) && key >= Keys.Left && key <= Keys.Down
                 && (Control.ModifierKeys & (Keys.Alt | Keys.Control)) != 0 ? Control.FromHandle(m.HWnd) : null;
+            // Only in the program's dialogs: the main window's menu bar takes an Alt that no key message followed.
+            focused = focused != null && focused.FindForm() != null && focused.FindForm().Modal ? focused : null;
+            ComboBox dropping = focused as ComboBox ?? (focused == null ? null : focused.Parent as ComboBox);
+            if (dropping != null && (Control.ModifierKeys & Keys.Alt) != 0 && (key == Keys.Up || key == Keys.Down))
+            {
+                dropping.DroppedDown = !dropping.DroppedDown;
+                return true;
+            }
             if (focused != null && !(bool)IsInputKey.Invoke(focused, new object[] { key | Control.ModifierKeys }))
             {
                 WndProc.Invoke(focused, new object[] { m });

@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid.Design;
@@ -73,9 +72,8 @@ namespace Infragistics.Win.UltraWinGrid
 		/// itself as well, so Up, Down and Return end the edit with the item that the list moved to and move
 		/// to another row. As on .NET, Up and Down stay in the list (open or closed) and move in it; Return in
 		/// an open list takes its item; F4 and Alt+Down or Alt+Up open or close it (Mono's view leaves F4 and moves
-		/// to another row on Alt+Down). Delete outside an edit is the grid's own row delete. With no rows, Mono's
-		/// view keeps Tab and Shift+Tab (it moves to a cell of row -1): they leave it for the next or previous
-		/// control, as on .NET.
+		/// to another row on Alt+Down). With no rows, Mono's view keeps Tab and Shift+Tab (it moves to a cell of
+		/// row -1): they leave it for the next or previous control, as on .NET.
 		/// </summary>
 		private sealed class ListKeysView : DataGridView
 		{
@@ -96,8 +94,6 @@ namespace Infragistics.Win.UltraWinGrid
 			{
 				if (e.KeyCode == Keys.Tab && this.RowCount == 0)
 					return false;
-				if (e.KeyCode == Keys.Delete && !this.IsCurrentCellInEditMode)
-					return ((UltraGrid)this.Parent).DeleteSelectedRows();
 				if ((e.KeyCode == Keys.F4 || (e.Alt && (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up))) && this.EditingControl is ComboBox)
 				{
 					((ComboBox)this.EditingControl).DroppedDown = !((ComboBox)this.EditingControl).DroppedDown;
@@ -112,17 +108,6 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 
 		public event DoubleClickRowEventHandler DoubleClickRow;
-
-		/// <summary>Takes the selected rows out of the bound list, as the forms' deletes do, where the band allows deletes.</summary>
-		private bool DeleteSelectedRows()
-		{
-			if (this.Rows.Band.Resolve(o => o.AllowDelete, DefaultableBoolean.Default) != DefaultableBoolean.True)
-				return false;
-			foreach (UltraGridRow row in new List<UltraGridRow>(this.Selected.Rows.Cast<UltraGridRow>()))
-				if (row.ParentRow == null)
-					this.Rows.List.Remove(row.ListObject);
-			return true;
-		}
 
 		/// <summary>The DataGridView that shows the rows.</summary>
 		internal DataGridView View { get { return this.view; } }

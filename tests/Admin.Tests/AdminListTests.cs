@@ -454,37 +454,6 @@ namespace AdminTests
         }
 
         /// <summary>
-        /// Project Types as the menu opens it (its grid allows deletes): a type's row made current, Delete pressed
-        /// and Save: the type is gone from the grid and from the list read again.
-        /// </summary>
-        [Fact]
-        public void DeleteInProjectTypesDeletesTheSelectedType()
-        {
-            ProjectTypes types = ProjectTypes.GetProjectTypes();
-            ((ProjectType)((IBindingList)types).AddNew()).Description = "Obsolete";
-            types.Clone().Save();
-            bool goneFromGrid = false;
-            ShowFromMenu<ProjectTypeAdminForm>("adminProjectTypes", "projectTypeGrid", (form, grid, view, step) =>
-            {
-                switch (step)
-                {
-                    case 2:
-                        view.CurrentCell = view.Rows[grid.Rows.Cast<UltraGridRow>().Single(r => ((ProjectType)r.ListObject).Description == "Obsolete").Index].Cells[0];
-                        Press(view, Keys.Delete);
-                        break;
-                    case 3:
-                        goneFromGrid = grid.Rows.Cast<UltraGridRow>().All(r => ((ProjectType)r.ListObject).Description != "Obsolete");
-                        Find<Button>(form, "saveButton").PerformClick();
-                        if (!form.IsDisposed) form.Close();
-                        break;
-                }
-            });
-
-            Assert.True(goneFromGrid);
-            Assert.DoesNotContain(ProjectTypes.GetProjectTypes().Cast<ProjectType>(), t => t.Description == "Obsolete");
-        }
-
-        /// <summary>
         /// Project Types as the menu opens it: Blue typed in a type's Bar Fore Color cell (a colour picker column),
         /// Tab and Save: the type is stored with a blue bar fore colour.
         /// </summary>

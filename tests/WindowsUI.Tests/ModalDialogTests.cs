@@ -364,12 +364,13 @@ namespace WindowsUI.Tests
         }
 
         [Fact]
-        public void F4OpensAndClosesAList()
+        public void F4OrAltUpOpensAndClosesAListAndLeavesItsItem()
         {
             ScheduleForm form = null;
             ComboBox list = null;
-            bool downAfterFirst = false, downAfterSecond = true;
-            // As the Scheduling view opens it: F4 on the start time list, then F4 again.
+            bool downAfterFirst = false, downAfterSecond = true, downAfterAltUp = false;
+            int before = -1, afterAltUp = -2;
+            // As the Scheduling view opens it: F4 on the start time list, F4 again, then Alt+Up.
             Run(() => { form = new ScheduleForm(DateTime.Today.AddHours(8), DateTime.Today.AddHours(17)); form.ShowDialog(); },
                 () =>
                 {
@@ -388,11 +389,24 @@ namespace WindowsUI.Tests
                 () =>
                 {
                     downAfterSecond = list.DroppedDown;
+                    before = list.SelectedIndex;
+                    Hold(Keys.Menu, true);
+                    Post(list.Handle, 0x0104, (int)Keys.Up, 0);
+                    return true;
+                },
+                () =>
+                {
+                    Hold(Keys.Menu, false);
+                    downAfterAltUp = list.DroppedDown;
+                    afterAltUp = list.SelectedIndex;
+                    list.DroppedDown = false;
                     form.Close();
                     return true;
                 });
             Assert.True(downAfterFirst);
             Assert.False(downAfterSecond);
+            Assert.True(downAfterAltUp);
+            Assert.Equal(before, afterAltUp);
         }
 
         [Fact]
