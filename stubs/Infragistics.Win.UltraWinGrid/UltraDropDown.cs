@@ -59,8 +59,7 @@ namespace Infragistics.Win.UltraWinGrid
 	/// The keys go to the box, not to the combo around it. Mono's box selects each item that the keys move
 	/// to while its list is open: the combo takes the box's item when the list closes (on a click, Return,
 	/// Tab or a click elsewhere), and keeps its Value where the list closes on the item from before (Escape).
-	/// The list closes as the focus leaves, before the combo's binding reads its Value. F4 opens and closes
-	/// the list as on .NET; Mono's box has no such key.</summary>
+	/// The list closes as the focus leaves, before the combo's binding reads its Value.</summary>
 	[Designer("Infragistics.Win.UltraWinGrid.Design.UltraComboDesigner, Infragistics.Win.UltraWinGrid.Design")]
 	public class UltraCombo : UltraDropDownBase
 	{
@@ -77,7 +76,6 @@ namespace Infragistics.Win.UltraWinGrid
 			this.box.DropDown += delegate { if (!this.box.DroppedDown) this.droppedIndex = this.box.SelectedIndex; };
 			this.box.DropDownClosed += delegate(object sender, EventArgs e) { if (this.box.SelectedIndex != this.droppedIndex) this.OnBoxSelectedIndexChanged(sender, e); };
 			this.box.Leave += delegate { this.box.DroppedDown = false; };
-			this.box.KeyDown += delegate(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.F4 && !e.Alt) this.box.DroppedDown = !this.box.DroppedDown; };
 			this.SetStyle(ControlStyles.Selectable, false);
 			this.box.TextChanged += delegate(object sender, EventArgs e) { if (!this.syncing) this.OnTextChanged(e); };
 			this.Controls.Add(this.box);

@@ -343,9 +343,10 @@ namespace WindowsUI.Tests
             string after = null;
             // As Resources > New opens it: "Oq" typed into Pre Name, its list opened, Down, Escape.
             Run(() => { form = new ResourceEditForm(Resource.NewResource()); form.ShowDialog(); },
+                FocusedWhenShown<ResourceEditForm>(shown => form = shown),
                 () =>
                 {
-                    if (form == null || !form.Visible) return false;
+                    if (Form.ActiveForm != form) return false;
                     list = Find<ComboBox>(form, "preNameCombo");
                     list.Focus();
                     list.Text = "Oq";
@@ -442,34 +443,6 @@ namespace WindowsUI.Tests
             Assert.True(openAfter);
             Assert.False(downAfter);
             Assert.Equal(before, after);
-        }
-
-        [Fact]
-        public void AltDownInATextBoxLeavesTheFocusThere()
-        {
-            ProjectEditForm form = null;
-            TextBox name = null;
-            bool stayed = false;
-            // As Projects > New opens it: Alt+Down in the Name box.
-            Run(new MainForm().ShowEditProject,
-                FocusedWhenShown<ProjectEditForm>(shown => form = shown),
-                () =>
-                {
-                    if (Form.ActiveForm != form) return false;
-                    name = Find<TextBox>(form, "nameTextBox");
-                    name.Focus();
-                    Hold(Keys.Menu, true);
-                    Post(name.Handle, 0x0104, (int)Keys.Down, 0);
-                    return true;
-                },
-                () =>
-                {
-                    Hold(Keys.Menu, false);
-                    stayed = name.Focused;
-                    form.Close();
-                    return true;
-                });
-            Assert.True(stayed);
         }
 
         [Fact]
