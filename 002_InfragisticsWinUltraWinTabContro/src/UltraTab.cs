@@ -833,7 +833,7 @@ namespace Infragistics.Win.UltraWinTabControl
 				{
 					// A shared controls page is touched only while this tab is selected, because
 					// that page is shown for whichever tab is selected.
-					if (this.Selected || false == this.tabPage is UltraTabSharedControlsPage)
+					if (this.Selected || false == this.TabPage is UltraTabSharedControlsPage)
 					{
 						if (this.tabControl.IsDesignMode)
 						{
