@@ -837,30 +837,28 @@ namespace Infragistics.Win.UltraWinTabControl
 
 
 		/// <summary>
-		/// Removes the tab for a deleted row and shifts the ListIndex of every later tab down by
-		/// one; a null slot at index does nothing.
+		/// Removes the slot for a deleted row and shifts the ListIndex of every later tab down by
+		/// one; a null slot at index also removes the visible list's null slot beside it.
 		/// </summary>
 		internal void BoundTabDeleted(int index)
 		{
 			UltraTab tab = this.List[ index ] as UltraTab;
 
+            this.List.RemoveAt(index);
+
 			if ( null != tab )
-			{
-                this.List.RemoveAt(index);
-
-				// correct the ListIndex of any following UltraTabs
-				//
 				this.owningControl.VisibleTabs.RemoveInternal(tab);
+			else if ( index < this.owningControl.VisibleTabs.Count && null == this.owningControl.VisibleTabs.List[ index ] )
+				this.owningControl.VisibleTabsWrapper.RemoveAt( index );
 
-				// Tabs after index now sit one slot earlier, so each gets its new position; null
-				// slots not yet created are skipped.
-				for ( int i = this.List.Count, j = index; j < i; j++ )
-				{
-					tab = this.List[ j ] as UltraTab;
+			// correct the ListIndex of any following UltraTabs; tabs after index now sit one
+			// slot earlier, so each gets its new position; null slots not yet created are skipped.
+			for ( int i = this.List.Count, j = index; j < i; j++ )
+			{
+				tab = this.List[ j ] as UltraTab;
 
-					if ( null != tab )
-						tab.InternalSetListIndex( j );
-				}
+				if ( null != tab )
+					tab.InternalSetListIndex( j );
 			}
         }
 
@@ -929,7 +927,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		/// </summary>
 		internal void ClearVisibleOrderSerializers( )
 		{
-			int count = this.Count;
+			int count = this.List.Count;
 			for ( int i = 0; i < count; i++ )
 			{
 				if ( null != this.List[ i ] )
