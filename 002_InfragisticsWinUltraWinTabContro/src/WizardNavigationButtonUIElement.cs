@@ -75,7 +75,7 @@ namespace Infragistics.Win.UltraWinTabControl
 
 			// A disabled arrow draws its image at half alpha (128 of 255), while the background
 			// and border stay opaque.
-			if (this.imageElement.Enabled == false)
+			if (this.ImageElement.Enabled == false)
 			{
 				appearance.AlphaLevel = (short)128;
 				appearance.ImageAlpha = Alpha.UseAlphaLevel;
