@@ -254,8 +254,8 @@ namespace Infragistics.Excel
 							// Cell records
 							CellRecord crec = rec as CellRecord;
 							// Only the first cell of each new row is kept. This relies on cell
-							// records being in ascending row order. The value is not reset between
-							// sheets or DBCELL blocks.
+							// records being in ascending row order. The value is reset at the start
+							// of each sheet, not between DBCELL blocks.
 							if (crec.Row > lastCellRecOrROW)
 							{
 								cellList.Add(i);
@@ -299,6 +299,7 @@ namespace Infragistics.Excel
 					if (bofRec != null && bofRec.Substream == BOF.SubstreamType.WorksheetOrDialogSheet)
 					{
 						processingCurrentSheet = true;
+						lastCellRecOrROW = -1;
 
 						// Takes BOUNDSHEETs in the order they appear. The nth worksheet BOF fills
 						// the nth BOUNDSHEET, so the counts and order must match.
