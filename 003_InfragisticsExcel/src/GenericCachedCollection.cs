@@ -60,22 +60,31 @@ namespace Infragistics.Excel
 		{
 			// Removal finds entries by value equality, so any equal element removes the cached
 			// one.
-			cache.Remove( el );
+			lock ( cache )
+			{
+				cache.Remove( el );
+			}
 		}
 
 		public GenericCacheElement Find(GenericCacheElement el)
 		{
-			return (GenericCacheElement)cache[el];
+			lock ( cache )
+			{
+				return (GenericCacheElement)cache[el];
+			}
 		}
 
 		public void Add(GenericCacheElement el)
 		{
-			// Indexes only increase; removing an element never frees its index for reuse.
-			el.Index = currentIndex;
-			currentIndex++;
+			lock ( cache )
+			{
+				// Indexes only increase; removing an element never frees its index for reuse.
+				el.Index = currentIndex;
+				currentIndex++;
 
-			// Hashtable.Add throws on an equal key, so callers must call Find before adding.
-			cache.Add(el, el);
+				// Hashtable.Add throws on an equal key, so callers must call Find before adding.
+				cache.Add(el, el);
+			}
 		}
 
 		#endregion
