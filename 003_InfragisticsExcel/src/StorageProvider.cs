@@ -500,9 +500,9 @@ internal class PropertyTable
 		{
 			// Go ahead and set the new sibling
 			newProp = new Property(name, propType, this.properties[parentID].child, null, null);
-			// The newest child becomes parent.child, so siblings are linked prev-to-next from the
-			// newest back to the oldest.
-			this.properties[parentID].child.next = newProp;
+			// The newest child becomes parent.child, so siblings are linked through prev from the
+			// newest back to the oldest; the older sibling keeps no link to the newer one.
+			this.properties[parentID].child.next = null;
 		}
 		// Set the child of the parent
 		this.properties[parentID].child = newProp;
@@ -538,7 +538,7 @@ internal class PropertyTable
 		}
 
 		// Check for empty properties and give them a -1 (represented as FFFFFFFF)
-		int requiredPadding = this.propertyCount % 4;
+		int requiredPadding = (4 - this.propertyCount % 4) % 4;
 		// Pads up to a multiple of 4 entries, so the table fills whole 512-byte blocks. This adds
 		// 4 - count % 4 entries only when count % 4 is 1, 2 or 3. For example, 2 entries get 2 pad
 		// entries.
