@@ -18,14 +18,14 @@ namespace Infragistics.Excel
 			/// RowGroupAbove and ColGroupLeft share their values with the obsolete members, so both
 			/// names map to the same bits.
 			/// </summary>
-			RowGroupAbove		= 0x0080,
+			RowGroupAbove		= 0x0040,
 			/// <summary>
 			/// Deprecated.  Use <see cref="WSBOOL.Options.RowGroupAbove"/> instead.
 			/// </summary>
 			[Obsolete("Deprecated.  Change the application to utilize RowGroupAbove for correct behavior.",true)]
 			[EditorBrowsable(EditorBrowsableState.Never)]
 			RwSumsBelow			= 0x0040,
-			ColGroupLeft		= 0x0040,
+			ColGroupLeft		= 0x0080,
 			/// <summary>
 			/// Deprecated.  Use <see cref="WSBOOL.Options.ColGroupLeft"/> instead.
 			/// </summary>
