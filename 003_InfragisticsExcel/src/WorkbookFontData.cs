@@ -221,8 +221,12 @@ namespace Infragistics.Excel
 		{
 			this.name = source.Name;
 			this.height = source.Height;
-			// Goes through the Color setter, so the source color is added to the palette.
-			this.Color = source.Color;
+			// A set source color goes through the Color setter, so it is added to the palette.
+			Color sourceColor = source.Color;
+			if (sourceColor == System.Drawing.Color.Empty)
+				this.colorIndex = -1;
+			else
+				this.Color = sourceColor;
 			this.bold = source.Bold;
 			this.italic = source.Italic;
 			this.strikeout = source.Strikeout;
