@@ -1113,7 +1113,7 @@ namespace Infragistics.Shared {
                 if (IsReadOnly) {
                     throw new System.NotSupportedException();
                 }
-                List.Clear();
+                InternalClear();
                 if (value != null && value.Length > 0) {
                     // Each element must implement IKeyedSubObject, and each is validated against
                     // items already added, so a duplicate throws partway with earlier items kept.
