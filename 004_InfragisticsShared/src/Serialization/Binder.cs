@@ -58,7 +58,7 @@ namespace Infragistics.Shared.Serialization
 				Assembly[] loadedAssemblies = AppDomain.CurrentDomain.GetAssemblies();
 				foreach (Assembly assembly in loadedAssemblies)
 				{
-					overrideType =  this.FindType(assembly, assemblyName, typeName);
+					overrideType =  this.FindType(assembly, assemblyName.Split(',')[0].Trim(), typeName);
 					if (overrideType != null)
 						return overrideType;
 				}
