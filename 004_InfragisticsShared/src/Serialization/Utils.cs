@@ -451,9 +451,8 @@ namespace Infragistics.Shared.Serialization
 						return null;
 					}
 				}
-				// The wrapper is returned itself, not its Value. Callers depend on the
-				// serialization framework resolving it through IObjectReference.
-				return (IObjectReference)value;
+				// The wrapped original object is returned.
+				return ( (ObjectWrapper)value ).Value;
 			}
 
 			// if the object is unwrapped
