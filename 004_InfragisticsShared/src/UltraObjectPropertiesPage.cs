@@ -884,7 +884,7 @@ namespace Infragistics.Shared
 			// Test against getting an enumerable that cannot be expanded
 			if ( o != null && 
 				o is IEnumerable &&
-				o.GetType().GetCustomAttributes(typeof(ExpandableObjectConverter), true).Length == 0)
+				!(TypeDescriptor.GetConverter(o) is ExpandableObjectConverter))
 				o = null;
 
 			try
