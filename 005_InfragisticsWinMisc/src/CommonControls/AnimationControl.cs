@@ -769,7 +769,7 @@ namespace Infragistics.Win.Misc.CommonControls {
 				// Play opens the clip with AnimationSource, so for a resource source the new name
 				// is stored but not opened.
 				if (this.autoPlay || isPlayRequired)
-					this.Play(value);
+					this.Play();
 			}
 		}
 		#endregion // FileName
