@@ -942,7 +942,7 @@ namespace Infragistics.Win.Misc
 		#region Member Variables
 
 		private bool autoSize;
-		private Size nonAutoSize;
+		private Size nonAutoSize = new Size( -1, -1 );
 		private Size preferredSize;
 		private bool isPreferredSizeDirty;
 		private bool isAutoSizePending;
@@ -1141,9 +1141,9 @@ namespace Infragistics.Win.Misc
 				Size pref;
 				try
 				{
-					// In height-only mode the cached preferred size is kept, since PreferredSize
-					// is recomputed only when the size is marked dirty.
-					if ( !this.AutoSizeHeightOnly )
+					// In height-only mode the cached preferred size is kept unless the width
+					// changes, since PreferredSize is recomputed only when the size is marked dirty.
+					if ( !this.AutoSizeHeightOnly || width != this.Width )
 						this.isPreferredSizeDirty = true;
 
 					// These two fields make RequiredImageAndTextSize measure against the width
