@@ -164,9 +164,9 @@ namespace Infragistics.Win.Misc
 		{
 			get
 			{
-				// When themes are supported and active, the themed look always resolves to
-				// Button3DInBorder, whatever ButtonStyle holds.
-				if (this.SupportThemes && XPThemes.IsThemeActive)
+				// When themes are supported and active, the themed look resolves a Default
+				// ButtonStyle to Button3DInBorder.
+				if (this.ButtonStyle == UIElementButtonStyle.Default && this.SupportThemes && XPThemes.IsThemeActive)
 					return UIElementButtonStyle.Button3DInBorder;
 
 				// if the ButtonStyle is set to the default then we need
