@@ -136,11 +136,11 @@ namespace Infragistics.Win.UltraWinDataSource
 			{
 				if (afterEventIndexes == null)
 				{
-					// The after-event group holds CellDataRequested, RowAdded and RowDeleted. An
+					// The after-event group holds CellDataUpdated, RowAdded and RowDeleted. An
 					// after-event added later must be listed here, or group enabling will not
 					// reach it.
 					afterEventIndexes = new int[]{
-										   (int)DataSourceEventIds.CellDataRequested,				// 1
+										   (int)DataSourceEventIds.CellDataUpdated,
 										   (int)DataSourceEventIds.RowAdded,				// 5
 										   (int)DataSourceEventIds.RowDeleted,				// 7 
 									   };
@@ -155,11 +155,11 @@ namespace Infragistics.Win.UltraWinDataSource
 			{
 				if (beforeEventIndexes == null)
 				{
-					// The before-event group holds CellDataUpdating, RowEndEdit and RowDeleting.
+					// The before-event group holds CellDataUpdating, RowAdding and RowDeleting.
 					// Any new before-event must be added here to be covered by the group calls.
 					beforeEventIndexes = new int[]{
 										    (int)DataSourceEventIds.CellDataUpdating,				//2
-										    (int)DataSourceEventIds.RowEndEdit,             // 6 
+										    (int)DataSourceEventIds.RowAdding,
 										    (int)DataSourceEventIds.RowDeleting,            // 8
 									    }; 
 				}
