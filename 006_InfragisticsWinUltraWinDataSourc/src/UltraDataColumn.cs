@@ -126,15 +126,18 @@ namespace Infragistics.Win.UltraWinDataSource
 					if ( this.DoesHaveAnyData( ) )
 						throw new InvalidOperationException( "DataType of a column can not be changed while the column has some data." );
 
+					System.Type oldDataType = this.dataType;
 					try
 					{
-						// The default value is converted before the new type is stored. If
+						// The default value is converted to the new type. If
 						// conversion fails, the exception is wrapped and dataType is left
 						// unchanged.
+						this.dataType = value;
 						this.DefaultValue = this.ConvertToDataType( this.DefaultValue );
 					}
 					catch ( Exception ex )
 					{
+						this.dataType = oldDataType;
 						throw new InvalidOperationException( "DefaultValue property of the column is set to a value that's not compatible with the new DataType. Please clear the DefaultValue first.", ex );
 					}
 
