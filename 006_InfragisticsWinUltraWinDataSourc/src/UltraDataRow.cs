@@ -330,9 +330,9 @@ namespace Infragistics.Win.UltraWinDataSource
         {
             get
             {
-                // Only an Index greater than 0 counts, so the row at position 0 is reported as not
-                // valid.
-                return (null != this.ParentCollection && this.ParentCollection.IsStillValid && this.Index > 0);
+                // Only a non-negative Index counts, so a row missing from its collection is reported
+                // as not valid.
+                return (null != this.ParentCollection && this.ParentCollection.IsStillValid && this.Index >= 0);
             }
         }
 
