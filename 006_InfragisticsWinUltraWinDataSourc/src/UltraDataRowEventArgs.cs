@@ -432,9 +432,9 @@ namespace Infragistics.Win.UltraWinDataSource
 			}
 			set
 			{
-				// This check reads the field that is currently stored, not the incoming value.
-				if (index < 0 || index > rows.Count)
-					throw new ArgumentOutOfRangeException("Index", index, SR.GetString("LER_ArgumentOutOfRangeException_1")); 
+				// This check reads the incoming value before it is stored.
+				if (value < 0 || value > rows.Count)
+					throw new ArgumentOutOfRangeException("Index", value, SR.GetString("LER_ArgumentOutOfRangeException_1")); 
 				
 				// The new index is stored only after the range check has run.
 				this.index = value;
