@@ -776,7 +776,7 @@ namespace Infragistics.Win.UltraWinDataSource
 		/// <returns>A band with a matching key or null if a band with that key doesn't exist</returns>
 		public UltraDataBand GetBandByKey(string key)
 		{
-			return this.GetBandByKey(this.band, key);
+			return this.GetBandByKey(this.Band, key);
 		}
 
 		private UltraDataBand GetBandByKey(UltraDataBand band, string key)
