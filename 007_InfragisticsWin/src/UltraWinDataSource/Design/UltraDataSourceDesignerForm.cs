@@ -136,8 +136,10 @@ namespace Infragistics.Win.UltraWinDataSource.Design
 
 			((IUltraComponent)this.ultraDataSource).DesignerChangeNotificationsEnabled = true;
 
-			// Throws if no transaction was created, since only a designer host supplies one.
-			transaction.Commit();
+			// Commits only when a designer host supplied a transaction.
+			if( transaction != null )
+				transaction.Commit();
+			transaction = null;
 		}
 
 		private void CancelTransaction() 
@@ -154,7 +156,8 @@ namespace Infragistics.Win.UltraWinDataSource.Design
 				// Reset runs before the transaction is cancelled, so the cancel's undo is applied
 				// to a freshly reset component.
 				this.ultraDataSource.Reset();
-				transaction.Cancel();
+				if( transaction != null )
+					transaction.Cancel();
 			}
 			finally
 			{
@@ -248,7 +251,8 @@ namespace Infragistics.Win.UltraWinDataSource.Design
 			// Ends the current transaction and opens a new one so later edits form their own undo
 			// unit while the dialog stays open.
 			this.CommitTransaction();
-			this.BeginTransaction();
+			if( this.transaction == null )
+				this.BeginTransaction();
 		}
 
 		private void ultraButtonCancel_Click( object sender, System.EventArgs e )
