@@ -278,7 +278,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					
 					//reset the column. we'll have to increment the 
 					// row when we finish this item
-					currentTop = rowTop;
+					currentTop = rowTop + UltraExplorerBarGroup.HORIZONTAL_SPACING_BETWEEN_ITEM_ICONS;
 					column = 0;
 					row++;
 				}
