@@ -817,8 +817,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
         {
             int maxLines = this.Item.SettingsResolved.MaxLines;
 
-            // One line needs no change; the single-line case is handled by the caller.
-            if (maxLines == 1)
+            // A limit below one line needs no change.
+            if (maxLines < 1)
                 return;
 
 			AppearanceData appearance = new AppearanceData();
