@@ -689,7 +689,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 if ((this.ActiveGroup != null && this.ActiveGroup != tempGroup) ||
                     (this.ActiveItem != null && this.ActiveItem.Group != tempGroup))
                 {
-                    if (tempGroup.ActivateableItems.Count > 1)
+                    if (tempGroup.ActivateableItems.Count > 0)
                         return (object)tempGroup.ActivateableItems[tempGroup.ActivateableItems.Count - 1];
                 }
 
