@@ -545,14 +545,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
                                         item.Checked = true;
                                     break;
                             }
+
+                            return true;
                         }
                     }
                 }
             }
 
-            // Reached when no group matches and no item returns early. This includes the case
-            // where a matching item fired its click or was checked, because the item branch never
-            // returns.
+            // Reached when no group or item matches and becomes active.
             return base.ProcessMnemonic( charCode );
         }
 
