@@ -1327,7 +1327,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
 							// Since the group area will include an uielement for the group header(s) the
 							// non-selected groups will have entries in the activateable collection.
-							for ( int i = 0; i < this.VisibleGroups.Count; i++ )
+							for ( int i = 0; i < this.ActivateableGroups.Count; i++ )
 								this.activateableGroupsAndItems.Add( this.ActivateableGroups[i] );
 
                             // The quick customize button appears only when the element tree holds
