@@ -557,7 +557,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                                         // only if it can be activated and its header starts above
                                         // the bottom of the group area. Otherwise the search moves
                                         // on to the previous group.
-                                        if (!groupElem.Group.IsActivateable ||
+                                        if (groupElem == null || !groupElem.Group.IsActivateable ||
                                             groupElem.Rect.Top + groupElem.Group.HeaderHeight >= groupArea.Rect.Bottom)
                                         {
                                             continue;
@@ -870,7 +870,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		{
 			// The file is opened for writing and is created if it does not exist. The using block
 			// closes it even if saving throws.
-			using( System.IO.Stream stream = new System.IO.FileStream( filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write ) )
+			using( System.IO.Stream stream = new System.IO.FileStream( filename, System.IO.FileMode.Create, System.IO.FileAccess.Write ) )
 				this.SaveHelper( stream, true );
 		}
 		#endregion //SaveAsBinary
@@ -914,7 +914,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		{
 			// The file is opened for writing and is created if missing. It is closed by the using
 			// block when saving finishes or fails.
-			using( System.IO.Stream stream = new System.IO.FileStream( filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write ) )
+			using( System.IO.Stream stream = new System.IO.FileStream( filename, System.IO.FileMode.Create, System.IO.FileAccess.Write ) )
 				this.SaveHelper( stream, false );
 		}
 		#endregion //SaveAsXml
