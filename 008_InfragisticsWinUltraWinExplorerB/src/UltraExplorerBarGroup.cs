@@ -225,7 +225,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             {
                 // Only the container's name is stored. Initialize later looks up a control with
                 // this name among the ExplorerBar's controls.
-                Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "ContainerControlName", this.Container.Name );
+                Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "ContainerControlName", this.containerControl.Name );
             }
             if( this.ShouldSerializeEnabled( ))
             {
@@ -391,8 +391,11 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					}
 
 					this.containerControl = value;
-					this.containerControl.Initialize( this.ExplorerBar, this );
-					this.containerControl.Resize += this.ContainerControlResizedEventHandler;
+					if ( this.containerControl != null )
+					{
+						this.containerControl.Initialize( this.ExplorerBar, this );
+						this.containerControl.Resize += this.ContainerControlResizedEventHandler;
+					}
 				}
 			}
 		}
