@@ -1843,6 +1843,24 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     this.selectedHeaderAppearanceHolder.Collection = this.ExplorerBar.Appearances;
 					this.selectedHeaderAppearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
                 }
+
+                if ( this.scrollButtonAppearanceHolder != null )
+                {
+                    this.scrollButtonAppearanceHolder.Collection = this.ExplorerBar.Appearances;
+					this.scrollButtonAppearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+                }
+
+                if ( this.scrollButtonHotTrackAppearanceHolder != null )
+                {
+                    this.scrollButtonHotTrackAppearanceHolder.Collection = this.ExplorerBar.Appearances;
+					this.scrollButtonHotTrackAppearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+                }
+
+                if ( this.itemAreaAppearanceHolder != null )
+                {
+                    this.itemAreaAppearanceHolder.Collection = this.ExplorerBar.Appearances;
+					this.itemAreaAppearanceHolder.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+                }
 			}
         }
         #endregion //Initialize
@@ -1899,6 +1917,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			
 			    if ( source.HasSelectedHeaderAppearance )
 				    this.SelectedHeaderAppearance = (AppearanceBase)source.SelectedHeaderAppearance.Clone();
+
+			    if ( source.HasScrollButtonAppearance )
+				    this.ScrollButtonAppearance = (AppearanceBase)source.ScrollButtonAppearance.Clone();
+
+			    if ( source.HasScrollButtonHotTrackAppearance )
+				    this.ScrollButtonHotTrackAppearance = (AppearanceBase)source.ScrollButtonHotTrackAppearance.Clone();
             }
             finally
             {
