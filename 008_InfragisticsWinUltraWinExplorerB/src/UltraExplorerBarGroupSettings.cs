@@ -752,8 +752,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         protected override void OnSubObjectPropChanged(PropChangeInfo propChange)
         {
             // Each change is matched to its source by reference. Once a field has been replaced by
-            // an unsubscribed instance, for example by the margin reset methods, changes from that
-            // instance never arrive here.
+            // an unsubscribed instance, changes from that instance never arrive here.
             if (propChange.Source == this.appearancesLarge)
             {
                 this.NotifyPropChange(PropertyIds.AppearancesLarge, propChange);
@@ -1061,20 +1060,20 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		[EditorBrowsable( EditorBrowsableState.Advanced )] 
 		public void ResetItemAreaOuterMargins()
 		{
-			// The old Margins is replaced rather than reset, and the new one has no
-			// SubObjectPropChanged handler. Later edits to its sides do not reach
-			// OnSubObjectPropChanged, and the getter will not hook it up because the field is no
-			// longer null.
+			// The old Margins is replaced rather than reset, and the new one is hooked to
+			// SubObjectPropChanged so later edits to its sides reach OnSubObjectPropChanged.
 			this.itemAreaOuterMargins = new Margins(-1, -1, -1, -1, false);
+			this.itemAreaOuterMargins.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.NotifyPropChange( PropertyIds.ItemAreaOuterMargins );
 		}
 
 		[EditorBrowsable( EditorBrowsableState.Advanced )] 
 		public void ResetItemAreaInnerMargins()
 		{
-			// Same as the outer margins: the replacement instance is not subscribed to
-			// SubObjectPropChanged, so later side edits go unreported.
+			// Same as the outer margins: the replacement instance is subscribed to
+			// SubObjectPropChanged, so later side edits are reported.
 			this.itemAreaInnerMargins = new Margins(-1, -1, -1, -1, false);
+			this.itemAreaInnerMargins.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			this.NotifyPropChange( PropertyIds.ItemAreaInnerMargins );
 		}
 
@@ -1152,22 +1151,30 @@ namespace Infragistics.Win.UltraWinExplorerBar
             this.borderStyleItemArea = sourceGroupSettingsGrp.borderStyleItemArea;
             this.headerButtonStyle = sourceGroupSettingsGrp.headerButtonStyle;
             this.headerVisible = sourceGroupSettingsGrp.headerVisible;
-            // Unlike the appearances, the margin objects are shared with the source, not copied,
-            // so editing one object's margins changes both. These instances were created with this
-            // object's handler hooked to SubObjectPropChanged, so their change notifications keep
-            // going to that handler.
-            this.itemAreaInnerMargins = sourceGroupSettingsGrp.itemAreaInnerMargins;
-            this.itemAreaOuterMargins = sourceGroupSettingsGrp.itemAreaOuterMargins;
+            // Like the appearances, the margin objects are copied, and each copy has this
+            // object's handler hooked to SubObjectPropChanged.
+            this.itemAreaInnerMargins = this.CopyMargins(sourceGroupSettingsGrp.itemAreaInnerMargins);
+            this.itemAreaOuterMargins = this.CopyMargins(sourceGroupSettingsGrp.itemAreaOuterMargins);
             this.itemSort = sourceGroupSettingsGrp.itemSort;
             this.itemSortComparer = sourceGroupSettingsGrp.itemSortComparer;
-            // showExpansionIndicator and containerHeight are not copied here, so the target keeps
-            // its own values for those two settings.
+            this.showExpansionIndicator = sourceGroupSettingsGrp.showExpansionIndicator;
+            this.containerHeight = sourceGroupSettingsGrp.containerHeight;
             this.navigationAllowHide = sourceGroupSettingsGrp.navigationAllowHide;
             this.style = sourceGroupSettingsGrp.style;
 
             // tagValue is copied as a reference, so both objects end up pointing at the same tag
             // object.
             this.tagValue = sourceGroupSettingsGrp.tagValue;
+        }
+
+        private Margins CopyMargins(Margins source)
+        {
+            if (null == source)
+                return null;
+
+            Margins copy = new Margins(source.Left, source.Top, source.Right, source.Bottom, false);
+            copy.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+            return copy;
         }
         #endregion // Clone Methods
 
