@@ -715,7 +715,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				else
 				{
 					return UltraExplorerBarUtility.ResolveDefaultableBoolean( group.Settings.UseMnemonics,
-						group.ExplorerBar.GroupSettings.UseMnemonics, false );
+						group.ExplorerBar.GroupSettings.UseMnemonics, true );
 				}
 			}
 		}
