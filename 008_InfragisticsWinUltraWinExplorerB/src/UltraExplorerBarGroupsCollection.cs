@@ -680,13 +680,17 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		{
 			CancelableGroupEventArgs e = new CancelableGroupEventArgs( group, false );
 
-			// Unlike AddHelper, this always fires GroupAdding and needs a non-null ExplorerBar;
-			// there is no repositioning check here.
-			this.ExplorerBar.FireEvent( UltraExplorerBarEventIds.GroupAdding, e );
+			// Like AddHelper, the events are skipped when there is no ExplorerBar or the group
+			// is being repositioned.
+			if ( this.ExplorerBar != null && group != null && ! group.IsBeingRepositioned )
+				this.ExplorerBar.FireEvent( UltraExplorerBarEventIds.GroupAdding, e );
 			
 			if ( ! e.Cancel )
 			{
 				this.InternalInsert( index, group );
+
+				if ( this.ExplorerBar != null && group != null && ! group.IsBeingRepositioned )
+					this.ExplorerBar.FireEvent( UltraExplorerBarEventIds.GroupAdded, new GroupEventArgs( group ) );
 
 				group.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 				
@@ -953,9 +957,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			if ( group == null )
 				throw new ArgumentException( SR.GetString("LER_Exception_2",value.GetType().Name) );
 
-			// This bypasses InsertHelper, so no GroupAdding event fires, the change cannot be
-			// cancelled and the collection does not subscribe to the group.
-			this.InternalInsert( index, group );
+			// This goes through InsertHelper, so the adding events fire, the change can be
+			// cancelled and the collection subscribes to the group.
+			this.InsertHelper( group, index );
 		}
 
 		/// <summary>
