@@ -82,8 +82,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			// hold identical contents and the last assignment wins.
 			if ( UltraExplorerBarItemSettings.serializationPropertyHash == null )
 			{
-				// The table holds twelve names with a load factor of 0.5, so a capacity of 24
-				// keeps it sparse. The integer values must match the case labels in the switch
+				// The table holds thirteen names with a load factor of 0.5 and a capacity of 24.
+				// The integer values must match the case labels in the switch
 				// below, so renaming a key or changing its number means changing both together.
 				System.Collections.Hashtable serPropHash = new System.Collections.Hashtable(24, 0.50f);
 				serPropHash.Add("AllowDragCopy", 0);
@@ -98,6 +98,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				serPropHash.Add("Style", 9);
 				serPropHash.Add("UseDefaultImage", 10);
 				serPropHash.Add("ReserveImageSpace", 11);
+				serPropHash.Add("SeparatorStyle", 12);
 				UltraExplorerBarItemSettings.serializationPropertyHash = serPropHash;
 			}
 
@@ -176,6 +177,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 							case 11:
 								this.reserveImageSpace = (DefaultableBoolean)Shared.Serialization.Utils.DeserializeProperty( se, typeof( DefaultableBoolean ), this.reserveImageSpace );
 								break;
+							case 12:
+								this.separatorStyle = (SeparatorStyle)Shared.Serialization.Utils.DeserializeProperty( se, typeof( SeparatorStyle ), this.separatorStyle );
+								break;
 						}
 				}
 			}
@@ -234,9 +238,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			if (this.ShouldSerializeUseDefaultImage())
 				Shared.Serialization.Utils.SerializeProperty( info, "UseDefaultImage", this.useDefaultImage );
 
-			// No "SeparatorStyle" entry is written here, and the deserializing constructor has no
-			// case for it. A separator style set on this object is therefore not carried through
-			// this ISerializable path.
+			if (this.ShouldSerializeSeparatorStyle())
+				Shared.Serialization.Utils.SerializeProperty( info, "SeparatorStyle", this.separatorStyle );
+
 			if (this.ShouldSerializeReserveImageSpace())
 				Shared.Serialization.Utils.SerializeProperty( info, "ReserveImageSpace", this.reserveImageSpace );
 			#endregion // Serialize Properties
@@ -1100,10 +1104,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			// AppearancesLarge and AppearancesSmall are read through the public getters, which
 			// allocate an empty appearances object on the source when none exists yet. Copying
 			// therefore always gives both objects an appearances instance, even when the source
-			// never had one. The clones here are not hooked to SubObjectPropChangeHandler, unlike
+			// never had one. The clones here are hooked to SubObjectPropChangeHandler, like
 			// the instances the getters create.
 			this.appearancesLarge	  = source.AppearancesLarge.Clone();
 			this.appearancesSmall	  = source.AppearancesSmall.Clone();
+			this.appearancesLarge.SubObjectPropChanged += base.SubObjectPropChangeHandler;
+			this.appearancesSmall.SubObjectPropChanged += base.SubObjectPropChangeHandler;
 			this.enabled			  = source.enabled;
 			this.height				  = source.height;
 			this.hotTrackStyle		  = source.hotTrackStyle;
