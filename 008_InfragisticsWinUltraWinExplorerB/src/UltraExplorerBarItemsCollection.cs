@@ -692,7 +692,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			if ( ultraExplorerBarItem == null )
 				throw new ArgumentException( SR.GetString( "LER_Exception_5", value.GetType().Name ) );
 
-			this.InternalInsert( index, ultraExplorerBarItem );
+			this.InsertHelper( ultraExplorerBarItem, index );
 		}
 
 		bool IList.IsFixedSize
