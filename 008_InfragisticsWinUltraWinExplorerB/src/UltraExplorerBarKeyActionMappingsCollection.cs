@@ -122,7 +122,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 						Keys.PageUp, 
 						UltraExplorerBarAction.ActivateFirstCurrentlyVisibleItem,
 						UltraExplorerBarStates.InEditMode,
-						UltraExplorerBarStates.ActiveItemExists | UltraExplorerBarStates.ListbarMode | UltraExplorerBarStates.OutlookNavigationPaneMode,
+						UltraExplorerBarStates.ActiveItemExists,
 						SpecialKeys.None,
 						SpecialKeys.None ),
 
