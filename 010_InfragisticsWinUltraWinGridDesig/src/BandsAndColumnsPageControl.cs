@@ -514,9 +514,9 @@ namespace Infragistics.Win.UltraWinGrid.Design
 			UltraGridBand band = this.lbBands.SelectedItem as UltraGridBand;
 
 			// With no real schema, the column list stays empty even when a band is selected.
-			if ( ! this.hasDummyDataSchema && null != band )
+			if ( null != band )
 			{
-				for( int i = 0; i < band.Columns.Count; i++ )
+				for( int i = 0; ! this.hasDummyDataSchema && i < band.Columns.Count; i++ )
 				{
 					UltraGridColumn column = band.Columns[i];
 					
