@@ -669,10 +669,10 @@ namespace Infragistics.Win.UltraWinGrid.Design
 
 			try
 			{
-				// The position values live under HKEY_CLASSES_ROOT beneath the presets manager's
+				// The position values live under HKEY_CURRENT_USER beneath the presets manager's
 				// options key, and the folder list lives under HKEY_CURRENT_USER at the key passed
 				// in.
-				regKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(this.PresetsManager.PresetsUserOptionsRegistryKey + "\\" + PRESETSOPTIONS_REG_KEY);
+				regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(this.PresetsManager.PresetsUserOptionsRegistryKey + "\\" + PRESETSOPTIONS_REG_KEY);
 
 				if (regKey != null)
 				{
@@ -725,7 +725,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 			// item carries its PresetFolderInfo as its data value.
 			if (this.coPresetsFolders.SelectedItem.DisplayText == this.PresetsManager.DefaultPresetFolderLiteral)
 			{
-				presetsDirectory = this.PresetsManager.GetPresetsFolderForType(this.targetControl.GetPresetTargetTypeName(), PresetsPlatform.Win, true);
+				presetsDirectory = this.PresetsManager.GetPresetsFolderForType(this.targetControl.GetPresetTargetTypeName(), this.presetsPlatform, true);
 			}
 			else
 			{
@@ -796,7 +796,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 
 			try
 			{
-				regKey = Microsoft.Win32.Registry.ClassesRoot.CreateSubKey(this.PresetsManager.PresetsUserOptionsRegistryKey + "\\" + PRESETSOPTIONS_REG_KEY);
+				regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(this.PresetsManager.PresetsUserOptionsRegistryKey + "\\" + PRESETSOPTIONS_REG_KEY);
 
 				if (regKey != null)
 				{
@@ -1031,7 +1031,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 		{
 			// Each list entry is written as value "Folder" + index, holding "1," or "0," (checked
 			// or unchecked) followed by the path, e.g. "Folder0" = "1,C:\Presets". Only indexes 0
-			// to Count-1 are written, so values left from a longer earlier list are not deleted
+			// to Count-1 are written, and values left from a longer earlier list are deleted
 			// here.
 			RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(this.userDefinedFoldersRegKey);
 
@@ -1043,6 +1043,11 @@ namespace Infragistics.Win.UltraWinGrid.Design
 					{
 						string folderNameWithActiveIndicator = this.liUserDefinedFolders.GetItemCheckState(i) == CheckState.Checked ? "1," : "0,";
 						regKey.SetValue("Folder" + i.ToString(), folderNameWithActiveIndicator + this.liUserDefinedFolders.Items[i].ToString());
+					}
+
+					for(int i = this.liUserDefinedFolders.Items.Count ; regKey.GetValue("Folder" + i.ToString()) != null ; i++)
+					{
+						regKey.DeleteValue("Folder" + i.ToString(), false);
 					}
 				}
 				finally 
