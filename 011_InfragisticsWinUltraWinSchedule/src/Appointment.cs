@@ -637,11 +637,11 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( null != action )
 						action.SubObjectPropChanged	-= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
-					if ( null != action )
+					if ( null != value )
 					{
 						if ( null != value && 
-							null != action.CalendarInfo && action.CalendarInfo != this.CalendarInfo ||
-							null != action.Appointment && action.Appointment != this )
+							( null != value.CalendarInfo && value.CalendarInfo != this.CalendarInfo ||
+							null != value.Appointment && value.Appointment != this ) )
 						{
 							action = value.Clone( );
 						}
@@ -3455,6 +3455,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					{
 						ruleSB.Append( "WKST=" );
 						ruleSB.Append( "SU" );
+						ruleSB.Append( ";" );
 					}
 				}
 			}
