@@ -415,8 +415,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			set
 			{
-				// Compared against the local field rather than the resolved value.
-				if ( this.enabled != value )
+				// Compared against the resolved value rather than the local field.
+				if ( this.Enabled != value )
 				{
 					bool skipNotification = false;
 					Appointment owningAppointment = this.Appointment;
