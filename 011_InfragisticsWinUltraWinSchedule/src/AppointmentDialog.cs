@@ -1819,7 +1819,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				// With focus the user is asked before edits are overwritten; declining enables
 				// Refresh so the reload can be done later.
-				if (this.Focused)
+				if (this.ContainsFocus)
 				{
 					//give a prompt
 					if (!this.isDeleting)
@@ -2502,8 +2502,15 @@ namespace Infragistics.Win.UltraWinSchedule
 								if ( this.initialAppointment.RecurringAppointmentRoot != null )
 								{
 									// set it so that the save will update the recurring appoitment root
+									if ( this.appointment != null )
+									{
+										this.appointment.SubObjectDisposed -= this.SubObjectDisposedEventHandler;
+										this.appointment.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+									}
 									this.initialAppointment = this.initialAppointment.RecurringAppointmentRoot;
 									this.appointment = this.initialAppointment;
+									this.appointment.SubObjectDisposed += this.SubObjectDisposedEventHandler;
+									this.appointment.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 									// we want to show the new annotation times
 									this.InitializeFromAppointment();
