@@ -1642,7 +1642,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 						bool occurrenceInDateRange = this.IsOccurrenceInRange(dateTimeToUse, rangeStartDate, rangeEndDate);
 
-						if (occurrenceInDateRange)
+						if (dateTimeToUse.Date >= this.RangeStartDate.Date)
 							occurrenceCount++;
 
 						if (occurrenceCount == this.RangeMaxOccurrences && task == RecurrenceEngineTaskType.CalculateRangeEndDate)
@@ -2234,7 +2234,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					System.DayOfWeek dayOfWeek = AppointmentRecurrence.GetDayOfWeekFromRecurrencePatternDaysOfWeek(daysOfWeek);
 
 					// Loop from the beginning of the month
-					for (int i = 1; i < maxDaysInMonth; i++)
+					for (int i = 1; i <= maxDaysInMonth; i++)
 					{
 						// if the current date's day of week matches the one we want
 						if (curDate.DayOfWeek == dayOfWeek)
