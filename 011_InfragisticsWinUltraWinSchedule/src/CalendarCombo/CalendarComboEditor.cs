@@ -197,7 +197,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 			//
 			CancelEventArgs dde;
 			// BeforeDropDown is fired only by the control's own editor; cancelling it returns
-			// before anything is shown, but the button stays drawn as pushed.
+			// before anything is shown, after the button and owner notification are restored.
 			if ( this.isStandalone )
 			{
 				dde = new CancelEventArgs();
@@ -206,7 +206,15 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 				// if cancel then return without showing popup
 				//
 				if ( dde.Cancel )
+				{
+					TextBox.DisableOwnerOnLeaveNotification = false;
+					if ( null != buttonUIElement )
+					{
+						buttonUIElement.ButtonState = 0;
+						buttonUIElement.Pushed = false;
+					}
 					return false;
+				}
 			}
 
 			// The drop-down element is resized to the pop-up's client area only when they differ,
