@@ -399,20 +399,20 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 		{
 			// Return true for the up and down keys.
 			//
-			if ( ( (int)keyData & VK_UP	) ==  VK_UP )  
+			if ( (int)( keyData & Keys.KeyCode ) ==  VK_UP )  
 				return true;
-			else if ( ( (int)keyData & VK_DOWN ) == VK_DOWN )
+			else if ( (int)( keyData & Keys.KeyCode ) == VK_DOWN )
 				return true;
-			else if ( ( (int)keyData & VK_LEFT ) == VK_LEFT )  
+			else if ( (int)( keyData & Keys.KeyCode ) == VK_LEFT )  
 				return true;
-			else if ( ( (int)keyData & VK_RIGHT ) == VK_RIGHT )
+			else if ( (int)( keyData & Keys.KeyCode ) == VK_RIGHT )
 				return true;
-			else if ( ( (int)keyData & VK_F4 ) == VK_F4)
+			else if ( (int)( keyData & Keys.KeyCode ) == VK_F4)
 				return true;
-			else if ( ( (int)keyData & VK_ENTER ) == VK_ENTER )
+			else if ( (int)( keyData & Keys.KeyCode ) == VK_ENTER )
 				return true;
 			
-			else if ( ((int)keyData & VK_TAB ) == (int)Keys.Tab )
+			else if ( (int)( keyData & Keys.KeyCode ) == (int)Keys.Tab )
 				return true; 
 
 
