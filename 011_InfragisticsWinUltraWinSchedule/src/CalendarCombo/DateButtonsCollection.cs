@@ -292,6 +292,9 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 					return;
 				
 				Remove(dateButton);
+
+				if ( index > this.Count )
+					index = this.Count;
 			}
 
 			// clone the DateButton without the OwningControl reference intact so we'll
@@ -503,6 +506,8 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
         {
             // A value that is not a DateButton becomes null here.
             DateButton item = value as DateButton;
+            if ( item == null || !this.Contains(item) )
+                return;
             this.Remove(item);
             // The button's owner is cleared only on this IList path; the typed Remove keeps it.
             item.InitOwningControl(null);
