@@ -235,8 +235,8 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 					new KeyActionMapping(
 						System.Windows.Forms.Keys.Tab,
 						CalendarComboAction.CloseUp,
-						CalendarComboState.None,
-						CalendarComboState.MonthPopupDisplayed | CalendarComboState.DroppedDown,
+						CalendarComboState.MonthPopupDisplayed,
+						CalendarComboState.DroppedDown,
 						SpecialKeys.Ctrl | SpecialKeys.Alt,
 						SpecialKeys.None),
 					#endregion //Tab
@@ -557,7 +557,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 					new ActionStateMapping( CalendarComboAction.FirstVisibleDay,						(long)CalendarComboState.MonthPopupDisplayed,												(long)(CalendarComboState.ActiveDay | CalendarComboState.VisibleMonths | CalendarComboState.DroppedDown) ),
 					new ActionStateMapping( CalendarComboAction.LastVisibleDayKeepSelection,			(long)CalendarComboState.MonthPopupDisplayed,												(long)(CalendarComboState.ActiveDay | CalendarComboState.VisibleMonths | CalendarComboState.DroppedDown) ),
 					new ActionStateMapping( CalendarComboAction.LastVisibleDay,							(long)CalendarComboState.MonthPopupDisplayed,												(long)(CalendarComboState.ActiveDay | CalendarComboState.VisibleMonths | CalendarComboState.DroppedDown) ),
-					new ActionStateMapping( CalendarComboAction.CloseUp,								(long)CalendarComboState.None,																(long)(CalendarComboState.MonthPopupDisplayed | CalendarComboState.DroppedDown) ),
+					new ActionStateMapping( CalendarComboAction.CloseUp,								(long)CalendarComboState.MonthPopupDisplayed,												(long)CalendarComboState.DroppedDown ),
 					new ActionStateMapping( CalendarComboAction.PreviousControl,						(long)(CalendarComboState.MonthPopupDisplayed | CalendarComboState.DroppedDown),			(long)CalendarComboState.None ),
 					new ActionStateMapping( CalendarComboAction.NextControl,							(long)(CalendarComboState.MonthPopupDisplayed | CalendarComboState.DroppedDown),			(long)CalendarComboState.None ),
 					new ActionStateMapping( CalendarComboAction.ToggleDaySelection,						(long)CalendarComboState.MonthPopupDisplayed,												(long)(CalendarComboState.ActiveDay | CalendarComboState.VisibleMonths | CalendarComboState.DroppedDown) ),
