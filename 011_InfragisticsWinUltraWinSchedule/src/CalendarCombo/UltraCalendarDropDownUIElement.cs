@@ -63,8 +63,8 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 			
 			UltraCalendarCombo.ComboMetricsClass areaSizes = this.CalendarCombo.ComboMonthSizeInfo;
 			
-			if (this.Rect.Width != this.Control.Bounds.Width)
-			if (this.Rect.Height != this.Control.Bounds.Height)
+			if (this.Rect.Width != this.Control.Bounds.Width ||
+				this.Rect.Height != this.Control.Bounds.Height)
 				this.Rect = new Rectangle(this.Rect.X, this.Rect.Y, this.Control.Bounds.Width, this.Control.Bounds.Height);
 			
 			Rectangle available = this.RectInsideBorders;
