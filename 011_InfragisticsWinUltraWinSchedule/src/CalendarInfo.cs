@@ -343,6 +343,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// is fired.
 			if( args.Cancel == true )
 			{
+				clonedSelectedHolidays.Clear();
 				return;
 			}
 
@@ -418,6 +419,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if( args.Cancel == true )
 			{
+				clonedSelectedHolidays.Clear();
 				return;
 			}
 
@@ -519,6 +521,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if( args.Cancel == true )
 			{
+				clonedSelectedHolidays.Clear();
 				return;
 			}
 
@@ -605,8 +608,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				if( this.Contains(newHoliday) == false )
 				{
-					// The clone is already sorted by start date, so just add the item.
-					base.InternalAdd(newHoliday);
+					// Place the item by start date, since it may sort before items already here.
+					this.PositionItem(newHoliday);
 
 					newHoliday.SubObjectDisposed += this.SubObjectDisposedEventHandler;
 					newHoliday.SubObjectPropChanged += base.SubObjectPropChangeHandler;
@@ -985,6 +988,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// On cancel nothing changes, and no AfterSelectedNotesChange is fired.
 			if( args.Cancel == true )
 			{
+				clonedSelectedNotes.Clear();
 				return;
 			}
 
@@ -1056,6 +1060,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if( args.Cancel == true )
 			{
+				clonedSelectedNotes.Clear();
 				return;
 			}
 
@@ -1151,6 +1156,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if( args.Cancel == true )
 			{
+				clonedSelectedNotes.Clear();
 				return;
 			}
 
@@ -1233,8 +1239,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				if( this.Contains(newNote) == false )
 				{
-					// The clone is already sorted by date, so just add the item.
-					base.InternalAdd(newNote);
+					// Place the item by date, since it may sort before items already here.
+					this.PositionItem(newNote);
 
 					newNote.SubObjectDisposed += this.SubObjectDisposedEventHandler;
 					newNote.SubObjectPropChanged += base.SubObjectPropChangeHandler;
