@@ -525,7 +525,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// Setting false does nothing; a day can only be deactivated by making another day
 				// active.
-				if ( this != this.CalendarInfo.ActiveDay )
+				if ( value && this != this.CalendarInfo.ActiveDay )
 					this.CalendarInfo.ActiveDay = this;
 			}
 		}
