@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Runtime.Serialization;
+using System.Reflection;
 using System.Drawing.Design;
 using System.Security.Permissions;
 using System.ComponentModel;
@@ -34,11 +35,27 @@ namespace Infragistics.Win.UltraWinSchedule
 			public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
 			{
 				// Claiming InstanceDescriptor support lets the designer emit constructor-based
-				// code for this object; the actual conversion is left to the base converter.
+				// code for this object; the conversion is done in ConvertTo below.
 				if (destinationType == typeof(InstanceDescriptor))
 					return true;
 
 				return base.CanConvertTo (context, destinationType);
+			}
+
+			/// <summary>
+			/// Converts the object to the requested type, including an InstanceDescriptor for design time serialization.
+			/// </summary>
+			public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+			{
+				if (destinationType == typeof(InstanceDescriptor) && value is DayOfWeek)
+				{
+					DayOfWeek day = (DayOfWeek)value;
+					ConstructorInfo ctor = typeof(DayOfWeek).GetConstructor(new Type[] { typeof(System.DayOfWeek) });
+					if (ctor != null)
+						return new InstanceDescriptor(ctor, new object[] { (System.DayOfWeek)day.DayOfTheWeek }, false);
+				}
+
+				return base.ConvertTo(context, culture, value, destinationType);
 			}
 		}
 
