@@ -5,6 +5,7 @@ using System.Runtime.Serialization;
 using System.Security.Permissions;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
+using System.Reflection;
 
 using Infragistics.Shared;
 using Infragistics.Shared.Serialization;
@@ -34,11 +35,32 @@ namespace Infragistics.Win.UltraWinSchedule
 			public override bool CanConvertTo(ITypeDescriptorContext context, Type destinationType)
 			{
 				// Same designer hook as the DayOfWeek converter: it reports InstanceDescriptor
-				// support and leaves the actual conversion to the base class.
+				// support, which ConvertTo below provides.
 				if (destinationType == typeof(InstanceDescriptor))
 					return true;
 
 				return base.CanConvertTo (context, destinationType);
+			}
+
+			/// <summary>
+			/// Overriden. Converts the object to the specified type.
+			/// </summary>
+			/// <param name="context">Descriptor context</param>
+			/// <param name="culture">Culture info</param>
+			/// <param name="value">Object to convert</param>
+			/// <param name="destinationType">Type to convert the object to</param>
+			/// <returns>The converted object.</returns>
+			public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType)
+			{
+				if (destinationType == typeof(InstanceDescriptor) && value is DayOfWeekLook)
+				{
+					ConstructorInfo ctor = typeof(DayOfWeekLook).GetConstructor(new Type[] { typeof(System.DayOfWeek) });
+
+					if (ctor != null)
+						return new InstanceDescriptor(ctor, new object[] { (System.DayOfWeek)((DayOfWeekLook)value).DayOfWeek }, false);
+				}
+
+				return base.ConvertTo (context, culture, value, destinationType);
 			}
 		}
 		#endregion Nested Class(es)
@@ -270,11 +292,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( null == this.headerAppearance )
 				{
 					this.headerAppearance = new AppearanceHolder();
-					// This handler is attached to the holder's Appearance object, whereas the
-					// setter below attaches it to the holder itself, so header changes are
-					// observed through different sources depending on which path created the
-					// holder.
-					this.headerAppearance.Appearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+					// The handler is attached to the holder itself, as in the setter below.
+					this.headerAppearance.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 				}
 
 				if ( this.CalendarLook != null )    
