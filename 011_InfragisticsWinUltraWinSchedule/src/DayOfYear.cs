@@ -320,17 +320,18 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					DayOfYear item = (DayOfYear)value;
 
-					// An empty parameter list asks for a public parameterless constructor.
+					// The parameter list asks for the public constructor that takes the day number.
 					Type[] paramsNoBaseStyle = new Type[] 
 						{
+							typeof(int)
 						};
 
 					ConstructorInfo ctorNoBaseStyle = typeof(DayOfYear).GetConstructor(paramsNoBaseStyle);
 
-					// When no parameterless constructor exists, GetConstructor returns null and
+					// When no such constructor exists, GetConstructor returns null and
 					// the call falls through to the base converter.
 					if (null != ctorNoBaseStyle)
-						return new InstanceDescriptor(ctorNoBaseStyle, new object[] {} , false);
+						return new InstanceDescriptor(ctorNoBaseStyle, new object[] { item.DayNumber } , false);
 				}
 
 				return base.ConvertTo (context, culture, value, destinationType);
