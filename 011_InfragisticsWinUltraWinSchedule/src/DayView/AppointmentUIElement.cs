@@ -171,7 +171,8 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
             AppearanceData appData = new AppearanceData();
             AppearancePropFlags flags = AppearancePropFlags.AlphaLevel		| 
 										AppearancePropFlags.ImageVAlign		| 
-										AppearancePropFlags.ImageHAlign;
+										AppearancePropFlags.ImageHAlign		| 
+										AppearancePropFlags.Image;
 
             this.InitAppearance(ref appData, ref flags );
 
