@@ -836,13 +836,13 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 							needToShrink = true;
 							break;
 						}
-						// The custom day-of-week and month names are applied to lastFormattedDate
-						// as well, so the returned pattern already contains them.
-						dayView.ApplyDayOfWeekDescriptionToFormatString(dayView.VisibleDays[j].Day.Date, ref lastFormattedDate);
-						dayView.ApplyMonthOfYearDescriptionToFormatString(dayView.VisibleDays[j].Day.Date, ref lastFormattedDate);
 					}
 					if (needToShrink == false)
 					{
+						// The custom day-of-week and month names for this header's date are applied
+						// to lastFormattedDate, so the returned pattern already contains them.
+						dayView.ApplyDayOfWeekDescriptionToFormatString(this.date, ref lastFormattedDate);
+						dayView.ApplyMonthOfYearDescriptionToFormatString(this.date, ref lastFormattedDate);
 						return lastFormattedDate;
 					}
 				}
