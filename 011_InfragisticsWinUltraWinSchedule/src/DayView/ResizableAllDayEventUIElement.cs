@@ -155,12 +155,13 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		protected override void OnCaptureAborted()
 		{
 			UltraDayView dayView = this.Control as UltraDayView;
-			if ( null != dayView )
+			if ( null != dayView && null != dayView.allDayEventResizeInfo )
 			{
 				// Restore the appointment info back to the way it was before
 				// the drag opertion in case it was modified.
 				//
 				dayView.allDayEventResizeInfo.RestoreOriginalAppointmentInfo( );
+				dayView.allDayEventResizeInfo = null;
 			}
 		}
 
