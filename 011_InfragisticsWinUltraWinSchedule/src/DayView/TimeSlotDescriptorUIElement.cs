@@ -151,10 +151,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 							interval = 2;
 
 						// Labels start at slot "interval", because slot 0 is covered by the hour
-						// label. Example: 4 slots of 15 minutes with Alternating gives i = 2 and
-						// 4, so "30" and "60". When i equals TimeSlotsPerDescriptor, the label
-						// falls on the first slot of the next block.
-						for (int i=interval; i <= dayView.TimeSlotsPerDescriptor; i += interval)
+						// label. Example: 4 slots of 15 minutes with Alternating gives i = 2,
+						// so "30". The loop stops before TimeSlotsPerDescriptor, which would be
+						// the first slot of the next block.
+						for (int i=interval; i < dayView.TimeSlotsPerDescriptor; i += interval)
 						{
 							minuteElement = ( MinuteUIElement ) UIElement.ExtractExistingElement( oldChildElements, typeof( MinuteUIElement ), true );
 							if (minuteElement == null)
@@ -238,7 +238,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 					else
 						interval = 2;
 
-					for (int i=interval; i <= dayView.TimeSlotsPerDescriptor; i += interval)
+					for (int i=interval; i < dayView.TimeSlotsPerDescriptor; i += interval)
 					{
 						// retrieve an existing element from the cache that can be reused (if available)
 						hourElement = ( HourUIElement ) UIElement.ExtractExistingElement( oldChildElements, typeof( HourUIElement ), true );
