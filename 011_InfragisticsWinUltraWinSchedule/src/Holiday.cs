@@ -43,9 +43,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		public Holiday( DateTime startDate )
 		{
 			// Public constructor used by designer code; it keeps the date only and leaves the
-			// owner unset. The other fields keep their type defaults, so NumberOfDays is 0 and
-			// Visible is false until set.
+			// owner unset. NumberOfDays and Visible start at their declared defaults.
 			this.startDate = startDate.Date;
+			this.numberOfDays = numberOfDaysDefault;
+			this.visible = visibleDefault;
 		}
 
 		internal Holiday( UltraCalendarInfo owningCalendarInfo, DateTime startDate, int numberOfDays, string name )
@@ -136,6 +137,9 @@ namespace Infragistics.Win.UltraWinSchedule
 					case "NumberOfDays":
 						this.numberOfDays = (int)Utils.DeserializeProperty( entry, typeof( int ), this.numberOfDays );
 						break;
+					case "Visible":
+						this.visible = (bool)Utils.DeserializeProperty( entry, typeof( bool ), this.visible );
+						break;
 				}
 			}
 		}
@@ -151,6 +155,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.SerializeTag( info );
 			Utils.SerializeProperty( info, "StartDate", this.startDate );
 			Utils.SerializeProperty( info, "NumberOfDays", this.numberOfDays );
+			if ( this.ShouldSerializeVisible() ) Utils.SerializeProperty( info, "Visible", this.visible );
 			// OriginalIndex is saved and then replaced when the collection adds the holiday again;
 			// it only decides the order among equal dates during that reload.
 			Utils.SerializeProperty( info, "OriginalIndex", this.OriginalIndex );
