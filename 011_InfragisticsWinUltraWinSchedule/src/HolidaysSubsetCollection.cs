@@ -111,6 +111,7 @@ namespace Infragistics.Win.UltraWinSchedule
         /// <seealso cref="System.Collections.ICollection.CopyTo(Array, int)"/>
         public void CopyTo(Holiday[] array, int index)
         {
+            this.VerifyCollectionIsUpToDate();
             base.CopyTo(array, index);
         }
         #endregion // CopyTo(Holiday[] array, int index)
@@ -168,8 +169,8 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <param name="index">Index of the item to be removed from the collection.</param>
 		public void RemoveAt( int index )
 		{
-			// Reads the stored list without a refresh, so the index refers to the contents as of
-			// the last rebuild.
+			// Refreshes the view first, so the index refers to the current contents.
+			this.VerifyCollectionIsUpToDate();
 			Holiday holiday = ( Holiday )this.GetItem( index );
 
 			// This raises BeforeHolidayRemoved; if a handler cancels, the holiday stays in the
