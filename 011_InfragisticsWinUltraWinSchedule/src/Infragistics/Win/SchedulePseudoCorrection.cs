@@ -171,7 +171,7 @@ namespace UltraWinSchedule{
         element.Rect = monthAreaRect;
         this.ChildElements.Add( element );
       }
-      else if ( ultraMonthViewSingle.CalendarInfo.VisibleOwners.Count > 0)
+      else
         this.CreateMonthAreaUIElement( oldElements, monthAreaRect );
 
       if ( ultraMonthViewSingle.ScrollbarVisible ) {
@@ -434,8 +434,10 @@ namespace Infragistics.Win.UltraWinSchedule {
           		if ( image != null )  
           			imageElem = new ImageUIElement( this, image );         		
               
-              this.ChildElements.Add( imageElem );
-              control.AlignImageUIElement( imageElem, control.ConvertHAlignVAlignToContentAlignment( ap.ImageHAlign, ap.ImageVAlign ) );
+              if ( imageElem != null ) {
+                this.ChildElements.Add( imageElem );
+                control.AlignImageUIElement( imageElem, control.ConvertHAlignVAlignToContentAlignment( ap.ImageHAlign, ap.ImageVAlign ) );
+              }
       			}      
 
 				string strWeekNumber = this.weekNumber.ToString( );
