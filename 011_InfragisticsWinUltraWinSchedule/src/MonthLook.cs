@@ -150,18 +150,26 @@ namespace Infragistics.Win.UltraWinSchedule
 
                     case serializeDaysOfMonth:
                         daysOfMonth = (DaysOfMonthLookCollection)Utils.DeserializeProperty(entry, typeof(DaysOfMonthLookCollection), daysOfMonth);
+                        if (daysOfMonth != null)
+                            daysOfMonth.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                         break;
 
 					case serializeAppearance:
 						appearance = (AppearanceHolder)Utils.DeserializeProperty(entry, typeof(AppearanceHolder), appearance);
+						if (appearance != null)
+							appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 						break;
 
 					case serializeDayAppearance:
 						dayAppearance = (AppearanceHolder)Utils.DeserializeProperty(entry, typeof(AppearanceHolder), dayAppearance);
+						if (dayAppearance != null)
+							dayAppearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 						break;
 
 					case serializeHeaderAppearance:
 						headerAppearance = (AppearanceHolder)Utils.DeserializeProperty(entry, typeof(AppearanceHolder), headerAppearance);
+						if (headerAppearance != null)
+							headerAppearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
 						break;
 
 					case serializeTag:
