@@ -78,8 +78,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
                 new KeyActionMapping(System.Windows.Forms.Keys.PageUp,  MonthViewMultiAction.SameDayInPreviousMonthKeepSelection, NoState, SelectableDayActive, SpecialKeys.Alt, SpecialKeys.Ctrl),
                 new KeyActionMapping(System.Windows.Forms.Keys.PageDown, MonthViewMultiAction.SameDayInNextMonthKeepSelection, NoState, SelectableDayActive, SpecialKeys.Alt, SpecialKeys.Ctrl),
                                                                                                                            
-                new KeyActionMapping(System.Windows.Forms.Keys.PageUp,  MonthViewMultiAction.FirstVisibleDay,              NoState, SelectableDayActive, 0, SpecialKeys.Alt),
-                new KeyActionMapping(System.Windows.Forms.Keys.PageDown, MonthViewMultiAction.LastVisibleDay,              NoState, SelectableDayActive, 0, SpecialKeys.Alt),
+                new KeyActionMapping(System.Windows.Forms.Keys.PageUp,  MonthViewMultiAction.FirstVisibleDay,              NoState, SelectableDayActive, SpecialKeys.Ctrl, SpecialKeys.Alt),
+                new KeyActionMapping(System.Windows.Forms.Keys.PageDown, MonthViewMultiAction.LastVisibleDay,              NoState, SelectableDayActive, SpecialKeys.Ctrl, SpecialKeys.Alt),
                                                                                                                            
                 new KeyActionMapping(System.Windows.Forms.Keys.PageUp,  MonthViewMultiAction.FirstVisibleDayKeepSelection, NoState, SelectableDayActive, 0, SpecialKeys.AltCtrl),
                 new KeyActionMapping(System.Windows.Forms.Keys.PageDown, MonthViewMultiAction.LastVisibleDayKeepSelection, NoState, SelectableDayActive, 0, SpecialKeys.AltCtrl),
