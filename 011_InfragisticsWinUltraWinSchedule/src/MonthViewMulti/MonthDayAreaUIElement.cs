@@ -104,6 +104,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
                 // The day cells begin under the weekday row and take the rest of the area.
                 area.Y += dowHeaderSize.Height;
+                area.Height -= dowHeaderSize.Height;
 
                 this.ChildElements.Add(element);
             }
