@@ -969,9 +969,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 				// When this cell and the cell to its left both draw a dotted or dashed border, the
 				// left side is left out so the shared edge is drawn only once.
 				if ( this.DisplaysSpecialBorders() && this.PreviousDayDisplaysSpecialBorders())
-					return Border3DSide.Top | Border3DSide.Right | Border3DSide.Bottom;
+					return this.borderSides & ~Border3DSide.Left;
 
-				return Border3DSide.All;
+				return this.borderSides;
 			}
 		}
 
@@ -1249,7 +1249,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 			// The element grows its own rectangle into any sides that do not draw a border, so
 			// borders shared with its neighbours overlap. Nothing changes when all four sides are
 			// drawn.
-			Border3DSide borderSides = this.CalculateBorderSides();
+			Border3DSide borderSides = this.borderSides = this.CalculateBorderSides();
 
 			if ( Border3DSide.All == borderSides )
 				return;
