@@ -186,6 +186,12 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 		protected override void InitAppearance( ref AppearanceData appearance, ref AppearancePropFlags requestedProps )
 		{
 			UltraMonthViewSingleBase control = (UltraMonthViewSingleBase)this.Control;
+			if ( ( requestedProps & AppearancePropFlags.TextHAlign ) != 0 &&
+				control.MeasureString(this.Holiday.Name, this.Holiday).Width >= this.Rect.Width - control.HolidayPadding*2 )
+			{
+				appearance.TextHAlign = HAlign.Left;
+				requestedProps &= ~AppearancePropFlags.TextHAlign;
+			}
             control.ResolveHolidayAppearance( this.Holiday, ref appearance, ref requestedProps );
 		}
         #endregion //InitAppearance
