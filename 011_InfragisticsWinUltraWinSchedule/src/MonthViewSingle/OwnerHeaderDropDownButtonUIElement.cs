@@ -76,9 +76,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         /// <param name="requestedProps">Properties that need values</param>
         protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
         {
-            // The field is filled only through the OwnerHeaderUIElement property. Until that lazy
-            // lookup runs, no appearance is resolved here.
-            if (this.ownerHeaderUIElement != null)
+            // The field is filled only through the OwnerHeaderUIElement property, so the property
+            // is used here to run that lazy lookup before the appearance is resolved.
+            if (this.OwnerHeaderUIElement != null)
             {
                 if ((AppearancePropFlags.Appearance & requestedProps) == AppearancePropFlags.Appearance &&
                     !appearance.HasPropertyBeenSet(AppearancePropFlags.Appearance))
