@@ -56,13 +56,15 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
             // Resolve the appearance for this element
 
             AppearanceData appearance = new AppearanceData();
-            // Only image properties are requested, yet text alignment is read later from the same
-            // data. Those values are whatever this resolve leaves unset.
+            // Image properties and text alignment are requested, since both are read later from
+            // the same data.
             AppearancePropFlags propFlags = AppearancePropFlags.Image |
                                             AppearancePropFlags.ImageBackground |
                                             AppearancePropFlags.ImageBackgroundStyle |
                                             AppearancePropFlags.ImageHAlign |
-                                            AppearancePropFlags.ImageVAlign;
+                                            AppearancePropFlags.ImageVAlign |
+                                            AppearancePropFlags.TextHAlign |
+                                            AppearancePropFlags.TextVAlign;
 
             this.InitAppearance(ref appearance, ref propFlags);
             
