@@ -182,12 +182,13 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			{
 				Image image = (Image)appearance.Image;
 				if (image != null)
+				{
 					imgUIElement = new ImageUIElement(this, image);
 
-				// When the Image flag is set but the image is null, a null entry is added and
-				// passed on for alignment.
-				this.ChildElements.Add(imgUIElement);
-				mvs.AlignImageUIElement(imgUIElement, mvs.ConvertHAlignVAlignToContentAlignment(appearance.ImageHAlign, appearance.ImageVAlign));
+					// The image element is added and aligned only when an image was resolved.
+					this.ChildElements.Add(imgUIElement);
+					mvs.AlignImageUIElement(imgUIElement, mvs.ConvertHAlignVAlignToContentAlignment(appearance.ImageHAlign, appearance.ImageVAlign));
+				}
 			}
 
 			Font font = mvs.Font;
@@ -266,6 +267,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				// Runs even when the symbols size is empty, in which case the editor shifts by
 				// zero.
 				editElement.Rect = new Rectangle(editElement.Rect.Left + symbolsSize.Width, editElement.Rect.Top, editElement.Rect.Width - symbolsSize.Width, editElement.Rect.Height);
+				editElement.DirtyChildElements(true);
+				editElement.VerifyChildElements(true);
 			}
 
 			// Only a font created here is disposed; the control's own font is left alone.
