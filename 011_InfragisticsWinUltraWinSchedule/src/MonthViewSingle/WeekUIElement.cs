@@ -99,13 +99,12 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 				// The query range is narrowed to the dates actually shown, from the start of the
 				// first cell to the end of the last. This matters for half-week display. If the
-				// week has only one visible cell, this loop leaves lastDateInWeek at the week's
-				// own last date.
+				// week has only one visible cell, that cell is both the first and the last.
 				if (0 == i)
 				{
 					firstDateInWeek = UltraCalendarInfo.ForceEarliestTimeOfDay( dayUI.Date );
 				}
-				else if (i == this.ChildElements.Count - 1)
+				if (i == this.ChildElements.Count - 1)
 				{
 					lastDateInWeek = UltraCalendarInfo.ForceLatestTimeOfDay( dayUI.Date );
 				}
