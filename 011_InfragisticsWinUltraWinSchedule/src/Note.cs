@@ -723,7 +723,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				if ( this.LockedResolved && !Visible )
+				if ( !this.LockedResolved && Visible )
 					return true;
 
 				return false;
