@@ -488,6 +488,7 @@ namespace Infragistics.Win.UltraWinSchedule
         #region Type Specific Members/Overloads
         public void CopyTo(Note[] array, int index)
         {
+            this.Sort();
             base.CopyTo(array, index);
         }
         #endregion // Type Specific Members/Overloads
