@@ -158,7 +158,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				double r1 = backColor.R > 0 ? 255 / backColor.R * 30d : 30d;
 				double g1 = backColor.G > 0 ? 255 / backColor.G * 30d : 30d;
 				double b1 = backColor.B > 0 ? 255 / backColor.B * 30d : 30d;
-				return Color.FromArgb( (int)(color1.R + r1), (int)(color1.G + g1), (int)(color1.B + b1) ); 
+				return Color.FromArgb( Math.Min( (int)(color1.R + r1), 255 ), Math.Min( (int)(color1.G + g1), 255 ), Math.Min( (int)(color1.B + b1), 255 ) ); 
 			}
 			return SystemColors.Control; 
 		}
