@@ -145,6 +145,9 @@ namespace Infragistics.Win.UltraWinSchedule
 				deserializedUnassignedOwner = null;
 			}
 
+			if ( null == deserializedItems )
+				deserializedItems = new ArrayList( 1 );
+
 			if ( null != deserializedItems )
 			{
 				// Now add the owner items
