@@ -258,9 +258,9 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		{
 			get 
 			{
-				// This depends only on includeMonthViewMulti; when it is false, the calendar adds
-				// nothing to AreaHeight.
-				if (!this.includeMonthViewMulti)
+				// The calendar is drawn only when it is both included and displayed; otherwise it
+				// adds nothing to AreaHeight.
+				if (!this.includeMonthViewMulti || !this.displayMonthViewMulti)
 					return Size.Empty;
 
 				// The size is read live from the control and is not cached, so a later resize of
