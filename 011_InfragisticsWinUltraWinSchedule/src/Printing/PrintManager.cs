@@ -746,6 +746,9 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 			this.workingPageInfo = null;
 			this.currentPageInfo = null;
+			this.wasDailyGroupSettingsInitialized = false;
+			this.wasWeeklySettingsInitialized = false;
+			this.wasMonthlySettingsInitialized = false;
 		}
 
 		/// <summary>
@@ -1097,7 +1100,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		}
 
 		/// <summary>
-		/// Runs once per manager. The flag stays set afterwards, so later pages reuse the dates and
+		/// Runs once per print job. The flag stays set afterwards, so later pages reuse the dates and
 		/// owners per page computed for the first page.
 		/// </summary>
 		private void InitializeDailyGroupingSettings( PrintPageInfo pageInfo, DefaultableBoolean ownerPerPage )
@@ -1616,7 +1619,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		#region PageHelpers - Weekly
 
 		/// <summary>
-		/// Runs once per manager, like the daily version. Default keeps the views' own owner
+		/// Runs once per print job, like the daily version. Default keeps the views' own owner
 		/// settings. True and False force one owner per page or merged owners.
 		/// </summary>
 		private void InitializeWeeklyGroupingSettings( PrintPageInfo pageInfo, WeeklyLayoutStyle layoutStyle, DefaultableBoolean ownerPerPage )
@@ -1726,7 +1729,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 					int fdow = (int) this.calendarInfo.FirstDayOfWeekResolved;
 					if ( dow != fdow )
 					{
-						firstVisibleDateInWeek = date.AddDays( -System.Math.Abs( dow - fdow ) );
+						firstVisibleDateInWeek = date.AddDays( -( ( dow - fdow + 7 ) % 7 ) );
 					}
 					else
 					{
@@ -1942,7 +1945,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 		#region PageHelpers – Monthly
 
 		/// <summary>
-		/// Runs once per manager. Default leaves the month view's own owner settings, which were
+		/// Runs once per print job. Default leaves the month view's own owner settings, which were
 		/// captured when it was created.
 		/// </summary>
 		private void InitializeMonthlyGroupingSettings( PrintPageInfo pageInfo, DefaultableBoolean ownerPerPage )
@@ -2929,7 +2932,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 				if ( fieldToPrint <= MemoField.First )
 				{
-					if ( !firstItem || ( appt.Owner.NameResolved != null || appt.Owner.NameResolved.Length > 0 ) )
+					if ( !firstItem || ( appt.Owner.NameResolved != null && appt.Owner.NameResolved.Length > 0 ) )
 					{
 						memo.OwnerName = appt.Owner.NameResolved;
 						int ownerNameHeight = ( memo.OwnerName == null || memo.OwnerName.Length == 0 ) ? 0 : System.Drawing.Size.Ceiling( gMeasure.MeasureString( memo.OwnerName, titleFont, sizeAvailable.Width, sfLeft ) ).Height;
