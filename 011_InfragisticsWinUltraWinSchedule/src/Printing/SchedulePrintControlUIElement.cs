@@ -117,9 +117,10 @@ namespace Infragistics.Win.UltraWinSchedule.Printing {
 
             CalendarDetailItem[] details = printDocument.CurrentPageCalendarDetails;
 
-            // With no details for the current page, the method returns before clearing, so the
-            // existing children stay in place.
+            // With no details for the current page, the existing children are cleared and the
+            // method returns.
             if ( details == null || details.Length == 0 ) {
+                this.ChildElements.Clear();
                 return;
             }
 
