@@ -292,7 +292,10 @@ namespace Infragistics.Win.UltraWinSchedule
 
             // we're done if canceled
             if (args.Cancel == true)
+            {
+                clone.Clear();
                 return;
+            }
 
 			// If the handler left the clone alone, the original request is applied directly.
 			// Otherwise the clone's contents replace the selection.
@@ -381,7 +384,10 @@ namespace Infragistics.Win.UltraWinSchedule
 
             // we're done if canceled
             if (args.Cancel == true)
+            {
+                clone.Clear();
                 return;
+            }
 
 			if( clone.collectionVersion == version )
 			{
@@ -444,7 +450,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// check if they are the same appointment
 					if ( item.RecurringAppointmentRoot == appointment.RecurringAppointmentRoot )
 					{
-						if ( item.OriginalStartDateTime.Date == appointment.OriginalStartDateTime.Date )
+						if ( item.OriginalStartDateTime == appointment.OriginalStartDateTime )
 							return true;
 					}
 				}
@@ -496,7 +502,10 @@ namespace Infragistics.Win.UltraWinSchedule
 
             // we're done if canceled
             if (args.Cancel == true)
+            {
+                clone.Clear();
                 return;
+            }
 
 			if( clone.collectionVersion == version )
 			{
