@@ -654,6 +654,9 @@ namespace Infragistics.Win.UltraWinSchedule
 				case SelectType.Extended:
 				case SelectType.ExtendedAutoDrag:
 				default:
+					// A maximum of 0 or less sets no limit in the multi-day modes.
+					if (this.internalMaxSelectedDaysCount <= 0)
+						return false;
 					// First check an estimation to see if the count is less than the max, we do that because this is less expense 
 					// than calculating the exact count.
 					if (this.EstimateSelectedItemCount() <= this.internalMaxSelectedDaysCount)
@@ -963,10 +966,11 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 			}
 
-			// Afterwards the cached count is set to the maximum and stamped with the current
+			// Afterwards the cached count is recomputed and stamped with the current
 			// version, so the next count read skips a recount.
 			this.internalMaxSelectedDaysCount = this.CalendarInfo.MaxSelectedDays;
-			this.selectedDaysCount = this.internalMaxSelectedDaysCount;
+			this.CollectionChanged();
+			this.selectedDaysCount = this.CountSelectedItems();
 			this.selectedCountCollectionVersion = this.Version;
 		}
 		#endregion //EnforceMaxSelectedDaysCount
@@ -1402,7 +1406,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				throw new System.ArgumentException(SR.GetString("LE_ArgumentException_24"), SR.GetString("LE_V2_Exception_129"));
 
 			SelectedDateRanges rangesWouldBeSelected = GetReusableSelectedDateRangesCollection(true);
-			rangesWouldBeSelected.internalRemoveItem(dateRange);
+			rangesWouldBeSelected.internalRemoveDates(dateRange.StartDate, dateRange.EndDate);
 
 			BeforeSelectedDateRangeChangeEventArgs args = new BeforeSelectedDateRangeChangeEventArgs(rangesWouldBeSelected, false, false);
 			this.owningCalendarInfo.FireBeforeSelectedDateRangeChange( args );
