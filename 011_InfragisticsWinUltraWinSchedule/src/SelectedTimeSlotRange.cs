@@ -310,9 +310,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal SelectedTimeSlotRange Clone( )
 		{
-			// The user-ordered ends are passed, so a reversed range goes through the constructor's
-			// reversed branch again, which recomputes the end from the interval.
-			return new SelectedTimeSlotRange( this.dayView, this.StartDateTimeAsSelectedByUser, this.EndDateTimeAsSelectedByUser );
+			// The stored ends are passed earliest-first, so the constructor keeps them as they are;
+			// the direction is copied afterwards.
+			SelectedTimeSlotRange clone = new SelectedTimeSlotRange( this.dayView, this.StartDateTime, this.EndDateTime );
+			clone.isReversed = this.isReversed;
+			return clone;
 		}
 	}
 
