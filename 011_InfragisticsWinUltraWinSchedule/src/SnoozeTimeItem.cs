@@ -378,9 +378,9 @@ namespace Infragistics.Win.UltraWinSchedule
                     interval = 12;
                 }
 
-                // Comparisons are exact and case-sensitive, while the regex ignores case. A unit
-                // typed in another case matches but falls through every branch and stays Minutes.
-                if (unitType == MinuteUnit)
+                // Comparisons ignore case, as the regex does, so a unit typed in another case
+                // still selects its own branch.
+                if (string.Compare(unitType, MinuteUnit, true, CultureInfo.CurrentCulture) == 0)
                 {
                     if (beforeIndicatorExists)
                     {
@@ -391,7 +391,7 @@ namespace Infragistics.Win.UltraWinSchedule
                         snoozeIntervalUnits = SnoozeIntervalUnits.Minutes;
                     }
                 }
-                else if (unitType == HourUnit)
+                else if (string.Compare(unitType, HourUnit, true, CultureInfo.CurrentCulture) == 0)
                 {
                     if (beforeIndicatorExists)
                     {
@@ -402,7 +402,7 @@ namespace Infragistics.Win.UltraWinSchedule
                         snoozeIntervalUnits = SnoozeIntervalUnits.Hours;
                     }
                 }
-                else if (unitType == DayUnit)
+                else if (string.Compare(unitType, DayUnit, true, CultureInfo.CurrentCulture) == 0)
                 {
                     if (beforeIndicatorExists)
                     {
@@ -413,7 +413,7 @@ namespace Infragistics.Win.UltraWinSchedule
                         snoozeIntervalUnits = SnoozeIntervalUnits.Days;
                     }
                 }
-                else if (unitType == WeekUnit)
+                else if (string.Compare(unitType, WeekUnit, true, CultureInfo.CurrentCulture) == 0)
                 {
                     // Weeks have no unit of their own. They are stored as days, so "2 weeks"
                     // becomes 14 days.
@@ -427,7 +427,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     }
                     interval *= 7;
                 }
-                else if (unitType == MonthUnit)
+                else if (string.Compare(unitType, MonthUnit, true, CultureInfo.CurrentCulture) == 0)
                 {
                     if (beforeIndicatorExists)
                     {
