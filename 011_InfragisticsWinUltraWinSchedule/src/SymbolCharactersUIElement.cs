@@ -147,8 +147,11 @@ namespace Infragistics.Win.UltraWinSchedule
             System.Drawing.Image reminderImage = null;
             System.Drawing.Image recurringImage = null;
 
-            // The image path dereferences appointment and the control without checks. An element
-            // made from explicit characters only takes the font path.
+            // The image path dereferences appointment and the control. An element made from
+            // explicit characters has no appointment, so it shows no images.
+            if (null == this.appointment)
+                return;
+
             UltraScheduleControlBase control = this.Control as UltraScheduleControlBase;
 
 
@@ -183,6 +186,8 @@ namespace Infragistics.Win.UltraWinSchedule
                 //
                 if (null == reminderImageUIElement)
                     reminderImageUIElement = new ImageUIElement(this, reminderImage);
+                else
+                    reminderImageUIElement.Image = reminderImage;
             }
 
             ImageUIElement recurringImageUIElement = null;
@@ -194,6 +199,8 @@ namespace Infragistics.Win.UltraWinSchedule
                 //
                 if (null == recurringImageUIElement)
                     recurringImageUIElement = new ImageUIElement(this, recurringImage);
+                else
+                    recurringImageUIElement.Image = recurringImage;
             }
 
 
@@ -528,6 +535,9 @@ namespace Infragistics.Win.UltraWinSchedule
             //
             System.Drawing.Image reminderImage = null;
             System.Drawing.Image recurringImage = null;
+            if (null == this.appointment)
+                return Size.Empty;
+
             // Let's determine which image to use for reminder
             // 
             if (this.appointment.HasReminder && this.appointment.Reminder.Enabled == true)
