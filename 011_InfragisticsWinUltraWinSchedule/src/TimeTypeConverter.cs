@@ -166,7 +166,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
                     // The constructor is looked up on the parsed DateTime's type, because string
                     // has no Int64 constructor.
-                    Type valueType = value.GetType();
+                    Type valueType = dateTime.GetType();
                     ConstructorInfo constructorInfo = valueType.GetConstructor(new Type[] { typeof(System.Int64) });
                     return new InstanceDescriptor(constructorInfo, new object[] { dateTime.Ticks });
                 }
