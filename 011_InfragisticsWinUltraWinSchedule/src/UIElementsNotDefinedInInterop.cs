@@ -228,7 +228,7 @@ namespace Infragistics.Win.UltraWinSchedule
                     // The autocreated appointment is added for every visible day its range covers,
                     // checked before the day's own appointments so it is placed in the first free
                     // row.
-                    if (!(selectedAppt.EndDateTime < date || selectedAppt.StartDateTime > date))
+                    if (!(selectedAppt.EndDateTime < date || selectedAppt.StartDateTime.Date > date))
                         AddEvent(selectedAppt, i, date);
                 }
 
