@@ -1263,15 +1263,14 @@ namespace Infragistics.Win.UltraWinSchedule
 					return false;
 			}
 
-			// Outside full edit mode, only the stored value is checked against the limits. No spun
-			// date is computed, so newDate keeps the caller's Today.
+			// Outside full edit mode, the stored value is first checked against the limits. The
+			// spun date is then computed below.
 			if (this.Editor.IsInEditMode == false || this.Editor.IsEnteringEditMode)
 			{
 				// if the value is not empty ...
 				//
-				if (this.Value == null)
-					return true;
-
+				if (this.Value != null)
+				{
 				DateTime dt = DateTime.Today;
 				if ( Value is DateTime )
 					dt = (DateTime)Value;
@@ -1283,8 +1282,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (dt >= this.CalendarInfo.MaxDate && direction == System.Windows.Forms.ScrollButton.Up ||
 					dt <= this.CalendarInfo.MinDate && direction == System.Windows.Forms.ScrollButton.Down)
 					return false;
-
-				return true;
+				}
 			}
 
 			// A spin operation is allowed if the new value is within the calendar's
@@ -1292,7 +1290,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// down always decreases it; a null value starts at the opposite end.
 			//
 
-			object val							= this.Value;
+			object val							= this.Value is string ? (object)InternalParseDate((string)this.Value, false) : this.Value;
 			bool bIsNullOrDBNull				= (null == val) || (DBNull.Value == val);
 			bool bIsMovingUp					= direction != System.Windows.Forms.ScrollButton.Down;
 			UltraCalendarInfo	ultraCalendarInfo	= this.CalendarInfo;
