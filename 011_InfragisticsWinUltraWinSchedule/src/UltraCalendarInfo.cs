@@ -1366,7 +1366,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <param name="filename">File to write the calendar data to</param>
 		public void SaveAsXml( string filename , CalendarInfoCategories categories, bool serializeDatesAsUniversalTime )
 		{
-			using ( System.IO.FileStream fs = new System.IO.FileStream( filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write ) )
+			using ( System.IO.FileStream fs = new System.IO.FileStream( filename, System.IO.FileMode.Create, System.IO.FileAccess.Write ) )
 			{
 				SaveAsXml( fs, categories, serializeDatesAsUniversalTime );
 			}
