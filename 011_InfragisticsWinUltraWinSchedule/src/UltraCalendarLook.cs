@@ -2209,6 +2209,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
             ResetScrollBarLook();
             ResetOwnerHeaderAppearance();
+            ResetTodayHeaderAppearance();
         }
 
         #endregion //Reset
@@ -2484,7 +2485,7 @@ namespace Infragistics.Win.UltraWinSchedule
         /// <param name="categories">Categories to save.</param>
         public void SaveAsXml(string filename, CalendarLookCategories categories)
         {
-            FileStream stream = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
+            FileStream stream = new FileStream(filename, FileMode.Create, FileAccess.Write);
 
             try
             {
