@@ -732,6 +732,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 // The reason we don't do this earlier is because we don't know
                 // what type of appointment this editor belongs to and hence what editor
                 // we need.
+                this.HookEditorEvents(editor, true);
                 this.HookEditorEvents(editor, false);
 
                 return true;
