@@ -591,7 +591,8 @@ namespace Infragistics.Win.UltraWinSchedule {
 				{
 					// Rounds up, so a group that is only partly in view still counts. Example: 5
 					// columns with 2 per group gives 3 groups.
-					return ( inViewColumnCount + columnsPerGroup - 1 ) / columnsPerGroup;
+					int groupDivisor = Math.Max( 1, columnsPerGroup );
+					return ( inViewColumnCount + groupDivisor - 1 ) / groupDivisor;
 				}
 				else
 				{
