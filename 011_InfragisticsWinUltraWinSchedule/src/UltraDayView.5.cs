@@ -283,14 +283,14 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					case DayViewGroupingStyle.OwnerWithinDate:
 					{
-						groupIndex = this.VisibleDays.IndexOf(date);
+						groupIndex = this.VisibleDays.IndexOf(date.Date);
 						colIndex = this.GetOwnerIndex(owner);
 						break;
 					}
 					case DayViewGroupingStyle.DateWithinOwner:
 					{
 						groupIndex = this.GetOwnerIndex(owner);
-						colIndex = this.VisibleDays.IndexOf(date);
+						colIndex = this.VisibleDays.IndexOf(date.Date);
 						break;
 					}
 					default:
