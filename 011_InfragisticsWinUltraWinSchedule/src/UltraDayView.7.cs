@@ -287,8 +287,8 @@ namespace Infragistics.Win.UltraWinSchedule
 					DateTime endDateRangeEnd = workingSTSR.EndDateTime.Date;
 					CalendarInfo.GetClosestSelectableDate(workingSTSR.EndDateTime.Date, ClosestDayToReturn.After, ref endDateRangeEnd);
 
-					incrementDays = (int)endDateRangeEnd.Subtract(workingSTSR.EndDateTime.Date).TotalDays;
-					workingSTSR.OffsetStartAndEndDates(incrementDays);
+					incrementDays += (int)endDateRangeEnd.Subtract(workingSTSR.EndDateTime.Date).TotalDays;
+					workingSTSR.OffsetStartAndEndDates(incrementDays - 1);
 				}
 
 				if( workingSTSR.EndDateTime.Date > this.CalendarInfo.MaxDate.Date )
@@ -472,8 +472,8 @@ namespace Infragistics.Win.UltraWinSchedule
                     // then comes out as a negative day count.
                     this.CalendarInfo.GetClosestSelectableDate(workingSTSR.StartDateTime.Date, ClosestDayToReturn.Before, ref startDateRangeStart);
 
-                    incrementDays = (int)startDateRangeStart.Subtract(workingSTSR.StartDateTime.Date).TotalDays;
-                    workingSTSR.OffsetStartAndEndDates(incrementDays);
+                    incrementDays += (int)startDateRangeStart.Subtract(workingSTSR.StartDateTime.Date).TotalDays;
+                    workingSTSR.OffsetStartAndEndDates(incrementDays + 1);
                 }
 
                 if( workingSTSR.StartDateTime.Date < this.CalendarInfo.MinDate.Date )
