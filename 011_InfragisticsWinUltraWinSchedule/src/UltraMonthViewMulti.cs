@@ -2156,12 +2156,12 @@ namespace Infragistics.Win.UltraWinSchedule
 			// day navigation and popup handling, instead of the form using them for focus movement
 			// or dialog cancel.
 			if ( 
-				( Keys.Right == ( keyData & Keys.Right ) ) ||
-				( Keys.Left == ( keyData & Keys.Left ) )   ||
-				( Keys.Up == ( keyData & Keys.Up ) )       ||
-				( Keys.Down == ( keyData & Keys.Down ) )   ||
-				( Keys.Escape == ( keyData & Keys.Escape ) ) ||
-				( Keys.Tab == ( keyData & Keys.Tab ) ) 
+				( Keys.Right == ( keyData & Keys.KeyCode ) ) ||
+				( Keys.Left == ( keyData & Keys.KeyCode ) )   ||
+				( Keys.Up == ( keyData & Keys.KeyCode ) )       ||
+				( Keys.Down == ( keyData & Keys.KeyCode ) )   ||
+				( Keys.Escape == ( keyData & Keys.KeyCode ) ) ||
+				( Keys.Tab == ( keyData & Keys.KeyCode ) ) 
 				)
 				return true;
 			else
