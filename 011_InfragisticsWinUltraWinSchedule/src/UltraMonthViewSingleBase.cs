@@ -1846,6 +1846,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// activityEnteringEditMode holds the activity until the editor's BeforeEnterEditMode
 			// handler reads it. The editor events stay hooked only for this edit session.
 			this.activityEnteringEditMode = activity;
+			this.HookEditorEvents( editor, true );
 			this.HookEditorEvents( editor, false );
 			return true;
 		}
@@ -4124,16 +4125,17 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			DateTime dropDayDate = dropDay.Date;
 			
-			// Moving within the same day changes nothing. Returning here keeps each move from
-			// reapplying an offset of zero and repainting.
-			if ( this.RemoveTime(dropDayDate) == this.RemoveTime ( this.activityDragInfo.LastDragDate ) )
+			// Without owner grouping, moving within the same day changes nothing. Returning here
+			// keeps each move from reapplying an offset of zero and repainting.
+			if ( this.RemoveTime(dropDayDate) == this.RemoveTime ( this.activityDragInfo.LastDragDate ) &&
+				false == this.IsAppointmentGroupingInEffect )
 				return;
 
 			// get the day diff between last drop point and current drop point
 			TimeSpan timespan = dropDayDate.Subtract( this.RemoveTime( activityDragInfo.LastDragDate ) );
 			int numDays = timespan.Days;
 
-			if (0 == numDays)
+			if (0 == numDays && false == this.IsAppointmentGroupingInEffect)
 				return;
 
 			Owner temp;
@@ -4155,7 +4157,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 
 			// apply the day diff to the appointment/notes
-			this.ModifyStartAndEndDatesForSelectionDrag ( numDays );
+			if ( 0 != numDays )
+				this.ModifyStartAndEndDatesForSelectionDrag ( numDays );
 
 			// remember last drop point
 			activityDragInfo.LastDragDate = dropDay.Date;
@@ -5505,6 +5508,8 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			if ( 0 == visibleOwnersCount )
 				scrollbar.Enabled = false;
+			else
+				scrollbar.Enabled = true;
 
 		}
 
@@ -5716,7 +5721,8 @@ namespace Infragistics.Win.UltraWinSchedule
 					AppearancePropFlags requestedProps =
 						AppearancePropFlags.FontSize | 
 						AppearancePropFlags.Image | 
-						AppearancePropFlags.FontName;
+						AppearancePropFlags.FontName |
+						AppearancePropFlags.FontBold;
 
 					
 
@@ -5748,7 +5754,13 @@ namespace Infragistics.Win.UltraWinSchedule
 									imageHeight = image.Size.Height;
 						}
 					}
-					Size textSize = this.MeasureString( "Wy", "OwnerHeaderHeight" );
+					Font headerFont = appearance.HasFontData ? appearance.CreateFont( this.Font ) : null;
+					Graphics graphics = this.GetCachedGraphics();
+					Size textSize = graphics.MeasureString( "Wy", null != headerFont ? headerFont : this.Font ).ToSize();
+					this.ReleaseCachedGraphics( graphics );
+
+					if ( null != headerFont )
+						headerFont.Dispose();
 					
 					int padding  = OWNER_HEADER_VERTICAL_PADDING * 2;
 					
