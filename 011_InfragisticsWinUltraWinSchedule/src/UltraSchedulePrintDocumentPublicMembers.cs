@@ -76,13 +76,12 @@ namespace Infragistics.Win.UltraWinSchedule
 					if ( ( time.TotalMinutes % 30 ) == 0 )
 						times.Add( this.ConvertToString( context, null, time ) );
 
-					// An off-boundary start is snapped forward. The snap adds 30 to the minutes
-					// divided by 30, not to a multiple of 30, so 09:10 gives 550/30 + 30 = 48
-					// minutes.
+					// An off-boundary start is snapped forward to the next half-hour boundary,
+					// so 09:10 gives 09:30.
 					if ( ( time.TotalMinutes % 30 ) == 0 )
 						time = time.Add( new TimeSpan( 0, 30, 0 ) );
 					else
-						time = new TimeSpan( 0, (int)time.TotalMinutes / 30 + 30, 0 );
+						time = new TimeSpan( 0, ( (int)time.TotalMinutes / 30 + 1 ) * 30, 0 );
 				}
 
 				return new StandardValuesCollection( times );
