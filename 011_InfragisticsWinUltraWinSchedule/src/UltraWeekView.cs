@@ -1398,9 +1398,10 @@ namespace Infragistics.Win.UltraWinSchedule
 					else if ( this.vScrollBar.Value < mid )
 						newDate = newDate.Subtract( TimeSpan.FromDays ( diff * 7 ) );
 
-					// If the scrolling caused the first day to move out of
+					// If the scrolling caused the week to move out of
 					// range, scroll to the nearest week that is in range.
-					if ( newDate >= this.CalendarInfo.MinDate && newDate <= this.CalendarInfo.MaxDate )
+					if ( newDate >= this.CalendarInfo.MinDate && newDate <= this.CalendarInfo.MaxDate
+						&& this.IsWeekInAllowableRange( this.CalendarInfo.GetWeek( newDate ) ) )
 					{
 						this.VisibleWeek = this.CalendarInfo.GetWeek( newDate );
 						this.DirtyControlChildElements( true );
@@ -1408,7 +1409,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					else
 					{
 						DateTime dateToScrollTo = DateTime.Today;
-						if ( newDate > this.CalendarInfo.MaxDate )
+						if ( newDate > this.CalendarInfo.MaxDate || this.CalendarInfo.GetWeek( newDate ).LastDate > this.CalendarInfo.MaxDate )
 						{
 							// Past MaxDate, fall back to the week that starts 7 days before
 							// MaxDate. Below MinDate, fall back to the week 7 days after MinDate.
@@ -1416,7 +1417,7 @@ namespace Infragistics.Win.UltraWinSchedule
 							TimeSpan week = new TimeSpan( 7, 0, 0, 0, 0 );
 							dateToScrollTo = GetFirstVisibleDateInWeekFromDate( this.CalendarInfo.MaxDate.Subtract( week ) ); 
 						}
-						if ( newDate < this.CalendarInfo.MinDate )
+						if ( newDate < this.CalendarInfo.MinDate || this.CalendarInfo.GetWeek( newDate ).FirstDate < this.CalendarInfo.MinDate )
 						{
 							dateToScrollTo = GetFirstVisibleDateInWeekFromDate( this.CalendarInfo.MinDate.AddDays( 7 ) ); 
 						}
