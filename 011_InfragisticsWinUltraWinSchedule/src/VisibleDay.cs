@@ -53,8 +53,9 @@ namespace Infragistics.Win.UltraWinSchedule
         /// <returns>appointments</returns>
         public AppointmentsSubsetCollection GetAppointments(DateTime startTime, DateTime endTime)
         {
-            // Only the hour and minute of each argument are used, placed on this day's date with
-            // seconds dropped; if the times are reversed they are swapped, so 17:00 to 9:00 gives
+            // Only the hour and minute of each argument are used, placed on this day's date (an end
+            // that falls past midnight goes on the next day) with seconds dropped; if the times are
+            // reversed they are swapped, so 17:00 to 9:00 gives
             // 9:00 to 17:00.
             DateTime start, end;
             // If startTime is not after endTime
@@ -62,6 +63,8 @@ namespace Infragistics.Win.UltraWinSchedule
             {
                 start = new DateTime( this.date.Year, this.date.Month, this.date.Day, startTime.Hour, startTime.Minute, 0 );
                 end = new DateTime( this.date.Year, this.date.Month, this.date.Day, endTime.Hour, endTime.Minute, 0 );
+                if( end < start )
+                    end = end.AddDays( 1 );
             }
             else
             {
