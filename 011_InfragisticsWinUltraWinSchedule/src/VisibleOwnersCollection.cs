@@ -151,9 +151,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{	
-				// Goes to the base lookup directly without a sync, so it can reflect the previous
-				// visible set until another member triggers a sync.
-				return base.GetItem( key ) as Owner;
+				// Goes through GetItem, which syncs before the lookup, so it reflects the current
+				// visible set.
+				return this.GetItem( key ) as Owner;
 			}
 		}
 
