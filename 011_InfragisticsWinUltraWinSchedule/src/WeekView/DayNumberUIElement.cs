@@ -116,7 +116,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
             get 
             { 
                 UltraWeekView calendar = (UltraWeekView)this.Control;
-                DayUIElement dayElement = (DayUIElement)this.Parent;
+                DayUIElement dayElement = this.GetAncestor(typeof(DayUIElement)) as DayUIElement;
 
                 Day day = null;
                 day = calendar.CalendarInfo.GetDay( dayElement.Date, false);
@@ -257,11 +257,13 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
                 image = (Image)appearance.Image;
 
                 if ( image != null )
+                {
                     imageElement = new ImageUIElement(this, image);
                 
                 base.ChildElements.Add(imageElement);
 
                 calendar.AlignImageUIElement(imageElement, calendar.ConvertHAlignVAlignToContentAlignment( appearance.ImageHAlign, appearance.ImageVAlign ));
+                }
             }
 
 
