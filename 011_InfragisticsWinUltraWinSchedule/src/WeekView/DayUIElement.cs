@@ -829,7 +829,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 			AppearancePropFlags uselitem = AppearancePropFlags.Image;
 			wc.ResolveDayHeaderAppearance(this.Date, ref appData, ref uselitem);
 			Image image = appData.Image as Image;
-			if (appData.Image == null)
+			if (image == null)
 				return 0;
 			else
 				return image.Height;
