@@ -353,12 +353,16 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal bool ShouldSerialize( )
 		{
-			// This returns true when Enabled, Tag or any month has a non-default value.
+			// This returns true when Enabled, Tag or any month or week has a non-default value.
 			if ( this.ShouldSerializeEnabled() || base.ShouldSerializeTag( ) )
 				return true;
 
 			for ( int i = 0; i < 12; i++ )
 				if ( null != this.months[ i ] && this.months[ i ].ShouldSerialize() )
+					return true;
+
+			for ( int i = 0; i < 54; i++ )
+				if ( null != this.weeks[ i ] && this.weeks[ i ].ShouldSerialize() )
 					return true;
 
 			return false;
