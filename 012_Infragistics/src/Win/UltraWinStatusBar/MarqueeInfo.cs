@@ -302,7 +302,10 @@ public partial class MarqueeInfo : Infragistics.Shared.SubObjectBase
 						// could have changed the texts in the middle of running the marquee.
 						//
 						if ( originalPanelText != panel.Text )
+						{
 							currentDisplayText = string.Empty;
+							originalPanelText = panel.Text;
+						}
 
 
 					return this.currentDisplayText;
