@@ -82,13 +82,14 @@ namespace Infragistics.Win.UltraWinStatusBar
 		/// <returns>True if the element was drawn using themes, false otherwise.</returns>
 		protected override bool DrawTheme( ref UIElementDrawParams drawParams )
 		{
+			// The background is drawn first so the grip is painted over it; its result is ignored
+			// because the grip result decides whether themes were used.
+			XPThemes.StatusBar.DrawStatusBarItem( ThemedStatusBar.StatusBarItem.SizeGripBackground, ref drawParams, this.Rect, drawParams.InvalidRect );
+
 			// If the grip itself cannot be drawn with themes, return false so the non-themed
 			// drawing path runs instead.
 			if ( !XPThemes.StatusBar.DrawStatusBarItem( ThemedStatusBar.StatusBarItem.SizeGrip, ref drawParams, this.Rect, drawParams.InvalidRect ) )
 				return false;
-
-			// The background result is ignored because the grip was already drawn with themes.
-			XPThemes.StatusBar.DrawStatusBarItem( ThemedStatusBar.StatusBarItem.SizeGripBackground, ref drawParams, this.Rect, drawParams.InvalidRect );
 
 			return true;
 		}
@@ -193,11 +194,11 @@ namespace Infragistics.Win.UltraWinStatusBar
 			switch ( navdir ) 
 			{
 				case AccessibleNavigation.Previous:
-				// Moving back from the grip goes to the last panel. This indexing assumes the bar
-				// has at least one panel.
+				// Moving back from the grip goes to the last panel when the bar has at least one
+				// panel.
 				case AccessibleNavigation.Left:
 
-					if ( statusBar != null )
+					if ( statusBar != null && statusBar.Panels.Count > 0 )
 						return statusBar.Panels[ statusBar.Panels.Count - 1 ].AccessibilityObject;
 
 					break;
