@@ -3081,9 +3081,9 @@ namespace Infragistics.Win.UltraWinStatusBar
 					switch (this.panel.Style)
 					{
 						case PanelStyle.Progress:
-							// This reads the field directly, so it relies on a progress panel
-							// having created its ProgressBarInfo.
-							return this.panel.progressBarInfo.Value.ToString();
+							// The ProgressBarInfo property creates the info on first use, so a
+							// progress panel always has one to read.
+							return this.panel.ProgressBarInfo.Value.ToString();
 					}
 
 					return null;
