@@ -105,6 +105,7 @@ namespace Infragistics.Win.UltraWinStatusBar
                     throw new ArgumentException(SR.GetString("LE_V2_Exception_17"));
 
 				UltraStatusPanel panel = (UltraStatusPanel)value;
+				UltraStatusPanel oldPanel = this[index];
 				
 				// if the Panels collection already has the item and the
 				// item is in the correct position, then return
@@ -119,9 +120,9 @@ namespace Infragistics.Win.UltraWinStatusBar
 						this.Remove(panel);  // remove if it's not the correct position
 				}
 
-				// The panel previously at this index is not removed; the new panel is inserted
-				// before it, so the count grows by one.
-				this.AddHelper(panel, true, index);
+				// The panel previously at this index is removed and the new panel takes its slot.
+				this.Remove(oldPanel);
+				this.AddHelper(panel, true, Math.Min(index, this.Count));
 			}
         }
 
@@ -398,9 +399,12 @@ namespace Infragistics.Win.UltraWinStatusBar
 			// Unhook event handler
 			((SubObjectBase)panel).SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 			
-			// Unlike Remove, this path does not unparent the hosted control or raise an
-			// accessibility Reorder.
+			// As in Remove, the hosted control is unparented and an accessibility Reorder raised.
+			panel.UnparentCustomControl();
+
 			this.InternalRemoveAt(index);
+
+			this.owningControl.AccessibilityNotifyClientsInternal(AccessibleEvents.Reorder);
 			
 			// notify property change
 			base.NotifyPropChange(StatusBarPropertyIds.Panel);
