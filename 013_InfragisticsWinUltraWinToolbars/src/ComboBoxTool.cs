@@ -204,8 +204,9 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			base.InitializeFrom (sourceTool, cloneNewInstance);
             
-			// A permanent clone gets no further copying here. A temporary clone copies the combo
-			// settings and a new set of list items.
+			// A new instance shares the source's shared props (see ToolBase.InitializeFrom), so it
+			// gets no further copying here. Any other clone copies the combo settings and a new set
+			// of list items.
 			if (!cloneNewInstance)
 			{
                 
@@ -716,6 +717,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					if ( ! this.IsInEditMode )
 					{
+						this.ExtraSharedProps.SetValue( value, this );
+
 						// Update the underlying tool's text property as well.
 						//
 						ValueListItem vli = this.SelectedItem as ValueListItem;
