@@ -518,12 +518,13 @@ namespace Infragistics.Win.UltraWinToolbars
 							if ( tool.ShortcutResolved == shortcutWrapper.Shortcut )
 							{
 								// A customized shortcut is reset rather than set to None. If the
-								// tool's default shortcut equals the chosen one, the tool can keep
-								// resolving to it after the reset.
+								// tool's default shortcut equals the chosen one, it falls through
+								// and is overridden with None below.
 								if (tool.SharedProps.IsShortcutCustomized)
 								{
 									tool.SharedProps.ResetCustomizedShortcut();
-									break;
+									if (tool.ShortcutResolved != shortcutWrapper.Shortcut)
+										break;
 								}
 
 								// A default (non-customized) shortcut is overridden with None, so
