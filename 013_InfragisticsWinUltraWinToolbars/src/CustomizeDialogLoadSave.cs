@@ -376,7 +376,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 FileStream fs = null;
                 try
                 {
-                    fs = new FileStream(this.txtFilename.Text, System.IO.FileMode.Open);
+                    fs = new FileStream(this.txtFilename.Text, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                 }
                 catch
                 {
