@@ -76,6 +76,7 @@ namespace Infragistics.Win.UltraWinToolbars.Design
 					// the drop-down.
 					this.editorForm.TopLevel = false;
 					this.editorForm.Closing += new CancelEventHandler( this.OnEditorFormClosing );
+					this.selectedOptionSet = string.Empty;
 
 					// Blocks until CloseDropDown is called. That happens in OnEditorFormClosing,
 					// so the selection has already been captured when this returns.
