@@ -100,7 +100,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			for ( int i = 0; i < this.Count; i++ )
 			{
-				Utils.SerializeProperty( info, i.ToString( ), this[ i ] );
+				Utils.SerializeProperty( info, i.ToString( ), base.GetItem( i ) );
 			}
 			
 			this.SerializeTag( info );
