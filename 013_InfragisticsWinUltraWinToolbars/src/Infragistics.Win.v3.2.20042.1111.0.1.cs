@@ -763,9 +763,9 @@ namespace Infragistics.Win.UltraWinToolbars
 				//
 				if ( System.Windows.Forms.FormWindowState.Minimized == frm.WindowState )
 				{
-					// A minimized form is only restored, and the return skips Activate for that
-					// click.
+					// A minimized form is restored and then activated.
 					frm.WindowState = System.Windows.Forms.FormWindowState.Normal;
+					frm.Activate( );
 					return;
 				}
 
