@@ -1408,9 +1408,11 @@ namespace Infragistics.Win.UltraWinToolbars
                     if ( htHighlighted != null && htHighlighted.ListToolItemIndex == this.itemIndex )
                         return;
 
-                    foreach ( ListToolMenuItem menuItem in popupTool.MenuAgent.MenuItems )
+                    foreach ( object item in popupTool.MenuAgent.MenuItems )
                     {
-                        if ( menuItem.ListToolItemIndex == this.itemIndex )
+                        ListToolMenuItem menuItem = item as ListToolMenuItem;
+
+                        if ( menuItem != null && menuItem.ListToolItemIndex == this.itemIndex )
                         {
                             if ( menuItem.Enabled )
                             {
