@@ -314,11 +314,14 @@ namespace Infragistics.Win.UltraWinToolbars
 			AppearanceData		appData;
 			appData = new AppearanceData();
 			// Fixed entries have no ListToolItem of their own, so they borrow the appearance of
-			// the first list item; that read assumes the list holds at least one item.
+			// the first list item; that read is skipped when the list holds no items.
 			AppearancePropFlags	resolvedBackColorFlags = (AppearancePropFlags)65011720;
 	
 			if (this.IsSpecialEntry)
-				this.ListTool.ListToolItems[0].Appearance.MergeData(ref appData, ref resolvedBackColorFlags);
+			{
+				if (this.ListTool.ListToolItems.Count > 0)
+					this.ListTool.ListToolItems[0].Appearance.MergeData(ref appData, ref resolvedBackColorFlags);
+			}
 			else
 				this.ListToolItem.Appearance.MergeData(ref appData, ref resolvedBackColorFlags);
 
