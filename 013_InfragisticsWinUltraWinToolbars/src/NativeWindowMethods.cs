@@ -221,7 +221,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal const int HTTRANSPARENT	= (-1);
 		internal const int HC_ACTION		= 0;
 		internal const int HC_NOREMOVE		= 3;
-		internal const int WH_KEYBOARD		= 1;
+		internal const int WH_KEYBOARD		= 2;
 		internal const int WH_GETMESSAGE	= 3;
 		internal const int WH_CALLWNDPROC	= 4;
 		internal const int WH_SYSMSGFILTER  = 6;
