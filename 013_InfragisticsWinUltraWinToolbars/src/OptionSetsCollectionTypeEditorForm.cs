@@ -93,6 +93,12 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				if( components != null )
 					components.Dispose();
+
+				if ( this.currentOptionSet != null )
+				{
+					this.currentOptionSet.SubObjectPropChanged -= new Infragistics.Shared.SubObjectPropChangeEventHandler( this.OnOptionSetPropChanged );
+					this.currentOptionSet = null;
+				}
 			}
 			base.Dispose( disposing );
 		}
