@@ -478,16 +478,16 @@ namespace Infragistics.Win.UltraWinToolbars
 
                     // Items are not moved here. Their Rect values from the first pass stay valid
                     // because the second pass starts from the same y and keeps the same order.
-                    if (yPos + child.Rect.Height + chevronDisplayHeight + sepHeight > rectInsideBorders.Bottom )
+                    if (child.Rect.Bottom + chevronDisplayHeight > rectInsideBorders.Bottom )
                         break;
 
                     if (separatorChild != null)
                         this.ChildElements.Add(separatorChild);
 
                     this.ChildElements.Add(child);
-                    // This advance leaves out the item padding that the first pass added, so the
-                    // down arrow may start above the bottom of the last kept row's padding.
-                    yPos += child.Rect.Height + sepHeight;
+                    // This advance matches the first pass: the separator and the item padding sit
+                    // above the row, so the next position is the bottom of the kept row.
+                    yPos = child.Rect.Bottom;
                 }
             }
 
