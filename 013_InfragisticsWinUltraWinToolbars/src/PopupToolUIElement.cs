@@ -228,11 +228,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				//
 				lastClickProcessedTime = DateTime.Now;
 				mouseDownSinceLastClick = false;
+				ignoreNextClick = false;
 			}
-
-			// This reset is reached only when the try block completes; the early returns inside it
-			// leave ignoreNextClick set.
-			ignoreNextClick = false;
 		}
 
 
