@@ -62,7 +62,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						control.Disposing )
 						return 0;
 
-					Control popUp = quickCustomizeTool.MenuAgent.PopupControl;
+					Control popUp = (Control)quickCustomizeTool.MenuAgent.PopupControl;
 					if( popUp == null ||
 						popUp.IsDisposed ||
 						popUp.Disposing )
@@ -71,7 +71,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					// Both rectangles are turned to screen coordinates because the element and the
 					// popup live in different controls.
 					Rectangle element = control.RectangleToScreen( this.Rect );
-					Rectangle popupRect = popUp.RectangleToScreen( ((Control)quickCustomizeTool.MenuAgent.PopupControl).Bounds );
+					Rectangle popupRect = popUp.Bounds;
 
 					switch( quickCustomizeTool.DropDownLocation )
 					{
