@@ -138,6 +138,9 @@ namespace Infragistics.Win.UltraWinToolbars
                     case "MergeType":
                         this.mergeType = (MenuMergeType)Infragistics.Shared.Serialization.Utils.DeserializeProperty(e, typeof(MenuMergeType), this.mergeType);
                         break;
+                    case "Priority":
+                        this.priority = (int)Infragistics.Shared.Serialization.Utils.DeserializeProperty(e, typeof(int), this.priority);
+                        break;
                     case "Shortcut":
                         this.shortcut = (Shortcut)Infragistics.Shared.Serialization.Utils.DeserializeProperty(e, typeof(Shortcut), this.shortcut);
                         break;
@@ -158,8 +161,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		}
 		
 		/// <summary>
-		/// Priority is not written here although ShouldSerialize counts it, so a nonzero priority
-		/// is not restored by this constructor.
+		/// Priority is written here when ShouldSerializePriority returns true, and is restored by
+		/// the deserialization constructor.
 		/// </summary>
 		void ISerializable.GetObjectData(SerializationInfo info, StreamingContext context)
 		{
@@ -186,6 +189,8 @@ namespace Infragistics.Win.UltraWinToolbars
 					Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "MergeOrder", this.mergeOrder );
 				if ( this.ShouldSerializeMergeType() )
 					Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "MergeType", this.mergeType );
+				if ( this.ShouldSerializePriority() )
+					Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Priority", this.priority );
 				if ( this.ShouldSerializeShortcut() )
 					Infragistics.Shared.Serialization.Utils.SerializeProperty( info, "Shortcut", this.shortcut );
 				if ( this.ShouldSerializeShowInCustomizer() )
@@ -427,13 +432,11 @@ namespace Infragistics.Win.UltraWinToolbars
 		public void ResetAllowMultipleInstances()
 		{
 			// Setting the tool default goes through the property, which can remove extra copies;
-			// the field is then forced to true regardless, so after a reset the stored value is
-			// true even when the tool default is false.
+			// without a root tool the field is set to true.
 			if ( this.rootTool != null )
 				this.AllowMultipleInstances = this.rootTool.DefaultAllowMultipleInstances;
-				
-			
-			this.allowMultipleInstances = true;
+			else
+				this.allowMultipleInstances = true;
 		}
 
             #endregion //AllowMultipleInstances	
