@@ -228,9 +228,9 @@ namespace Infragistics.Win.UltraWinToolbars
                     menuItemTool.SharedProps.InitializeShortcutString( shortCutDispString );
             }
 
-            // The item is disabled only when both low state bits are set (value 3, the
-            // grayed/disabled state); an item with just one of those bits set stays enabled.
-            menuItemTool.SharedProps.Enabled = ! ( ( mii.fState & 3 ) == 3 );
+            // The item is disabled when either low state bit is set (the grayed or the
+            // disabled state).
+            menuItemTool.SharedProps.Enabled = ( mii.fState & 3 ) == 0;
 
             menuItemTool.InstanceProps.IsFirstInGroup = separatorFound;
 
