@@ -142,11 +142,11 @@ namespace Infragistics.Win.UltraWinToolbars
 				// notification and the modify check.
 				this.AllowTearaway = tearawayToolBase.AllowTearaway;
 			}
-			// For a non-clone the raw field is copied as well. The cast assumes the source is a
-			// TearawayToolBase and throws otherwise, unlike the guarded "as" above.
-			if ( !cloneNewInstance )
+			// For a non-clone the raw field is copied as well when the source is a
+			// TearawayToolBase, as with the guarded "as" above.
+			if ( !cloneNewInstance && tearawayToolBase != null )
 			{
-				this.ExtraSharedProps.allowTearaway = ((TearawayToolBase)sourceTool).ExtraSharedProps.AllowTearaway;
+				this.ExtraSharedProps.allowTearaway = tearawayToolBase.ExtraSharedProps.AllowTearaway;
 			}
 
 		}
