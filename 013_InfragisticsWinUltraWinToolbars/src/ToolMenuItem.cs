@@ -264,7 +264,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			set
 			{
 				if (this.ToolbarsManager != null)
-					this.ToolbarsManager.ToolBeingCustomized = this.Tool;
+					this.ToolbarsManager.ToolBeingCustomized = value ? this.Tool : null;
 			}
 		}
 
@@ -618,7 +618,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ((requestedProps & propsLeft) != 0)
 			{
 				this.ToolbarsManager.ResolvePopupItemAppearance (null, ref appearance, ref propsLeft, drawAsActive);
-				requestedProps = requestedProps & ~propsLeft;
+				requestedProps = requestedProps & (~(AppearancePropFlags.BackColor | AppearancePropFlags.BackColor2 | AppearancePropFlags.ForeColor | AppearancePropFlags.FontData) | (propsLeft & ~AppearancePropFlags.BackColor2));
 			}
 
 			// Put these in back to resolve the Tool's class-level appearance overrides.
