@@ -724,10 +724,18 @@ public abstract class ToolPropsBase : SubObjectBase
 		// Reattaches the owner of collections restored by deserialization. Collections that were
 		// never created are skipped.
 		if ( null != this.appearancesSmall )
+		{
 			this.appearancesSmall.Initialize( this );
+			this.appearancesSmall.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+			this.appearancesSmall.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+		}
 		
 		if ( null != this.appearancesLarge )
+		{
 			this.appearancesLarge.Initialize( this );
+			this.appearancesLarge.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+			this.appearancesLarge.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+		}
 	}
 	
 	internal void InitializeFrom( ToolPropsBase sourceProps )
