@@ -1235,16 +1235,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 							if ( insertAtIndex > -1 )
 							{
-								newTool.SubObjectPropChanged += base.SubObjectPropChangeHandler;
 								this.InternalAdd( newTool, insertAtIndex );
 								retIndex = insertAtIndex;
-
-								this.BumpVersion( );
-
-								if ( ! this.synchronizingPopupMenuToolsCollection )
-									this.NotifyPropChange( PropertyIds.Tools );
-
-								this.owner.OnToolAddedToCollection( newTool, this ); 
 							}
 							else
 								retIndex = this.InternalAdd( newTool );
@@ -2408,7 +2400,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				return null;
 
 			// assume it replaced something during the merge and mark it as such                   
-			parentTool.IsHiddenByMdiMerge = parentTool.IsMdiMergeTool;
+			parentTool.IsHiddenByMdiMerge = ! parentTool.IsMdiMergeTool;
 
 			// A replacement is looked for only while the root tool is hidden by the merge and a
 			// child manager is active; the child tool must also be the exact same type and resolve
