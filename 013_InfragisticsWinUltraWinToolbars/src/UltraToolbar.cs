@@ -1717,9 +1717,8 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get 
 			{
-				// This throws when no toolbar has capture, because Equals is called on a null
-				// ToolbarWithCapture.
-				return this.ToolbarsManager.ToolbarWithCapture.Equals( this );
+				// Returns false when no toolbar has capture.
+				return object.Equals( this.ToolbarsManager.ToolbarWithCapture, this );
 			}
 		}
 
