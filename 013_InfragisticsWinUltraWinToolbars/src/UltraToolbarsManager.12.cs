@@ -608,7 +608,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						   	uiPerm.Assert();
 						}
 
-						if (editor.CanFocus)
+						if (!editor.CanFocus)
 						{
 							uiElem.Control.FindForm().Activate();
 							uiElem.Control.Focus();
