@@ -548,8 +548,8 @@ namespace Infragistics.Win.UltraWinToolbars
                 !appearance.HasPropertyBeenSet( AppearancePropFlags.BackColor2 ) &&
                 this.Style == ToolbarStyle.Office2003 )
             {
-                // The Office 2003 blocks read toolbar members without a null check; they rely on
-                // the toolbar being supplied whenever these flags are requested in that style.
+                // The Office 2003 blocks read toolbar members only where the toolbar type or the
+                // main menu flag shows that a toolbar was supplied, or after a null check.
                 if (toolbarType != ToolbarType.Tearaway ||
                     toolbar.TearawayToolOwner == null || 
                     !(toolbar.TearawayToolOwner is PopupControlContainerToolBase ))
@@ -594,7 +594,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     {
                         // The gradient runs across the narrow side: horizontal for vertical
                         // toolbars, vertical for horizontal ones.
-                        if (toolbar.IsVertical)
+                        if (toolbar != null && toolbar.IsVertical)
                             appearance.BackGradientStyle = GradientStyle.Horizontal;
                         else
                             appearance.BackGradientStyle = GradientStyle.Vertical;
