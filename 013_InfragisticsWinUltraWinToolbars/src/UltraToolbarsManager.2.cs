@@ -813,6 +813,8 @@ namespace Infragistics.Win.UltraWinToolbars
 					this.menuExpandButton2003 = null;
 				}
 			}
+
+			base.Dispose( disposing );
 		}
 
 		/// <summary>
