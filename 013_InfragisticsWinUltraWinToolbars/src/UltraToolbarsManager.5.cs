@@ -773,7 +773,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public void SaveAsXml( string filename, bool saveCustomizations )
         {
 
-			FileStream fs = new FileStream( filename, FileMode.OpenOrCreate, FileAccess.Write );
+			FileStream fs = new FileStream( filename, FileMode.Create, FileAccess.Write );
 
 			try
 			{
