@@ -659,7 +659,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 					if (containerControl != null && containerControl.IsDisposed == false && containerControl.Disposing == false)
 					{
-						Point containerControlScreenCoords = containerControl.PointToScreen(containerControl.Location);
+						Point containerControlScreenCoords = containerControl.PointToScreen(Point.Empty);
 
 						// For example a 900x600 container with two floating windows and a 16-pixel
 						// caption adds 300+36 and 200+36 to its screen origin.
