@@ -913,13 +913,13 @@ namespace Infragistics.Win.UltraWinToolbars
 							int currentIndex = sourceCollection.IndexOf( this.toolBeingDragged );
 							// Moving an earlier item to a later slot shifts the target left by one
 							// once the item is removed; e.g. moving index 1 to insert point 4
-							// lands it at index 3.
+							// lands it at index 3. A copy takes the index it was inserted at.
 							int newIndex = currentIndex < insertIndex ? insertIndex - 1 : insertIndex;
 
 							if ( isMove )
 								sourceCollection.ChangeIndexOf( this.toolBeingDragged, newIndex );
 							else
-								targetCollection.InternalInsertAt( this.toolBeingDragged, insertIndex, false );
+								newIndex = targetCollection.InternalInsertAt( this.toolBeingDragged, insertIndex, false );
 
 							if ( this.ToolDragPointInfo.VToolContainingInsertionPoint.IsTool &&
 								 !this.ToolDragPointInfo.DrawInsertionPointAtFarEnd &&
