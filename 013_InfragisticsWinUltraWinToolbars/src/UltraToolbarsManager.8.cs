@@ -481,10 +481,11 @@ namespace Infragistics.Win.UltraWinToolbars
 				}
 
 
-                // If the drag never left the pending box, no EndDrag fires and the docked position
-                // is not saved. The toolbar only stops being dragged.
+                // If the drag never left the pending box, the docked position is not saved and
+                // EndDrag fires only if StartDrag did. The toolbar only stops being dragged.
                 if (this.toolbarDragTypePending)
                 {
+                    UltraToolbar pendingToolbar = this.toolbarBeingDragged;
                     this.toolbarBeingDragged = null;
                     // AS 6/8/04 UWT043
                     // We need to temporarily show back the toolbar if we hid it because
@@ -492,6 +493,9 @@ namespace Infragistics.Win.UltraWinToolbars
                     // 
                     if (savedFloatingWindow != null)
                         savedFloatingWindow.OnFloatingToolbarFadeTimer();
+
+                    if (this.toolbarDragStartDragEventFired)
+                        this.FireEvent(ToolbarEventIds.ToolbarModified, new ToolbarModifiedEventArgs(pendingToolbar, ToolbarChangeType.EndDrag));
 
                     return;
                 }
