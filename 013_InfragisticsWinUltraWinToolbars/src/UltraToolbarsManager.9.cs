@@ -505,7 +505,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 					// since there was no previousActiveMdiChild, the WM_MDIACTIVATE message was never recieved (assuming
 					// no menubar was ever displayed), so someone must be calling an Activate method directly somewhere
-				else if ( activeMdiChild == null )
+				else if ( previousActiveMdiChild == null )
 					this.CheckMdiChildWindowState();
 			}
 		}
