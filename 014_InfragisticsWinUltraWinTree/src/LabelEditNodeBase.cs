@@ -113,7 +113,7 @@ namespace Infragistics.Win.UltraWinTree
 				else
 					HookupEvent(false);
 			}
-			else
+			else if (this.Parent != null)
 				HookupEvent(false);
 
 			try
