@@ -27,8 +27,7 @@ namespace Infragistics.Win.UltraWinTree
         /// </summary>
         protected override void OnClick()
         {
-            // Disabled nodes skip the BeforeCheck step and the state change, but AfterCheck below
-            // still fires whenever there is a control.
+            // Disabled nodes skip the BeforeCheck step, the state change and the AfterCheck step.
             if ( this.Control != null && this.Node.EnabledResolved )
             {
                 BeforeCheckEventArgs beforeCheckEventArgs = new BeforeCheckEventArgs( this.Node );
@@ -39,7 +38,7 @@ namespace Infragistics.Win.UltraWinTree
                 ((UltraTree)this.Control).FireEvent( TreeEventIds.BeforeCheck, beforeCheckEventArgs );
 
                 // A cancelled check returns before AfterCheck, so AfterCheck is raised only for
-                // enabled nodes that were not cancelled, or for disabled nodes.
+                // enabled nodes that were not cancelled.
                 if ( beforeCheckEventArgs.Cancel == true )
                     return;
 
@@ -55,9 +54,8 @@ namespace Infragistics.Win.UltraWinTree
                     base.OnClick();
             }
 
-			// This runs for disabled nodes as well, so AfterCheck can fire without any change to
-			// the check state.
-			if ( this.Control != null )
+			// This runs only for enabled nodes, matching the BeforeCheck step above.
+			if ( this.Control != null && this.Node.EnabledResolved )
 			{
 				NodeEventArgs afterEventArgs = new NodeEventArgs( this.Node ); 
 				((UltraTree)this.Control).FireEvent( TreeEventIds.AfterCheck, afterEventArgs );
