@@ -197,9 +197,9 @@ namespace Infragistics.Win.UltraWinTree
 					nodeUIWorker = null;
 					bool topmostNode = true;
 
-					// The scan starts at the top node's VisibleIndex as it is, with no clamp to 0
-					// like the layout loop above.
-					firstVisibleNodeIndex = tree.TopNode.VisibleIndex;
+					// The scan starts at the top node's VisibleIndex, clamped to 0 like the layout
+					// loop above.
+					firstVisibleNodeIndex = topNodeIndex;
 
 					for ( int k = firstVisibleNodeIndex; k <= lastVisNodeIndex; k++)
 					{
