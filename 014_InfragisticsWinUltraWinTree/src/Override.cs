@@ -251,6 +251,8 @@ namespace Infragistics.Win.UltraWinTree
 				this.ShouldSerializeAllowCut( ) ||
 				this.ShouldSerializeAllowPaste( ) ||
 				this.ShouldSerializeBorderStyleNode( ) ||
+				this.ShouldSerializeDrawImageBackground( ) ||
+				this.ShouldSerializeLabelEditAppearance( ) ||
 				this.ShouldSerializeEditorControl( ) ||
 				this.ShouldSerializeExpandedNodeAppearance( ) ||
 				this.ShouldSerializeHotTracking( ) ||
@@ -538,8 +540,8 @@ namespace Infragistics.Win.UltraWinTree
 			if ( null == cloneOverride.appearanceHolders )
 				return;
 
-			// A new array replaces the existing one without detaching its holders' handlers. The
-			// copied holders are not subscribed to this instance.
+			// A new array replaces the existing one without detaching its holders' handlers. Each
+			// copied holder is subscribed to this instance.
 			this.appearanceHolders = new AppearanceHolder[cloneOverride.appearanceHolders.Length];
 
 			for ( int i = 0; i < cloneOverride.appearanceHolders.Length; i++ )
@@ -547,8 +549,8 @@ namespace Infragistics.Win.UltraWinTree
 				if ( null != cloneOverride.appearanceHolders[i] )
 				{
 					this.appearanceHolders[i] = cloneOverride.appearanceHolders[i].Clone();
-					cloneOverride.appearanceHolders[i].Appearance.SubObjectPropChanged +=
-						cloneOverride.SubObjectPropChangeHandler;
+					this.appearanceHolders[i].SubObjectPropChanged +=
+						this.SubObjectPropChangeHandler;
 				}
 				else
 				{
@@ -1074,9 +1076,10 @@ namespace Infragistics.Win.UltraWinTree
 		[EditorBrowsableAttribute(EditorBrowsableState.Never)]
 		public void ResetSelectionType()
 		{
-			// This writes the field directly, so the cached strategy and the change notification
-			// are both skipped. Reset relies on this to avoid one notification per property.
+			// This writes the fields directly, so the change notification is skipped. Reset
+			// relies on this to avoid one notification per property.
 			this.selectType = SelectType.Default;
+			this.selectionStrategy = null;
 		}
 		#endregion SelectionType 
 
