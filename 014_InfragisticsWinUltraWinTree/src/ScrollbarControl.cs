@@ -63,9 +63,9 @@ namespace Infragistics.Win.UltraWinTree
 			
 			if ( show )
 			{
-				// The VScrollVisible setter does nothing until the bar exists. This method does
-				// not create it, so the bar must already have been created through VerticalScroll.
-				if ( !this.VScrollVisible )
+				// The VScrollVisible setter does nothing until the bar exists, so the bar is
+				// created through VerticalScroll first.
+				if ( this.VerticalScroll != null && !this.VScrollVisible )
 					VScrollVisible = true;
 				
 				this.RecalcVScroll();
