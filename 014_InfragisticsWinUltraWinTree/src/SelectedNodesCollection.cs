@@ -208,8 +208,8 @@ namespace Infragistics.Win.UltraWinTree
 			if (null == tree)
 				return false;
 
-			// Only the first node's parent collection is used, so the nodes removed are assumed to
-			// share that parent.
+			// The first node's parent collection is checked here; each node is removed from its
+			// own parent collection below.
 			TreeNodesCollection sourceCollection = this[0].ParentNodesCollection;
 
 			if (null == sourceCollection)
@@ -232,7 +232,9 @@ namespace Infragistics.Win.UltraWinTree
 			while( enumerator.MoveNext() )
 			{
 				row = enumerator.Current;
-				sourceCollection.Remove(row);
+				TreeNodesCollection parentCollection = row.ParentNodesCollection;
+				if (null != parentCollection)
+					parentCollection.Remove(row);
 				tree.SelectedNodes.InternalRemove(row);
 			}
 
