@@ -61,13 +61,17 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			if ( null != compare )
 			{
-				return compare.Compare( node, this[index] );
+				int cmp = compare.Compare( node, this[index] );
+
+				if ( this.SortResolved == SortType.Descending )
+					cmp *= -1;
+
+				return cmp;
 			}
 			else
 			{
 				// Without a comparer the node's own IComparable order is used, and it is negated
-				// for descending. The comparer branch above is not negated here; it is passed
-				// through as is.
+				// for descending. The comparer branch above is likewise negated for descending.
 				int ret = ( (IComparable)node ).CompareTo( this[index] );
 
 				// JJD 10/22/04 - UWT2 
