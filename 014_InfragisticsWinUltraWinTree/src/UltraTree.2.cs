@@ -310,7 +310,7 @@ namespace Infragistics.Win.UltraWinTree
 			// if this is true then we know that this tree has the mouse capture
 			// which means that the drag source is also a tree.
 			//
-			this.dragInProgress = false;
+			this.dragInProgress = ( e.Button == MouseButtons.Left );
 
 			base.OnMouseMove( e );
 		}
