@@ -373,10 +373,11 @@ namespace Infragistics.Win.UltraWinTree
 				nodes.ApplySort();
 
 			// Without recursion only this collection is resorted, and its control's element is
-			// dirtied directly. That path expects Control and its UIElement to be set.
+			// dirtied directly when Control and its UIElement are set.
 			if ( !recursive )
 			{
-				nodes.Control.UIElement.DirtyChildElements( true );
+				if ( null != nodes.Control && null != nodes.Control.UIElement )
+					nodes.Control.UIElement.DirtyChildElements( true );
 				
 				return;
 			}
