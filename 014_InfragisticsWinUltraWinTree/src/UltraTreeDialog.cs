@@ -835,8 +835,9 @@ namespace Infragistics.Win.UltraWinTree
 
 		void ISelectionManager.SetInitialSelection(Infragistics.Shared.ISelectableItem item)
 		{
-			// The current collection object itself is kept, not a copy of its contents.
-			this.initialSelection = this.selectedNodes;
+			// A copy of the current selection is kept, so later range steps do not change it.
+			this.initialSelection = null == this.selectedNodes ? null :
+				(SelectedNodesCollection)this.selectedNodes.Clone();
 		}
 
 		void ISelectionManager.TranslateItem(ref Infragistics.Shared.ISelectableItem item)
