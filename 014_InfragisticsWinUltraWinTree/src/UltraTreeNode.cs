@@ -1600,9 +1600,9 @@ namespace Infragistics.Win.UltraWinTree
             }
             else if (relativePosition == NodePosition.Last)
             {
-                // Last uses Count - 1 and not Count. The removal inside Reposition shortens a
-                // same-collection list, so after the clamp this still lands at the end.
-                index = newCollection.Count - 1; 
+                // Last uses Count. The removal inside Reposition shortens a same-collection
+                // list, and the clamp there keeps the index at the end.
+                index = newCollection.Count; 
             }
             else if (relativePosition == NodePosition.Next)
             {
@@ -1701,7 +1701,7 @@ namespace Infragistics.Win.UltraWinTree
 			if ( this == oldTopNode && null != this.NextVisibleNode )
 			{
 				oldTopNode = this.NextVisibleNode;				
-				while ( oldTopNode.Level != this.level )
+				while ( null != oldTopNode && oldTopNode.Level != this.level )
 					oldTopNode = oldTopNode.NextVisibleNode;
 			}
 
@@ -6333,7 +6333,7 @@ namespace Infragistics.Win.UltraWinTree
 				if ( ( State & AccessibleStates.Focused ) != AccessibleStates.Focused )
 					return null;
 				
-				if(node.IsEditing)
+				if(node.IsEditing && node.EditorAccessibilityObject!=null)
 				{
 					AccessibleObject	focused=node.EditorAccessibilityObject.GetFocused();
 					if(focused!=null)
