@@ -59,8 +59,13 @@ namespace EltaRia.WindowsUI
         /// <param name="rebind">if set to <c>true</c> [rebind].</param>
         private void SavePractice(bool rebind)
         {
+            if (this._practice == null)
+            {
+                return;
+            }
+
             // Stop list-change notifications while the object is swapped, so bound controls don't
-            // read the half-saved state; line 91 turns them back on even when the save fails.
+            // read the half-saved state; the finally block turns them back on even when the save fails.
             practiceBindingSource.RaiseListChangedEvents = false;
 
             // clone the practice object
