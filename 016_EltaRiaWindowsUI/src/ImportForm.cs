@@ -115,6 +115,7 @@ namespace EltaRia.WindowsUI
                 // Save returns a new object, so the field is replaced and editing is reopened on
                 // it.
                 mappings = editedPanel.Save();
+                mappingBindingSource.DataSource = mappings;
                 mappings.BeginEdit();
             }
             catch (Propraxis.Framework.DataPortalException ex)
@@ -133,6 +134,7 @@ namespace EltaRia.WindowsUI
             finally
             {
                 mappingBindingSource.RaiseListChangedEvents = true;
+                mappingBindingSource.ResetBindings(false);
             }
 
         }
