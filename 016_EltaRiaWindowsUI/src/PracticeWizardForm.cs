@@ -31,6 +31,10 @@ namespace EltaRia.WindowsUI
         /// Filled when the database details page is shown. It is null until then.
         /// </summary>
         private DatabaseList databaseList;
+        /// <summary>
+        /// Set when the practice has been created and saved.
+        /// </summary>
+        private bool _practiceSaved;
 
         #endregion
 
@@ -123,8 +127,8 @@ namespace EltaRia.WindowsUI
             newPractice.ApplyEdit();
 
             // The physical practice is created before the business object is saved, so a failure
-            // in CreatePractice means Save is never reached. Errors are shown and not rethrown, so
-            // the caller carries on either way.
+            // in CreatePractice means Save is never reached. Errors are shown and not rethrown; only
+            // a save that succeeds sets _practiceSaved, which the caller checks.
             try
             {
                 // Create the Practice physical and database details.
@@ -138,6 +142,7 @@ namespace EltaRia.WindowsUI
     
                 // Save the business object to create the practice.
                 this._practice = newPractice.Save();
+                _practiceSaved = true;
                 // This reopens an edit on the saved object, so the form holds an object in the
                 // same editing state the constructor set up.
                 this._practice.BeginEdit();
@@ -238,10 +243,13 @@ namespace EltaRia.WindowsUI
                     this.SavePractice(false);
 
                     // Update the user interface.
-                    finishWizardPage.HasPreviousButton = false;
-                    // Once creation has run, Previous and Cancel are hidden, so Finish is the only
-                    // way out.
-                    finishWizardPage.HasCancelButton = false;
+                    // Once creation has succeeded, Previous and Cancel are hidden, so Finish is the
+                    // only way out.
+                    if (_practiceSaved)
+                    {
+                        finishWizardPage.HasPreviousButton = false;
+                        finishWizardPage.HasCancelButton = false;
+                    }
                 }
             }
         }
@@ -452,25 +460,19 @@ namespace EltaRia.WindowsUI
         private void databaseNameTextBox_Leave(object sender, EventArgs e)
         {
             // Check to see if database exists.
-            foreach (DatabaseInfo info in databaseList)
+            if (DatabaseNameExists())
             {
-                // The comparison ignores case, so "Sched" matches an existing "SCHED".
-                if (info.Name.ToUpper() == databaseNameTextBox.Text.ToUpper())
-                {
-                    MessageBox.Show("This database name already exists.\nPlease type a new database name.", "Existing Database", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show("This database name already exists.\nPlease type a new database name.", "Existing Database", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                    databaseNameTextBox.Focus();
-                    databaseDetailsWizardPage.HasNextButton = false;
-                    databaseDetailsWizardPage.HasPreviousButton = true;
-
-
-                }
+                databaseNameTextBox.Focus();
+                databaseDetailsWizardPage.HasNextButton = false;
+                databaseDetailsWizardPage.HasPreviousButton = true;
             }
         }
 
         /// <summary>
         /// This runs on every repaint, so the page's buttons are reset from the database name field
-        /// alone whenever the page is drawn.
+        /// whenever the page is drawn.
         /// </summary>
         private void databaseDetailsWizardPage_Paint(object sender, PaintEventArgs e)
         {
@@ -483,7 +485,7 @@ namespace EltaRia.WindowsUI
         private void EnableDisableDetailsPage()
         {
             // Check the database name field.
-            if (databaseNameTextBox.Text != String.Empty)
+            if (databaseNameTextBox.Text != String.Empty && !DatabaseNameExists())
             {
                 // Previous is always available here. Only Next depends on a database name being
                 // entered.
@@ -497,11 +499,34 @@ namespace EltaRia.WindowsUI
             }
         }
 
+        /// <summary>
+        /// Checks whether the entered database name is already in the database list. The comparison
+        /// ignores case, so "Sched" matches an existing "SCHED".
+        /// </summary>
+        private bool DatabaseNameExists()
+        {
+            if (databaseList == null)
+            {
+                return false;
+            }
+            foreach (DatabaseInfo info in databaseList)
+            {
+                if (info.Name.ToUpper() == databaseNameTextBox.Text.ToUpper())
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
         private void practiceWizard_FinishClick()
         {
-            // An OK result tells the caller the wizard reached the end. The caller reads the
+            // An OK result tells the caller the practice was saved. The caller reads the
             // Practice property for the result.
-            this.DialogResult = DialogResult.OK;
+            if (_practiceSaved)
+            {
+                this.DialogResult = DialogResult.OK;
+            }
             this.Close();
         }
 
