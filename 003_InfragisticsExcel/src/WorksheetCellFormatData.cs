@@ -463,13 +463,19 @@ namespace Infragistics.Excel
 			rightBorderStyle = source.RightBorderStyle;
 			topBorderStyle = source.TopBorderStyle;
 			bottomBorderStyle = source.BottomBorderStyle;
-			LeftBorderColor = source.LeftBorderColor;
-			RightBorderColor = source.RightBorderColor;
-			TopBorderColor = source.TopBorderColor;
-			BottomBorderColor = source.BottomBorderColor;
+			leftBorderColorIndex = CopiedColorIndex(source.LeftBorderColor);
+			rightBorderColorIndex = CopiedColorIndex(source.RightBorderColor);
+			topBorderColorIndex = CopiedColorIndex(source.TopBorderColor);
+			bottomBorderColorIndex = CopiedColorIndex(source.BottomBorderColor);
 			fillPattern = source.FillPattern;
-			FillPatternForegroundColor = source.FillPatternForegroundColor;
-			FillPatternBackgroundColor = source.FillPatternBackgroundColor;
+			fillPatternForegroundColorIndex = CopiedColorIndex(source.FillPatternForegroundColor);
+			fillPatternBackgroundColorIndex = CopiedColorIndex(source.FillPatternBackgroundColor);
+		}
+
+		// An unset (empty) source color stays unset; a set one is added to the palette.
+		private int CopiedColorIndex(System.Drawing.Color color)
+		{
+			return color == System.Drawing.Color.Empty ? -1 : ParentCellFormatCollection.ParentWorkbook.Palette.Add(color);
 		}
 
 
