@@ -276,7 +276,7 @@ namespace Infragistics.Win.Misc
 			{
 				// If the shape image is not null then we can't use themes to render UltraButton.
 				//
-				if ( this.SupportThemes && XPThemes.IsThemeActive && null == this.ShapeImage )
+				if ( this.ButtonStyle == UIElementButtonStyle.Default && this.SupportThemes && XPThemes.IsThemeActive && null == this.ShapeImage )
 					return UIElementButtonStyle.Button3DInBorder;
 
 				// if the ButtonStyle is set to the default then we need
