@@ -43,6 +43,10 @@ namespace Shared.Tests
 			items.Remove( second );
 			second.Key = "first";
 			Assert.False( items.Exists( "Second" ) );
+
+			// Assigning All drops the old items too, so they may take a key it now holds.
+			items.All = new object[] { new Item( "Third" ) };
+			first.Key = "Third";
 		}
 	}
 }
