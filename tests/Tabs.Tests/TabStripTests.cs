@@ -55,6 +55,18 @@ namespace Tabs.Tests
 		}
 
 		[Fact]
+		public void DisablingAnUnselectedTabLeavesTheSharedPageOfTheSelectedTabEnabled( )
+		{
+			this.strip.SetDataBinding( new List<string> { "x", "y" }, null );
+			this.strip.SelectedTab = this.strip.Tabs[0];
+
+			this.strip.Tabs[1].Enabled = false;
+
+			Assert.False( this.strip.Tabs[1].Enabled );
+			Assert.True( this.strip.SharedControlsPage.Enabled );
+		}
+
+		[Fact]
 		public void AListOfPlainValuesShowsTheValuesThemselves( )
 		{
 			this.strip.SetDataBinding( new List<string> { "x", "y" }, null );
