@@ -149,6 +149,18 @@ namespace Core.Tests
 		}
 
 		[Fact]
+		public void LabelKeepsItsSizeWhenAutoSizeIsTurnedOnAndOffBeforeItsHandleIsMade()
+		{
+			using (UltraLabel label = new UltraLabel())
+			{
+				label.Size = new Size(120, 30);
+				label.AutoSize = true;
+				label.AutoSize = false;
+				Assert.Equal(new Size(120, 30), label.Size);
+			}
+		}
+
+		[Fact]
 		public void FlowLayoutManagerPlacesTheControlsInLinesWrappedAtTheContainersEdge()
 		{
 			using (Form form = new Form())
