@@ -198,6 +198,21 @@ namespace Excel.Tests
 		}
 
 		[Fact]
+		public void OutlinedRowsSetTheRowSummaryBitOfTheSheetOptions()
+		{
+			Workbook workbook = new Workbook();
+			Worksheet sheet = workbook.Worksheets.Add("Outline");
+			sheet.Rows[0].Cells[0].Value = 1.0;
+			sheet.Rows[1].OutlineLevel = 1;
+
+			string path = XlsFile.Save(workbook);
+			byte[] wsbool = Assert.Single(XlsFile.OfType(XlsFile.Records(XlsFile.WorkbookStream(path)), 0x81));
+			File.Delete(path);
+			// outline symbols shown (0x400) and the row summary bit (0x40), not the column one (0x80)
+			Assert.Equal(0x440, BitConverter.ToUInt16(wsbool, 0));
+		}
+
+		[Fact]
 		public void OverlappingMergedRegionsAreRefused()
 		{
 			Workbook workbook = new Workbook();
