@@ -906,7 +906,7 @@ namespace Infragistics.Win.UltraWinDataSource
 		/// <param name="includeData">Specify whether data should be included in serialization or not</param>
 		public void SaveAsBinary( string filename, bool includeData )
 		{
-			FileStream file = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
+			FileStream file = new FileStream(filename, FileMode.Create, FileAccess.Write);
 			try { Save(file, false, includeData); }
 			finally { file.Close(); }
 		}
