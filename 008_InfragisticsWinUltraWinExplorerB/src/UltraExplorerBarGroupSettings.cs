@@ -1148,6 +1148,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
             // gives this object its own copies rather than sharing the source's.
             this.appearancesLarge = sourceGroupSettingsGrp.AppearancesLarge.Clone();
             this.appearancesSmall = sourceGroupSettingsGrp.AppearancesSmall.Clone();
+            this.appearancesLarge.SubObjectPropChanged += this.SubObjectPropChangeHandler;
+            this.appearancesSmall.SubObjectPropChanged += this.SubObjectPropChangeHandler;
             this.borderStyleItemArea = sourceGroupSettingsGrp.borderStyleItemArea;
             this.headerButtonStyle = sourceGroupSettingsGrp.headerButtonStyle;
             this.headerVisible = sourceGroupSettingsGrp.headerVisible;
