@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win;
@@ -81,6 +82,11 @@ namespace ExplorerBar.Tests
 			typeof( Control ).GetMethod( method, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( control, new object[] { e } );
 		}
 
+		static bool PressMnemonic( Control control, char key )
+		{
+			return (bool)typeof( Control ).GetMethod( "ProcessMnemonic", BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( control, new object[] { key } );
+		}
+
 		static UIElement HeaderOf( UltraExplorerBarGroup group )
 		{
 			return group.UIElement == null ? null : group.UIElement.GetDescendant( typeof( UltraExplorerBarGroupHeaderUIElement ) );
@@ -153,6 +159,54 @@ namespace ExplorerBar.Tests
 				Assert.Null( HeaderOf( form.Bar.Groups["Resources"] ) );
 				Assert.NotNull( form.Bar.Groups["Resources"].NavigationOverflowButtonUIElement );
 				Assert.Null( form.Bar.Groups["Projects"].NavigationOverflowButtonUIElement );
+			}
+		}
+
+		[Fact]
+		public void AMnemonicActsOnTheFirstMatchingGroupOrItemOnly( )
+		{
+			using ( ExplorerBarForm form = new ExplorerBarForm( UltraExplorerBarStyle.OutlookNavigationPane, NavigationKeys ) )
+			{
+				form.Bar.AcceptsFocus = DefaultableBoolean.True;
+				form.Bar.Groups["Clients"].Enabled = false;
+				form.Bar.Groups["Projects"].Text = "&Projects";
+				form.ShowAndLayOut( );
+
+				Assert.True( PressMnemonic( form.Bar, 'p' ) );
+				Assert.Equal( "Projects", form.Bar.SelectedGroup.Key );
+			}
+			using ( ExplorerBarForm form = new ExplorerBarForm( UltraExplorerBarStyle.ExplorerBar, "Tasks" ) )
+			{
+				form.Bar.Groups["Tasks"].Items.Add( "newClient", "&New client" );
+				form.Bar.Groups["Tasks"].Items.Add( "notes", "&Notes" );
+				form.ShowAndLayOut( );
+
+				Assert.True( PressMnemonic( form.Bar, 'n' ) );
+				Assert.Equal( new[] { "newClient" }, form.ItemClicks );
+			}
+		}
+
+		[Fact]
+		public void ALayoutSavedOverALongerOneLoadsBack( )
+		{
+			string path = Path.GetTempFileName( );
+			try
+			{
+				using ( ExplorerBarForm wide = new ExplorerBarForm( UltraExplorerBarStyle.ExplorerBar, "Scheduling", "Clients", "Projects", "Resources", "Reports" ) )
+				using ( ExplorerBarForm narrow = new ExplorerBarForm( UltraExplorerBarStyle.ExplorerBar, "Tasks" ) )
+				using ( UltraExplorerBar loaded = new UltraExplorerBar( ) )
+				{
+					wide.Bar.SaveAsXml( path );
+					narrow.Bar.SaveAsXml( path );
+					loaded.LoadFromXml( path );
+
+					Assert.Equal( "Tasks", loaded.Groups[0].Key );
+					Assert.Equal( 1, loaded.Groups.Count );
+				}
+			}
+			finally
+			{
+				File.Delete( path );
 			}
 		}
 	}
