@@ -1316,7 +1316,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <param name="filename">File to write data to</param>
 		public void Save( string filename, CalendarInfoCategories categories, bool serializeDatesAsUniversalTime )
 		{
-			using ( System.IO.FileStream fs = new System.IO.FileStream( filename, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write ) )
+			using ( System.IO.FileStream fs = new System.IO.FileStream( filename, System.IO.FileMode.Create, System.IO.FileAccess.Write ) )
 			{
 				Save( fs, categories, serializeDatesAsUniversalTime );
 			}
