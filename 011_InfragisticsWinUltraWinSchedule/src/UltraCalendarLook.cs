@@ -2415,7 +2415,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <param name="categories">Categories to save.</param>
 		public void Save(string filename, CalendarLookCategories categories)
 		{
-			FileStream stream = new FileStream(filename, FileMode.OpenOrCreate, FileAccess.Write);
+			FileStream stream = new FileStream(filename, FileMode.Create, FileAccess.Write);
 
 			try
 			{
