@@ -254,7 +254,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
             Image image;
             if  ( appearance.HasPropertyBeenSet( AppearancePropFlags.Image ) == true )
             {
-                image = (Image)appearance.Image;
+                image = appearance.Image as Image;
 
                 if ( image != null )
                 {
