@@ -162,14 +162,14 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			ImageUIElement imageElem = null;
             if ( appearance.HasPropertyBeenSet( AppearancePropFlags.Image ) )
             {
-                Image image = (Image)appearance.Image;
+                Image image = appearance.Image as Image;
                 if ( null != image )
+                {
                     imageElem = new ImageUIElement( this, image );
-                // When Image is set but resolves to null, imageElem stays null and null is passed
-                // to Add and AlignImageUIElement.
                 base.ChildElements.Add( imageElem );
                 calendar.AlignImageUIElement( imageElem, calendar.ConvertHAlignVAlignToContentAlignment(appearance.ImageHAlign, 
                     appearance.ImageVAlign ) );
+                }
             }
 			
             // The text area starts as the whole inner rectangle and loses the image width only for
