@@ -4559,7 +4559,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// A week adds 7 days. Example: 30 days selected plus a week exceeds a maximum of
 				// 35.
-				if ( this.CalendarInfo.SelectedDateRanges.SelectedDaysCount + 7 > this.CalendarInfo.MaxSelectedDays )
+				if ( 0 != this.CalendarInfo.MaxSelectedDays && this.CalendarInfo.SelectedDateRanges.SelectedDaysCount + 7 > this.CalendarInfo.MaxSelectedDays )
 					return true;
 				else
 					return false;
@@ -4570,12 +4570,12 @@ namespace Infragistics.Win.UltraWinSchedule
 					return true;
 
 				// Single-select modes count as full once one day is selected. Extended modes are
-				// full at MaxSelectedDays.
+				// full at MaxSelectedDays, which sets no limit when 0.
 				if ( this.CalendarInfo.SelectTypeDay == SelectType.Single ||
 					this.CalendarInfo.SelectTypeDay == SelectType.SingleAutoDrag )
 					return this.CalendarInfo.SelectedDateRanges.SelectedDaysCount == 1;
 				else
-					return this.CalendarInfo.SelectedDateRanges.SelectedDaysCount == this.CalendarInfo.MaxSelectedDays;
+					return 0 != this.CalendarInfo.MaxSelectedDays && this.CalendarInfo.SelectedDateRanges.SelectedDaysCount == this.CalendarInfo.MaxSelectedDays;
 			}
 			return false; 
 		}
