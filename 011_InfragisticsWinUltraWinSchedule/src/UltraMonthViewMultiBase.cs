@@ -2391,7 +2391,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
             // Counts days as if none of the item's days were already selected, so an overlap can
             // report too many.
-            return ( this.CalendarInfo.SelectedDateRanges.SelectedDaysCount + daysSelected) > this.CalendarInfo.MaxSelectedDays;
+            return 0 != this.CalendarInfo.MaxSelectedDays && ( this.CalendarInfo.SelectedDateRanges.SelectedDaysCount + daysSelected) > this.CalendarInfo.MaxSelectedDays;
         }
 
 		void ISelectionManager.ClearInitialSelection( )
