@@ -90,6 +90,20 @@ namespace Schedule.Tests
 		}
 
 		[Fact]
+		public void WithNoDayLimitClickingADaySelectsIt( )
+		{
+			DateTime target = new DateTime( DateTime.Today.Year, DateTime.Today.Month, 1 ).AddDays( 9 );
+			bool exceeded = false;
+			this.info.BeforeSelectedDateRangeChange += ( s, e ) => { exceeded |= e.WasMaxSelectedDaysExceeded; e.DisplayMaxSelectedDaysErrorMsg = false; };
+			this.info.MaxSelectedDays = 0;
+
+			this.Click( target );
+
+			Assert.True( this.info.SelectedDateRanges.Exists( target ) );
+			Assert.False( exceeded );
+		}
+
+		[Fact]
 		public void TheDropDownCalendarsNextMonthArrowScrollsItOnAMonth( )
 		{
 			this.combo.Value = new DateTime( 2026, 12, 22 );
@@ -127,6 +141,18 @@ namespace Schedule.Tests
 			Assert.Equal( date, this.combo.Value );
 			Assert.Equal( 1, changed );
 			Assert.Equal( date.ToShortDateString( ), this.combo.Text );
+		}
+
+		[Fact]
+		public void SpinningTheComboUpAndDownMovesItsDateByADay( )
+		{
+			this.combo.Value = new DateTime( 2026, 12, 22 );
+
+			Assert.True( this.combo.PerformAction( Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboAction.SpinUp ) );
+			Assert.Equal( new DateTime( 2026, 12, 23 ), this.combo.Value );
+			this.combo.PerformAction( Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboAction.SpinDown );
+			this.combo.PerformAction( Infragistics.Win.UltraWinSchedule.CalendarCombo.CalendarComboAction.SpinDown );
+			Assert.Equal( new DateTime( 2026, 12, 21 ), this.combo.Value );
 		}
 
 		[Fact]
