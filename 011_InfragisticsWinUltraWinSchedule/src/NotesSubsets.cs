@@ -184,6 +184,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </remarks>
 		public void RemoveAt( int index )
 		{
+			this.VerifyCollectionIsUpToDate();
 			Note note =(Note) this.GetItem( index );
 			// The master removal changes the master version, so the subset would rebuild on its
 			// next read anyway. The local removal keeps the current list consistent until then.
@@ -349,6 +350,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		#region Type Specific Members/Overloads
 		public void CopyTo(Note[] array, int index)
 		{
+			this.VerifyCollectionIsUpToDate();
 			base.CopyTo(array, index);
 		}
 		#endregion // Type Specific Members/Overloads
