@@ -269,8 +269,9 @@ namespace Infragistics.Win.UltraWinSchedule
         /// </remarks>
         public void RemoveAt(int index)
         {
-			// Unlike the other members, this does not refresh the list first, so the index refers
-			// to the contents as of the last refresh.
+			// Like the other members, this refreshes the list first, so the index refers to the
+			// current contents.
+			this.VerifyCollectionIsUpToDate();
 			Appointment _Appointment = (Appointment)this.GetItem(index);
 
             // remove the associated appointments from the calendar info's appointments
