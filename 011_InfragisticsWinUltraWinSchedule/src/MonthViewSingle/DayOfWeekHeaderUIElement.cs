@@ -128,10 +128,12 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				ImageUIElement imageElem = null;
                 Image image = (Image)appearance.Image;
 				if ( null != image )
+				{
 					imageElem = new ImageUIElement( this, image );
 				ChildElements.Add( imageElem );
                 calendar.AlignImageUIElement( imageElem, calendar.ConvertHAlignVAlignToContentAlignment(appearance.ImageHAlign, 
                     appearance.ImageVAlign ) );
+				}
             }
 
 			// The text is chosen before the font is resolved here; GetDisplayString resolves its
