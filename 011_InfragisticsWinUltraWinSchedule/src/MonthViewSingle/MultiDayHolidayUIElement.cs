@@ -223,11 +223,13 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 Image image 	= (Image)holidayApp.Image;
                 
                 if ( image != null )
+                {
                     focusImageElem = new ImageUIElement( this, image );
                 
                 this.ChildElements.Add( focusImageElem );
                 
                 monthViewControl.AlignImageUIElement( focusImageElem, monthViewControl.ConvertHAlignVAlignToContentAlignment ( holidayApp.ImageHAlign, holidayApp.ImageVAlign ) );
+                }
             }
             
             // resolve appearance
