@@ -132,11 +132,10 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 				if (image != null)
 				{
 					imgUIElement = new ImageUIElement(this, image);
+					// The image element is added and aligned only when an image was resolved.
+					this.ChildElements.Add(imgUIElement);
+					mvs.AlignImageUIElement(imgUIElement , mvs.ConvertHAlignVAlignToContentAlignment(appearance.ImageHAlign, appearance.ImageVAlign));
 				}
-				// When the Image flag is set but the image is null, a null entry is added and
-				// passed on for alignment.
-				this.ChildElements.Add(imgUIElement);
-				mvs.AlignImageUIElement(imgUIElement , mvs.ConvertHAlignVAlignToContentAlignment(appearance.ImageHAlign, appearance.ImageVAlign));
 			}
 
 			Font font = mvs.Font;
