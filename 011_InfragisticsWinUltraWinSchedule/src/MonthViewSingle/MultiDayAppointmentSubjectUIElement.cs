@@ -120,6 +120,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 Image image 	= (Image)apptApp.Image;
                 
                 if ( image != null )
+                {
                     focusImageElem = new ImageUIElement( this, image );
                 
                 this.ChildElements.Add( focusImageElem );
@@ -127,6 +128,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 // The image is aligned within this element using the resolved horizontal and
                 // vertical alignment.
                 monthViewCtrl.AlignImageUIElement( focusImageElem, monthViewCtrl.ConvertHAlignVAlignToContentAlignment ( apptApp.ImageHAlign, apptApp.ImageVAlign ) );
+                }
             }
             
             // resolve appearance
