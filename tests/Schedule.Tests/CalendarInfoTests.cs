@@ -114,6 +114,37 @@ namespace Schedule.Tests
 		}
 
 		[Fact]
+		public void AMonthlyRecurrenceKeepsItsOccurrenceLimitAndFindsTheLastDayOfTheMonth( )
+		{
+			this.info.AllowRecurringAppointments = true;
+			Appointment billing = this.info.Appointments.Add( Monday.AddHours( 9 ), Monday.AddHours( 10 ), "Billing" );
+			AppointmentRecurrence recurrence = new AppointmentRecurrence( );
+			recurrence.PatternFrequency = RecurrencePatternFrequency.Monthly;
+			recurrence.PatternDayOfMonth = 14;
+			recurrence.RangeLimit = RecurrenceRangeLimit.LimitByNumberOfOccurrences;
+			recurrence.RangeMaxOccurrences = 3;
+			billing.Recurrence = recurrence;
+
+			// The third and last occurrence is on 14 February; none follows in March or April.
+			Assert.Equal( new DateTime( 2027, 2, 14, 9, 0, 0 ), recurrence.RangeEndDate );
+			Assert.Equal( 1, this.info.GetAppointmentsInRange( new DateTime( 2027, 2, 1 ), new DateTime( 2027, 5, 1 ) ).Count );
+
+			// The fourth Saturday of February 2026 is its last day, the 28th.
+			DateTime fourthSaturday = new DateTime( 2026, 1, 24 );
+			Appointment review = this.info.Appointments.Add( fourthSaturday.AddHours( 9 ), fourthSaturday.AddHours( 10 ), "Review" );
+			AppointmentRecurrence monthly = new AppointmentRecurrence( );
+			monthly.PatternFrequency = RecurrencePatternFrequency.Monthly;
+			monthly.PatternType = RecurrencePatternType.Calculated;
+			monthly.PatternDaysOfWeek = RecurrencePatternDaysOfWeek.Saturday;
+			monthly.PatternOccurrenceOfDayInMonth = RecurrencePatternOccurrenceOfDayInMonth.Fourth;
+			review.Recurrence = monthly;
+
+			AppointmentsSubsetCollection february = this.info.GetAppointmentsInRange( new DateTime( 2026, 2, 1 ), new DateTime( 2026, 3, 1 ).AddTicks( -1 ) );
+			Assert.Equal( 1, february.Count );
+			Assert.Equal( new DateTime( 2026, 2, 28, 9, 0, 0 ), february[0].StartDateTime );
+		}
+
+		[Fact]
 		public void AWeeklyRecurrenceNeedsADayOfTheWeek( )
 		{
 			this.info.AllowRecurringAppointments = true;
