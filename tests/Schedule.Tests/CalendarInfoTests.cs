@@ -145,6 +145,22 @@ namespace Schedule.Tests
 		}
 
 		[Fact]
+		public void AHiddenHolidayStaysHiddenAfterSaveAndLoad( )
+		{
+			this.info.Holidays.Add( Monday, "Closed" ).Visible = false;
+			using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( ) )
+			using ( UltraCalendarInfo loaded = new UltraCalendarInfo( ) )
+			{
+				this.info.Save( stream, CalendarInfoCategories.Holidays );
+				stream.Position = 0;
+				loaded.Load( stream, CalendarInfoCategories.Holidays );
+
+				Assert.Equal( 1, loaded.Holidays.Count );
+				Assert.False( loaded.Holidays[0].Visible );
+			}
+		}
+
+		[Fact]
 		public void AWeeklyRecurrenceNeedsADayOfTheWeek( )
 		{
 			this.info.AllowRecurringAppointments = true;
