@@ -6358,7 +6358,7 @@ namespace Infragistics.Win.UltraWinTree
 			/// <returns>The AccessibleObject that represents the selection</returns>
 			public override AccessibleObject GetSelected()
 			{
-				if(node.IsEditing)
+				if(node.IsEditing && node.EditorAccessibilityObject!=null)
 				{
 					AccessibleObject	selected=node.EditorAccessibilityObject.GetSelected();
 					if(selected!=null)
