@@ -5879,7 +5879,7 @@ namespace Infragistics.Win.UltraWinTree
                 {
                     UltraTreeNode node2;
 					int visibleNodesCount = this.owningControl.VisibleNodesArray.Count;
-                    int startIndex        = this.owningControl.TopNode.VisibleIndex;
+                    int startIndex        = Math.Max( 0, this.owningControl.TopNode.VisibleIndex );
 
                     for ( int i = startIndex; i < visibleNodesCount; i++ )
                     {                        
