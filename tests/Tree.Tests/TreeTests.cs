@@ -199,6 +199,43 @@ namespace Tree.Tests
 			Assert.False( box.Visible );
 		}
 
+		class ByText : System.Collections.IComparer
+		{
+			public int Compare( object x, object y )
+			{
+				return string.Compare( ( (UltraTreeNode)x ).Text, ( (UltraTreeNode)y ).Text );
+			}
+		}
+
+		[Fact]
+		public void NodesMovedOrAddedToASortedTreeLandWhereAsked( )
+		{
+			UltraTree tree = this.form.Tree;
+			UltraTreeNode alice = tree.Nodes["employees"].Nodes["e1"];
+
+			// Last beside a root node: the end of the root list.
+			alice.Reposition( tree.Nodes["reports"], NodePosition.Last );
+			Assert.Equal( new[] { "employees", "clients", "reports", "e1" }, tree.Nodes.Cast<UltraTreeNode>( ).Select( n => n.Key ) );
+
+			// The first visible node, with only deeper nodes below it, moved to the end of its list.
+			tree.Nodes["clients"].Remove( );
+			tree.Nodes["reports"].Remove( );
+			alice.Remove( );
+			UltraTreeNode employees = tree.Nodes["employees"];
+			employees.Expanded = true;
+			employees.Reposition( tree.Nodes );
+			Assert.Same( employees, Assert.Single( tree.Nodes ) );
+
+			// A comparer's order is turned round for a descending sort, on insert as on sort.
+			tree.Nodes.Clear( );
+			tree.Override.SortComparer = new ByText( );
+			tree.Override.Sort = SortType.Descending;
+			tree.Nodes.Add( "b", "Bob" );
+			tree.Nodes.Add( "a", "Alice" );
+			tree.Nodes.Add( "c", "Carol" );
+			Assert.Equal( new[] { "c", "b", "a" }, tree.Nodes.Cast<UltraTreeNode>( ).Select( n => n.Key ) );
+		}
+
 		[Theory]
 		[InlineData( true )]
 		[InlineData( false )]
