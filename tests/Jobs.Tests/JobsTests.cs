@@ -144,24 +144,7 @@ namespace Jobs.Tests
                 call("LoadCSVFile", new object[] { folder, "two.csv" });
                 Application.DoEvents();
 
-                // Each system field gets a file column from the CSV Field drop-down of the grid.
-                DataGridView view = ((Control)field("mappingGrid")).Controls.OfType<DataGridView>().Single();
-                DataGridViewComboBoxColumn csvField = view.Columns.OfType<DataGridViewComboBoxColumn>().Single();
-                Dictionary<string, string> map = new Dictionary<string, string> {
-                    { "clientintegrationlink", "Code" }, { "name", "Name" }, { "email", "Mail" } };
-                foreach (DataGridViewRow row in view.Rows)
-                {
-                    string system = Convert.ToString(row.Cells[0].Value).ToLowerInvariant();
-                    if (!map.ContainsKey(system))
-                        continue;
-                    view.CurrentCell = row.Cells[csvField.Index];
-                    Assert.True(view.BeginEdit(true));
-                    Assert.Equal(new object[] { "Code", "Name", "Mail" }, csvField.Items.Cast<object>().ToArray());
-                    row.Cells[csvField.Index].Value = map[system];
-                    view.EndEdit();
-                }
-
-                // Import's message box is answered as it shows.
+                // Save Map's and Import's message boxes are answered as they show.
                 Timer answer = new Timer { Interval = 100 };
                 answer.Tick += (sender, e) =>
                 {
@@ -169,8 +152,34 @@ namespace Jobs.Tests
                         shown.Close();
                 };
                 answer.Start();
+
+                // Each system field gets a file column from the CSV Field drop-down of the grid; the
+                // map is saved, its e-mail column chosen after that, and saved again.
+                Dictionary<string, string> map = new Dictionary<string, string> {
+                    { "clientintegrationlink", "Code" }, { "name", "Name" }, { "email", "Mail" } };
+                foreach (string[] step in new[] { new[] { "clientintegrationlink", "name" }, new[] { "email" } })
+                {
+                    DataGridView view = ((Control)field("mappingGrid")).Controls.OfType<DataGridView>().Single();
+                    DataGridViewComboBoxColumn csvField = view.Columns.OfType<DataGridViewComboBoxColumn>().Single();
+                    foreach (DataGridViewRow row in view.Rows)
+                    {
+                        string system = Convert.ToString(row.Cells[0].Value).ToLowerInvariant();
+                        if (!step.Contains(system))
+                            continue;
+                        view.CurrentCell = row.Cells[csvField.Index];
+                        Assert.True(view.BeginEdit(true));
+                        Assert.Equal(new object[] { "Code", "Name", "Mail" }, csvField.Items.Cast<object>().ToArray());
+                        row.Cells[csvField.Index].Value = map[system];
+                        view.EndEdit();
+                    }
+                    ((Button)field("saveMapButton")).PerformClick();
+                    Application.DoEvents();
+                }
+
                 ((Button)field("importButton")).PerformClick();
                 answer.Dispose();
+                Assert.Equal(new[] { "Code", "Mail", "Name" }, CSVMappings.GetCSVMappings("Client").Cast<CSVMapping>()
+                    .Where(m => map.ContainsKey(m.SystemField.ToLowerInvariant())).Select(m => m.CSVField).OrderBy(f => f));
             }
             ClientInfo kent = ClientList.GetClientList().Cast<ClientInfo>().Single(c => c.Code == "K201");
             Assert.Equal("Kent, Ltd", kent.Name);
