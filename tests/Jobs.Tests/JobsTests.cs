@@ -448,23 +448,9 @@ namespace Jobs.Tests
                 using (MessageBoxes boxes = new MessageBoxes())
                 using (PracticeWizardForm form = new PracticeWizardForm(Practice.NewPractice()))
                 {
-                    form.Show();
-                    Control wizard = Find<Control>(form, "practiceWizard");
-                    Action next = () => wizard.Controls.OfType<Button>().Single(b => b.Text == "&Next >").PerformClick();
-                    Type(form, "practiceNameTextBox", "New Jobs");
-                    Type(form, "practicePathTextBox", folder);
-                    next();
-                    Type(form, "sqlServerCombo", current.DataSource);
-                    Type(form, "loginNameTextBox", current.UserID);
-                    Type(form, "passwordTextBox", current.Password);
-                    Find<Button>(form, "testSQLConnectionButton").PerformClick();
-                    Assert.Equal("Connection to the specified SQL Server Successful.", boxes.Shown.Single());
-                    next();
-                    Type(form, "databaseNameTextBox", database);
-                    next();
-                    next();
-                    Assert.True(boxes.Shown.Count == 1, string.Join("\n", boxes.Shown));
-                    wizard.Controls.OfType<Button>().Single(b => b.Text == "&Finish").PerformClick();
+                    Func<string, Button> button = FillWizard(form, "New Jobs", folder, current, database);
+                    Assert.Equal(new[] { "Connection to the specified SQL Server Successful." }, boxes.Shown);
+                    button("&Finish").PerformClick();
                     Assert.Equal(DialogResult.OK, form.DialogResult);
                     Assert.Equal("New Jobs", form.Practice.PracticeName);
                 }
@@ -481,6 +467,56 @@ namespace Jobs.Tests
             {
                 new EltaRiaPractice().OpenPractice(_fixture.PracticeFile);
             }
+        }
+
+        [Fact]
+        public void AWizardWhosePracticeCannotBeCreatedDoesNotFinishWithOK()
+        {
+            SqlConnectionStringBuilder current = new SqlConnectionStringBuilder(_fixture.Connection);
+            string database = current.InitialCatalog + "_nofolder";
+            try
+            {
+                using (MessageBoxes boxes = new MessageBoxes())
+                using (PracticeWizardForm form = new PracticeWizardForm(Practice.NewPractice()))
+                {
+                    // A practice folder that is not there: its practice file can't be written.
+                    Func<string, Button> button = FillWizard(form, "No Folder", Path.Combine(_fixture.Folder, "missing"), current, database);
+                    Assert.Equal(2, boxes.Shown.Count);
+
+                    // The error is shown, Cancel stays, and Finish gives the caller no OK.
+                    Assert.NotNull(button("Cancel"));
+                    button("&Finish").PerformClick();
+                    Assert.NotEqual(DialogResult.OK, form.DialogResult);
+                }
+                Assert.Equal(current.InitialCatalog, new SqlConnectionStringBuilder(Database.SWConnection).InitialCatalog);
+            }
+            finally
+            {
+                PracticeFixture.Drop(database);
+            }
+        }
+
+        /// <summary>
+        /// Shows the new-practice wizard and fills its pages as a user would (the server's connection
+        /// tested), Next after each, up to its finish page. Gives the wizard's shown button of a text.
+        /// </summary>
+        private static Func<string, Button> FillWizard(PracticeWizardForm form, string name, string folder, SqlConnectionStringBuilder server, string database)
+        {
+            form.Show();
+            Control wizard = Find<Control>(form, "practiceWizard");
+            Func<string, Button> button = text => wizard.Controls.OfType<Button>().SingleOrDefault(b => b.Text == text && b.Visible);
+            Type(form, "practiceNameTextBox", name);
+            Type(form, "practicePathTextBox", folder);
+            button("&Next >").PerformClick();
+            Type(form, "sqlServerCombo", server.DataSource);
+            Type(form, "loginNameTextBox", server.UserID);
+            Type(form, "passwordTextBox", server.Password);
+            Find<Button>(form, "testSQLConnectionButton").PerformClick();
+            button("&Next >").PerformClick();
+            Type(form, "databaseNameTextBox", database);
+            button("&Next >").PerformClick();
+            button("&Next >").PerformClick();
+            return button;
         }
 
         private static IEnumerable<Control> Descendants(Control parent)
