@@ -540,10 +540,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				// A day is selectable only if the selected count does not exceed MaxSelectedDays,
-				// the resolved enabled state is true, and the date lies within MinDate..MaxDate.
+				// A day is selectable only if the selected count does not exceed MaxSelectedDays
+				// (0 sets no limit), the resolved enabled state is true, and the date lies within MinDate..MaxDate.
 				if (
-					this.CalendarInfo.SelectedDateRanges.SelectedDaysCount <= this.CalendarInfo.MaxSelectedDays &&
+					(this.CalendarInfo.MaxSelectedDays == 0 || this.CalendarInfo.SelectedDateRanges.SelectedDaysCount <= this.CalendarInfo.MaxSelectedDays) &&
 					this.EnabledResolved &&
 					this.Date <= this.CalendarInfo.MaxDate &&
 					this.Date >= this.CalendarInfo.MinDate
