@@ -4998,8 +4998,8 @@ namespace Infragistics.Win.UltraWinSchedule
                     {
                         this.appearanceHolders[i] = cls.appearanceHolders[i];
 
-                        if ( null != this.appearanceHolders[i] && this.appearanceHolders[i].HasAppearance )
-                            this.appearanceHolders[i].Appearance.SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
+                        if ( null != this.appearanceHolders[i] )
+                            this.appearanceHolders[i].SubObjectPropChanged += new SubObjectPropChangeEventHandler(this.SubObjectPropChangeHandler);
                     }
                 }
             }
