@@ -139,5 +139,52 @@ namespace Core.Tests
 
 			}
 		}
+
+		[Fact]
+		public void PanelsReplacedOrRemovedByIndexLeaveTheBarAsIList()
+		{
+			using (Form form = new Form())
+			{
+				UltraStatusBar bar = CreateBar(form);
+				bar.Panels.Add("first", "One", PanelStyle.Text);
+				TextBox box = new TextBox();
+				UltraStatusPanel host = bar.Panels.Add("host", PanelStyle.ControlContainer);
+				host.Control = box;
+				Assert.Same(bar, box.Parent);
+
+				// Setting a slot replaces its panel: the count stays.
+				UltraStatusPanel second = new UltraStatusPanel();
+				((System.Collections.IList)bar.Panels)[0] = second;
+				Assert.Equal(2, bar.Panels.Count);
+				Assert.Same(second, bar.Panels[0]);
+
+				// RemoveAt takes the hosted control off the bar, as Remove does.
+				bar.Panels.RemoveAt(1);
+				Assert.NotSame(bar, box.Parent);
+			}
+		}
+
+		[Fact]
+		public void ATypingMarqueeTypesOutATextSetWhileItRuns()
+		{
+			using (Form form = new Form())
+			{
+				UltraStatusBar bar = CreateBar(form);
+				UltraStatusPanel panel = bar.Panels.Add("marquee", "Loading", PanelStyle.Marquee);
+				panel.MarqueeInfo.MarqueeStyle = MarqueeStyle.Typing;
+				panel.MarqueeInfo.Delay = 1;
+				form.Show();
+				panel.MarqueeInfo.Start();
+				panel.Text = "Saving";
+
+				int longest = 0;
+				for (DateTime end = DateTime.Now.AddSeconds(3); DateTime.Now < end && longest < 6; System.Threading.Thread.Sleep(5))
+				{
+					Application.DoEvents();
+					longest = Math.Max(longest, panel.MarqueeInfo.CurrentText.Length);
+				}
+				Assert.Equal(6, longest);
+			}
+		}
 	}
 }
