@@ -241,5 +241,23 @@ namespace Toolbars.Tests
 				Assert.True( lastYear.Checked );
 			}
 		}
+
+		[Fact]
+		public void ALayoutSavedOverALongerFileLoadsBackWithItsPriorities( )
+		{
+			using ( ToolbarForm form = new ToolbarForm( ) )
+			{
+				string file = System.IO.Path.GetTempFileName( );
+				System.IO.File.WriteAllText( file, new string( 'x', 1 << 20 ) );
+				form.Manager.Tools[ "fileExit" ].SharedProps.Priority = 3;
+
+				form.Manager.SaveAsXml( file, true );
+				form.Manager.Tools[ "fileExit" ].SharedProps.Priority = 0;
+				form.Manager.LoadFromXml( file );
+				System.IO.File.Delete( file );
+
+				Assert.Equal( 3, form.Manager.Tools[ "fileExit" ].SharedProps.Priority );
+			}
+		}
 	}
 }
