@@ -1174,7 +1174,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             if (null == source)
                 return null;
 
-            Margins copy = new Margins(source.Left, source.Top, source.Right, source.Bottom, false);
+            Margins copy = new Margins(source.Left, source.Right, source.Top, source.Bottom, false);
             copy.SubObjectPropChanged += this.SubObjectPropChangeHandler;
             return copy;
         }

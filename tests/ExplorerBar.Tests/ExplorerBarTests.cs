@@ -209,5 +209,22 @@ namespace ExplorerBar.Tests
 				File.Delete( path );
 			}
 		}
+
+		[Fact]
+		public void ACopiedGroupHasItsOwnItemAreaMarginsWithTheSameSides( )
+		{
+			UltraExplorerBarGroup group = new UltraExplorerBarGroup( "Tasks" );
+			Margins margins = group.Settings.ItemAreaOuterMargins;
+			margins.Left = 1;
+			margins.Right = 2;
+			margins.Top = 3;
+			margins.Bottom = 4;
+
+			Margins copied = group.Clone( ).Settings.ItemAreaOuterMargins;
+			copied.Left = 5;
+
+			Assert.Equal( new[] { 5, 2, 3, 4 }, new[] { copied.Left, copied.Right, copied.Top, copied.Bottom } );
+			Assert.Equal( 1, margins.Left );
+		}
 	}
 }
