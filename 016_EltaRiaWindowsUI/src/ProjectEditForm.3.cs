@@ -174,7 +174,6 @@ namespace EltaRia.WindowsUI
             layout1Band1ModifiedByCol,
             layout1Band1DateCol});
 			layout1.BandsSerializer.Add(layout1Band1);
-			layout1.BandsSerializer.Add(layout1Band1);
 			layout1.Key = "MainLayout";
 			layout1.Override.ActiveRowAppearance.BackColor = System.Drawing.Color.Navy;
 			layout1.Override.ActiveRowAppearance.BorderColor = System.Drawing.Color.Black;
