@@ -16,6 +16,8 @@ namespace EltaRia.WindowsUI
 {
     public partial class ProjectEditForm : Form
     {
+        private bool _saveSucceeded;
+
         public Project Project
         {
             get { return _project; }
@@ -281,8 +283,13 @@ namespace EltaRia.WindowsUI
             if (_project.BrokenRulesCollection.Count == 0)
             {
                 SaveProject(false);
-                DialogResult = DialogResult.OK;
-                Close();
+                if (_saveSucceeded)
+                {
+                    DialogResult = DialogResult.OK;
+                    Close();
+                }
+                else
+                    DialogResult = DialogResult.None;
             }
             else
             {
@@ -301,9 +308,10 @@ namespace EltaRia.WindowsUI
 
         private void cancelButton_Click(object sender, EventArgs e)
         {
-            // Only rolls back the edit level opened in LoadProjectForm. The form stays open after
-            // this.
+            // Rolls back the edit level opened in LoadProjectForm and opens a new one, since the
+            // form stays open after this.
             _project.CancelEdit();
+            _project.BeginEdit();
         }
 
         private void closeButton_Click(object sender, EventArgs e)
@@ -322,17 +330,17 @@ namespace EltaRia.WindowsUI
             // List-changed events are switched off while the object is replaced so the grids do
             // not redraw against half-swapped data. The finally block always turns them back on,
             // even when the save throws.
+            _saveSucceeded = false;
             projectBindingSource.RaiseListChangedEvents = false;
             resourcesBindingSource.RaiseListChangedEvents = false;
             projectLogsBindingSource.RaiseListChangedEvents = false;
             projectInvoicesBindingSource.RaiseListChangedEvents = false;
             projectHistoryBindingSource.RaiseListChangedEvents = false;
 
-            Project tmpProject = _project.Clone();
-            tmpProject.ApplyEdit();
-
             try
             {
+                Project tmpProject = _project.Clone();
+                tmpProject.ApplyEdit();
                 // Save returns a new instance, so _project must be reassigned to it and put back
                 // into edit mode, or later Cancel and Apply would act on a stale, already
                 // committed object.
@@ -360,6 +368,8 @@ namespace EltaRia.WindowsUI
                     projectBindingSource.DataSource = _project;
                     DisableClientCombo();
                 }
+
+                _saveSucceeded = true;
             }
             catch (DataPortalException dpe)
             {
