@@ -395,6 +395,9 @@ namespace EltaRia.WindowsUI
         #region "  Button Events  "
         private void saveButton_Click(object sender, System.EventArgs e)
         {
+            if (_projectMilestones == null)
+                return;
+
             // Stops the binding source from notifying the grid while saving; the finally block
             // turns notifications back on whatever path is taken.
             projectMilestoneBindingSource.RaiseListChangedEvents = false;
