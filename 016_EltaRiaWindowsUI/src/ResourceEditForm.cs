@@ -1478,7 +1478,14 @@ namespace EltaRia.WindowsUI
 			}
 			if(_resource.BrokenRulesCollection.Count == 0)
 			{
+				EltaRia.BusinessLayer.Resource unsavedResource = _resource;
 				SaveResource(false);
+				// A failed save leaves the same object in place, so the form stays open.
+				if(_resource == unsavedResource)
+				{
+					DialogResult = DialogResult.None;
+					return;
+				}
 				DialogResult = DialogResult.OK;
 				Close();
 			}
@@ -1533,6 +1540,7 @@ namespace EltaRia.WindowsUI
 			// Reverts to the last BeginEdit, which is either when the form opened or the last
 			// successful Apply.
 			_resource.CancelEdit();  
+			_resource.BeginEdit();
 		}
 		private void closeButton_Click(object sender, EventArgs e)
 		{
