@@ -160,6 +160,7 @@ namespace EltaRia.WindowsUI
                 // Save returns a new Role instance, which replaces the field; BeginEdit is then
                 // called again so edits made after the save stay undoable, as they were before it.
                 _role = newrole.Save();
+                _role.PropertyChanged += new PropertyChangedEventHandler(_role_PropertyChanged);
                 _role.BeginEdit();
 
                 // have to do this to get it to rebind?
@@ -198,10 +199,12 @@ namespace EltaRia.WindowsUI
 
         private void saveButton_Click(object sender, EventArgs e)
         {
+            Role roleBeforeSave = _role;
             SaveRole(true);
-            // The changed flag is cleared even when SaveRole caught an exception and the save
-            // failed.
-            _roleHasChanged = false;
+            // The changed flag is cleared only when the save replaced the role, that is when it
+            // succeeded.
+            if (!ReferenceEquals(_role, roleBeforeSave))
+                _roleHasChanged = false;
         }
 
         private void roleFunctionsTree_AfterCheck(object sender, NodeEventArgs e)
