@@ -644,6 +644,7 @@ namespace EltaRia.WindowsUI
             try
             {
                 _user = savedUser.Save();
+                _user.PropertyChanged += _user_PropertyChanged;
                 // Opens a new edit level on the saved object, matching the state set up when a
                 // user is loaded.
                 _user.BeginEdit();
