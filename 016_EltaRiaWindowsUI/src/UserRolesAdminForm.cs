@@ -595,10 +595,12 @@ namespace EltaRia.WindowsUI
 			catch (FW.DataPortalException ex)
 			{
 				MessageBox.Show(ex.BusinessException.ToString(), EltaRia.WindowsUI.Properties.Resources.DataPortalSaveException, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+				this.DialogResult = System.Windows.Forms.DialogResult.None;
 			}
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.ToString(), EltaRia.WindowsUI.Properties.Resources.DataPortalSaveException, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+				this.DialogResult = System.Windows.Forms.DialogResult.None;
 			}
 			finally
 			{
