@@ -121,7 +121,7 @@ namespace EltaRia.BusinessLayer.Admin
         public override InvoiceTypes Save()
         {
 			// Checked before base.Save so an unauthorised user never reaches the data portal.
-			if (!CanEditObject())
+			if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
                 throw new System.Security.SecurityException("User not authorized to save invoice types");
 
             InvoiceTypes invoiceTypes = base.Save();
