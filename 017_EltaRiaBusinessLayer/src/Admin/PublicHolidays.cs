@@ -126,6 +126,8 @@ namespace EltaRia.BusinessLayer.Admin
         {
             if (!CanEditObject())
                 throw new SecurityException("User not authorized to save public holidays");
+            if (this.DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject())
+                throw new SecurityException("User not authorized to delete public holidays");
 
             PublicHolidays phols = base.Save();
           
