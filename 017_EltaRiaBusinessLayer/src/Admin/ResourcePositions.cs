@@ -119,6 +119,10 @@ namespace EltaRia.BusinessLayer.Admin
             {
                 throw new System.Security.SecurityException("User not authorized to save resource positions");
             }
+            if (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject())
+            {
+                throw new System.Security.SecurityException("User not authorized to delete resource positions");
+            }
             ResourcePositions collection = base.Save();
             // Drops the cached resource position lookup so the next read reflects the saved
             // changes.
