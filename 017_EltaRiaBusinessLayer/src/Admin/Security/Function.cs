@@ -319,6 +319,8 @@ namespace EltaRia.BusinessLayer.Admin.Security
                 cn.Open();
 
                 Insert(cn);
+                // update child roles
+                _roles.Update(cn, this);
             }
         }
 
