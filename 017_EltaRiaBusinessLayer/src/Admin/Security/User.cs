@@ -361,6 +361,7 @@ namespace EltaRia.BusinessLayer.Admin.Security
             {
                 cn.Open();
                 Insert(cn);
+                _roles.Update(cn, this);
             }
         }
         #endregion
