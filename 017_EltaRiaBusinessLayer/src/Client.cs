@@ -1281,11 +1281,20 @@ namespace EltaRia.BusinessLayer
                         // Phone4 columns; Phone3 maps to Phone3.
                         _phone = reader.GetString("Phone1");
                         _fax = reader.GetString("Phone2");
-                        // Phone3, EngagementTypeID, WebSite, ManagerID, OfficeID, DepartmentID,
-                        // the alternative address fields and IsClientGroup are not read from this
-                        // result set. After a fetch they keep their field defaults (empty string,
-                        // 0 or false), and DoInsertUpdate writes those defaults back on the next
-                        // update.
+                        _phone3 = reader.GetString("Phone3");
+                        _engagementTypeId = reader.GetInt32("EngagementTypeID");
+                        _webSite = reader.GetString("WebSite");
+                        _managerId = reader.GetInt32("ManagerID");
+                        _officeId = reader.GetInt32("OfficeID");
+                        _departmentId = reader.GetInt32("DepartmentID");
+                        _alternativeAddress1 = reader.GetString("AlternativeAddress1");
+                        _alternativeAddress2 = reader.GetString("AlternativeAddress2");
+                        _alternativeAddress3 = reader.GetString("AlternativeAddress3");
+                        _alternativeCity = reader.GetString("AlternativeCity");
+                        _alternativeProvince = reader.GetString("AlternativeProvince");
+                        _alternativeCountry = reader.GetString("AlternativeCountry");
+                        _alternativePostalCode = reader.GetString("AlternativePostalCode");
+                        _isClientGroup = reader.GetBoolean("IsClientGroup");
                         _mobile = reader.GetString("Phone4");
                         _email = reader.GetString("Email");
                         _contactPreName1 = reader.GetString("ContactPreName1");
