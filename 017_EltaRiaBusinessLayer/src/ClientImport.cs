@@ -1284,8 +1284,20 @@ namespace EltaRia.BusinessLayer {
 				                // holds Phone, Phone2 holds Fax and Phone4 holds Mobile.
 				                _phone = dr.GetString("Phone1");
 				                _fax = dr.GetString("Phone2");
+				                _phone3 = dr.GetString("Phone3");
 				                _mobile = dr.GetString("Phone4");
 				                _email = dr.GetString("Email");
+				                _webSite = dr.GetString("WebSite");
+				                _engagementTypeId = dr.GetString("EngagementTypeID");
+				                _officeId = dr.GetString("OfficeID");
+				                _departmentId = dr.GetString("DepartmentID");
+				                _alternativeAddress1 = dr.GetString("AlternativeAddress1");
+				                _alternativeAddress2 = dr.GetString("AlternativeAddress2");
+				                _alternativeAddress3 = dr.GetString("AlternativeAddress3");
+				                _alternativeCity = dr.GetString("AlternativeCity");
+				                _alternativeProvince = dr.GetString("AlternativeProvince");
+				                _alternativeCountry = dr.GetString("AlternativeCountry");
+				                _alternativePostalCode = dr.GetString("AlternativePostalCode");
 
 				                _contactPreName1 = dr.GetString("ContactPreName1");
 				                _contactFirstName1 = dr.GetString("ContactFirstName1");
