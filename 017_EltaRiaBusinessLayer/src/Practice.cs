@@ -544,6 +544,8 @@ namespace EltaRia.BusinessLayer
                         _isCaseWareIntegrated = dr.GetBoolean("CaseWareIntegrated");
                         _caseWareFilePath= dr.GetString("CaseWareFilePath");
                         _caseWarePrefix = dr.GetString("CaseWarePrefix");
+                        _caseWareAPIUser = dr.GetString("CaseWareAPIUser");
+                        _caseWareAPIPassword = dr.GetString("CaseWareAPIPassword");
                         _databaseVersion = dr.GetString("DatabaseVersion");
                         _resourceStart= dr.GetInt32("ResourceStart");
                         _resourceEnd= dr.GetInt32("ResourceEnd");
