@@ -1277,6 +1277,7 @@ namespace EltaRia.BusinessLayer
                 History.Assign
                     (_id, _name, _typeId, _milestoneId, _milestoneStartDate.Date, _milestoneDueDate.Date,
                     _statusId, _isComplete, _completed.Date, _modifiedBy, DateTime.Today);
+                _updateHistory = false;
             }
         }
 
@@ -1572,7 +1573,7 @@ namespace EltaRia.BusinessLayer
         private void DetermineStatus()
         {
             if (_resources.Count > 0
-                && _statusId == Convert.ToInt32(ProjectStatus.Unscheduled)
+                && (_statusId == Convert.ToInt32(ProjectStatus.Unscheduled) || _statusId == Convert.ToInt32(ProjectStatus.Completed))
                 && _isComplete != true)
             {
                 _scheduledBy = ApplicationContext.User.Identity.Name;
@@ -1583,7 +1584,7 @@ namespace EltaRia.BusinessLayer
             else
             {
                 if (_resources.Count == 0
-                    && _statusId == Convert.ToInt32(ProjectStatus.Scheduled)
+                    && (_statusId == Convert.ToInt32(ProjectStatus.Scheduled) || _statusId == Convert.ToInt32(ProjectStatus.Completed))
                     && _isComplete != true)
                 {
                     StatusId = Convert.ToInt32(ProjectStatus.Unscheduled);
