@@ -130,8 +130,8 @@ namespace EltaRia.BusinessLayer
 
                         using (SafeDataReader dr = new SafeDataReader(cm.ExecuteReader()))
                         {
-                            dr.Read();
-                            _id = dr.GetInt32("JobMilestoneId");
+                            if (dr.Read())
+                                _id = dr.GetInt32("JobMilestoneId");
                         }
                     }
                 }
@@ -175,8 +175,8 @@ namespace EltaRia.BusinessLayer
 
                         using (SafeDataReader dr = new SafeDataReader(cm.ExecuteReader()))
                         {
-                            dr.Read();
-                            _id = dr.GetInt32("JobMilestoneId");
+                            if (dr.Read())
+                                _id = dr.GetInt32("JobMilestoneId");
                         }
                     }
                 }
