@@ -58,8 +58,12 @@ namespace EltaRia.BusinessLayer
                 if (!_resourceId.Equals(value))
                 {
                     _resourceId = value;
+                    Resource resource = this.GetResource();
+                    _lastName = resource.LastName;
+                    _firstName = resource.FirstName;
+                    _email = resource.Email;
                     _workingHours = (decimal)Assignment.GetWorkHours(_scheduledStart.Date, _scheduledEnd.Date);
-                    _workingValue = _workingHours * (decimal)this.GetResource().Rate;
+                    _workingValue = _workingHours * (decimal)resource.Rate;
                     PropertyHasChanged();
                 }
             }
