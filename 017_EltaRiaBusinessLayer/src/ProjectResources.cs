@@ -216,7 +216,8 @@ namespace EltaRia.BusinessLayer
             {
                 try
                 {
-                    MailMessage emailMessage = new MailMessage();
+                    using (MailMessage emailMessage = new MailMessage())
+                    {
                     emailMessage.From = new MailAddress(mailFrom);
 
                     // A resource without an e-mail address throws before anything is sent.
@@ -238,10 +239,12 @@ namespace EltaRia.BusinessLayer
 
                     emailMessage.Body = body;
 
-                    SmtpClient email = new SmtpClient(mailServer);
-                    // The send is asynchronous, so SMTP failures raised after this call are not
-                    // caught by the handlers below.
-                    email.SendAsync(emailMessage, null);
+                    using (SmtpClient email = new SmtpClient(mailServer))
+                    {
+                        // The send is synchronous, so SMTP failures reach the handlers below.
+                        email.Send(emailMessage);
+                    }
+                    }
                 }
                 catch (System.Net.Mail.SmtpException smtp)
                 {
