@@ -101,6 +101,7 @@ namespace EltaRia.BusinessLayer
             _projectType = dr.GetString("ProjectType");
             _yearEnd = dr.GetInt32("YearEnd");
             _inChargeName = dr.GetString("InChargeName");
+            _projectStatus = dr.GetString("ProjectStatus");
             _preferredStart = dr.GetSmartDate("PreferredStart");
             _preferredEnd = dr.GetSmartDate("PreferredEnd");
         }

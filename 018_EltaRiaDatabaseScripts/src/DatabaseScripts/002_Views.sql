@@ -53,10 +53,11 @@ JOIN schedule_role r ON r.roleid = ur.roleid;
 CREATE VIEW vprojects AS
 SELECT j.jobid, j.clientid, j.jobdescription AS projectname, c.clientintegrationlink AS clientnumber,
   c.name AS clientname, jt.jobtypedescription AS projecttype, c.yearend, j.inchargename,
-  j.startdate AS preferredstart, j.enddate AS preferredend
+  j.startdate AS preferredstart, j.enddate AS preferredend, s.jobstatusdescription AS projectstatus
 FROM v_job j
 JOIN schedule_client c ON c.clientid = j.clientid
-LEFT JOIN schedule_jobtype jt ON jt.jobtypeid = j.jobtypeid;
+LEFT JOIN schedule_jobtype jt ON jt.jobtypeid = j.jobtypeid
+LEFT JOIN schedule_jobstatus s ON s.jobstatusid = j.statusid;
 
 CREATE VIEW vprojectmaster AS
 SELECT p.*, j.engagementpartnername, j.actualstartdate, j.actualenddate, j.completedate,
@@ -65,11 +66,10 @@ SELECT p.*, j.engagementpartnername, j.actualstartdate, j.actualenddate, j.compl
   j.contactfax, j.contactemail, j.contactmobile, j.contactnotes, l.locationdescription,
   j.reportingdate, j.inventorycountdate, j.debtorscircdate, j.fiscalyeardate,
   j.otherdate1, j.otherdate2, j.otherdate3, j.otherdate4, j.otherdate5, j.otherdate6,
-  s.jobstatusdescription AS projectstatus, j.complete, j.scheduledon
+  j.complete, j.scheduledon
 FROM vprojects p
 JOIN v_job j ON j.jobid = p.jobid
-LEFT JOIN schedule_location l ON l.locationid = j.joblocationid
-LEFT JOIN schedule_jobstatus s ON s.jobstatusid = j.statusid;
+LEFT JOIN schedule_location l ON l.locationid = j.joblocationid;
 
 CREATE VIEW vprojectlogmaster AS
 SELECT p.*, g.comments, g.joblogdate, m.jobmilestonedescription
