@@ -454,7 +454,7 @@ namespace EltaRia.BusinessLayer.Reporting
             _partnerFirstName = dr.GetString("PartnerFirstName");
             _partnerLastName = dr.GetString("PartnerLastName");
             _partnerCode = dr.GetString("PartnerCode");
-            _partnerPostName = dr.GetString("ManagerPostName");
+            _partnerPostName = dr.GetString("PartnerPostName");
             _managerPreName = dr.GetString("ManagerPreName");
             _managerFirstName = dr.GetString("ManagerFirstName");
             _managerLastName = dr.GetString("ManagerLastName");
