@@ -83,15 +83,14 @@ namespace EltaRia.BusinessLayer.Reporting {
           // build filter
           sql += " Where ClientCode Like @ClientCode";
           cm.Parameters.AddWithValue("@ClientCode", "%" + criteria.ClientCode + "%");
-          // Each optional filter is skipped only for an empty string. A null value fails this test
-          // and is passed on to AddInList.
-          if (criteria.ClientName != string.Empty) {
+          // Each optional filter is skipped for a null or empty string.
+          if (!string.IsNullOrEmpty(criteria.ClientName)) {
             sql += string.Format(" And Name In ({0})", AddInList(cm, "@ClientName", criteria.ClientName));
           }
-          if (criteria.YearEnd != string.Empty) {
+          if (!string.IsNullOrEmpty(criteria.YearEnd)) {
             sql += string.Format(" And YearEnd In ({0})", AddInList(cm, "@YearEnd", criteria.YearEnd));
           }
-          if (criteria.ClientGroup != string.Empty) {
+          if (!string.IsNullOrEmpty(criteria.ClientGroup)) {
             sql += string.Format(" And ClientGroupID In ({0})", AddInList(cm, "@ClientGroup", criteria.ClientGroup));
           }
 
