@@ -50,13 +50,13 @@ namespace EltaRia.BusinessLayer.Reporting
                         sql += String.Format(" And ClientName In ({0})", BindInList(cm, "@ClientName", criteria.ClientName));
 
                     // Date criteria are skipped when empty or "(none)"; otherwise the value is
-                    // parsed with the current culture and written as a long date string, so an
-                    // unparsable value throws.
+                    // parsed with the current culture and bound as a date parameter without its time
+                    // part, so an unparsable value throws.
                     if (criteria.ActualStartDateFrom != "(none)" && criteria.ActualStartDateFrom != String.Empty)
-                        sql += String.Format(" And ActualStartDate >= '{0}'", Convert.ToDateTime(criteria.ActualStartDateFrom).ToLongDateString());
+                        sql += String.Format(" And ActualStartDate >= {0}", BindDate(cm, "@ActualStartDateFrom", criteria.ActualStartDateFrom));
 
                     if (criteria.ActualStartDateTo != "(none)" && criteria.ActualStartDateTo != String.Empty)
-                        sql += String.Format(" And ActualStartDate <= '{0}'", Convert.ToDateTime(criteria.ActualStartDateTo).ToLongDateString());
+                        sql += String.Format(" And ActualStartDate <= {0}", BindDate(cm, "@ActualStartDateTo", criteria.ActualStartDateTo));
 
                     if (criteria.EngagementPartnerName != String.Empty)
                         sql += String.Format(" And EngagementPartnerName In ({0})", BindInList(cm, "@EngagementPartnerName", criteria.EngagementPartnerName));
@@ -74,15 +74,15 @@ namespace EltaRia.BusinessLayer.Reporting
                         sql += String.Format(" And YearEnd In ({0})", BindInList(cm, "@YearEnd", criteria.YearEnd));
 
                     if (criteria.CompleteDateFrom != "(none)" && criteria.CompleteDateFrom != String.Empty)
-                        sql += String.Format(" And CompleteDate >= '{0}'", Convert.ToDateTime(criteria.CompleteDateFrom).ToLongDateString());
+                        sql += String.Format(" And CompleteDate >= {0}", BindDate(cm, "@CompleteDateFrom", criteria.CompleteDateFrom));
 
                     if (criteria.CompleteDateTo != "(none)" && criteria.CompleteDateTo != String.Empty)
-                        sql += String.Format(" And CompleteDate <= '{0}'", Convert.ToDateTime(criteria.CompleteDateTo).ToLongDateString());
+                        sql += String.Format(" And CompleteDate <= {0}", BindDate(cm, "@CompleteDateTo", criteria.CompleteDateTo));
 
                     // Only a lower bound is applied for the scheduled date.
                     if (criteria.ScheduledOn != "(none)" && criteria.ScheduledOn != String.Empty)
                     {
-                        sql += String.Format(" And ScheduledOn >= '{0}'", Convert.ToDateTime(criteria.ScheduledOn).ToLongDateString());
+                        sql += String.Format(" And ScheduledOn >= {0}", BindDate(cm, "@ScheduledOn", criteria.ScheduledOn));
                     }
 
                     cm.CommandText = sql;
@@ -99,6 +99,12 @@ namespace EltaRia.BusinessLayer.Reporting
                     }
                 }
             }
+        }
+
+        private static string BindDate(SqlCommand cm, string name, string value)
+        {
+            cm.Parameters.AddWithValue(name, Convert.ToDateTime(value).Date);
+            return name;
         }
 
         private static string BindInList(SqlCommand cm, string name, string list)
