@@ -734,6 +734,7 @@ namespace EltaRia.BusinessLayer
                     {
                         dr.Read();
                         _id = dr.GetInt32("ResourceID");
+                        _resourceTypeId = dr.GetInt32("ResourceTypeID");
                         _code = dr.GetString("StaffIntegrationLink");
                         _preName = dr.GetString("PreName");
                         _lastName = dr.GetString("LastName");
@@ -747,6 +748,7 @@ namespace EltaRia.BusinessLayer
                         _country = dr.GetString("Country");
                         _postalCode = dr.GetString("PostalCode");
                         _phone = dr.GetString("Phone");
+                        _fax = dr.GetString("Fax");
                         _mobile = dr.GetString("Mobile");
                         _email = dr.GetString("Email");
 
