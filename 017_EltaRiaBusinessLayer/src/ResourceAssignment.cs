@@ -74,7 +74,6 @@ namespace EltaRia.BusinessLayer
                     _scheduledStart.Text = value;
                     _workingHours = (decimal)Assignment.GetWorkHours(_scheduledStart.Date, _scheduledEnd.Date);
                     _workingValue = _workingHours * (decimal)((ResourceAssignments)Parent).Parent.Rate;
-                    _scheduledEnd = _scheduledStart;
                     PropertyHasChanged();
                 }
             }
