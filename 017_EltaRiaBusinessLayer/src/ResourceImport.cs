@@ -879,6 +879,7 @@ namespace EltaRia.BusinessLayer
                         // These column names must match the result set of
                         // spSchedule_ResourceImport_SelectByID.
                         _id = dr.GetInt32("ResourceID");
+                        _resourceTypeId = dr.GetString("ResourceTypeID");
                         _code = dr.GetString("StaffIntegrationLink");
                         _preName = dr.GetString("PreName");
                         _lastName = dr.GetString("LastName");
@@ -892,6 +893,7 @@ namespace EltaRia.BusinessLayer
                         _country = dr.GetString("Country");
                         _postalCode = dr.GetString("PostalCode");
                         _phone = dr.GetString("Phone");
+                        _fax = dr.GetString("Fax");
                         _mobile = dr.GetString("Mobile");
                         _email = dr.GetString("Email");
                         _rate = dr.GetString("Rate");
