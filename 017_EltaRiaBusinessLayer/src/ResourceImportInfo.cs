@@ -196,6 +196,7 @@ namespace EltaRia.BusinessLayer
 			_country = dr.GetString("Country");
 			_postalCode = dr.GetString("PostalCode");
 			_phone = dr.GetString("Phone");
+			_fax = dr.GetString("Fax");
 			_mobile = dr.GetString("Mobile");
 			_email = dr.GetString("Email");
 			_rate = dr.GetString("Rate");
