@@ -66,15 +66,14 @@ namespace EltaRia.BusinessLayer {
         if (value == null) value = string.Empty;
         if (_scheduledStart != value) {
           _scheduledStart.Text = value;
-          // Hours are recalculated here from the old end date. The end is then set equal to the
-          // new start, so after this setter the stored hours and value can belong to a different
-          // range than the start and end now show.
+          // The end is set equal to the new start first, so the hours and value recalculated here
+          // belong to the same range that the start and end show.
+          _scheduledEnd = _scheduledStart;
           _workingHours = (decimal)Assignment.GetWorkHours(_scheduledStart.Date, _scheduledEnd.Date);
           // Value is hours times the owning resource's rate, reached through the parent list. The
           // item must already be in a ResourceLeaves list whose Parent is set. For example, 7.5
           // hours at a rate of 100 gives 750.
           _workingValue = _workingHours * (decimal)((ResourceLeaves)Parent).Parent.Rate;
-          _scheduledEnd = _scheduledStart;
           PropertyHasChanged();
         }
       }
@@ -144,11 +143,11 @@ namespace EltaRia.BusinessLayer {
     #region Business Methods
 
     /// <summary>
-    /// Identity is the leave type, not TimeId, so two bookings of the same leave type compare as
-    /// equal.
+    /// Identity is the TimeId, so two bookings of the same leave type still compare as
+    /// different.
     /// </summary>
     protected override object GetIdValue() {
-      return _leaveId;
+      return _timeId;
     }
 
     #endregion
