@@ -41,8 +41,8 @@ namespace EltaRia.WindowsUI
         /// </summary>
         private bool _loadingTree;
         /// <summary>
-        /// Set by user property changes and by role checks. Cleared after a save attempt and when
-        /// the control is left.
+        /// Set by user property changes and by role checks. Cleared after a successful save and
+        /// when the control is left.
         /// </summary>
         private bool _userHasChanged;
         
@@ -685,8 +685,12 @@ namespace EltaRia.WindowsUI
         #region event handlers
         private void saveButton_Click(object sender, EventArgs e)
         {
+            SecurityUser userBeforeSave = _user;
             SaveUser(true);
-            _userHasChanged = false;
+            // The changed flag is cleared only when the save replaced the user, that is when it
+            // succeeded.
+            if (!ReferenceEquals(_user, userBeforeSave))
+                _userHasChanged = false;
         }
 
         private void userRolesTree_AfterCheck(object sender, Infragistics.Win.UltraWinTree.NodeEventArgs e)
