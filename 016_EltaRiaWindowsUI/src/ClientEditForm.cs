@@ -87,7 +87,14 @@ namespace EltaRia.WindowsUI
 		{
 			if (_client.BrokenRulesCollection.Count == 0)
 			{
+				Client unsavedClient = _client;
 				SaveClient(false);
+				// A failed save leaves the same object in place, so the form stays open.
+				if (_client == unsavedClient)
+				{
+					DialogResult = DialogResult.None;
+					return;
+				}
 				DialogResult = DialogResult.OK;
 				Close();
 			}
@@ -110,6 +117,7 @@ namespace EltaRia.WindowsUI
 		private void cancelButton_Click(object sender, EventArgs e)
 		{
 			_client.CancelEdit();
+			_client.BeginEdit();
 		}
 
 		private void closeButton_Click(object sender, EventArgs e)
