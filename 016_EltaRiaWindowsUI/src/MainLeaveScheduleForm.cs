@@ -201,7 +201,11 @@ namespace EltaRia.WindowsUI
                         entry.ScheduledStart = _startDate.ToString();
                         entry.ScheduledEnd = _endDate.ToString();
                     }
+                    BusinessLayer.Leave unsavedLeave = _leave;
                     SaveLeave(false);
+                    // A failed save leaves the same object in place, so the form stays open.
+                    if (_leave == unsavedLeave)
+                        return;
                     this.DialogResult = DialogResult.OK;
                     this.Close();
                 }
