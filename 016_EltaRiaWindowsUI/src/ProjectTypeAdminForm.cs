@@ -34,6 +34,9 @@ namespace EltaRia.WindowsUI
 
         private void saveButton_Click(object sender, EventArgs e)
         {
+            if (_projectTypes == null)
+                return;
+
             // Grid updates are paused while saving. The finally block always turns them back on.
             projectTypeBindingSource.RaiseListChangedEvents = false;
 

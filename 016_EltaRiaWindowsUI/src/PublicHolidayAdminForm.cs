@@ -47,6 +47,9 @@ namespace EltaRia.WindowsUI
 
         private void saveButton_Click(object sender, EventArgs e)
         {
+            if (_publicHolidays == null)
+                return;
+
             // Grid updates are paused while saving. The finally block always turns them back on.
             publicHolidaysBindingSource.RaiseListChangedEvents = false;
 

@@ -49,6 +49,9 @@ namespace EltaRia.WindowsUI
 
         private void saveButton_Click(object sender, EventArgs e)
         {
+            if (_users == null)
+                return;
+
             // Grid updates are paused while saving. The finally block always turns them back on.
             usersBindingSource.RaiseListChangedEvents = false;
 
