@@ -94,6 +94,49 @@ namespace Scheduling.Tests
         }
 
         [Fact]
+        public void AProjectThatFailsToSaveKeepsItsFormOpenAndCancelPutsItBackEachTime()
+        {
+            using (Dialogs dialogs = new Dialogs())
+            using (ProjectEditForm form = Open(_fixture.Audit))
+            {
+                string before = Private<Project>(form, "_project").ContactFirstName;
+                // Longer than the column that keeps it: the save fails.
+                Private<Project>(form, "_project").ContactFirstName = new string('a', 60);
+                Private<Button>(form, "okButton").PerformClick();
+                Assert.Single(dialogs.Messages);
+                Assert.True(form.Visible, "The form closed after its save failed");
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.Equal(new string('a', 60), Private<Project>(form, "_project").ContactFirstName);
+                // Cancelled, typed again and cancelled again.
+                Private<Button>(form, "cancelButton").PerformClick();
+                Private<Project>(form, "_project").ContactFirstName = "Bo";
+                Private<Button>(form, "cancelButton").PerformClick();
+                Assert.Equal(before, Private<Project>(form, "_project").ContactFirstName);
+            }
+        }
+
+        [Fact]
+        public void ANewResourceThatFailsToSaveIsNotReportedSaved()
+        {
+            ResourceEditForm shown = null;
+            using (Dialogs dialogs = new Dialogs().Answer<ResourceEditForm>(f =>
+            {
+                shown = f;
+                f.Resource.Code = "LONG";
+                f.Resource.LastName = "Long";
+                // Longer than the column that keeps it: the save fails.
+                f.Resource.FirstName = new string('a', 60);
+                return "OK";
+            }))
+            using (ProjectEditForm form = Open(_fixture.Audit))
+            {
+                Private<Button>(form, "newResourceButton").PerformClick();
+                Assert.Single(dialogs.Messages);
+                Assert.NotEqual(DialogResult.OK, shown.DialogResult);
+            }
+        }
+
+        [Fact]
         public void AProjectTypeAddedFromTheProjectFormIsOfferedInIt()
         {
             using (Dialogs dialogs = new Dialogs().Answer<ProjectTypeAdminForm>(admin =>
