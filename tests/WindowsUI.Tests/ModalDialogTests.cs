@@ -136,7 +136,7 @@ namespace WindowsUI.Tests
         }
 
         [Fact]
-        public void ANewClientRefusedByItsRulesKeepsItsFormOpenWithWhatWasTyped()
+        public void ANewClientRefusedByItsRulesOrItsSaveKeepsItsFormOpenWithWhatWasTyped()
         {
             MainForm main = new MainForm();
             ClientEditForm form = null;
@@ -157,8 +157,17 @@ namespace WindowsUI.Tests
                 {
                     if (MessageBoxShown() != null || !form.Visible) return false;
                     codeAfterMessage = Find<TextBox>(form, "codeTextBox").Text;
-                    Type(form, "nameTextBox", "Iota");
+                    // Longer than the column that keeps it: the save fails.
+                    Type(form, "nameTextBox", new string('i', 101));
                     Type(form, "emailTextBox", "c901@example.com");
+                    Click(Find<Button>(form, "okButton"));
+                    return true;
+                },
+                () => AnswerMessageBox(),
+                () =>
+                {
+                    if (MessageBoxShown() != null || !form.Visible) return false;
+                    Type(form, "nameTextBox", "Iota");
                     Click(Find<Button>(form, "okButton"));
                     return true;
                 });
