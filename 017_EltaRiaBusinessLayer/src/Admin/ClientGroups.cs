@@ -100,7 +100,7 @@ namespace EltaRia.BusinessLayer.Admin
         /// </summary>
         public override ClientGroups Save()
         {
-            if (!CanEditObject())
+            if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
                 throw new System.Security.SecurityException("User not authorized to save client groups");
 
             ClientGroups savedList = base.Save();

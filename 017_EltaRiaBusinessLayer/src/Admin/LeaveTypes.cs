@@ -139,7 +139,7 @@ namespace EltaRia.BusinessLayer.Admin
 		public override LeaveTypes Save()
 		{
 			// Check that the user may edit leave types.
-			if (!CanEditObject())
+			if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
 				throw new System.Security.SecurityException("User not authorized to save leave types");
 			LeaveTypes returnValue = base.Save();
 			LeaveTypeList.InvalidateCache();

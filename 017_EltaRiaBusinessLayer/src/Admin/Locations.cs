@@ -127,7 +127,7 @@ namespace EltaRia.BusinessLayer.Admin
 		public override Locations Save()
 		{
 			// Check that the user may edit locations.
-			if (!CanEditObject())
+			if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
 				throw new System.Security.SecurityException("User not authorized to save locations");
 			Locations returnValue = base.Save();
             LocationList.InvalidateCache();

@@ -115,7 +115,7 @@ namespace EltaRia.BusinessLayer.Admin
         public override ProjectMilestones Save()
         {
             // Saving always needs edit rights, even when the only pending changes are deletions.
-            if (!CanEditObject())
+            if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
             {
                 throw new System.Security.SecurityException("User not authorized to save project milestones");
             }

@@ -108,7 +108,7 @@ namespace EltaRia.BusinessLayer.Admin
         /// </summary>
         public override ProjectSubStatuses Save()
         {
-            if (!CanEditObject())
+            if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
                 throw new SecurityException("User not authorized to save project sub statuses");
             ProjectSubStatuses jobs = base.Save();
             ProjectSubStatusList.InvalidateCache();

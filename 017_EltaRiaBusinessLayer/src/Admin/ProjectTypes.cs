@@ -151,7 +151,7 @@ namespace EltaRia.BusinessLayer.Admin
 
         public override ProjectTypes Save()
         {
-            if (!CanEditObject())
+            if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
                 throw new System.Security.SecurityException("User not authorized to save project types");
             
             var returnValue = base.Save();

@@ -104,7 +104,7 @@ namespace EltaRia.BusinessLayer.Admin.Security
         /// </summary>
         public override Functions Save()
         {
-            if (!CanEditObject())
+            if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
                 throw new SecurityException("User not authorized to save functions");
 
             return base.Save();

@@ -113,7 +113,7 @@ namespace EltaRia.BusinessLayer.Admin.Security
 
         public override Roles Save()
         {
-            if (!CanEditObject())
+            if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
                 throw new SecurityException("User not authorized to save roles");
 
             Roles l = base.Save();

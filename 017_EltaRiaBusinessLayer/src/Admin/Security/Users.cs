@@ -96,7 +96,7 @@ namespace EltaRia.BusinessLayer.Admin.Security
 		#region Data Access Portal
 		public override Users Save()
 		{
-			if (!CanEditObject())
+			if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
 				throw new SecurityException("User not authorized to save users");
 
 			Users saved = base.Save();
