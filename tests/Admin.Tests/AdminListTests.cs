@@ -785,5 +785,36 @@ namespace AdminTests
             Assert.False(ClientGroups.CanAddObject());
             Assert.False(EltaRia.BusinessLayer.Admin.Security.Users.CanGetObject());
         }
+
+        /// <summary>
+        /// A new user given a role before its first save holds it from the first login; a role that may
+        /// add resource positions but not delete them has a removal refused on save.
+        /// </summary>
+        [Fact]
+        public void ANewUsersRoleIsSavedAndARemovalNeedsTheDeleteRight()
+        {
+            ResourcePositions positions = ResourcePositions.GetResourcePositions();
+            ((ResourcePosition)((IBindingList)positions).AddNew()).Description = "Junior";
+            positions.Clone().Save();
+            Roles roles = Roles.GetRoles();
+            ((Role)((IBindingList)roles).AddNew()).Description = "Adder";
+            roles = roles.Clone().Save();
+            Role role = Role.GetRole(roles.Single(r => r.Description == "Adder").Id);
+            role.Functions.Assign(Function.GetFunction("Add Resource Positions").Id);
+            role.Save();
+            User user = User.NewUser();
+            user.Username = "adder";
+            user.Password = "secret";
+            user.ConfirmPassword = "secret";
+            user.Roles.Assign(role.Id);
+            user.Save();
+
+            Assert.True(EltaRiaPrincipal.Login("adder", "secret"));
+            Assert.True(ResourcePositions.CanEditObject());
+            positions = ResourcePositions.GetResourcePositions();
+            positions.Remove(positions.Single(p => p.Description == "Junior").Id);
+            Assert.Throws<System.Security.SecurityException>(() => positions.Clone().Save());
+            Assert.Contains(ResourcePositions.GetResourcePositions(), p => p.Description == "Junior");
+        }
     }
 }
