@@ -34,10 +34,6 @@ namespace EltaRia.BusinessLayer
         private string _postalCode = string.Empty;
         private string _phone = string.Empty;
         private string _fax = string.Empty;
-        /// <summary>
-        /// Phone3, WebSite, EngagementTypeId, OfficeId, DepartmentId and the Alternative address
-        /// fields are never assigned in the constructor, so they always keep this empty value.
-        /// </summary>
         private string _phone3 = string.Empty;
         private string _mobile = string.Empty;
         private string _email = string.Empty;
@@ -396,11 +392,23 @@ namespace EltaRia.BusinessLayer
             _province = dr.GetString("Province");
             _country = dr.GetString("Country");
             _postalCode = dr.GetString("PostalCode");
-            // Phone1 maps to Phone, Phone2 to Fax and Phone4 to Mobile; Phone3 is not read.
+            // Phone1 maps to Phone, Phone2 to Fax and Phone4 to Mobile.
             _phone = dr.GetString("Phone1");
             _fax = dr.GetString("Phone2");
+            _phone3 = dr.GetString("Phone3");
             _mobile = dr.GetString("Phone4");
             _email = dr.GetString("Email");
+            _webSite = dr.GetString("WebSite");
+            _engagementTypeId = dr.GetString("EngagementTypeID");
+            _officeId = dr.GetString("OfficeID");
+            _departmentId = dr.GetString("DepartmentID");
+            _alternativeAddress1 = dr.GetString("AlternativeAddress1");
+            _alternativeAddress2 = dr.GetString("AlternativeAddress2");
+            _alternativeAddress3 = dr.GetString("AlternativeAddress3");
+            _alternativeCity = dr.GetString("AlternativeCity");
+            _alternativeProvince = dr.GetString("AlternativeProvince");
+            _alternativeCountry = dr.GetString("AlternativeCountry");
+            _alternativePostalCode = dr.GetString("AlternativePostalCode");
             _contactPreName1 = dr.GetString("ContactPreName1");
             _contactFirstName1 = dr.GetString("ContactFirstName1");
             _contactLastName1 = dr.GetString("ContactLastName1");
