@@ -102,8 +102,11 @@ namespace DatabaseTests
             Assert.Equal(480, fetched.ResourceStart);
             Assert.Equal(Database.DBVersion, fetched.DatabaseVersion);
             fetched.EmailServer = "mail";
+            fetched.CaseWareAPIUser = "api";
             fetched.Save();
             Assert.Equal("mail", Practice.GetPractice().EmailServer);
+            // Fetch loads the API user, so a later save of the practice keeps it.
+            Assert.Equal("api", Practice.GetPractice().CaseWareAPIUser);
         }
 
         [Fact]
