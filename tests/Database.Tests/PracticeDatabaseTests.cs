@@ -183,7 +183,8 @@ namespace DatabaseTests
             csv.Columns.Add("ClientCode");
             csv.Columns.Add("ClientName");
             csv.Columns.Add("Mail");
-            csv.Rows.Add("I001", "Import One", "one@example.com");
+            csv.Columns.Add("Web");
+            csv.Rows.Add("I001", "Import One", "one@example.com", "one.example.com");
             csv.Rows.Add("I002", "Import Two", "two@example.com");
             // The import form offers the staging table's columns, then the user maps file columns to them.
             CSVMappings mappings = CSVMappings.GetCSVMappings("Schedule_ClientImport");
@@ -198,6 +199,8 @@ namespace DatabaseTests
                     mapping.CSVField = "ClientName";
                 if (string.Equals(mapping.SystemField, "Email", StringComparison.OrdinalIgnoreCase))
                     mapping.CSVField = "Mail";
+                if (string.Equals(mapping.SystemField, "WebSite", StringComparison.OrdinalIgnoreCase))
+                    mapping.CSVField = "Web";
             }
 
             new CSVSQLImport().CopyToSQL(csv, mappings, "Schedule_ClientImport");
@@ -205,6 +208,8 @@ namespace DatabaseTests
             ClientInfo[] clients = ClientList.GetClientList().Cast<ClientInfo>().ToArray();
             Assert.Contains(clients, c => c.Code == "I001" && c.Name == "Import One");
             Assert.Contains(clients, c => c.Code == "I002" && c.Name == "Import Two");
+            // The staging row is saved again while its keys are mapped; its other fields go through.
+            Assert.Equal("one.example.com", Client.GetClient(clients.Single(c => c.Code == "I001").Id).WebSite);
             Assert.Empty(ClientImportList.GetClientImportList().Cast<object>());
         }
 
