@@ -117,6 +117,8 @@ namespace ClientsTests
 			// OK with the name empty shows the client's broken rules instead of saving.
 			Assert.Equal(new[] { "Name" }, client.BrokenRulesCollection.Cast<BrokenRule>().Select(r => r.Property));
 			client.Name = "Gamma Ltd";
+			// Set by the CSV import; the form does not show it.
+			client.WebSite = "gamma.example.com";
 			Assert.Empty(client.BrokenRulesCollection.Cast<BrokenRule>());
 			client = SaveAsTheFormDoes(client);
 
@@ -132,6 +134,7 @@ namespace ClientsTests
 			ClientInfo listed = ClientList.GetClientList("allClients").Cast<ClientInfo>().Single(c => c.Id == client.Id);
 			Assert.Equal("Gamma Limited", listed.Name);
 			Assert.Equal("Leeds", Client.GetClient(client.Id).City);
+			Assert.Equal("gamma.example.com", Client.GetClient(client.Id).WebSite);
 		}
 
 		[Fact]
