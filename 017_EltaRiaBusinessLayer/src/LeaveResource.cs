@@ -54,11 +54,15 @@ namespace EltaRia.BusinessLayer
                 if (_resourceId != value)
                 {
                     _resourceId = value;
+                    // Loads the resource on every call to read its name and rate, so each change
+                    // costs a fetch.
+                    Resource resource = GetResource();
+                    _lastName = resource.LastName;
+                    _firstName = resource.FirstName;
+                    _email = resource.Email;
                     // hours and value may now have changed
                     _workingHours = Convert.ToDecimal(Assignment.GetWorkHours(_scheduledStart.Date, _scheduledEnd.Date));
-                    // Loads the resource on every call to read its rate, so each change costs a
-                    // fetch.
-                    _workingValue = _workingHours * (decimal)GetResource().Rate;
+                    _workingValue = _workingHours * (decimal)resource.Rate;
 
                     PropertyHasChanged();
                 }
