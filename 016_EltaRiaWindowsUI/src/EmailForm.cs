@@ -91,7 +91,8 @@ namespace EltaRia.WindowsUI
             {
                 try
                 {
-                    var email = new MailMessage();
+                    using (var email = new MailMessage())
+                    {
                     email.From = new MailAddress(_mailFrom);
                     string toaddr = toTextBox.Text;
                     string ccaddr = ccTextBox.Text;
@@ -120,11 +121,11 @@ namespace EltaRia.WindowsUI
 
                     email.Body = emailBodyTextBox.Text;
 
+                    using (var smtp = new SmtpClient(Practice.GetPractice().EmailServer))
                     {
-                        var smtp = new SmtpClient(Practice.GetPractice().EmailServer);
-                        // SendAsync returns before delivery, so this catch covers only errors
-                        // raised while building the message or starting the send.
-                        smtp.SendAsync(email, null);
+                        // The send is synchronous, so SMTP failures reach the catch below.
+                        smtp.Send(email);
+                    }
                     }
 
                 }
