@@ -388,6 +388,9 @@ namespace Scheduling.Tests
             Assert.Equal(end.AddMinutes(Practice.GetPractice().ResourceEnd), Convert.ToDateTime(entry.ScheduledEnd + " " + entry.ScheduledTimeEnd));
             Assert.True(entry.WorkingHours > 0);
             Assert.Contains(Tuple.Create(_fixture.Holiday.Id.ToString(), entry.TimeId, "Annual leave"), Rows()[row - 1].Item3);
+            // Moved to another resource, as the leave form does, it takes that resource's name.
+            entry.ResourceId = _fixture.Ann.Id;
+            Assert.Equal("Smith", entry.LastName);
         }
 
         [Fact]
@@ -524,6 +527,24 @@ namespace Scheduling.Tests
             }
             Assert.Empty(Project.GetProject(booked.Item2.Id).Resources);
             Assert.Empty(Rows()[RowOf(booked.Item1.Id) - 1].Item3);
+        }
+
+        [Fact]
+        public void AProjectSavedAgainAddsNoHistory_ReopenedIsScheduledAgain_AndItsBookingMovedTakesTheNewName()
+        {
+            Project project = _fixture.Book(_fixture.NewResource("Ivy", "Booked", true), "Ivy's audit");
+            int entries = project.History.Count;
+            project.ContactNotes = "Call first";
+            project = project.Save();
+            Assert.Equal(entries, Project.GetProject(project.Id).History.Count);
+
+            project.IsComplete = true;
+            project.IsComplete = false;
+            Assert.Equal((int)ProjectStatus.Scheduled, project.StatusId);
+
+            ProjectResource booking = project.Resources.Cast<ProjectResource>().Single();
+            booking.ResourceId = _fixture.Ann.Id;
+            Assert.Equal("Ann Smith", booking.FullName);
         }
 
         [Fact]
