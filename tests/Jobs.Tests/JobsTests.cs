@@ -62,6 +62,7 @@ namespace Jobs.Tests
             resource.FirstName = "Ann";
             resource.LastName = "Smith";
             resource.Email = "ann@example.com";
+            resource.Fax = "555 0100";
             resource.Schedulable = true;
             Resource = resource.Save();
 
@@ -386,6 +387,24 @@ namespace Jobs.Tests
             Assert.Equal(new[] { "Kay One", "Kay Two" }, ClientList.GetClientList().Cast<ClientInfo>()
                 .Where(c => c.Code.StartsWith("K")).OrderBy(c => c.Code).Select(c => c.Name));
             Assert.Equal(100, progress.Last());
+        }
+
+        [Fact]
+        public void ImportOfStaffUpdatesTheResourceOfTheSameCodeAndKeepsItsFax()
+        {
+            DataTable csv = new DataTable("CSV");
+            // The file has the fields that the fixture gave Ann, which the import writes over, and a
+            // new phone; the import form maps them by the table's lower-case column names.
+            string[] columns = { "staffintegrationlink", "firstname", "lastname", "email", "phone" };
+            CSVMappings mappings = CSVMappings.GetCSVMappings("Resource");
+            foreach (string column in columns)
+                mappings.AddMapping("Resource", column).CSVField = csv.Columns.Add(column).ColumnName;
+            csv.Rows.Add("R100", "Ann", "Smith", "ann@example.com", "555 0199");
+
+            new CSVSQLImport().CopyToSQL(csv, mappings, "Schedule_ResourceImport");
+            Resource updated = Resource.GetResource(_fixture.Resource.Id);
+            Assert.Equal("555 0199", updated.Phone);
+            Assert.Equal("555 0100", updated.Fax);
         }
 
         [Fact]
