@@ -46,7 +46,7 @@ namespace EltaRia.BusinessLayer.Reporting
 
                     // List-valued criteria are split into separate parameters, one per value,
                     // rather than placed in the SQL text.
-                    if (criteria.ClientName != String.Empty)
+                    if (!String.IsNullOrEmpty(criteria.ClientName))
                         sql += String.Format(" And ClientName In ({0})", BindInList(cm, "@ClientName", criteria.ClientName));
 
                     // Date criteria are skipped when empty or "(none)"; otherwise the value is
@@ -58,19 +58,19 @@ namespace EltaRia.BusinessLayer.Reporting
                     if (criteria.ActualStartDateTo != "(none)" && criteria.ActualStartDateTo != String.Empty)
                         sql += String.Format(" And ActualStartDate <= {0}", BindDate(cm, "@ActualStartDateTo", criteria.ActualStartDateTo));
 
-                    if (criteria.EngagementPartnerName != String.Empty)
+                    if (!String.IsNullOrEmpty(criteria.EngagementPartnerName))
                         sql += String.Format(" And EngagementPartnerName In ({0})", BindInList(cm, "@EngagementPartnerName", criteria.EngagementPartnerName));
 
-                    if (criteria.InChargeName != String.Empty)
+                    if (!String.IsNullOrEmpty(criteria.InChargeName))
                         sql += String.Format(" And InChargeName In ({0})", BindInList(cm, "@InChargeName", criteria.InChargeName));
 
-                    if (criteria.ProjectStatus != String.Empty)
+                    if (!String.IsNullOrEmpty(criteria.ProjectStatus))
                         sql += String.Format(" And ProjectStatus In ({0})", BindInList(cm, "@ProjectStatus", criteria.ProjectStatus));
 
-                    if (criteria.ProjectType != String.Empty)
+                    if (!String.IsNullOrEmpty(criteria.ProjectType))
                         sql += String.Format(" And ProjectType In ({0})", BindInList(cm, "@ProjectType", criteria.ProjectType));
 
-                    if (criteria.YearEnd != String.Empty)
+                    if (!String.IsNullOrEmpty(criteria.YearEnd))
                         sql += String.Format(" And YearEnd In ({0})", BindInList(cm, "@YearEnd", criteria.YearEnd));
 
                     if (criteria.CompleteDateFrom != "(none)" && criteria.CompleteDateFrom != String.Empty)
