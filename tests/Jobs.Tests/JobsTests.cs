@@ -271,6 +271,8 @@ namespace Jobs.Tests
                 Assert.Contains("schedule.txt", message);
                 Assert.Contains(Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("Monday and Tuesday")), message);
             }
+            // With no mail server listening the failure reaches the caller, which then logs no send.
+            Assert.Throws<System.Net.Mail.SmtpException>(() => project.Resources.EmailResources(project.Id, new MailAttachments(), template.Id, string.Empty));
         }
 
         private static T Find<T>(Control form, string name) where T : Control
