@@ -173,7 +173,7 @@ namespace DatabaseTests
             Assert.Contains(ProjectList.GetProjectList(client.Id).Cast<ProjectInfo>(), p => p.Id == project.Id);
             Assert.Single(Client.GetClient(client.Id).Projects.Cast<ClientProject>());
             Assert.Contains(ProjectSearchList.GetProjectSearchList("Beta", string.Empty, string.Empty).Cast<ProjectSearchInfo>(),
-                p => p.ClientName == "Beta plc" && p.InChargeName == "Ann Smith");
+                p => p.ClientName == "Beta plc" && p.InChargeName == "Ann Smith" && p.ProjectStatus == "Scheduled");
         }
 
         [Fact]
