@@ -636,12 +636,7 @@ namespace AdminTests
             ResourcePositions positions = ResourcePositions.GetResourcePositions();
             ((ResourcePosition)((IBindingList)positions).AddNew()).Description = "Auditor";
             positions.Clone().Save();
-            Roles roles = Roles.GetRoles();
-            ((Role)((IBindingList)roles).AddNew()).Description = "Viewer";
-            roles = roles.Clone().Save();
-            Role role = Role.GetRole(roles.Single(r => r.Description == "Viewer").Id);
-            role.Functions.Assign(Function.GetFunction("View Resource Positions").Id);
-            role.Save();
+            Role role = AdminRuleTests.SavedRoleWith("Viewer", "View Resource Positions");
             Users users = Users.GetUsers();
             ((User)((IBindingList)users).AddNew()).Username = "viewer";
             users = users.Clone().Save();
@@ -671,6 +666,17 @@ namespace AdminTests
         public AdminRuleTests(AdminDatabaseFixture fixture)
         {
             Assert.True(EltaRiaPrincipal.LoginWindows("admin"));
+        }
+
+        /// <summary>A new role with one function, saved.</summary>
+        internal static Role SavedRoleWith(string description, string function)
+        {
+            Roles roles = Roles.GetRoles();
+            ((Role)((IBindingList)roles).AddNew()).Description = description;
+            roles = roles.Clone().Save();
+            Role role = Role.GetRole(roles.Single(r => r.Description == description).Id);
+            role.Functions.Assign(Function.GetFunction(function).Id);
+            return role.Save();
         }
 
         private static int SqlErrorNumber(Action save)
@@ -757,12 +763,7 @@ namespace AdminTests
         [Fact]
         public void ARolesFunctionsGrantAccessAfterTheNextLogin()
         {
-            Roles roles = Roles.GetRoles();
-            ((Role)((IBindingList)roles).AddNew()).Description = "Clerk";
-            roles = roles.Clone().Save();
-            Role role = Role.GetRole(roles.Single(r => r.Description == "Clerk").Id);
-            role.Functions.Assign(Function.GetFunction("View Client Groups").Id);
-            role.Save();
+            Role role = AdminRuleTests.SavedRoleWith("Clerk", "View Client Groups");
 
             Users users = Users.GetUsers();
             ((User)((IBindingList)users).AddNew()).Username = "clerk";
@@ -796,12 +797,7 @@ namespace AdminTests
             ResourcePositions positions = ResourcePositions.GetResourcePositions();
             ((ResourcePosition)((IBindingList)positions).AddNew()).Description = "Junior";
             positions.Clone().Save();
-            Roles roles = Roles.GetRoles();
-            ((Role)((IBindingList)roles).AddNew()).Description = "Adder";
-            roles = roles.Clone().Save();
-            Role role = Role.GetRole(roles.Single(r => r.Description == "Adder").Id);
-            role.Functions.Assign(Function.GetFunction("Add Resource Positions").Id);
-            role.Save();
+            Role role = AdminRuleTests.SavedRoleWith("Adder", "Add Resource Positions");
             User user = User.NewUser();
             user.Username = "adder";
             user.Password = "secret";
