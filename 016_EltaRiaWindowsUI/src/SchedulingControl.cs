@@ -278,11 +278,11 @@ namespace EltaRia.WindowsUI
                             // upper schedule.
                             mainScheduleLastYear.set_BarData(itemIndex, bar, projectInfo.ProjectId);
 
-                            ProjectType project = ProjectTypes.GetProjectTypes().GetProjectTypeById(projectInfo.TypeId);
+                            ProjectType projectType = ProjectTypes.GetProjectTypes().GetProjectTypeById(projectInfo.TypeId);
 
                             // Relies on BarStyleIndex having been set by SetTimeBarStyles in this
                             // session. Otherwise the index may not exist in this control.
-                            mainScheduleLastYear.set_BarStyle(itemIndex, bar, (short)project.BarStyleIndex);
+                            mainScheduleLastYear.set_BarStyle(itemIndex, bar, (short)projectType.BarStyleIndex);
                         }
                     }
                 }
@@ -306,15 +306,15 @@ namespace EltaRia.WindowsUI
         /// </summary>
         public void SetLastYearView(DateTime startDate, DateTime endDate)
         {
-            DateTime _startDate = startDate.AddYears(-1);
-            DateTime _endDate = endDate.AddYears(-1);
+            DateTime lastYearStart = startDate.AddYears(-1);
+            DateTime lastYearEnd = endDate.AddYears(-1);
 
             switch (_scheduleView)
             {
                 case ScheduleView.Day:
-                    ScheduleControl.SetDayView(mainScheduleLastYear, _startDate, _endDate, Practice.ResourceStart, Practice.ResourceEnd);
+                    ScheduleControl.SetDayView(mainScheduleLastYear, lastYearStart, lastYearEnd, Practice.ResourceStart, Practice.ResourceEnd);
                     // A Day view covering several dates is sized differently from a single date.
-                    if (_startDate != _endDate)
+                    if (lastYearStart != lastYearEnd)
                     {
                         ScheduleControl.SizeSchedule(mainScheduleLastYear, mainScheduleLastYear.TimeStart, mainScheduleLastYear.TimeEnd,
                             mainScheduleLastYear.DateStart, mainScheduleLastYear.DateEnd, 1, 1);
@@ -327,25 +327,25 @@ namespace EltaRia.WindowsUI
 
                     break;
                 case ScheduleView.WorkWeek:
-                    ScheduleControl.SetWeekView(mainScheduleLastYear, _startDate, _endDate);
+                    ScheduleControl.SetWeekView(mainScheduleLastYear, lastYearStart, lastYearEnd);
                     ScheduleControl.SizeSchedule(mainScheduleLastYear, mainScheduleLastYear.TimeStart, mainScheduleLastYear.TimeEnd,
                             mainScheduleLastYear.DateStart, mainScheduleLastYear.DateEnd, 1, 1);
                     break;
 
                 case ScheduleView.Week:
-                    ScheduleControl.SetWeekView(mainScheduleLastYear, _startDate, _endDate);
+                    ScheduleControl.SetWeekView(mainScheduleLastYear, lastYearStart, lastYearEnd);
                     ScheduleControl.SizeSchedule(mainScheduleLastYear, mainScheduleLastYear.TimeStart, mainScheduleLastYear.TimeEnd,
                             mainScheduleLastYear.DateStart, mainScheduleLastYear.DateEnd, 1, 1);
                     break;
 
                 case ScheduleView.Month:
-                    ScheduleControl.SetMonthView(mainScheduleLastYear, _startDate, _endDate);
+                    ScheduleControl.SetMonthView(mainScheduleLastYear, lastYearStart, lastYearEnd);
                     ScheduleControl.SizeSchedule(mainScheduleLastYear, mainScheduleLastYear.TimeStart, mainScheduleLastYear.TimeEnd,
                             mainScheduleLastYear.DateStart, mainScheduleLastYear.DateEnd, 1, 1);
                     break;
 
                 case ScheduleView.Year:
-                    ScheduleControl.SetYearView(mainScheduleLastYear, _startDate, _endDate);
+                    ScheduleControl.SetYearView(mainScheduleLastYear, lastYearStart, lastYearEnd);
                     ScheduleControl.SizeSchedule(mainScheduleLastYear, mainScheduleLastYear.TimeStart, mainScheduleLastYear.TimeEnd,
                             mainScheduleLastYear.DateStart, mainScheduleLastYear.DateEnd, 1, 1);
                     break;
@@ -658,58 +658,58 @@ namespace EltaRia.WindowsUI
             // to the lower control, and its indices drift from the upper one.
             mainSchedule.ClearBarStyles();
             
-            short _index;
+            short styleIndex;
 
             ProjectTypes projectTypes = ProjectTypes.GetProjectTypes();
-            foreach (ProjectType projectInfo in projectTypes)
+            foreach (ProjectType projectType in projectTypes)
             {
-                _index = mainSchedule.AddBarStyle(Convert.ToInt16(projectInfo.StyleBarHeight), Convert.ToInt16(projectInfo.StyleVertOffset));
-                mainScheduleLastYear.AddBarStyle(Convert.ToInt16(projectInfo.StyleBarHeight), Convert.ToInt16(projectInfo.StyleVertOffset));
+                styleIndex = mainSchedule.AddBarStyle(Convert.ToInt16(projectType.StyleBarHeight), Convert.ToInt16(projectType.StyleVertOffset));
+                mainScheduleLastYear.AddBarStyle(Convert.ToInt16(projectType.StyleBarHeight), Convert.ToInt16(projectType.StyleVertOffset));
                 
-                mainSchedule.set_StyleGradColorFrom(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(projectInfo.StyleGradColorFrom)));
-                mainSchedule.set_StyleGradColorTo(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(projectInfo.StyleGradColorTo)));
-                mainSchedule.set_StyleBarHeight(_index, Convert.ToInt16(projectInfo.StyleBarHeight));
-                mainSchedule.set_StyleVOffset(_index, Convert.ToInt16(projectInfo.StyleVertOffset));
-                mainSchedule.set_StyleFillType(_index, Convert.ToInt16(projectInfo.StyleFillType));
-                mainSchedule.set_StyleBackColor(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(projectInfo.StyleBackColor)));
-                mainSchedule.set_StyleForeColor(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(projectInfo.StyleForeColor)));
-                mainSchedule.set_StyleBorderColor(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(projectInfo.StyleBorderColor)));
-                mainSchedule.set_StyleStartImage(_index, Convert.ToInt16(projectInfo.StyleStartImage));
-                mainSchedule.set_StyleEndImage(_index, Convert.ToInt16(projectInfo.StyleEndImage));
+                mainSchedule.set_StyleGradColorFrom(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(projectType.StyleGradColorFrom)));
+                mainSchedule.set_StyleGradColorTo(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(projectType.StyleGradColorTo)));
+                mainSchedule.set_StyleBarHeight(styleIndex, Convert.ToInt16(projectType.StyleBarHeight));
+                mainSchedule.set_StyleVOffset(styleIndex, Convert.ToInt16(projectType.StyleVertOffset));
+                mainSchedule.set_StyleFillType(styleIndex, Convert.ToInt16(projectType.StyleFillType));
+                mainSchedule.set_StyleBackColor(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(projectType.StyleBackColor)));
+                mainSchedule.set_StyleForeColor(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(projectType.StyleForeColor)));
+                mainSchedule.set_StyleBorderColor(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(projectType.StyleBorderColor)));
+                mainSchedule.set_StyleStartImage(styleIndex, Convert.ToInt16(projectType.StyleStartImage));
+                mainSchedule.set_StyleEndImage(styleIndex, Convert.ToInt16(projectType.StyleEndImage));
 
-                mainScheduleLastYear.set_StyleGradColorFrom(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(projectInfo.StyleGradColorFrom)));
-                mainScheduleLastYear.set_StyleGradColorTo(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(projectInfo.StyleGradColorTo)));
-                mainScheduleLastYear.set_StyleBarHeight(_index, Convert.ToInt16(projectInfo.StyleBarHeight));
-                mainScheduleLastYear.set_StyleVOffset(_index, Convert.ToInt16(projectInfo.StyleVertOffset));
-                mainScheduleLastYear.set_StyleFillType(_index, Convert.ToInt16(projectInfo.StyleFillType));
-                mainScheduleLastYear.set_StyleBackColor(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(projectInfo.StyleBackColor)));
-                mainScheduleLastYear.set_StyleForeColor(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(projectInfo.StyleForeColor)));
-                mainScheduleLastYear.set_StyleBorderColor(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(projectInfo.StyleBorderColor)));
-                mainScheduleLastYear.set_StyleStartImage(_index, Convert.ToInt16(projectInfo.StyleStartImage));
-                mainScheduleLastYear.set_StyleEndImage(_index, Convert.ToInt16(projectInfo.StyleEndImage));
+                mainScheduleLastYear.set_StyleGradColorFrom(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(projectType.StyleGradColorFrom)));
+                mainScheduleLastYear.set_StyleGradColorTo(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(projectType.StyleGradColorTo)));
+                mainScheduleLastYear.set_StyleBarHeight(styleIndex, Convert.ToInt16(projectType.StyleBarHeight));
+                mainScheduleLastYear.set_StyleVOffset(styleIndex, Convert.ToInt16(projectType.StyleVertOffset));
+                mainScheduleLastYear.set_StyleFillType(styleIndex, Convert.ToInt16(projectType.StyleFillType));
+                mainScheduleLastYear.set_StyleBackColor(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(projectType.StyleBackColor)));
+                mainScheduleLastYear.set_StyleForeColor(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(projectType.StyleForeColor)));
+                mainScheduleLastYear.set_StyleBorderColor(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(projectType.StyleBorderColor)));
+                mainScheduleLastYear.set_StyleStartImage(styleIndex, Convert.ToInt16(projectType.StyleStartImage));
+                mainScheduleLastYear.set_StyleEndImage(styleIndex, Convert.ToInt16(projectType.StyleEndImage));
 
                 // Stores the index that DisplayLastYearSchedule later reads through ProjectTypes.
-                projectInfo.BarStyleIndex = _index;
+                projectType.BarStyleIndex = styleIndex;
             }
             this.SaveProjectTypes(projectTypes);
 
             LeaveTypes leaveTypes = LeaveTypes.GetLeaveTypes();
-            foreach (LeaveType leaveInfo in leaveTypes)
+            foreach (LeaveType leaveType in leaveTypes)
             {
-                _index = mainSchedule.AddBarStyle(Convert.ToInt16(leaveInfo.StyleBarHeight), Convert.ToInt16(leaveInfo.StyleVertOffset));
+                styleIndex = mainSchedule.AddBarStyle(Convert.ToInt16(leaveType.StyleBarHeight), Convert.ToInt16(leaveType.StyleVertOffset));
 
-                mainSchedule.set_StyleGradColorFrom(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(leaveInfo.StyleGradColorFrom)));
-                mainSchedule.set_StyleGradColorTo(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(leaveInfo.StyleGradColorTo)));
-                mainSchedule.set_StyleBarHeight(_index, Convert.ToInt16(leaveInfo.StyleBarHeight));
-                mainSchedule.set_StyleVOffset(_index, Convert.ToInt16(leaveInfo.StyleVertOffset));
-                mainSchedule.set_StyleFillType(_index, Convert.ToInt16(leaveInfo.StyleFillType));
-                mainSchedule.set_StyleBackColor(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(leaveInfo.StyleBackColor)));
-                mainSchedule.set_StyleForeColor(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(leaveInfo.StyleForeColor)));
-                mainSchedule.set_StyleBorderColor(_index, System.Convert.ToUInt32(ColorTranslator.ToOle(leaveInfo.StyleBorderColor)));
-                mainSchedule.set_StyleStartImage(_index, Convert.ToInt16(leaveInfo.StyleStartImage));
-                mainSchedule.set_StyleEndImage(_index, Convert.ToInt16(leaveInfo.StyleEndImage));
+                mainSchedule.set_StyleGradColorFrom(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(leaveType.StyleGradColorFrom)));
+                mainSchedule.set_StyleGradColorTo(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(leaveType.StyleGradColorTo)));
+                mainSchedule.set_StyleBarHeight(styleIndex, Convert.ToInt16(leaveType.StyleBarHeight));
+                mainSchedule.set_StyleVOffset(styleIndex, Convert.ToInt16(leaveType.StyleVertOffset));
+                mainSchedule.set_StyleFillType(styleIndex, Convert.ToInt16(leaveType.StyleFillType));
+                mainSchedule.set_StyleBackColor(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(leaveType.StyleBackColor)));
+                mainSchedule.set_StyleForeColor(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(leaveType.StyleForeColor)));
+                mainSchedule.set_StyleBorderColor(styleIndex, System.Convert.ToUInt32(ColorTranslator.ToOle(leaveType.StyleBorderColor)));
+                mainSchedule.set_StyleStartImage(styleIndex, Convert.ToInt16(leaveType.StyleStartImage));
+                mainSchedule.set_StyleEndImage(styleIndex, Convert.ToInt16(leaveType.StyleEndImage));
 
-                leaveInfo.BarStyleIndex = _index;
+                leaveType.BarStyleIndex = styleIndex;
             }
             this.SaveLeaveTypes(leaveTypes);
         }
