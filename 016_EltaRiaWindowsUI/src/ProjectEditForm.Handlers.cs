@@ -501,9 +501,9 @@ namespace EltaRia.WindowsUI
                 UltraGridRow selRow = resourceGrid.Selected.Rows[0];
                 // The resource row is keyed by TimeId rather than Id, and that value is what
                 // Remove and GetItem take.
-                int resourceId = int.Parse(selRow.Cells["TimeId"].Value.ToString());
+                int timeId = int.Parse(selRow.Cells["TimeId"].Value.ToString());
 
-                _project.Resources.Remove(resourceId);
+                _project.Resources.Remove(timeId);
                 SelectGridRow();
             }
         }
@@ -564,9 +564,9 @@ namespace EltaRia.WindowsUI
 
         private void ShowNewResource()
         {
-            using (ResourceEditForm pef = new ResourceEditForm(Resource.NewResource()))
+            using (ResourceEditForm form = new ResourceEditForm(Resource.NewResource()))
             {
-                if (pef.ShowDialog() == DialogResult.OK)
+                if (form.ShowDialog() == DialogResult.OK)
                 {
                     // Both lists are reloaded because a new resource may be an in-charge, a
                     // partner, or both.
@@ -601,9 +601,9 @@ namespace EltaRia.WindowsUI
 
         private void ShowNewClient()
         {
-            using (ClientEditForm pef = new ClientEditForm(Client.NewClient()))
+            using (ClientEditForm form = new ClientEditForm(Client.NewClient()))
             {
-                if (pef.ShowDialog() == DialogResult.OK)
+                if (form.ShowDialog() == DialogResult.OK)
                 {
                     clientBindingSource.DataSource = ClientList.GetClientList();
                 }
@@ -657,9 +657,9 @@ namespace EltaRia.WindowsUI
             if (projectInvoicesGrid.Selected.Rows.Count > 0)
             {
                 UltraGridRow selRow = projectInvoicesGrid.Selected.Rows[0];
-                int resourceId = int.Parse(selRow.Cells["Id"].Value.ToString());
+                int invoiceId = int.Parse(selRow.Cells["Id"].Value.ToString());
 
-                _project.Invoices.Remove(resourceId);
+                _project.Invoices.Remove(invoiceId);
             }
         }
 
