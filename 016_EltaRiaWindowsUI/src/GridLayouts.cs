@@ -32,8 +32,7 @@ namespace EltaRia.WindowsUI
 
 		private static string GetUserDataFile(string name)
 		{
-			string file = System.IO.Path.Combine(GetUserDataPath(), GetFileName(name));
-			return file;
+			return System.IO.Path.Combine(GetUserDataPath(), GetFileName(name));
 		}
 		public static void LoadGridLayout(Infragistics.Win.UltraWinGrid.UltraGrid grid)
 		{

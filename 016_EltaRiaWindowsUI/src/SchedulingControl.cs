@@ -839,7 +839,7 @@ namespace EltaRia.WindowsUI
             {
                 if (_overBar == 0 && _overIndex != 0)
                 {
-                    scheduleContextMenu.Show(mainSchedule, (int)e.nxPoint, (int)e.nyPoint);
+                    scheduleContextMenu.Show(mainSchedule, e.nxPoint, e.nyPoint);
                 }
             }
         }
