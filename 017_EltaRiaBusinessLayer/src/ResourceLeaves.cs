@@ -25,10 +25,10 @@ namespace EltaRia.BusinessLayer
             get
             {
 
-                foreach (ResourceLeave resource in this)
+                foreach (ResourceLeave resourceLeave in this)
                 {
-                    if (resource.LeaveId.Equals(leaveId))
-                        return resource;
+                    if (resourceLeave.LeaveId.Equals(leaveId))
+                        return resourceLeave;
                 }
                 return null;
             }
@@ -117,9 +117,9 @@ namespace EltaRia.BusinessLayer
 
             int counter = 0;
 
-            foreach (ResourceLeave DatesLeaves in this)
+            foreach (ResourceLeave resourceLeave in this)
             {
-                if (DatesLeaves.LeaveId.Equals(leaveId) && DatesLeaves.ScheduledStart.Equals(scheduledStart) && DatesLeaves.ScheduledEnd.Equals(scheduledEnd))
+                if (resourceLeave.LeaveId.Equals(leaveId) && resourceLeave.ScheduledStart.Equals(scheduledStart) && resourceLeave.ScheduledEnd.Equals(scheduledEnd))
                 {
                     this.RemoveAt(counter);
                     break;

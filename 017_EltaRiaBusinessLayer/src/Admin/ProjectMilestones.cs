@@ -24,11 +24,11 @@ namespace EltaRia.BusinessLayer.Admin
         {
             // Only the first match is removed; the break also stops the loop before it runs on
             // over a list that has just been changed.
-            foreach (ProjectMilestone salesreportview in this)
+            foreach (ProjectMilestone milestone in this)
             {
-                if (salesreportview.Id == id)
+                if (milestone.Id == id)
                 {
-                    this.Remove(salesreportview);
+                    this.Remove(milestone);
                     break;
                 }
             }
@@ -39,11 +39,11 @@ namespace EltaRia.BusinessLayer.Admin
         /// </summary>
         public ProjectMilestone GetProjectMilestoneById(int id)
         {
-            foreach (ProjectMilestone salesreportview in this)
+            foreach (ProjectMilestone milestone in this)
             {
-                if (salesreportview.Id == id)
+                if (milestone.Id == id)
                 {
-                    return salesreportview;
+                    return milestone;
                 }
             }
             // Null means no milestone in the loaded list has that Id.

@@ -24,11 +24,11 @@ namespace EltaRia.BusinessLayer.Admin
         /// </summary>
         public void Remove(int id)
         {
-            foreach (ProjectSubStatus jobs in this)
+            foreach (ProjectSubStatus subStatus in this)
             {
-                if (jobs.Id == id)
+                if (subStatus.Id == id)
                 {
-                    Remove(jobs);
+                    Remove(subStatus);
                     break;
                 }
             }
@@ -39,19 +39,19 @@ namespace EltaRia.BusinessLayer.Admin
         /// </summary>
         public ProjectSubStatus GetProjectSubStatusById(int id)
         {
-            foreach (ProjectSubStatus jobs in this)
+            foreach (ProjectSubStatus subStatus in this)
             {
-                if (jobs.Id == id)
-                    return jobs;
+                if (subStatus.Id == id)
+                    return subStatus;
             }
             return null;
         }
 
         protected override object AddNewCore()
         {
-            ProjectSubStatus newjobs = ProjectSubStatus.NewProjectSubStatus();
-            Add(newjobs);
-            return newjobs;
+            ProjectSubStatus subStatus = ProjectSubStatus.NewProjectSubStatus();
+            Add(subStatus);
+            return subStatus;
         }
 
         #endregion
@@ -110,9 +110,9 @@ namespace EltaRia.BusinessLayer.Admin
         {
             if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
                 throw new SecurityException("User not authorized to save project sub statuses");
-            ProjectSubStatuses jobs = base.Save();
+            ProjectSubStatuses savedList = base.Save();
             ProjectSubStatusList.InvalidateCache();
-            return jobs;
+            return savedList;
         }
 
         /// <summary>
@@ -180,16 +180,16 @@ namespace EltaRia.BusinessLayer.Admin
 
                 // Delete all deleted sub status objects, remove those in the deleted
                 // from the delete list.
-                foreach (ProjectSubStatus jobs in this.DeletedList)
-                    jobs.DeleteSelf(cn);
+                foreach (ProjectSubStatus subStatus in this.DeletedList)
+                    subStatus.DeleteSelf(cn);
                 this.DeletedList.Clear();
 
-                foreach (ProjectSubStatus jobs in this)
+                foreach (ProjectSubStatus subStatus in this)
                 {
-                    if (jobs.IsNew)
-                        jobs.Insert(cn);
+                    if (subStatus.IsNew)
+                        subStatus.Insert(cn);
                     else
-                        jobs.Update(cn);
+                        subStatus.Update(cn);
                 }
             }
             this.RaiseListChangedEvents = true;

@@ -26,11 +26,11 @@ namespace EltaRia.BusinessLayer.Admin
         /// </summary>
         public void Remove(int id)
         {
-            foreach (PublicHoliday publich in this)
+            foreach (PublicHoliday holiday in this)
             {
-                if (publich.Id == id)
+                if (holiday.Id == id)
                 {
-                    Remove(publich);
+                    Remove(holiday);
                     break;
                 }
             }
@@ -41,10 +41,10 @@ namespace EltaRia.BusinessLayer.Admin
         /// </summary>
         public PublicHoliday GetPublicHolidayById(int id)
         {
-            foreach (PublicHoliday publich in this)
+            foreach (PublicHoliday holiday in this)
             {
-                if (publich.Id == id)
-                    return publich;
+                if (holiday.Id == id)
+                    return holiday;
             }
             return null;
         }
@@ -55,9 +55,9 @@ namespace EltaRia.BusinessLayer.Admin
         /// </summary>
         protected override object AddNewCore()
         {
-            PublicHoliday newpublich = PublicHoliday.NewPublicHoliday();
-            Add(newpublich);
-            return newpublich;
+            PublicHoliday holiday = PublicHoliday.NewPublicHoliday();
+            Add(holiday);
+            return holiday;
         }
 
         #endregion
@@ -257,18 +257,18 @@ namespace EltaRia.BusinessLayer.Admin
 
                 // Delete all deleted public holiday objects, remove those in the deleted
                 // from the delete list.
-                foreach (PublicHoliday publich in this.DeletedList)
-                    publich.DeleteSelf(cn);
+                foreach (PublicHoliday holiday in this.DeletedList)
+                    holiday.DeleteSelf(cn);
                 // Clearing the deleted list stops the same rows being deleted again on a later
                 // save.
                 this.DeletedList.Clear();
 
-                foreach (PublicHoliday publich in this)
+                foreach (PublicHoliday holiday in this)
                 {
-                    if (publich.IsNew)
-                        publich.Insert(cn);
+                    if (holiday.IsNew)
+                        holiday.Insert(cn);
                     else
-                        publich.Update(cn);
+                        holiday.Update(cn);
                 }
             }
             this.RaiseListChangedEvents = true;

@@ -24,11 +24,11 @@ namespace EltaRia.BusinessLayer.Admin
         {
             // Only the first match is removed; the break also stops the loop before it runs on
             // over a list that has just been changed.
-            foreach (ResourcePosition resourcesalesreport in this)
+            foreach (ResourcePosition position in this)
             {
-                if (resourcesalesreport.Id == id)
+                if (position.Id == id)
                 {
-                    this.Remove(resourcesalesreport);
+                    this.Remove(position);
                     break;
                 }
             }
@@ -39,11 +39,11 @@ namespace EltaRia.BusinessLayer.Admin
         /// </summary>
         public ResourcePosition GetResourcePositionById(int id)
         {
-            foreach (ResourcePosition resourcesalesreport in this)
+            foreach (ResourcePosition position in this)
             {
-                if (resourcesalesreport.Id == id)
+                if (position.Id == id)
                 {
-                    return resourcesalesreport;
+                    return position;
                 }
             }
             // Null means no position in the loaded list has that Id.

@@ -116,23 +116,23 @@ namespace EltaRia.BusinessLayer.QueryHandler
             {
                 _selectStatement += string.Format("{0} {1} ", selCriteria.PropertyName, GetOperatorDescription(selCriteria.Operator));
 
-                foreach (SelectValue selectValue1 in selCriteria.SelectValues)
+                foreach (SelectValue selValue in selCriteria.SelectValues)
                 {
 
 
                     switch (selCriteria.Operator)
                     {
                         case OperatorValue.Like:
-                            selectValue = string.Format("'%{0}%' ", EscapeLiteral(selectValue1.Description));
+                            selectValue = string.Format("'%{0}%' ", EscapeLiteral(selValue.Description));
 
                             break;
 
                         case OperatorValue.Equals:
-                            selectValue = string.Format("{0} ", FormatEqualsValue(selectValue1.Description));
+                            selectValue = string.Format("{0} ", FormatEqualsValue(selValue.Description));
                             break;
 
                         case OperatorValue.In:
-                            selectValue = string.Format("('{0}') ", EscapeLiteral(selectValue1.Description));
+                            selectValue = string.Format("('{0}') ", EscapeLiteral(selValue.Description));
                             break;
 
                         case OperatorValue.Between:
@@ -141,7 +141,7 @@ namespace EltaRia.BusinessLayer.QueryHandler
                             char []splitChar = ",".ToCharArray();
 
                             //Split the string about "," and get the first and second part of the dates
-                            string[] splitArray = selectValue1.Description.Split(splitChar);
+                            string[] splitArray = selValue.Description.Split(splitChar);
 
                             selectValue = string.Format("'{0}' And '{1}' ", EscapeLiteral(splitArray[0].ToString().Trim()), EscapeLiteral(splitArray[1].ToString().Trim()));
                             break;

@@ -261,11 +261,11 @@ namespace EltaRia.BusinessLayer.Utilities
 					}
 				}
 
-				foreach (ClientGroup clientGroupName in clientGroups)
+				foreach (ClientGroup clientGroup in clientGroups)
 				{
-					if (clientImportInfo.Code == clientGroupName.Code)
+					if (clientImportInfo.Code == clientGroup.Code)
 					{
-						currentClient = Client.GetClient(clientGroupName.Id);
+						currentClient = Client.GetClient(clientGroup.Id);
 						CopyClientData(currentClient,clientImportInfo);
 						clientExists = true;
 						break;

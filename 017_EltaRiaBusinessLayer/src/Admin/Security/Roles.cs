@@ -23,10 +23,10 @@ namespace EltaRia.BusinessLayer.Admin.Security
         /// </summary>
         public Role GetRoleById(int id)
         {
-            foreach (Role roles in this)
+            foreach (Role role in this)
             {
-                if (roles.Id == id)
-                    return roles;
+                if (role.Id == id)
+                    return role;
             }
             return null;
         }
@@ -37,11 +37,11 @@ namespace EltaRia.BusinessLayer.Admin.Security
         /// </summary>
         public void Remove(int id)
         {
-            foreach (Role roles in this)
+            foreach (Role role in this)
             {
-                if (roles.Id == id)
+                if (role.Id == id)
                 {
-                    Remove(roles);
+                    Remove(role);
                     break;
                 }
             }
@@ -52,9 +52,9 @@ namespace EltaRia.BusinessLayer.Admin.Security
         /// </summary>
         protected override object AddNewCore()
         {
-            Role newroles = Role.NewRoleAsChild();
-            Add(newroles);
-            return newroles;
+            Role role = Role.NewRoleAsChild();
+            Add(role);
+            return role;
         }
 
         #endregion
@@ -185,16 +185,16 @@ namespace EltaRia.BusinessLayer.Admin.Security
 
                 // Delete all deleted role objects, remove those in the deleted
                 // from the delete list.
-                foreach (Role dt in this.DeletedList)
-                    dt.DeleteSelf(cn);
+                foreach (Role role in this.DeletedList)
+                    role.DeleteSelf(cn);
                 this.DeletedList.Clear();
 
-                foreach (Role dt in this)
+                foreach (Role role in this)
                 {
-                    if (dt.IsNew)
-                        dt.Insert(cn);
+                    if (role.IsNew)
+                        role.Insert(cn);
                     else
-                        dt.Update(cn);
+                        role.Update(cn);
                 }
             }
             this.RaiseListChangedEvents = true;
