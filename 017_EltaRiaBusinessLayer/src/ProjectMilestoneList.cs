@@ -32,8 +32,7 @@ namespace EltaRia.BusinessLayer
         // Retrieves appropriate milestones based on client's project status.
         public static ProjectMilestoneList GetList(int projectStatus)
         {
-            ProjectMilestoneList list = DataPortal.Fetch<ProjectMilestoneList>(new StatusCriteria(projectStatus));
-            return list;
+            return DataPortal.Fetch<ProjectMilestoneList>(new StatusCriteria(projectStatus));
         }
 
         public static void InvalidateCache()

@@ -129,9 +129,7 @@ namespace EltaRia.BusinessLayer.Admin
             if (this.DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject())
                 throw new SecurityException("User not authorized to delete public holidays");
 
-            PublicHolidays phols = base.Save();
-          
-            return phols;
+            return base.Save();
         }
 
         /// <summary>

@@ -154,8 +154,7 @@ namespace EltaRia.BusinessLayer.Utilities
                 throw new System.Security.SecurityException("User not authorized to save csv mappings");
             }
             // Unlike the other admin lists, no lookup cache is cleared after saving.
-            CSVMappings collection = base.Save();
-            return collection;
+            return base.Save();
         }
 
         protected override void DataPortal_OnDataPortalInvokeComplete(DataPortalEventArgs e)

@@ -84,10 +84,8 @@ namespace EltaRia.BusinessLayer.Admin.Security
         /// </summary>
         public static Functions GetFunctions()
         {
-            Functions list;
             Criteria criteria = new Criteria();
-            list = DataPortal.Fetch<Functions>(criteria);
-            return list;
+            return DataPortal.Fetch<Functions>(criteria);
         }
 
         private Functions()

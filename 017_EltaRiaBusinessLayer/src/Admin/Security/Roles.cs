@@ -116,9 +116,7 @@ namespace EltaRia.BusinessLayer.Admin.Security
             if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
                 throw new SecurityException("User not authorized to save roles");
 
-            Roles l = base.Save();
-
-            return l;
+            return base.Save();
         }
 
         protected override void DataPortal_OnDataPortalInvokeComplete(DataPortalEventArgs e)

@@ -99,9 +99,7 @@ namespace EltaRia.BusinessLayer.Admin.Security
 			if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
 				throw new SecurityException("User not authorized to save users");
 
-			Users saved = base.Save();
-
-			return saved;
+			return base.Save();
 		}
 
 		protected override void DataPortal_OnDataPortalInvokeComplete(DataPortalEventArgs e)
