@@ -938,9 +938,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( this.VisibleMonths.Count == 0 || !this.Visible )
 				return;
 
-			PropertyIds ectl = (PropertyIds)e.PropChangeInfo.PropId;
+			PropertyIds propId = (PropertyIds)e.PropChangeInfo.PropId;
 
-			switch ( ectl )
+			switch ( propId )
 			{
 				// appearances that are not displayed in the drop-down are ignored
 				case PropertyIds.AllDayEventAppearance:
@@ -997,10 +997,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			// We shouldn't resolve attributes from the root day appearance if the property
 			// that changed would never use the root. This applies to the header appearances.
 			//
-			if ( ectl == PropertyIds.MonthHeaderAppearance || 
-				ectl == PropertyIds.AlternateMonthHeaderAppearance ||
-				ectl == PropertyIds.YearLook || 
-				ectl == PropertyIds.MonthsOfYearLook )
+			if ( propId == PropertyIds.MonthHeaderAppearance || 
+				propId == PropertyIds.AlternateMonthHeaderAppearance ||
+				propId == PropertyIds.YearLook || 
+				propId == PropertyIds.MonthsOfYearLook )
 			{
 				// Header appearance changes need new metrics only when caption layout properties
 				// change. Other changes need only a repaint.

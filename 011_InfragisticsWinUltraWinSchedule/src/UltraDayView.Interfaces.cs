@@ -154,11 +154,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				this.ClearSelections(false, true, true, true, clearExistingSelection);
 				
-				Holiday appt = item as Holiday;
+				Holiday holiday = item as Holiday;
 
-				if (appt != null && !this.CalendarInfo.SelectedHolidays.Exists(appt))
+				if (holiday != null && !this.CalendarInfo.SelectedHolidays.Exists(holiday))
 				{
-					this.CalendarInfo.SelectedHolidays.Add(appt);
+					this.CalendarInfo.SelectedHolidays.Add(holiday);
 					this.InvalidateDayArea(true);
 				}
 
@@ -216,11 +216,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				this.ClearSelections(true, true, true, true, clearExistingSelection);
 				
-				Holiday appt = item as Holiday;
+				Holiday holiday = item as Holiday;
 
-				if (appt != null && this.CalendarInfo.SelectedHolidays.Exists(appt))
+				if (holiday != null && this.CalendarInfo.SelectedHolidays.Exists(holiday))
 				{
-					this.CalendarInfo.SelectedHolidays.Remove(appt);
+					this.CalendarInfo.SelectedHolidays.Remove(holiday);
 					this.InvalidateDayArea(true);
 				}
 
@@ -388,14 +388,14 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				this.ClearSelections(true, true, true, true, false);
 
-				Holiday appt = item as Holiday;
+				Holiday holiday = item as Holiday;
 				
-				if (appt != null)
+				if (holiday != null)
 				{
-					if (!this.CalendarInfo.SelectedHolidays.Exists(appt))
-						this.CalendarInfo.SelectedHolidays.Add(appt);
+					if (!this.CalendarInfo.SelectedHolidays.Exists(holiday))
+						this.CalendarInfo.SelectedHolidays.Add(holiday);
 					else
-						this.CalendarInfo.SelectedHolidays.Remove(appt);
+						this.CalendarInfo.SelectedHolidays.Remove(holiday);
 
 					this.InvalidateDayArea(true);
 				}
@@ -442,11 +442,11 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				this.ClearSelections(true, true, true, true, false);
 				
-				Holiday appt = item as Holiday;
+				Holiday holiday = item as Holiday;
 
-				if (appt != null && this.CalendarInfo.SelectedHolidays.Exists(appt))
+				if (holiday != null && this.CalendarInfo.SelectedHolidays.Exists(holiday))
 				{
-					this.CalendarInfo.SelectedHolidays.Remove(appt);
+					this.CalendarInfo.SelectedHolidays.Remove(holiday);
 					this.InvalidateDayArea(true);
 				}
 

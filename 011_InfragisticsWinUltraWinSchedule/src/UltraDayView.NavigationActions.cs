@@ -430,17 +430,17 @@ namespace Infragistics.Win.UltraWinSchedule
                             GetDescendant(typeof(Infragistics.Win.UltraWinSchedule.DayView.MainUIElement)).VerifyChildElements(true);
                     }
 
-                    TimeSlotUIElement timeSlotUIElement_Stupid_Compiler_Error;
+                    TimeSlotUIElement timeSlotUIElement;
 
                     SelectableTimeSlot timeSlot = null;
 
-                    timeSlotUIElement_Stupid_Compiler_Error = this.TimeSlotFromDateAndIndex(
+                    timeSlotUIElement = this.TimeSlotFromDateAndIndex(
                         this.SelectedTimeSlotRange.EndDateTimeAsSelectedByUser.AddDays(-1).Date,
                         this.SelectedTimeSlotRange.EndDateTimeSlotIndexAsSelectedByUser);
 
-                    if (timeSlotUIElement_Stupid_Compiler_Error != null)
+                    if (timeSlotUIElement != null)
                     {
-                        timeSlot = (SelectableTimeSlot)timeSlotUIElement_Stupid_Compiler_Error.SelectableItem;
+                        timeSlot = (SelectableTimeSlot)timeSlotUIElement.SelectableItem;
 
                         if (timeSlot != null)
                         {
@@ -857,14 +857,14 @@ namespace Infragistics.Win.UltraWinSchedule
             }
 
             columnIndex++;
-            Owner column = this.GetOwnerAtLogicalColumn(columnIndex);
+            Owner columnOwner = this.GetOwnerAtLogicalColumn(columnIndex);
             DateTime visibleDay = this.GetDateAtLogicalColumn(columnIndex);
 
             // With grouping on, moving across columns can cross into another owner's column, so
             // the active owner follows.
             if (this.groupingStyle != UltraWinSchedule.DayViewGroupingStyle.NoGrouping &&
-                column != activeOwner)
-                this.ActiveOwner = column;
+                columnOwner != activeOwner)
+                this.ActiveOwner = columnOwner;
 
             this.EnsureColumnInView(visibleDay, this.ActiveOwner, false);
             if (!this.SelectedVisibleDays.Exists(visibleDay))
@@ -916,11 +916,11 @@ namespace Infragistics.Win.UltraWinSchedule
             }
 
             columnIndex--;
-            Owner column = this.GetOwnerAtLogicalColumn(columnIndex);
+            Owner columnOwner = this.GetOwnerAtLogicalColumn(columnIndex);
             DateTime visibleDay = this.GetDateAtLogicalColumn(columnIndex);
             if (this.groupingStyle != UltraWinSchedule.DayViewGroupingStyle.NoGrouping &&
-                column != activeOwner)
-                this.ActiveOwner = column;
+                columnOwner != activeOwner)
+                this.ActiveOwner = columnOwner;
 
             this.EnsureColumnInView(visibleDay, this.ActiveOwner, false);
             if (!this.SelectedVisibleDays.Exists(visibleDay))

@@ -1565,14 +1565,14 @@ namespace Infragistics.Win.UltraWinSchedule
 
 					// use the week day's work start time
 					DateTime rangeStart = range.StartDate;
-					DayOfWeek rangeStartWehHay	= CalendarInfo.DaysOfWeek[rangeStart.DayOfWeek];
+					DayOfWeek rangeStartDayOfWeek	= CalendarInfo.DaysOfWeek[rangeStart.DayOfWeek];
 					DateTime rangeEnd = range.EndDate;
-					DayOfWeek rangeEndWehHay	= CalendarInfo.DaysOfWeek[rangeEnd.DayOfWeek];
+					DayOfWeek rangeEndDayOfWeek	= CalendarInfo.DaysOfWeek[rangeEnd.DayOfWeek];
 					// Start and end keep their dates but take the work-day start time of their own
 					// weekday. The end then gets 30 minutes added. Example: a single-day range on
 					// a weekday starting at 8:00 gives 8:00 to 8:30.
-					rangeStart = new DateTime( rangeStart.Year, rangeStart.Month, rangeStart.Day, rangeStartWehHay.WorkDayStartTime.Hour, rangeStartWehHay.WorkDayStartTime.Minute, rangeStartWehHay.WorkDayStartTime.Second );
-					rangeEnd   = new DateTime( rangeEnd.Year, rangeEnd.Month, rangeEnd.Day, rangeEndWehHay.WorkDayStartTime.Hour, rangeEndWehHay.WorkDayStartTime.Minute, rangeEndWehHay.WorkDayStartTime.Second );
+					rangeStart = new DateTime( rangeStart.Year, rangeStart.Month, rangeStart.Day, rangeStartDayOfWeek.WorkDayStartTime.Hour, rangeStartDayOfWeek.WorkDayStartTime.Minute, rangeStartDayOfWeek.WorkDayStartTime.Second );
+					rangeEnd   = new DateTime( rangeEnd.Year, rangeEnd.Month, rangeEnd.Day, rangeEndDayOfWeek.WorkDayStartTime.Hour, rangeEndDayOfWeek.WorkDayStartTime.Minute, rangeEndDayOfWeek.WorkDayStartTime.Second );
 					// Clearing abortEdit here keeps the double-click that opened the dialog from
 					// blocking later edits.
 					this.abortEdit = false;
@@ -1601,12 +1601,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				return;
 
 			DateTime rangeStart		= range.StartDate;
-			DayOfWeek rangeStartWehHay	= CalendarInfo.DaysOfWeek[rangeStart.DayOfWeek];
+			DayOfWeek rangeStartDayOfWeek	= CalendarInfo.DaysOfWeek[rangeStart.DayOfWeek];
 
 			DateTime rangeEnd		= range.EndDate;
-			DayOfWeek rangeEndWehHay	= CalendarInfo.DaysOfWeek[rangeEnd.DayOfWeek];
-			rangeStart				= new DateTime( rangeStart.Year, rangeStart.Month, rangeStart.Day, rangeStartWehHay.WorkDayStartTime.Hour, rangeStartWehHay.WorkDayStartTime.Minute, rangeStartWehHay.WorkDayStartTime.Second );
-			rangeEnd				= new DateTime( rangeEnd.Year, rangeEnd.Month, rangeEnd.Day, rangeEndWehHay.WorkDayStartTime.Hour, rangeEndWehHay.WorkDayStartTime.Minute, rangeEndWehHay.WorkDayStartTime.Second );
+			DayOfWeek rangeEndDayOfWeek	= CalendarInfo.DaysOfWeek[rangeEnd.DayOfWeek];
+			rangeStart				= new DateTime( rangeStart.Year, rangeStart.Month, rangeStart.Day, rangeStartDayOfWeek.WorkDayStartTime.Hour, rangeStartDayOfWeek.WorkDayStartTime.Minute, rangeStartDayOfWeek.WorkDayStartTime.Second );
+			rangeEnd				= new DateTime( rangeEnd.Year, rangeEnd.Month, rangeEnd.Day, rangeEndDayOfWeek.WorkDayStartTime.Hour, rangeEndDayOfWeek.WorkDayStartTime.Minute, rangeEndDayOfWeek.WorkDayStartTime.Second );
 			// set the appointment to default start and end dates, with the edit mode open
 			Appointment appt        = this.CalendarInfo.Appointments.Add ( rangeStart, rangeEnd.AddMinutes(30), "");
 

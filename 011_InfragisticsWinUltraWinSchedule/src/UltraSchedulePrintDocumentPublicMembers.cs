@@ -37,20 +37,20 @@ namespace Infragistics.Win.UltraWinSchedule
 				TimeSpan start = TimeSpan.Zero;
 				TimeSpan end = new TimeSpan( 1, 0, 0, 0 );
 
-				UltraSchedulePrintDocument appointmentControl = context == null ? null : context.Instance as UltraSchedulePrintDocument;
+				UltraSchedulePrintDocument printDocument = context == null ? null : context.Instance as UltraSchedulePrintDocument;
 				
 
-				if ( appointmentControl != null )
+				if ( printDocument != null )
 				{
-					PropertyDescriptor csd = TypeDescriptor.GetProperties( appointmentControl )["StartTime"];
-					PropertyDescriptor ced = TypeDescriptor.GetProperties( appointmentControl )["EndTime"];
+					PropertyDescriptor csd = TypeDescriptor.GetProperties( printDocument )["StartTime"];
+					PropertyDescriptor ced = TypeDescriptor.GetProperties( printDocument )["EndTime"];
 
 					// Editing StartTime. The list stops at the set EndTime, capped at 23:30 so the
 					// start always leaves room for one half-hour slot.
 					if ( csd.Equals( context.PropertyDescriptor ) )
 					{
-						if ( ced.ShouldSerializeValue( appointmentControl ) )
-							end = appointmentControl.EndTime;
+						if ( ced.ShouldSerializeValue( printDocument ) )
+							end = printDocument.EndTime;
 
 						if ( end > new TimeSpan( 23, 30, 00 ) )
 							end = new TimeSpan( 23, 30, 00 );
@@ -59,8 +59,8 @@ namespace Infragistics.Win.UltraWinSchedule
 					{
 						// Editing EndTime. The list begins at the set StartTime, raised to 00:30
 						// so the end always falls at least one slot after midnight.
-						if ( csd.ShouldSerializeValue( appointmentControl ) )
-							start = appointmentControl.StartTime;
+						if ( csd.ShouldSerializeValue( printDocument ) )
+							start = printDocument.StartTime;
 
 						if ( start < new TimeSpan( 0, 30, 00 ) )
 							start = new TimeSpan( 0, 30, 00 );

@@ -116,10 +116,10 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <returns>Index of the sub object.</returns>
 		protected override int GetSubObjectPosition(SubObjectBase subObject)
 		{
-			WeekOfYear cat = subObject as WeekOfYear;
+			WeekOfYear weekOfYear = subObject as WeekOfYear;
 			// The position equals the week number because ArrayBase is 1. The cast assumes only
 			// WeekOfYear items are stored here.
-			return cat.WeekNumber;
+			return weekOfYear.WeekNumber;
 		}
 		#endregion	//	GetSubObjectPosition
 

@@ -263,12 +263,12 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 			// Find out which times of activities are allowed
 			//
-			bool areHealdaysAllowed = false;
+			bool areHolidaysAllowed = false;
 			bool areAppointmentsAllowed = false;
 			bool areNotesAllowed = false;
 
 			if ( (control.ActivityDisplayStyle & ActivityDisplayStyleEnum.Holidays) != 0 )
-				areHealdaysAllowed = true;
+				areHolidaysAllowed = true;
 
 			if ( (control.ActivityDisplayStyle & ActivityDisplayStyleEnum.Appointments) != 0 )
 				areAppointmentsAllowed = true;
@@ -292,14 +292,14 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			// When the control does not show activity for this date, all three kinds are turned
 			// off, but the day number is still laid out.
 			if ( ! control.DisplayActivityInDay( this.Date ) )
-				areHealdaysAllowed = areAppointmentsAllowed = areNotesAllowed = false;
+				areHolidaysAllowed = areAppointmentsAllowed = areNotesAllowed = false;
 			
 			int rectHeight = 0;
 
 			// Render the holidays
 			if ( dayInfo != null && dayInfo.Holidays.Count > 0 )
 			{
-				if ( areHealdaysAllowed )
+				if ( areHolidaysAllowed )
 				{
 					Holiday holiday = null;
 					// Loops over every holiday in CalendarInfo, not just this day's list, and

@@ -292,14 +292,14 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 						{
 							//If this activity is the last one in this week or ends within the
 							//current week then finish positioning
-							bool aafLastActivityEndingInThisWeek = activityDate.AddDays( activityDays ).Date <= lastDateInWeek;
+							bool lastActivityEndingInThisWeek = activityDate.AddDays( activityDays ).Date <= lastDateInWeek;
 
 							int widthOfActivity = 0; 
 							
 							// if the last day is in this week, 
 							// position an activity across the number of days
 							// it spans
-							if (aafLastActivityEndingInThisWeek)
+							if (lastActivityEndingInThisWeek)
 							{
 								//Set width equal to the day width times the number of days the activity spans
 								// minus the padding on either side plus a little more to allow space for the border
@@ -318,7 +318,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                                                            heightOfActivity );
 
 							//Save where the actual activity ends
-							bool foundLastActivityEnding = aafLastActivityEndingInThisWeek;
+							bool foundLastActivityEnding = lastActivityEndingInThisWeek;
 
 							// compress weekend days if needed
 							if ( compressWeekend )
@@ -435,7 +435,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 							// Only one drawn bar is placed per day pass. Otherwise the other
 							// activities for that day would land on the same row.
-							if ( addedMultiDayActivity || !aafLastActivityEndingInThisWeek)
+							if ( addedMultiDayActivity || !lastActivityEndingInThisWeek)
 								break;
 						}
 					}

@@ -826,8 +826,8 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 			if (wc == null)
 				return 0;
 			AppearanceData appData = new AppearanceData();
-			AppearancePropFlags uselitem = AppearancePropFlags.Image;
-			wc.ResolveDayHeaderAppearance(this.Date, ref appData, ref uselitem);
+			AppearancePropFlags requestedProps = AppearancePropFlags.Image;
+			wc.ResolveDayHeaderAppearance(this.Date, ref appData, ref requestedProps);
 			Image image = appData.Image as Image;
 			if (image == null)
 				return 0;
