@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinSchedule
         /// Field initializers here are repeated in the deserialization constructor; change both
         /// together or a missing entry will load a different default.
         /// </summary>
-        internal int maxSelectedDays = 500;
+        internal int maxSelectedDays = UltraCalendarInfo.maxSelectedDaysDefault;
         internal System.Globalization.CalendarWeekRule weekRule = System.Globalization.CalendarWeekRule.FirstFourDayWeek;
         internal FirstDayOfWeek firstDayOfWeek = FirstDayOfWeek.Default;
         internal AppointmentsCollection appointments = null;
@@ -86,7 +86,7 @@ namespace Infragistics.Win.UltraWinSchedule
             appearances = null;
             minDate = UltraCalendarInfo.minDateDefault;
             maxDate = UltraCalendarInfo.maxDateDefault;
-            maxSelectedDays = 500;
+            maxSelectedDays = UltraCalendarInfo.maxSelectedDaysDefault;
             weekRule = System.Globalization.CalendarWeekRule.FirstFourDayWeek;
             firstDayOfWeek = FirstDayOfWeek.Default;
             appointments = null;

@@ -904,7 +904,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.LoadDefaultReminderImage();		
 
 			// highlight the 5 minute snooze
-			if(this.cboSnoozeIntervals.Items.Count > 4)
+			if(this.cboSnoozeIntervals.Items.Count > defaultItemIndex)
 				this.cboSnoozeIntervals.SelectedIndex = defaultItemIndex;
 
 			// fire the AfterCloseReminderDialog event when the dialog is dismissed

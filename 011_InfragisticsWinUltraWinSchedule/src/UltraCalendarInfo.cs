@@ -3262,7 +3262,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <returns></returns>
 		public DateTime GetDateForFirstDayOfWeek( int week, int year )
 		{
-			if ( week < 1 || week > 54 )
+			if ( week < WeekOfYear.minWeekNumber || week > WeekOfYear.maxWeekNumber )
 				throw new ArgumentOutOfRangeException( Infragistics.Shared.SR.GetString("LE_ArgumentOutOfRangeException_49"), week, Infragistics.Shared.SR.GetString("LE_V2_Exception_137") );
 
 			DateTime returnDate = this.GetFirstWeekOfYearDate(year).AddDays( 7 * ( week - 1 ) );

@@ -575,8 +575,8 @@ namespace Infragistics.Win.UltraWinSchedule
                         && GetTimeSlotIndexFromTime( appointment.StartDateTime ) != GetTimeSlotIndexFromTime( appointment.EndDateTime ) )
                     {
                         stringText.Append("\r\n");
-                        if (appointment.Description.Length > 256)
-                            stringText.Append(appointment.Description.Substring(0, 256));
+                        if (appointment.Description.Length > MaxDescriptionLength)
+                            stringText.Append(appointment.Description.Substring(0, MaxDescriptionLength));
                         else
                             stringText.Append(appointment.Description);
                     }

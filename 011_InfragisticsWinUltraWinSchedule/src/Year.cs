@@ -152,7 +152,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal bool WeekExists( int week )
 		{
-			if ( week < 1 || week > 54 )
+			if ( week < WeekOfYear.minWeekNumber || week > WeekOfYear.maxWeekNumber )
 				{
 					System.Text.StringBuilder text = new System.Text.StringBuilder( );
 					text.Append( "Invalid value '" ); text.Append( week.ToString( ) ); text.Append( "' supplied for week number.  Must be in the range 1-54.");
@@ -198,7 +198,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		internal Week GetWeek( int week )
 		{
-			if ( week < 1 || week > 54 )
+			if ( week < WeekOfYear.minWeekNumber || week > WeekOfYear.maxWeekNumber )
 				{
 					System.Text.StringBuilder text = new System.Text.StringBuilder( );
 					text.Append( "Invalid value '" ); text.Append( week.ToString( ) ); text.Append( "' supplied for week number.  Must be in the range 1-54.");
