@@ -711,7 +711,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( null != CalendarInfo )
 					appearanceHolder.Collection = CalendarInfo.Appearances;
 
-				return (AppearanceBase)appearanceHolder.Appearance;
+				return appearanceHolder.Appearance;
 			}
 			set
 			{
@@ -2405,7 +2405,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			//
 			if ( null != this.reminder )
 			{
-				clone.reminder = ((Reminder)this.Reminder).Clone( );
+				clone.reminder = this.Reminder.Clone( );
 				clone.reminder.InitAppointment( clone );
 			}
 

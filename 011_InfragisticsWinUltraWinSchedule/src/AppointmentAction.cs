@@ -829,7 +829,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 					// Passing false marks the description as incomplete, so the designer also
 					// emits assignments for the visible properties after the constructor call.
-					return new InstanceDescriptor( (MemberInfo)cInfo, paramValues, false );
+					return new InstanceDescriptor( cInfo, paramValues, false );
 				}
 			}
 

@@ -1555,7 +1555,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// Edits go to a clone detached from the calendar, so validation handlers see the
 				// proposed values without the live appointment changing.
-				newAppointment = (Appointment)this.appointment.InternalClone();	// we don't want to access CallInfo yet.
+				newAppointment = this.appointment.InternalClone();	// we don't want to access CallInfo yet.
 				newAppointment.InitCalendarInfo(null);
 				newAppointment.StartDateTime = dtpStartTime.Value;
 				newAppointment.EndDateTime = dtpEndTime.Value;

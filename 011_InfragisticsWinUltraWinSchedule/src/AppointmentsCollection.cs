@@ -1498,7 +1498,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			db.WireDataSource(true);
 				
 			// The Count and the items are retrieved through ICollection and IList.
-			for (int i = 0; i < ((ICollection)bindingList).Count; i++)
+			for (int i = 0; i < bindingList.Count; i++)
 			{
 				if (DataBindingUtils.GetObjectForComparison(((IList)bindingList)[i]) == DataBindingUtils.GetObjectForComparison(newRow))
 				{

@@ -634,7 +634,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 			// Dimension repository to boundList size. Objects from itemList that
 			// still exist in boundList will be added into this array.
-			object[] repository = new Object[(int) boundList.Count];
+			object[] repository = new Object[boundList.Count];
 
 			// Iterate over itemList
 			for (i = 0; i < itemList.Count; i++)

@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// Enumerates the twelve month looks in index order, January first.
 		/// </summary>
-		internal MonthLookEnumerator( MonthsOfYearLookCollection months ) : base( (DisposableObjectCollectionBase)months )
+		internal MonthLookEnumerator( MonthsOfYearLookCollection months ) : base( months )
 		{}
 
 		/// <summary>

@@ -20,7 +20,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <summary>
 		/// Iterates in collection order, so from January through December.
 		/// </summary>
-		internal MonthOfYearEnumerator( MonthsOfYearCollection months ) : base( (DisposableObjectCollectionBase)months )
+		internal MonthOfYearEnumerator( MonthsOfYearCollection months ) : base( months )
 		{}
 		#endregion // Constructors
 

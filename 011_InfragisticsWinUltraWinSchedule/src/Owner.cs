@@ -1108,7 +1108,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if ( value != this.visible )
 				{
 					this.visible = value;
-					this.BoundPropertySet( OwnersDataBindingPropertyId.VisibleMember, (bool)value, OwnerBindablePropIds.Visible );
+					this.BoundPropertySet( OwnersDataBindingPropertyId.VisibleMember, value, OwnerBindablePropIds.Visible );
 					this.NotifyPropChange( PropertyIds.Visible ); 
 				}
 			}

@@ -755,7 +755,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			DateRange dr;
 			foreach (DateRange r in this)
 			{
-				dr = r as DateRange;
+				dr = r;
 				dr.ClearDaysCollection();
 			}
 		}

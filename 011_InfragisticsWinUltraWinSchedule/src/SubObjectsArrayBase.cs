@@ -447,7 +447,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// Slots that were never used are read without being created, so they are neither
 				// created nor saved.
-				SubObjectBase item = this.GetItem( i + this.arrayBase, false ) as SubObjectBase;
+				SubObjectBase item = this.GetItem( i + this.arrayBase, false );
 
 				if ( item != null && this.ShouldSerializeSubObject( item ) )
 				{
@@ -473,7 +473,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// the derived class's own data.
 			for ( int i = 0; i < this.Count; i++ )
 			{
-				SubObjectBase item = this.GetItem( i + this.arrayBase, false ) as SubObjectBase;
+				SubObjectBase item = this.GetItem( i + this.arrayBase, false );
 
 				if ( item != null && this.ShouldSerializeSubObject( item ) )
 				{

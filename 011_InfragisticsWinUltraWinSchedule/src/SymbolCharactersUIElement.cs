@@ -563,13 +563,13 @@ namespace Infragistics.Win.UltraWinSchedule
             if (maxHeight > 0 &&
                 reminderImageHeight + recurringImageHeight <= maxHeight)
             {
-                return new Size((int)System.Math.Max(reminderImageWidth, recurringImageWidth),
+                return new Size(System.Math.Max(reminderImageWidth, recurringImageWidth),
                     reminderImageHeight + recurringImageHeight);
             }
             else
             {
                 return new Size(reminderImageWidth + recurringImageWidth,
-                    (int)System.Math.Max(reminderImageHeight, recurringImageHeight));
+                    System.Math.Max(reminderImageHeight, recurringImageHeight));
             }
         }
 

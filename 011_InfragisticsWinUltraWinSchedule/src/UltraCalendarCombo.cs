@@ -609,7 +609,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				// Enabled changes on date objects affect only which date buttons can be used.
 				// There is no need to re-measure.
-				Type subType = ((object)trigger.Source).GetType();
+				Type subType = trigger.Source.GetType();
 				if ( subType == typeof(Day) ||
 					subType == typeof(Month) || 
 					subType == typeof(Week) || 
@@ -4754,7 +4754,7 @@ namespace Infragistics.Win.UltraWinSchedule
             DateButtonEnumerator enumer = this.DateButtons.GetEnumerator();
             while (enumer.MoveNext())
             {
-                DateButton db = (DateButton)enumer.Current;
+                DateButton db = enumer.Current;
                 if (db.Visible)
                 {
                     bool enabled = this.IsDateButtonEnabled(db);

@@ -3094,10 +3094,10 @@ namespace Infragistics.Win.UltraWinSchedule
 			{
 				System.Collections.IDictionaryEnumerator hashtableEnum = this.yearHash.GetEnumerator();
 
-				while ( ((System.Collections.IEnumerator)hashtableEnum).MoveNext() )
+				while ( hashtableEnum.MoveNext() )
 				{ 
 					System.Collections.DictionaryEntry entry = (System.Collections.DictionaryEntry)
-						((System.Collections.IEnumerator)hashtableEnum).Current; 
+						hashtableEnum.Current; 
 
 					Year year = entry.Value as Year;
 

@@ -3159,9 +3159,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( this.YearExists(year) )
 			{
 				yl = this.GetYearLook(year);
-				if ( yl.MonthsOfYear.Exists((int) month) )
+				if ( yl.MonthsOfYear.Exists(month) )
 				{
-					ml = yl.MonthsOfYear[ (int) month ];
+					ml = yl.MonthsOfYear[ month ];
 					dl = ml.DaysOfMonth.GetDayLook( day, false);
 				}
 			}
@@ -3215,7 +3215,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					return;
 			}
 
-			if (monthsOfYearLook != null && this.MonthsOfYearLook.Exists( (int)month ) && this.monthsOfYearLook[ (YearMonthEnum) month].HasDayAppearance)
+			if (monthsOfYearLook != null && this.MonthsOfYearLook.Exists( month ) && this.monthsOfYearLook[ (YearMonthEnum) month].HasDayAppearance)
 			{
 				this.MonthsOfYearLook[ (YearMonthEnum) month].DayAppearance.MergeData(ref appearance, ref requestedPropFlags);
 
@@ -3536,9 +3536,9 @@ namespace Infragistics.Win.UltraWinSchedule
 			if ( this.YearExists(year) )
 			{
 				yl = this.GetYearLook(year);
-				if ( yl.MonthsOfYear.Exists((int) month) )
+				if ( yl.MonthsOfYear.Exists(month) )
 				{
-					ml = yl.MonthsOfYear[ (int) month ];
+					ml = yl.MonthsOfYear[ month ];
 					dl = ml.DaysOfMonth.GetDayLook( day, false);
 				}
 			}
@@ -3617,7 +3617,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					return;
 			}
 
-			if ( !selected && monthsOfYearLook != null && this.MonthsOfYearLook.Exists ( (int)month) && this.monthsOfYearLook[ (YearMonthEnum) month].HasDayAppearance)
+			if ( !selected && monthsOfYearLook != null && this.MonthsOfYearLook.Exists ( month) && this.monthsOfYearLook[ (YearMonthEnum) month].HasDayAppearance)
 			{
 				this.MonthsOfYearLook[ (YearMonthEnum) month].DayAppearance.MergeData(ref appearance, ref requestedPropFlags);
 				

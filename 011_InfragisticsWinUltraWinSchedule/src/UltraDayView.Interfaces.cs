@@ -52,7 +52,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 		bool ISelectionManager.SelectItem(Infragistics.Shared.ISelectableItem item, bool clearExistingSelection)
 		{
-			ISelectionManager iSelectionManager = (ISelectionManager)this;
+			ISelectionManager iSelectionManager = this;
 
 			// Returning true means the item was not handled; every type-specific branch returns
 			// false once it handles the item.
@@ -416,7 +416,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (timeSlot.Type == SelectableTimeSlotType.TimeSlotSelection)
 				{
 					this.selectingTimeSlots = true;
-					ISelectionManager iSelectionManager = (ISelectionManager)this;
+					ISelectionManager iSelectionManager = this;
 					iSelectionManager.UnselectItem(item, clearExistingSelection);
 				}
 

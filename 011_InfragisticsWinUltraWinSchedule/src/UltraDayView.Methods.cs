@@ -102,7 +102,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			TimeSlotUIElement timeSlotElem = null;
 
 			// first check to see if the point is is in a time slot
-			UltraDayViewUIElement mainElement = this.UIElement as UltraDayViewUIElement;
+			UltraDayViewUIElement mainElement = this.UIElement;
 			if ( mainElement != null )
 			{
 				// now find the visible day that the point is over

@@ -144,7 +144,7 @@ namespace Infragistics.Win.UltraWinSchedule {
 			get
 			{
 				// Assumes FirstVisibleTimeSlotIndex is a valid index in TimeSlots.
-				return (TimeSlot)this.TimeSlots[ this.FirstVisibleTimeSlotIndex ];
+				return this.TimeSlots[ this.FirstVisibleTimeSlotIndex ];
 			}
 			set
 			{

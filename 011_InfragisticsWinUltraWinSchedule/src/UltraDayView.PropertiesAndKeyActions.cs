@@ -79,7 +79,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					this.TimeSlotDescriptorAreaMetrics.HeightDirty = true;
 					this.dayHeaderHeightDirty = true;
 					this.timeSlotHeightDirty = true;
-					((UIElement)this.ControlUIElement).DirtyChildElements();
+					this.ControlUIElement.DirtyChildElements();
 					this.NotifyPropChange( PropertyIds.TimeSlotInterval );
 				}
 			}

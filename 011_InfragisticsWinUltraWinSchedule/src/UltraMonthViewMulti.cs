@@ -166,7 +166,7 @@ namespace Infragistics.Win.UltraWinSchedule
 					// The cast to object makes GetType return the runtime type of the source. The
 					// comparisons are exact type matches, so a subclass of one of these types
 					// falls through to the general handling.
-					Type sourceType = ((object)propChange.Source).GetType();
+					Type sourceType = propChange.Source.GetType();
 					if (sourceType == typeof(Day) || sourceType == typeof(Month) || sourceType == typeof(Week) ||
 						sourceType == typeof(Year) || sourceType == typeof(MonthOfYear) || sourceType == typeof(WeekOfYear) ||
 						sourceType == typeof(DayOfYear) || sourceType == typeof(DayOfMonth) || sourceType == typeof(DayOfWeek))

@@ -402,12 +402,12 @@ namespace Infragistics.Win.UltraWinSchedule
                         // When the calendar is drawn by a separate control, this control's own
                         // element tree also needs its children rebuilt.
                         if (!this.Equals(MonthCalendarControl))
-                            ((UIElement)ControlUIElement).DirtyChildElements(true);
+                            ControlUIElement.DirtyChildElements(true);
 						break;
                     default:
-						((UIElement)ControlUIElement).Invalidate();
+						ControlUIElement.Invalidate();
 						if (!this.Equals(MonthCalendarControl))
-							((UIElement)ControlUIElement).Invalidate();
+							ControlUIElement.Invalidate();
                         break;
                 }
             }
@@ -436,7 +436,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			this.AdjustSizeIfPossible();
 
 			if (!this.Equals(MonthCalendarControl))
-				((UIElement)ControlUIElement).DirtyChildElements(true);
+				ControlUIElement.DirtyChildElements(true);
 		}
 
 			#endregion // ButtonStyleChanged
@@ -473,7 +473,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (calendarControlUIElement == null)
 				return null;
 
-			UIElement element = ((UIElement)calendarControlUIElement).ElementFromPoint(point);
+			UIElement element = calendarControlUIElement.ElementFromPoint(point);
 
 			if (element != null)
 			{
@@ -597,7 +597,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 
 			VisibleMonth visibleMonth = null;
-			UIElement element = ((UIElement)this.CalendarControlUIElement()).ElementFromPoint(point);
+			UIElement element = this.CalendarControlUIElement().ElementFromPoint(point);
 
 			if (element != null)
 				visibleMonth = element.GetContext(typeof(VisibleMonth), true) as VisibleMonth;
@@ -689,7 +689,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (calendarControlUIElement == null)
 				return null;
 
-			UIElement element = ((UIElement)calendarControlUIElement).ElementFromPoint(point);
+			UIElement element = calendarControlUIElement.ElementFromPoint(point);
 			MonthUIElement monthElement = null;
 
 			if (element != null)
@@ -1560,7 +1560,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Time of day is dropped, so the comparisons against grid dates are exact.
 			DateTime rawDate = UltraCalendarInfo.RemoveTime(date);
 
-			int count = (int)this.VisibleMonths.Count - 1;
+			int count = this.VisibleMonths.Count - 1;
 
 			// If we are displaying leading/trailing dates then we need to distinguish
 			// those months from those displayed. If the date is visible in a leading
@@ -2496,7 +2496,7 @@ namespace Infragistics.Win.UltraWinSchedule
             if (!this.AllowDragScroll || this.CalendarInfo.SelectedDateRanges.SelectedDaysCount == this.CalendarInfo.MaxSelectedDays)
                 return false;
 
-            if (((UIElement)CalendarControlUIElement()).ElementFromPoint(MouseLoc) == null)
+            if (CalendarControlUIElement().ElementFromPoint(MouseLoc) == null)
             {
                 if (MouseLoc.X >= 0 && MouseLoc.X <= MonthCalendarControl.Width)
                 {
@@ -4591,7 +4591,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			Day day = null;
 
-			UIElement ele = ( ( UIElement )calendarControlUIElement ).ElementFromPoint( point );
+			UIElement ele = calendarControlUIElement.ElementFromPoint( point );
 			if ( null != ele )
 			{
 				object obj = ele.GetContext( typeof( Day ), true );

@@ -511,7 +511,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				{
 					this.borderStyleDayOfWeekHeader = value;
 
-					((UIElement)this.mainElement).DirtyChildElements(true);
+					this.mainElement.DirtyChildElements(true);
 				}
 			}
 		}
@@ -536,7 +536,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 				this.borderStyleWeekNumber = value;
 
-				((UIElement)this.mainElement).DirtyChildElements(true);
+				this.mainElement.DirtyChildElements(true);
 			}
 		}
 
@@ -1876,32 +1876,32 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.CalendarLook.ResolveDayOfWeekHeaderAppearance(dayOfWeek.DayOfTheWeek, ref appData, ref requestedProps);
 			}
 
-			AppearancePropFlags props = (AppearancePropFlags)requestedProps;
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.BackColor) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BackColor))
+			AppearancePropFlags props = requestedProps;
+			if ( (props & AppearancePropFlags.BackColor) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BackColor))
 			{
 				appData.BackColor = SystemColors.ControlLight;
 				// Each default clears its request flag, so later resolvers in the chain do not
 				// overwrite a value set here.
 				requestedProps = requestedProps & ~AppearancePropFlags.BackColor;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.ForeColor) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.ForeColor))
+			if ( (props & AppearancePropFlags.ForeColor) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.ForeColor))
 			{
 				appData.ForeColor = SystemColors.ControlText;
 				requestedProps = requestedProps & ~AppearancePropFlags.ForeColor;
 			}
 			// && binds tighter than ||. A TextHAlign of Default is therefore replaced with Center
 			// even when alignment was not requested. TextVAlign below is handled the same way.
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.TextHAlign) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextHAlign) || appData.TextHAlign == HAlign.Default)
+			if ( (props & AppearancePropFlags.TextHAlign) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextHAlign) || appData.TextHAlign == HAlign.Default)
 			{
 				appData.TextHAlign = HAlign.Center;
 				requestedProps = requestedProps & ~AppearancePropFlags.TextHAlign;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.TextVAlign) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextVAlign) || appData.TextVAlign == VAlign.Default)
+			if ( (props & AppearancePropFlags.TextVAlign) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextVAlign) || appData.TextVAlign == VAlign.Default)
 			{
 				appData.TextVAlign = VAlign.Middle;
 				requestedProps = requestedProps & ~AppearancePropFlags.TextVAlign;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.BorderColor) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BorderColor))
+			if ( (props & AppearancePropFlags.BorderColor) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BorderColor))
 			{
 				appData.BorderColor = Color.Black;
 				requestedProps = requestedProps & ~AppearancePropFlags.BorderColor;
@@ -1942,8 +1942,8 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.CalendarLook.ResolveDayAppearance(date, ref appData, ref requestedProps, false, this.IsDayActive(date), false, isInAlternateMonth, this.CalendarInfo, ref savedAppData, owner);
 			}
 
-			AppearancePropFlags props = (AppearancePropFlags)requestedProps;
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.BackColor) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BackColor))
+			AppearancePropFlags props = requestedProps;
+			if ( (props & AppearancePropFlags.BackColor) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BackColor))
 			{
 				if (!isInAlternateMonth)
 				{
@@ -1955,12 +1955,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				}
 				requestedProps = requestedProps & ~AppearancePropFlags.BackColor;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.ForeColor) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.ForeColor))
+			if ( (props & AppearancePropFlags.ForeColor) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.ForeColor))
 			{
 				appData.ForeColor = SystemColors.ControlText;
 				requestedProps = requestedProps & ~AppearancePropFlags.ForeColor;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.BorderColor) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BorderColor))
+			if ( (props & AppearancePropFlags.BorderColor) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BorderColor))
 			{
 				appData.BorderColor = SystemColors.WindowText;
 				requestedProps = requestedProps & ~AppearancePropFlags.BorderColor;
@@ -1970,12 +1970,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				appData.BorderAlpha = Alpha.Opaque;
 				requestedProps = requestedProps & ~AppearancePropFlags.BorderAlpha;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.TextHAlign) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextHAlign))
+			if ( (props & AppearancePropFlags.TextHAlign) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextHAlign))
 			{
 				appData.TextHAlign = HAlign.Right;
 				requestedProps = requestedProps & ~AppearancePropFlags.TextHAlign;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.TextVAlign) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextVAlign))
+			if ( (props & AppearancePropFlags.TextVAlign) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextVAlign))
 			{
 				appData.TextVAlign = VAlign.Middle;
 				requestedProps = requestedProps & ~AppearancePropFlags.TextVAlign;
@@ -2030,18 +2030,18 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.CalendarLook.ResolveDayHeaderAppearance(date, ref appData, ref requestedProps, false, this.IsDayActive(date), isInAlternateMonth, this.CalendarInfo, ref savedAppData);
 			}
 
-			AppearancePropFlags props = (AppearancePropFlags)requestedProps;
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.BackColor) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BackColor))
+			AppearancePropFlags props = requestedProps;
+			if ( (props & AppearancePropFlags.BackColor) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BackColor))
 			{
 				appData.BackColor = Color.Transparent;
 				requestedProps = requestedProps & ~AppearancePropFlags.BackColor;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.ForeColor) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.ForeColor))
+			if ( (props & AppearancePropFlags.ForeColor) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.ForeColor))
 			{
 				appData.ForeColor = SystemColors.ControlText;
 				requestedProps = requestedProps & ~AppearancePropFlags.ForeColor;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.BorderColor) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BorderColor))
+			if ( (props & AppearancePropFlags.BorderColor) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.BorderColor))
 			{
 				appData.BorderColor = SystemColors.WindowText;
 				requestedProps = requestedProps & ~AppearancePropFlags.BorderColor;
@@ -2051,12 +2051,12 @@ namespace Infragistics.Win.UltraWinSchedule
 				appData.BorderAlpha = Alpha.Opaque;
 				requestedProps = requestedProps & ~AppearancePropFlags.BorderAlpha;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.TextHAlign) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextHAlign))
+			if ( (props & AppearancePropFlags.TextHAlign) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextHAlign))
 			{
 				appData.TextHAlign = HAlign.Right;
 				requestedProps = requestedProps & ~AppearancePropFlags.TextHAlign;
 			}
-			if ( ((AppearancePropFlags)(props & AppearancePropFlags.TextVAlign) )!= 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextVAlign))
+			if ( (props & AppearancePropFlags.TextVAlign) != 0 && !appData.HasPropertyBeenSet(AppearancePropFlags.TextVAlign))
 			{
 				appData.TextVAlign = VAlign.Middle;
 				requestedProps = requestedProps & ~AppearancePropFlags.TextVAlign;
@@ -2641,7 +2641,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal WeekNumberUIElement GetWeekNumberUIElementFromPoint(int x, int y)
 		{
 			Point point = new Point(x, y);
-			PreWeekAreaUIElement preWeekAreaElement = (PreWeekAreaUIElement)((UIElement)this.mainElement).GetDescendant(typeof(PreWeekAreaUIElement));
+			PreWeekAreaUIElement preWeekAreaElement = (PreWeekAreaUIElement)this.mainElement.GetDescendant(typeof(PreWeekAreaUIElement));
 			if (preWeekAreaElement == null)
 				return null;
                 
@@ -2665,7 +2665,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		internal DayOfWeekHeaderUIElement GetDayOfWeekHeaderUIElementFromPoint(int x, int y)
 		{
 			Point point = new Point(x, y);
-			DayOfWeekHeaderAreaUIElement dowHeaderElem = (DayOfWeekHeaderAreaUIElement)((UIElement)this.mainElement).GetDescendant(typeof(DayOfWeekHeaderAreaUIElement));
+			DayOfWeekHeaderAreaUIElement dowHeaderElem = (DayOfWeekHeaderAreaUIElement)this.mainElement.GetDescendant(typeof(DayOfWeekHeaderAreaUIElement));
 			if (dowHeaderElem == null)
 				return null;
 
@@ -2738,7 +2738,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// <param name="invalidate"></param>
 		protected override void DirtyControlChildElements(bool invalidate)
 		{
-			((UIElement)this.mainElement).DirtyChildElements(invalidate);
+			this.mainElement.DirtyChildElements(invalidate);
 		}
 
 		/// <summary>
@@ -2928,7 +2928,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// no validation and no change check. WeekendDisplayStyle reset does not force a
 			// recalculation of the first visible day.
 			this.borderStyleDayOfWeekHeader = defaultBorderStyleDayOfWeekHeader;
-			((UIElement)this.mainElement).DirtyChildElements();
+			this.mainElement.DirtyChildElements();
 		}
 
 		/// <summary>
@@ -2938,7 +2938,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void ResetBorderStyleWeekNumber( )
 		{
 			this.borderStyleWeekNumber = defaultBorderStyleWeekNumber;
-			((UIElement)this.mainElement).DirtyChildElements();
+			this.mainElement.DirtyChildElements();
 		}
 
 		/// <summary>
@@ -2948,7 +2948,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void ResetYearDisplayStyle( )
 		{
 			this.yearDisplayStyle = defaultYearDisplayStyle;
-			((UIElement)this.mainElement).DirtyChildElements();
+			this.mainElement.DirtyChildElements();
 		}
 
 		/// <summary>
@@ -2958,7 +2958,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void ResetDayOfWeekHeaderDisplayStyle( )
 		{
 			this.dayOfWeekHeaderDisplayStyle = defaultDayOfWeekHeaderDisplayStyle;
-			((UIElement)this.mainElement).DirtyChildElements();
+			this.mainElement.DirtyChildElements();
 		}
 
 		/// <summary>
@@ -2968,7 +2968,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void ResetDayOfWeekHeadersVisible( )
 		{
 			this.dayOfWeekHeadersVisible = defaultDayOfWeekHeadersVisible;
-			((UIElement)this.mainElement).DirtyChildElements();
+			this.mainElement.DirtyChildElements();
 		}
 
 		/// <summary>
@@ -2978,7 +2978,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void ResetScrollChangeLarge( )
 		{
 			this.scrollChangeLarge = defaultScrollChangeLarge;
-			((UIElement)this.mainElement).DirtyChildElements();
+			this.mainElement.DirtyChildElements();
 		}
 
 		/// <summary>
@@ -2988,7 +2988,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void ResetVisibleWeeks( )
 		{
 			this.visibleWeeks = defaultVisibleWeeks;
-			((UIElement)this.mainElement).DirtyChildElements();
+			this.mainElement.DirtyChildElements();
 		}
 
 		/// <summary>
@@ -2998,7 +2998,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void ResetWeekendDisplayStyle( )
 		{
 			this.weekendDisplayStyle = defaultWeekendDisplayStyle;
-			((UIElement)this.mainElement).DirtyChildElements();
+			this.mainElement.DirtyChildElements();
 		}
 
 		
@@ -3010,7 +3010,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		public void ResetWeekNumbersVisible( )
 		{
 			this.weekNumbersVisible = defaultWeekNumbersVisible;
-			((UIElement)this.mainElement).DirtyChildElements();
+			this.mainElement.DirtyChildElements();
 		}
 
 		#endregion // ResetProperty Methods
@@ -3324,7 +3324,7 @@ namespace Infragistics.Win.UltraWinSchedule
 						this.SetThumbPositionFromDate( date );
 
 						args.NewValue = this.vScrollBar.Value;
-						((UIElement)this.mainElement).DirtyChildElements();
+						this.mainElement.DirtyChildElements();
 					}
 					
 					break;

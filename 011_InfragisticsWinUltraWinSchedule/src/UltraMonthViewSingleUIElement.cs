@@ -253,7 +253,7 @@ namespace UltraWinSchedule{
       int iHeight = rect.Height;
       // The header width comes from the control element's inner width, less the scrollbar when one
       // is shown. That keeps the header from running under the bar.
-      int iWidth = (( ControlUIElementBase ) this.ControlElement).RectInsideBorders.Width;
+      int iWidth = this.ControlElement.RectInsideBorders.Width;
 
       if ( this.UltraMonthViewSingle.ScrollbarVisible )
          iWidth -= this.UltraMonthViewSingle.GetScrollbarWidth();

@@ -1780,7 +1780,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				this.calendarLook = null;
 
 				// this.calendarLook is already null here, so the new value passed is null.
-				this.OnCalendarLookAttach( this.calendarLook, look as UltraCalendarLook );
+				this.OnCalendarLookAttach( this.calendarLook, look );
 			}
 			else if ( sender == this.calendarInfo )
 			{
@@ -1791,7 +1791,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				UltraCalendarInfo oldInfo = this.calendarInfo;
 				this.calendarInfo = null;
 
-				this.OnCalendarInfoAttach(calendarInfo, oldInfo as UltraCalendarInfo);
+				this.OnCalendarInfoAttach(calendarInfo, oldInfo);
 			}
 		}
 		#endregion // OnDisposed

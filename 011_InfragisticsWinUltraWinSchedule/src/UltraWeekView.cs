@@ -175,8 +175,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			// With appointment grouping in effect the days sit under the owner area rather than
 			// directly under the week area, so a different element is dirtied.
 			UIElement weekAreaElem = ( this.IsAppointmentGroupingInEffect ) ? 
-				(UIElement)this.ControlUIElement.GetDescendant( typeof( Infragistics.Win.UltraWinSchedule.MonthViewSingle.OwnerAreaUIElement ) ) :
-				(UIElement)this.ControlUIElement.GetDescendant( typeof( WeekAreaUIElement ) );
+				this.ControlUIElement.GetDescendant( typeof( Infragistics.Win.UltraWinSchedule.MonthViewSingle.OwnerAreaUIElement ) ) :
+				this.ControlUIElement.GetDescendant( typeof( WeekAreaUIElement ) );
 
 			// When neither area exists there is nothing drawn to refresh. No case below runs,
 			// including the ActiveDay bookkeeping.
@@ -363,7 +363,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// A first visible day of Saturday or Sunday is replaced by the next visible day after
 			// Sunday, so a week never starts on a weekend day here.
 			if ( firstVisibleDay.DayOfTheWeek == DayOfWeekEnum.Saturday || firstVisibleDay.DayOfTheWeek == DayOfWeekEnum.Sunday )
-				firstVisibleDay = ((UltraScheduleControlBase)this).GetNextVisibleDay( DayOfWeekEnum.Sunday );
+				firstVisibleDay = this.GetNextVisibleDay( DayOfWeekEnum.Sunday );
 
 			TimeSpan oneDay = new TimeSpan( 1, 0, 0, 0, 0 );
 			// Walks back at most 6 days to the first visible weekday. If no date in the 7-day
@@ -1040,7 +1040,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			// Unlike GetFirstVisibleDateInWeekFromDate, only Sunday is skipped here; a Saturday
 			// first day is kept.
 			if ( firstVisibleDay.DayOfTheWeek == DayOfWeekEnum.Sunday )
-				firstVisibleDay = ((UltraScheduleControlBase)this).GetNextVisibleDay( DayOfWeekEnum.Sunday );
+				firstVisibleDay = this.GetNextVisibleDay( DayOfWeekEnum.Sunday );
 
 			return firstVisibleDay;
 		}
@@ -2967,7 +2967,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				days = dateBack.Subtract( this.GetFirstVisibleDayAsDateTime() );
 				// The week count truncates, so 20 days gives 2 weeks. The scroll fires
 				// BeforeScroll and AfterScroll with the type ThumbPosition.
-				numWeeksToScroll = (int) ( days.Days / 7 );
+				numWeeksToScroll = days.Days / 7;
 				this.ScrollControl( numWeeksToScroll, false, ScrollEventType.ThumbPosition, true );
 			}
 			// If the first visible day is after the target date

@@ -372,7 +372,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 
 							// ADD any key or shift states last
 							//
-							keyCode |= (Keys)ModifierKeys;
+							keyCode |= ModifierKeys;
 
 							KeyEventArgs e = new KeyEventArgs( keyCode );
 

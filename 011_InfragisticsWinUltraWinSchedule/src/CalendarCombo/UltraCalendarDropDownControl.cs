@@ -67,7 +67,7 @@ namespace Infragistics.Win.UltraWinSchedule.CalendarCombo
 			if ( this.calendarComboControl.IsUpdating )
 				return;
 
-			((UIElement)this.calendarComboControl.CalendarDropDownUIElement).Draw( pe.Graphics, pe.ClipRectangle, !GetStyle( ControlStyles.DoubleBuffer ), this.calendarComboControl.AlphaBlendMode, true );
+			this.calendarComboControl.CalendarDropDownUIElement.Draw( pe.Graphics, pe.ClipRectangle, !GetStyle( ControlStyles.DoubleBuffer ), this.calendarComboControl.AlphaBlendMode, true );
 		}
 
 		#endregion OnPaint

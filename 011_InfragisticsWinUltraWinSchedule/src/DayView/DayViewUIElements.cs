@@ -1031,10 +1031,10 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 						}
 						break;
 				}
-				((UIElement)pictureElement).Rect = rect;
+				pictureElement.Rect = rect;
                 #endregion Logic for positioning image
 
-                this.ChildElements.Add( (UIElement)pictureElement );
+                this.ChildElements.Add( pictureElement );
             }
 			#endregion Image UIElement
 
@@ -1068,7 +1068,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 					// the current label on the right.
 					rect.Width = topRcts.Width / 2;
 					timeZoneElement.Rect = rect;
-					this.ChildElements.Add( (UIElement)timeZoneElement );
+					this.ChildElements.Add( timeZoneElement );
 				}
 			}
 			if ( ( currentTimeZoneLabel != null ) && ( currentTimeZoneLabel.Length > 0 ) )
@@ -1096,7 +1096,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 					rect.X = topRcts.X + accumX;
 				}
 				timeZoneElement.Rect = rect;
-				this.ChildElements.Add( (UIElement)timeZoneElement );
+				this.ChildElements.Add( timeZoneElement );
 			}
 		}
 		#endregion PositionChildElements
@@ -1437,7 +1437,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 			rect.Width -= dayView.ScrollBarWidth;
 
             mainElement.Rect = rect;
-			this.ChildElements.Add( (UIElement)mainElement );
+			this.ChildElements.Add( mainElement );
 
 			// Let the UltraDayView determine if we need to have a vertical scrollbar.
 			dayView.ConfigureTimeSlotScrollBar();
@@ -1464,7 +1464,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
                 rect.Height -= dayView.ColumnGroupScrollBarHeight;
 				scrollBarElement.Rect = rect;
                 
-				this.ChildElements.Add( (UIElement)scrollBarElement );
+				this.ChildElements.Add( scrollBarElement );
             }
 		}
 		#endregion PositionChildElements

@@ -199,7 +199,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				firstTimeSlotIndex = nextTimeSlotIndex + dayView.TimeSlotsPerDescriptor;
 
 				// Get the descriptor element...
-				UIElement element = (UIElement) UIElement.ExtractExistingElement(oldChildElements, typeof(TimeSlotDescriptorUIElement), true );
+				UIElement element = UIElement.ExtractExistingElement(oldChildElements, typeof(TimeSlotDescriptorUIElement), true );
 					
 				if ( null == element )
 				{
@@ -295,7 +295,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				UIElementsCollection.UIElementEnumerator en = this.ChildElements.GetEnumerator();
 				while ( en.MoveNext() )
 				{
-					childElement = (UIElement)en.Current;
+					childElement = en.Current;
 					tsde = childElement as TimeSlotDescriptorUIElement;
 					if ( null != tsde && tsde.ShouldDrawCurrentTimeIndicator )
 					{

@@ -158,9 +158,9 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
 				// The header takes its height from the top, and the day area gets whatever remains
 				// below it.
-				headerUIElement.Rect = new Rectangle( rect.Left, rect.Top, rect.Width, (int)monthMetricsInfo.MonthHeaderSize.Height );
-				rect.Y = rect.Y + (int)monthMetricsInfo.MonthHeaderSize.Height;
-				rect.Height = rect.Height - (int)monthMetricsInfo.MonthHeaderSize.Height;
+				headerUIElement.Rect = new Rectangle( rect.Left, rect.Top, rect.Width, monthMetricsInfo.MonthHeaderSize.Height );
+				rect.Y = rect.Y + monthMetricsInfo.MonthHeaderSize.Height;
+				rect.Height = rect.Height - monthMetricsInfo.MonthHeaderSize.Height;
 
 				this.ChildElements.Add(headerUIElement );
 			}
@@ -670,7 +670,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 		{
 			// Get the font.
 			Font fontToUse = null;
-			Font baseFontToUse = ((System.Windows.Forms.Control)this.MonthViewMulti).Font;
+			Font baseFontToUse = this.MonthViewMulti.Font;
 			
 			// Resolve the font from the appearances.
 			AppearanceData appToUse = new AppearanceData();

@@ -130,7 +130,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
                 return;
             }
 
-            int iCnt = (int)this.owningControl.MonthDimensionsResolved.Width * (int)this.owningControl.MonthDimensionsResolved.Height;
+            int iCnt = this.owningControl.MonthDimensionsResolved.Width * this.owningControl.MonthDimensionsResolved.Height;
             DateTime dt = new DateTime(this.owningControl.FirstMonth.Year.YearNumber, this.owningControl.FirstMonth.MonthNumber, 1);
 
             try
@@ -164,7 +164,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 
             for (int i = this.Count - 1; i >= iCnt; i--)
             {
-                ((VisibleMonth)this[i]).Dispose();
+                this[i].Dispose();
                 this.InternalRemove(i);
             }
 

@@ -314,7 +314,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 						if ( control.RemoveTime( this.Date ) != control.RemoveTime( holiday.StartDate ) )
 							continue;
 
-						SingleDayHolidayUIElement uIElement = GetSingleDayHolidayUIElement( oldElements, holiday ) as SingleDayHolidayUIElement;
+						SingleDayHolidayUIElement uIElement = GetSingleDayHolidayUIElement( oldElements, holiday );
 						rectHeight = control.GetHolidayRectHeight( uIElement.Holiday );
 						Rectangle nextArea = this.GetNextSingleDayActivityArea( rectHeight + activityPadding );
 
@@ -369,7 +369,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 						if ( control.RemoveTime( this.Date ) != control.RemoveTime( appointment.StartDateTime ) )
 							continue;
 
-						SingleDayAppointmentUIElement uIElement = this.GetSingleDayAppointmentUIElement( oldElements, appointment ) as SingleDayAppointmentUIElement;
+						SingleDayAppointmentUIElement uIElement = this.GetSingleDayAppointmentUIElement( oldElements, appointment );
 						rectHeight = control.GetAppointmentRectHeight( appointment );
 						Rectangle nextArea = this.GetNextSingleDayActivityArea( rectHeight + activityPadding );
 
@@ -412,7 +412,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 						if (control.RemoveTime( this.Date ) != control.RemoveTime( note.Date ) )
 							continue;
 
-						NoteUIElement uIElement = this.GetNoteUIElement( oldElements, note ) as NoteUIElement;
+						NoteUIElement uIElement = this.GetNoteUIElement( oldElements, note );
 						// Unlike the other kinds, a note without an element is skipped rather than
 						// dereferenced.
 						if (uIElement == null)

@@ -107,7 +107,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
             // Resolve Appearance for UltraMonthViewSingle, if not, then check the
             // associated scheduleInfo
-            AppearancePropFlags oldPropVals = (AppearancePropFlags)Infragistics.Win.AppearancePropFlags.All;
+            AppearancePropFlags oldPropVals = Infragistics.Win.AppearancePropFlags.All;
 
             // Only the render properties are requested; the All value set just above is
             // overwritten.

@@ -186,14 +186,14 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
                 MultiDayAppointmentUIElement apptUI = (MultiDayAppointmentUIElement)this.Parent;
 
                 AppearanceData app = new AppearanceData();
-                AppearancePropFlags flag = (AppearancePropFlags)Infragistics.Win.AppearancePropFlags.Cursor;
+                AppearancePropFlags flag = Infragistics.Win.AppearancePropFlags.Cursor;
 
                 ctrl.ResolveAppointmentAppearance( apptUI.Appointment, ref app, ref flag );
 
                 // An appointment cursor set in the appearance wins; otherwise the cursor is
                 // SizeAll.
-                if ( (System.Windows.Forms.Cursor)app.Cursor != null )
-                    return (System.Windows.Forms.Cursor)app.Cursor;
+                if ( app.Cursor != null )
+                    return app.Cursor;
             
 			    return System.Windows.Forms.Cursors.SizeAll;
             }

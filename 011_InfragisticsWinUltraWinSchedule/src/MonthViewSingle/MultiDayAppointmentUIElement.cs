@@ -607,13 +607,13 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 			if ( !this.Appointment.AllDayEvent &&
 				this.HasStartDate &&
 				monthCal.TimeDisplayStyle != TimeDisplayStyleEnum.None )
-				startTimeElem = new MultiDayAppointmentTimeUIElement( (UIElement)this, true );
+				startTimeElem = new MultiDayAppointmentTimeUIElement( this, true );
 
 			if ( monthCal.TimeDisplayStyle != TimeDisplayStyleEnum.None &&
 				monthCal.AppointmentEndTimeVisible && 
 				!this.Appointment.AllDayEvent &&
 				this.HasEndDate )
-				endTimeElem = new MultiDayAppointmentTimeUIElement( (UIElement)this, false );
+				endTimeElem = new MultiDayAppointmentTimeUIElement( this, false );
             
 			Rectangle rect = this.RectInsideBorders;				
 			int subjectLeft = rect.Left;

@@ -210,11 +210,11 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
             // Resolve Appearance for UltraMonthViewSingle, if not, then check the
             // associated scheduleInfo
-            AppearancePropFlags oldPropVals = (AppearancePropFlags)Infragistics.Win.AppearancePropFlags.All;
+            AppearancePropFlags oldPropVals = Infragistics.Win.AppearancePropFlags.All;
 
             // Only the render properties are requested; the All value set just above is
             // overwritten.
-            oldPropVals = (AppearancePropFlags)Infragistics.Win.AppearancePropFlags.AllRender;
+            oldPropVals = Infragistics.Win.AppearancePropFlags.AllRender;
             monthViewControl.ResolveHolidayAppearance( this.Holiday, ref holidayApp, ref oldPropVals );
             
             ImageUIElement focusImageElem = null;
@@ -251,7 +251,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 
 			// Only the first line of the holiday name is shown.
-			TextUIElement focusTextElement = new TextUIElement( (UIElement)this, UltraScheduleControlBase.GetFirstLineOfString( this.Holiday.Name ) );
+			TextUIElement focusTextElement = new TextUIElement( this, UltraScheduleControlBase.GetFirstLineOfString( this.Holiday.Name ) );
 			// Position the text element taking into account the image
 			// optionally left or right
 			if ( focusImageElem == null )

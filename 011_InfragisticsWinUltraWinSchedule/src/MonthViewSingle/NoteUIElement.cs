@@ -264,7 +264,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
             // the text and taking into account the size of the image as well.
 
             Note note = this.Note;
-            IEditableActivity activity = note as IEditableActivity;
+            IEditableActivity activity = note;
             // GetEditor is called again below with the note itself. Both calls are expected to
             // return the same editor, since its element type is used to find the reusable element.
             EmbeddableEditorBase editor = ctrl.EditorInfoProvider.GetEditor(activity);

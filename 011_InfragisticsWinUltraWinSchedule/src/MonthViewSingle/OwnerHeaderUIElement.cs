@@ -288,7 +288,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         {
             // Use the swap "dropdown"
             ValueList valueList = this.UltraMonthViewSingleBase.SwapDropDownList;
-            IValueList owner = valueList as IValueList;
+            IValueList owner = valueList;
 
             if (owner != null)
             {
@@ -481,7 +481,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
             }
 
             ValueList valueList = this.UltraMonthViewSingleBase.SwapDropDownList;
-            IValueList owner = valueList as IValueList;
+            IValueList owner = valueList;
 
             if (owner != null)
             {
@@ -497,7 +497,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         void IValueListOwner.OnSelectionChangeCommitted()
         {
             ValueList uveValueList = this.UltraMonthViewSingleBase.SwapDropDownList;
-            ValueListItem currentValueListItem = uveValueList.SelectedItem as ValueListItem;
+            ValueListItem currentValueListItem = uveValueList.SelectedItem;
 
             if (currentValueListItem != null)
             {

@@ -265,7 +265,7 @@ namespace Infragistics.Win.UltraWinSchedule.Printing
 
 				// The size is read live from the control and is not cached, so a later resize of
 				// the control is reflected.
-				return ((Control)this.printManager.MonthViewMultiDateHeader).Size;
+				return this.printManager.MonthViewMultiDateHeader.Size;
 			}
 		}
 

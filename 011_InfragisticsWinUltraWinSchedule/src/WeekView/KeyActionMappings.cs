@@ -250,7 +250,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 			/// </summary>
 			/// <param name="mappings">The key action mappings.</param>
 			public KeyActionMappingEnumerator(KeyActionMappings mappings)
-				: base( (DisposableObjectCollectionBase)mappings )
+				: base( mappings )
 			{
 			}
 
