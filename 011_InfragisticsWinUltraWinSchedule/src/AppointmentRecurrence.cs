@@ -1985,8 +1985,7 @@ namespace Infragistics.Win.UltraWinSchedule
 			if (nextAppt.Count == 0)
 				return null;
 
-            Appointment appt = nextAppt[0] as Appointment;
-            return appt;
+            return nextAppt[0] as Appointment;
 		}
 
 		#endregion GetNextNonConflictingOccurrenceOfNonVariance

@@ -1529,8 +1529,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				{		
 					// If the exact pattern fails, any date form the culture understands is
 					// accepted.
-					DateTime d = DateTime.Parse(dateString, this.DateTimeFormatInfoResolved, DateTimeStyles.AllowInnerWhite | DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite);
-                    return d;
+					return DateTime.Parse(dateString, this.DateTimeFormatInfoResolved, DateTimeStyles.AllowInnerWhite | DateTimeStyles.AllowLeadingWhite | DateTimeStyles.AllowTrailingWhite);
 				}
 				catch ( Exception e )
 				{
@@ -3813,8 +3812,7 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
 			get
 			{
-				IEditorDataFilter dataFilter = this.Editor.DataFilter;
-				return dataFilter;
+				return this.Editor.DataFilter;
 			}
 			set
 			{

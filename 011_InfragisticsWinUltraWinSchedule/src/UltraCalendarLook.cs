@@ -1810,8 +1810,7 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             get
             {
-                CalendarLookStreamer cls = new CalendarLookStreamer( this );
-                return cls;
+                return new CalendarLookStreamer( this );
             }
             set
             {

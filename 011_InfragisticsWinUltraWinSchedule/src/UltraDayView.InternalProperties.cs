@@ -270,8 +270,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 }
 
                 // A new Font is created on every call. The caller owns it and must dispose it.
-                Font f = new Font(TimeSlotDescriptorUIElement.SMALL_FONT_NAME, TimeSlotDescriptorUIElement.SMALL_FONT_SIZE, fontStyle);
-                return f;
+                return new Font(TimeSlotDescriptorUIElement.SMALL_FONT_NAME, TimeSlotDescriptorUIElement.SMALL_FONT_SIZE, fontStyle);
             }
         }
 

@@ -510,8 +510,7 @@ namespace Infragistics.Win.UltraWinSchedule {
                     // The week is looked up by number together with the year of its first visible
                     // day. A week spanning New Year is therefore keyed by the year its visible
                     // part starts in.
-                    Week week = ultraMonthViewSingle.CalendarInfo.GetWeek( this.weekNumber, this.firstVisibleDayInWeek.Year );
-                    return week;
+                    return ultraMonthViewSingle.CalendarInfo.GetWeek( this.weekNumber, this.firstVisibleDayInWeek.Year );
                 }
             }
             

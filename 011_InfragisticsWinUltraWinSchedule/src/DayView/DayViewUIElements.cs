@@ -529,8 +529,7 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 		{
 			get
 			{
-				TimeSlot timeSlot = this.DayView.TimeSlots[ this.TimeSlotIndex ];
-				return timeSlot;
+				return this.DayView.TimeSlots[ this.TimeSlotIndex ];
 			}
 		}
 

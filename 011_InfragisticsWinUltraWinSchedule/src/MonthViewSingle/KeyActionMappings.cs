@@ -215,8 +215,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 						(long)UltraMonthViewSingleState.PivotItemIsActivity )
 				};
 
-			KeyActionMappingsBase.ActionStateMappingsCollection collection = new KeyActionMappingsBase.ActionStateMappingsCollection( actionStateMappings );
-			return collection;
+			return new KeyActionMappingsBase.ActionStateMappingsCollection( actionStateMappings );
 		}
 	}
 }

@@ -187,8 +187,7 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
         /// <returns>The owning MonthCalendar</returns>
         private UltraMonthViewSingle UltraMonthViewSingle()
         {
-            UltraMonthViewSingle mcal = (UltraMonthViewSingle)this.Control;
-            return mcal;
+            return (UltraMonthViewSingle)this.Control;
         }
 
         private void AddNoteUIElements( UIElementsCollection oldElements )

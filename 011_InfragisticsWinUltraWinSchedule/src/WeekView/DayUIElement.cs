@@ -841,8 +841,7 @@ namespace Infragistics.Win.UltraWinSchedule.WeekView
 		{
 			get
 			{
-				DayNumberUIElement dayNumberUIElement = this.GetDescendant( typeof( DayNumberUIElement)) as DayNumberUIElement;
-				return dayNumberUIElement;
+				return this.GetDescendant( typeof( DayNumberUIElement)) as DayNumberUIElement;
 			}
 		}
 
