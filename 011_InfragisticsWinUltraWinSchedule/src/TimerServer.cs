@@ -33,7 +33,7 @@ namespace Infragistics.Win.UltraWinSchedule
         /// Subscriber list; a null value means no subscribers, which InternalTimeElapsed and Detach
         /// rely on.
         /// </summary>
-        private static TimeElapsedEventHandler p = null;
+        private static TimeElapsedEventHandler timeElapsedHandlers = null;
         static private DateTime            nextReminder;
         static private DateTime            nextReminderDefault;
 
@@ -42,13 +42,13 @@ namespace Infragistics.Win.UltraWinSchedule
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                p += value;
+                timeElapsedHandlers += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                p -= value;
+                timeElapsedHandlers -= value;
             }
         }
 
@@ -78,7 +78,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
 
             }
-			p = (TimeElapsedEventHandler)Delegate.Combine(p, timeElapsedHandler);
+			timeElapsedHandlers = (TimeElapsedEventHandler)Delegate.Combine(timeElapsedHandlers, timeElapsedHandler);
             if (! timer.Enabled)
                 timer.Enabled = true;
         }
@@ -110,8 +110,8 @@ namespace Infragistics.Win.UltraWinSchedule
         public static void Detach(TimeElapsedEventHandler timeElapsedHandler)
         {
 			// Removing the last subscriber stops the timer and clears the pending reminder.
-			p = (TimeElapsedEventHandler)Delegate.Remove(p, timeElapsedHandler);
-            if (p == null)
+			timeElapsedHandlers = (TimeElapsedEventHandler)Delegate.Remove(timeElapsedHandlers, timeElapsedHandler);
+            if (timeElapsedHandlers == null)
             {
                 timer.Enabled = false;
                 nextReminder = DateTime.MaxValue;
@@ -139,7 +139,7 @@ namespace Infragistics.Win.UltraWinSchedule
             // subscribers left it stays stopped.
             timer.Stop();
 
-            if (p == null)
+            if (timeElapsedHandlers == null)
                 return;
 
             //Events will be fired if the next reminder time is not later than the 
@@ -185,7 +185,7 @@ namespace Infragistics.Win.UltraWinSchedule
         {
             TimeElapsedEventArgs e = new TimeElapsedEventArgs(signalTime);
 
-            p(null, e);
+            timeElapsedHandlers(null, e);
 
             // If no subscriber set a next time, nothing further is scheduled.
             if (e.NextNotification == DateTime.MinValue)
