@@ -2600,7 +2600,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					switch ( m.Msg )
 					{
-						case (int)NativeWindowMethods.WM_MOUSEACTIVATE:
+						case NativeWindowMethods.WM_MOUSEACTIVATE:
 						
 							// No mouse activations if the toolbars manager is the form active
 							//

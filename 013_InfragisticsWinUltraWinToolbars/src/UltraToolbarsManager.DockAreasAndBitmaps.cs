@@ -890,34 +890,34 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			switch(messageID)
 			{
-				case (int)NativeWindowMethods.WM_LBUTTONDOWN:
-				case (int)NativeWindowMethods.WM_NCLBUTTONDOWN:
-				case (int)NativeWindowMethods.WM_NCLBUTTONDBLCLK:
-				case (int)NativeWindowMethods.WM_LBUTTONDBLCLK:
-				case (int)NativeWindowMethods.WM_LBUTTONUP:
-				case (int)NativeWindowMethods.WM_NCLBUTTONUP:
+				case NativeWindowMethods.WM_LBUTTONDOWN:
+				case NativeWindowMethods.WM_NCLBUTTONDOWN:
+				case NativeWindowMethods.WM_NCLBUTTONDBLCLK:
+				case NativeWindowMethods.WM_LBUTTONDBLCLK:
+				case NativeWindowMethods.WM_LBUTTONUP:
+				case NativeWindowMethods.WM_NCLBUTTONUP:
 					return MouseButtons.Left;
 
-				case (int)NativeWindowMethods.WM_RBUTTONDOWN:
-				case (int)NativeWindowMethods.WM_NCRBUTTONDOWN:
-				case (int)NativeWindowMethods.WM_NCRBUTTONDBLCLK:                                
-				case (int)NativeWindowMethods.WM_RBUTTONDBLCLK:
-				case (int)NativeWindowMethods.WM_RBUTTONUP:
-				case (int)NativeWindowMethods.WM_NCRBUTTONUP:
+				case NativeWindowMethods.WM_RBUTTONDOWN:
+				case NativeWindowMethods.WM_NCRBUTTONDOWN:
+				case NativeWindowMethods.WM_NCRBUTTONDBLCLK:                                
+				case NativeWindowMethods.WM_RBUTTONDBLCLK:
+				case NativeWindowMethods.WM_RBUTTONUP:
+				case NativeWindowMethods.WM_NCRBUTTONUP:
 					return MouseButtons.Right;
 
-				case (int)NativeWindowMethods.WM_MBUTTONDOWN:
-				case (int)NativeWindowMethods.WM_NCMBUTTONDOWN:
-				case (int)NativeWindowMethods.WM_NCMBUTTONDBLCLK:
-                case (int)NativeWindowMethods.WM_MBUTTONDBLCLK:
-				case (int)NativeWindowMethods.WM_MBUTTONUP:
-				case (int)NativeWindowMethods.WM_NCMBUTTONUP:             
+				case NativeWindowMethods.WM_MBUTTONDOWN:
+				case NativeWindowMethods.WM_NCMBUTTONDOWN:
+				case NativeWindowMethods.WM_NCMBUTTONDBLCLK:
+                case NativeWindowMethods.WM_MBUTTONDBLCLK:
+				case NativeWindowMethods.WM_MBUTTONUP:
+				case NativeWindowMethods.WM_NCMBUTTONUP:             
 					return MouseButtons.Middle;
 
 				// Move messages report no button, so the MouseEventArgs built from them carry
 				// MouseButtons.None.
-				case (int)NativeWindowMethods.WM_MOUSEMOVE:
-				case (int)NativeWindowMethods.WM_NCMOUSEMOVE:
+				case NativeWindowMethods.WM_MOUSEMOVE:
+				case NativeWindowMethods.WM_NCMOUSEMOVE:
 					return MouseButtons.None;
 
 				// Unlisted message ids fall back to the left button rather than None, so an
@@ -935,32 +935,32 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			switch(e.MessageId)
 			{
-				case (int)NativeWindowMethods.WM_NCMOUSEMOVE:
-				case (int)NativeWindowMethods.WM_MOUSEMOVE:
+				case NativeWindowMethods.WM_NCMOUSEMOVE:
+				case NativeWindowMethods.WM_MOUSEMOVE:
 					return MouseAction.MouseMove;
 
-                case (int)NativeWindowMethods.WM_NCLBUTTONDOWN:
-				case (int)NativeWindowMethods.WM_NCMBUTTONDOWN:
-				case (int)NativeWindowMethods.WM_NCRBUTTONDOWN:
-                case (int)NativeWindowMethods.WM_LBUTTONDOWN:
-                case (int)NativeWindowMethods.WM_MBUTTONDOWN:
-                case (int)NativeWindowMethods.WM_RBUTTONDOWN:
+                case NativeWindowMethods.WM_NCLBUTTONDOWN:
+				case NativeWindowMethods.WM_NCMBUTTONDOWN:
+				case NativeWindowMethods.WM_NCRBUTTONDOWN:
+                case NativeWindowMethods.WM_LBUTTONDOWN:
+                case NativeWindowMethods.WM_MBUTTONDOWN:
+                case NativeWindowMethods.WM_RBUTTONDOWN:
 					return MouseAction.MouseDown;
 
-                case (int)NativeWindowMethods.WM_NCLBUTTONUP:
-				case (int)NativeWindowMethods.WM_NCMBUTTONUP:
-				case (int)NativeWindowMethods.WM_NCRBUTTONUP:
-                case (int)NativeWindowMethods.WM_LBUTTONUP:
-				case (int)NativeWindowMethods.WM_MBUTTONUP:
-				case (int)NativeWindowMethods.WM_RBUTTONUP:
+                case NativeWindowMethods.WM_NCLBUTTONUP:
+				case NativeWindowMethods.WM_NCMBUTTONUP:
+				case NativeWindowMethods.WM_NCRBUTTONUP:
+                case NativeWindowMethods.WM_LBUTTONUP:
+				case NativeWindowMethods.WM_MBUTTONUP:
+				case NativeWindowMethods.WM_RBUTTONUP:
 					return MouseAction.MouseUp;
 
-                case (int)NativeWindowMethods.WM_NCLBUTTONDBLCLK:
-				case (int)NativeWindowMethods.WM_NCMBUTTONDBLCLK:
-				case (int)NativeWindowMethods.WM_NCRBUTTONDBLCLK:
-                case (int)NativeWindowMethods.WM_LBUTTONDBLCLK:
-				case (int)NativeWindowMethods.WM_MBUTTONDBLCLK:
-				case (int)NativeWindowMethods.WM_RBUTTONDBLCLK:
+                case NativeWindowMethods.WM_NCLBUTTONDBLCLK:
+				case NativeWindowMethods.WM_NCMBUTTONDBLCLK:
+				case NativeWindowMethods.WM_NCRBUTTONDBLCLK:
+                case NativeWindowMethods.WM_LBUTTONDBLCLK:
+				case NativeWindowMethods.WM_MBUTTONDBLCLK:
+				case NativeWindowMethods.WM_RBUTTONDBLCLK:
 					// A double-click is reported as such only for hook code 0; for any other hook
 					// code it is treated as a button release.
 					if ( e.HookCode == 0 )

@@ -40,9 +40,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// Mouse button downs are only inspected here and always passed on; this method
 				// returns false for them.
-				case (int)NativeWindowMethods.WM_LBUTTONDOWN:
-				case (int)NativeWindowMethods.WM_RBUTTONDOWN:
-				case (int)NativeWindowMethods.WM_MBUTTONDOWN:
+				case NativeWindowMethods.WM_LBUTTONDOWN:
+				case NativeWindowMethods.WM_RBUTTONDOWN:
+				case NativeWindowMethods.WM_MBUTTONDOWN:
 
 					// Before Windows dispatches mouse message, check if the hwnd to which the
 					// message is being dispatched is a toolbar and if so make the toolbar
@@ -51,8 +51,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 					break;
 
-				case	(int)NativeWindowMethods.WM_KEYDOWN:
-				case	(int)NativeWindowMethods.WM_SYSKEYDOWN:
+				case	NativeWindowMethods.WM_KEYDOWN:
+				case	NativeWindowMethods.WM_SYSKEYDOWN:
 					
 					// The Alt-pending flag is cleared on every key down so that only an Alt
 					// pressed and released with no other key in between toggles the menu focus on
@@ -290,8 +290,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 					break;
 
-				case	(int)NativeWindowMethods.WM_SYSKEYUP:
-				case	(int)NativeWindowMethods.WM_KEYUP:
+				case	NativeWindowMethods.WM_SYSKEYUP:
+				case	NativeWindowMethods.WM_KEYUP:
 					// Shift+F10 sets the pending flag on key down; the matching F10 key up is
 					// eaten here and the flag cleared, so the up message never reaches the focused
 					// control.
@@ -1180,7 +1180,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 								// A position change that concerns the active MDI child itself is
 								// left alone, so its menus are not restored again.
-								if ( (int)NativeWindowMethods.WM_WINDOWPOSCHANGED == m.Msg && null != this.toolbarsManager.ActiveMdiChildForm
+								if ( NativeWindowMethods.WM_WINDOWPOSCHANGED == m.Msg && null != this.toolbarsManager.ActiveMdiChildForm
 									&& this.toolbarsManager.ActiveMdiChildForm.Handle == m.WParam )
 								{
 									CodeAccessPermission.RevertAssert( );
@@ -1207,7 +1207,7 @@ namespace Infragistics.Win.UltraWinToolbars
 								// Sending a non-client activate to the parent, then a full redraw,
 								// repaints its caption and frame once the flag is cleared, because
 								// painting was suppressed while it was set.
-								NativeWindowMethods.SendMessageApi( hwndParent, (int)NativeWindowMethods.WM_NCACTIVATE, 
+								NativeWindowMethods.SendMessageApi( hwndParent, NativeWindowMethods.WM_NCACTIVATE, 
 									new IntPtr( 1 ), IntPtr.Zero );
 							
 								// Redraw the parent.
