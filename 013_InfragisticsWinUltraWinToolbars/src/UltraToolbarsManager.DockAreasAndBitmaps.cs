@@ -215,7 +215,7 @@ namespace Infragistics.Win.UltraWinToolbars
         #region DestroyFloatingWindowForToolbar
 		internal void DestroyFloatingWindowForToolbar(UltraToolbar toolbar)
 		{
-			FloatingToolbarWindowBase window = this.GetFloatingWindow(toolbar) as FloatingToolbarWindowBase;
+			FloatingToolbarWindowBase window = this.GetFloatingWindow(toolbar);
 
 			if (window != null)
 			{
@@ -516,7 +516,7 @@ namespace Infragistics.Win.UltraWinToolbars
         internal Control[] GetAvailableContainers()
 		{
 			// Outside the designer there is no host, and an empty array is returned.
-			IDesignerHost idh = this.DesignerHost as IDesignerHost;
+			IDesignerHost idh = this.DesignerHost;
 			if (idh == null)
 				return new Control[] {};
 

@@ -283,7 +283,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( dockArea != null )
 			{
 				dockArea.RepositionToolbar( toolbar, newDockRow, newDockColumn, exclusiveOnRow );
-				((UIElement)dockArea.ControlElement ).DirtyChildElements();
+				dockArea.ControlElement.DirtyChildElements();
 			}
 		}
 
@@ -1056,7 +1056,7 @@ namespace Infragistics.Win.UltraWinToolbars
 								return null;
 						}
 
-						return (ControlUIElementBase)this.dockAreas[i].ControlElement;
+						return this.dockAreas[i].ControlElement;
 					}
 				}
 			}

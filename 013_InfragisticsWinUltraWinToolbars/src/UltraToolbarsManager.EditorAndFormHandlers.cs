@@ -434,7 +434,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				for ( int i = 0; i < 4; i++ )
 				{
 					string newname = string.Format( "_{0}{1}{2}", this.dockWithinContainer.Name,
-						DOCK_AREA_NAME_SUFFIX, ((System.Windows.Forms.DockStyle)this.dockAreas[i].Dock).ToString( ) );
+						DOCK_AREA_NAME_SUFFIX, this.dockAreas[i].Dock.ToString( ) );
 					this.dockAreas[i].Site.Name = newname;
 				}
 			}
@@ -472,7 +472,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			else if ( null != this.contextMenuUltras )
 			{
 				System.Collections.IDictionaryEnumerator e2 = this.contextMenuUltras.GetEnumerator( );
-				while ( ((System.Collections.IEnumerator)e2).MoveNext( ) )
+				while ( e2.MoveNext( ) )
 				{
 					System.Collections.DictionaryEntry de = (System.Collections.DictionaryEntry)e2.Current;
 
@@ -592,7 +592,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			// mode may end as a result, hence the check after.
 			if (!editor.CanFocus)
 			{
-				Infragistics.Win.UIElement uiElem = editor.ElementBeingEdited as Infragistics.Win.UIElement;
+				Infragistics.Win.UIElement uiElem = editor.ElementBeingEdited;
 
 				if (uiElem != null)
 				{

@@ -1232,7 +1232,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
                         try
                         {
-                            gettingActivatedControl = ((Control)popup).FindForm();
+                            gettingActivatedControl = popup.FindForm();
                         }
                         catch { }
 

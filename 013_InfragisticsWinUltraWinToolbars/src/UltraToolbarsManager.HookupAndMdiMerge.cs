@@ -309,14 +309,14 @@ namespace Infragistics.Win.UltraWinToolbars
 		private void InitializeFrom( UltraToolbarsStreamer uts )
 		{
 			if ( null != this.appearances )
-				((SubObjectBase)this.appearances).SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+				this.appearances.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 
 			this.appearances = uts.appearances;
 
 			if ( null != uts.appearances )
 			{
 				this.appearances.Initialize( this );
-				((SubObjectBase)this.appearances).SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				this.appearances.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 			}
 
 			if ( null != this.appearanceHolder )
@@ -359,20 +359,20 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.menuSettings.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 			if ( null != this.mergedTools )
-				((SubObjectBase)this.mergedTools).SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+				this.mergedTools.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 
 			this.mergedTools = uts.mergedTools;
 
 			if ( null != uts.mergedTools )
-				((SubObjectBase)this.mergedTools).SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				this.mergedTools.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 			if ( null != this.optionSets )
-				((SubObjectBase)this.optionSets).SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+				this.optionSets.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 
 			this.optionSets = uts.optionSets;
 
 			if ( null != uts.optionSets )
-				((SubObjectBase)this.optionSets).SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				this.optionSets.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 			this.rightAlignedMenus = uts.rightAlignedMenus;
 			this.showFontNamesInFont = uts.showFontNamesInFont;
@@ -384,20 +384,20 @@ namespace Infragistics.Win.UltraWinToolbars
 			this.style = uts.style;
 			
 			if ( null != this.toolbars )
-				((SubObjectBase)this.toolbars).SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+				this.toolbars.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 
 			this.toolbars = uts.toolbars;
 
 			if ( null != uts.toolbars )
-				((SubObjectBase)this.toolbars).SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				this.toolbars.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 			if ( null != this.tools )
-				((SubObjectBase)this.tools).SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+				this.tools.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 
 			this.tools = uts.tools;
 
 			if ( null != uts.tools )
-				((SubObjectBase)this.tools).SubObjectPropChanged += this.SubObjectPropChangeHandler;
+				this.tools.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 			this.useLargeImagesOnMenu = uts.useLargeImagesOnMenu;
 			this.useLargeImagesOnToolbar = uts.useLargeImagesOnToolbar;

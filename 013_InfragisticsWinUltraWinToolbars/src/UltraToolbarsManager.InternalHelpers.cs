@@ -134,7 +134,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				ContainerControl findMe = null;
 				IDesignerHost host = this.DesignerHost;
-				System.ComponentModel.Design.IDesignerHost typedHost = host as System.ComponentModel.Design.IDesignerHost;
+				System.ComponentModel.Design.IDesignerHost typedHost = host;
 				for (int i = 0; i < typedHost.Container.Components.Count; i ++ )
 				{
 					findMe = typedHost.Container.Components[i] as ContainerControl;

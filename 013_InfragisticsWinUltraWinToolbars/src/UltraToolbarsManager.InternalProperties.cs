@@ -1046,7 +1046,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 if (inhSvc != null)
                 {
                     InheritanceAttribute attr = 
-                        inhSvc.GetInheritanceAttribute((IComponent) this);
+                        inhSvc.GetInheritanceAttribute(this);
                     if (attr != null && attr.Equals(InheritanceAttribute.Inherited))
                         return true;
                 }

@@ -35,7 +35,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
             Control dockWithin = null;
 
-			IDesignerHost host = ((System.ComponentModel.ISite)this.Site).GetService( typeof(System.ComponentModel.Design.IDesignerHost) ) as IDesignerHost;
+			IDesignerHost host = this.Site.GetService( typeof(System.ComponentModel.Design.IDesignerHost) ) as IDesignerHost;
 			if ( host != null && !host.Loading )
 			{
 				host.Activated   += new EventHandler(this.OnDesignerHost_Activated);
@@ -1077,7 +1077,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			if ( null != this.nonManagedActiveMdiChildForm )
 			{
-				((Control)this.nonManagedActiveMdiChildForm).Layout -= new System.Windows.Forms.LayoutEventHandler(this.OnFormLayout);
+				this.nonManagedActiveMdiChildForm.Layout -= new System.Windows.Forms.LayoutEventHandler(this.OnFormLayout);
 				this.nonManagedActiveMdiChildForm.Closed -= new System.EventHandler(this.OnMdiChildFormClosed);
 			}
 
@@ -1085,7 +1085,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			if ( null != this.nonManagedActiveMdiChildForm )
 			{
-				((Control)this.nonManagedActiveMdiChildForm).Layout += new System.Windows.Forms.LayoutEventHandler(this.OnFormLayout);
+				this.nonManagedActiveMdiChildForm.Layout += new System.Windows.Forms.LayoutEventHandler(this.OnFormLayout);
 				this.nonManagedActiveMdiChildForm.Closed += new System.EventHandler(this.OnMdiChildFormClosed);
 			}
 		}

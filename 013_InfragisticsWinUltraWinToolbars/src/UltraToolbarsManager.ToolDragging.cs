@@ -36,7 +36,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		internal void ImportToolbarControls( )
 		{
 			ImportToolbarControlsDialog dialog = new ImportToolbarControlsDialog( this );
-			dialog.ShowDialog( (IWin32Window)this.FindContainer( ) );
+			dialog.ShowDialog( this.FindContainer( ) );
 		}
 
 		#endregion //ImportToolbarControls

@@ -273,7 +273,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// the row. ptLocation stays in screen coordinates and is used for the column
 				// lookup. Both are shifted by the grab offset, so the toolbar's edge is placed
 				// where it was grabbed, not at the cursor.
-				Point ptStart = ((Control)dockArea).PointToClient(pos);
+				Point ptStart = dockArea.PointToClient(pos);
 				Point ptLocation = pos;
 
 				// adjust the location to shift the dock area since the 
