@@ -188,7 +188,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			// that value in each dimension.
 			rtInsideBorders.Inflate( -ControlContainerTool.CONTROL_CONTAINER_WIDTH_BUFFER, -ControlContainerTool.CONTROL_CONTAINER_WIDTH_BUFFER);
 
-			UIElementsCollection childElements = ((UIElement)this).ChildElements;
+			UIElementsCollection childElements = this.ChildElements;
 
 			// The child collection is cleared here while childElements keeps the old one, so an
 			// existing caption element can be pulled out of it and reused instead of being rebuilt

@@ -59,7 +59,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		/// <param name="drawParams">A structure containing the <see cref="UIElementDrawParams">parameters</see> required to draw this element.</param>
 		protected override void DrawForeground(ref UIElementDrawParams drawParams)
 		{
-            UltraToolbarsDockArea dockArea = ((UIElement)drawParams.ControlElement).Control as UltraToolbarsDockArea;
+            UltraToolbarsDockArea dockArea = drawParams.ControlElement.Control as UltraToolbarsDockArea;
 
             if ( dockArea != null)
             {

@@ -366,7 +366,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// Takes an existing text element out of the old list to reuse; otherwise a new one
 				// is created below. Elements not extracted are dropped.
-				textElement = (TextUIElement)UIElement.ExtractExistingElement( (System.Collections.ArrayList)childElements, typeof( TextUIElement ), true );
+				textElement = (TextUIElement)UIElement.ExtractExistingElement( childElements, typeof( TextUIElement ), true );
 
 				if ( null == textElement )
 					textElement = new TextUIElement( this, this.Tool.CaptionResolved );
@@ -409,7 +409,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					// Reuses an existing image element when one is present, otherwise creates one
 					// below.
-					imageElement = (ImageUIElement)UIElement.ExtractExistingElement( (System.Collections.ArrayList)childElements, typeof( ImageUIElement ), true );
+					imageElement = (ImageUIElement)UIElement.ExtractExistingElement( childElements, typeof( ImageUIElement ), true );
 
 					if ( null == imageElement )
 						imageElement = new ImageUIElement( this, image );

@@ -371,7 +371,7 @@ namespace Infragistics.Win.UltraWinToolbars
                 // Removes any old element of this item's UI type from oldElements so it is not
                 // carried over. The element actually placed is the one returned by
                 // GetMenuUIElement.
-                UIElement uiElement = (UIElement)ExtractExistingElement(oldElements, menuItem.GetMenuUIElementType(), true);
+                UIElement uiElement = ExtractExistingElement(oldElements, menuItem.GetMenuUIElementType(), true);
                 UIElement uiElementChild = menuItem.GetMenuUIElement(this);
                 // An item that returns no UI element takes no space and is skipped silently.
                 if (uiElementChild != null)

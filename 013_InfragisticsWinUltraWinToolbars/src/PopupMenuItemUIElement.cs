@@ -228,8 +228,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				// The pressed effect is drawn behind the image element before the text. The
 				// drawing is clipped to where that element overlaps the invalid region.
 				UIElement imageAreaElem = null;
-				imageAreaElem = (UIElement)UIElement.ExtractExistingElement( 
-					(ArrayList)this.ChildElements, typeof( ImageAndTextUIElementEx ), false );
+				imageAreaElem = UIElement.ExtractExistingElement( 
+					this.ChildElements, typeof( ImageAndTextUIElementEx ), false );
 
 				if ( null != imageAreaElem )
 				{
@@ -1059,7 +1059,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					checkMarkRect.Offset( 1, ( this.Rect.Height - checkMarkElemSize.Height ) / 2 );
 
 					CheckMarkUIElement checkMarkElem = (CheckMarkUIElement)UIElement.ExtractExistingElement(
-						(ArrayList)childElementsCollection, typeof( CheckMarkUIElement ), true );
+						childElementsCollection, typeof( CheckMarkUIElement ), true );
 
 					if ( null == checkMarkElem )
 						checkMarkElem = new CheckMarkUIElement( this, this.ToolbarsManager );
@@ -1087,7 +1087,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				if ( this.MenuItem.DrawAsPressed )
 				{
 					CheckMarkUIElement checkMarkElem = (CheckMarkUIElement)UIElement.ExtractExistingElement( 
-						(ArrayList)childElementsCollection, typeof( CheckMarkUIElement ), true );
+						childElementsCollection, typeof( CheckMarkUIElement ), true );
 
 					if ( null == checkMarkElem )
 						checkMarkElem = new CheckMarkUIElement( this, this.ToolbarsManager );
@@ -1103,7 +1103,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				&& this.MenuItem.DrawStateUsingCheckmark && this.MenuItem.DrawAsPressed )
 			{
 				PopupMenuItemImageAreaUIElement childElem = (PopupMenuItemImageAreaUIElement)
-					UIElement.ExtractExistingElement( (ArrayList)childElementsCollection,
+					UIElement.ExtractExistingElement( childElementsCollection,
 					typeof( PopupMenuItemImageAreaUIElement ), true );
 
 				if ( null == childElem )
@@ -1135,7 +1135,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						if ( this.ToolbarsManager.IsXpOr2003Style )
 						{
 							ImageAndTextUIElementEx img = (ImageAndTextUIElementEx)UIElement.ExtractExistingElement(
-								(ArrayList)childElementsCollection, typeof( ImageAndTextUIElementEx ), true );
+								childElementsCollection, typeof( ImageAndTextUIElementEx ), true );
 
 							if ( null == img )
 								img = new ImageAndTextUIElementEx( this );
@@ -1188,7 +1188,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						else
 						{
 							PopupMenuItemImageAreaUIElement img = (PopupMenuItemImageAreaUIElement)UIElement.ExtractExistingElement(
-								(ArrayList)childElementsCollection, typeof(PopupMenuItemImageAreaUIElement), true );
+								childElementsCollection, typeof(PopupMenuItemImageAreaUIElement), true );
 
 							if ( null == img )
 								img = new PopupMenuItemImageAreaUIElement( this );
@@ -1239,7 +1239,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			// Text element
 			//
-			TextUIElement textElement = (TextUIElement)UIElement.ExtractExistingElement( (ArrayList)childElementsCollection,
+			TextUIElement textElement = (TextUIElement)UIElement.ExtractExistingElement( childElementsCollection,
 				typeof(TextUIElement), true );
 			if ( null == textElement )
 				textElement = new TextUIElement( this, text );
@@ -1258,7 +1258,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( null != this.MenuItem.Editor )
 			{
 				EmbeddableUIElementBase editorEmbeddableElement = (EmbeddableUIElementBase)
-				UIElement.ExtractExistingElement( (ArrayList)childElementsCollection, 
+				UIElement.ExtractExistingElement( childElementsCollection, 
 					this.MenuItem.Editor.GetEmbeddableElementType( ), true );
 
 				editorEmbeddableElement = this.MenuItem.Editor.GetEmbeddableElement( this,
@@ -1296,7 +1296,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// The shortcut also uses a TextUIElement, so a second extraction takes another
 				// existing text element, the caption's having already been taken.
-				sCutElement = (TextUIElement)UIElement.ExtractExistingElement ( (ArrayList)childElementsCollection,
+				sCutElement = (TextUIElement)UIElement.ExtractExistingElement ( childElementsCollection,
 					typeof(TextUIElement), true );
 				if ( null == sCutElement )
 					sCutElement = new TextUIElement( this, this.MenuItem.ShortcutText );
@@ -1350,7 +1350,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					arrowSize = ArrowUIElement.ArrowSize.Medium;
 				}
 
-				ArrowUIElement arrowElement = (ArrowUIElement)UIElement.ExtractExistingElement( (ArrayList)childElementsCollection, typeof(ArrowUIElement), true );	
+				ArrowUIElement arrowElement = (ArrowUIElement)UIElement.ExtractExistingElement( childElementsCollection, typeof(ArrowUIElement), true );	
 				if ( null == arrowElement )
 					arrowElement = new ArrowUIElement( this, ToolbarsManager, arrowOrientation, arrowSize );
 				else

@@ -145,7 +145,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
             arrowChild.Rect = arrowRect;
 
-            return (ImageUIElementBase)arrowChild;
+            return arrowChild;
         }
         #endregion // GetImageElement
 

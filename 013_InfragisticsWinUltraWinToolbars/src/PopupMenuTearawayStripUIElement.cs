@@ -144,9 +144,9 @@ namespace Infragistics.Win.UltraWinToolbars
 			else if (ToolbarsManager.Style == ToolbarStyle.Office2003)
 			{
 				if (this.DrawAsActive)
-					appearance.BackColor = (Color) Office2003Colors.HighlightPopupMenuItem;
+					appearance.BackColor = Office2003Colors.HighlightPopupMenuItem;
 				else
-					appearance.BackColor = (Color) Office2003Colors.TearawayStrip;
+					appearance.BackColor = Office2003Colors.TearawayStrip;
 			}
 			else
 			{
@@ -172,7 +172,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( this.DrawAsActive && ToolbarsManager.Style == ToolbarStyle.OfficeXP)
 				appearance.BorderColor = Infragistics.Shared.XPItemColor.HighlightBorder;
 			else if (this.DrawAsActive && ToolbarsManager.Style == ToolbarStyle.Office2003)
-				appearance.BorderColor = (Color) Office2003Colors.ToolBorder;
+				appearance.BorderColor = Office2003Colors.ToolBorder;
 			else
 				appearance.BorderColor = this.ToolbarsManager.DefaultForeColor;
 		}

@@ -62,7 +62,7 @@ namespace Infragistics.Win.UltraWinToolbars
 						control.Disposing )
 						return 0;
 
-					Control popUp = (Control)quickCustomizeTool.MenuAgent.PopupControl;
+					Control popUp = quickCustomizeTool.MenuAgent.PopupControl;
 					if( popUp == null ||
 						popUp.IsDisposed ||
 						popUp.Disposing )
@@ -734,7 +734,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 				// Make sure the popup re-draws
 				this.QuickCustomizeTool.MenuAgent.PopupControl.ControlElement.DirtyChildElements();
-				((Control)this.QuickCustomizeTool.MenuAgent.PopupControl).Refresh( );
+				this.QuickCustomizeTool.MenuAgent.PopupControl.Refresh( );
 			}
 		}
 		

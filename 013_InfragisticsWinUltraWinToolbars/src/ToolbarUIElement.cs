@@ -94,20 +94,20 @@ namespace Infragistics.Win.UltraWinToolbars
 					// 
 					if ( toolbar.RootToolbars != null )
 						for ( int j = 0; j < toolbar.RootToolbars.Length;j++ )
-							if ( toolbar.RootToolbars[j] == (UltraToolbar) this.Toolbar )
+							if ( toolbar.RootToolbars[j] == this.Toolbar )
 								return true;
 
 					// We also need to check if the toolbar in question is a root toolbar.
 					//
 					if ( this.Toolbar.RootToolbars != null )
 						for ( int j = 0; j < this.Toolbar.RootToolbars.Length;j++ )
-							if ( this.Toolbar.RootToolbars[j] == (UltraToolbar) toolbar )
+							if ( this.Toolbar.RootToolbars[j] == toolbar )
 								return true;
 
 					// Make sure to check if either toolbar has an underlying toolbar that
 					// matches
 					//
-					return toolbar.UnderlyingToolbar == (UltraToolbar) this.Toolbar ||
+					return toolbar.UnderlyingToolbar == this.Toolbar ||
 						toolbar == this.Toolbar.UnderlyingToolbar;
 				}
 			}
