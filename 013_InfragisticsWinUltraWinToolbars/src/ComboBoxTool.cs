@@ -218,7 +218,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				this.ExtraSharedProps.toolValue     = sourceComboBoxTool.ExtraSharedProps.toolValue;
 				// The appearance is cloned and not shared, so edits to the clone's list do not
 				// change the source's appearance.
-				this.ExtraSharedProps.ValueList.Appearance				= (AppearanceBase)(sourceComboBoxTool.ValueList.Appearance.Clone());
+				this.ExtraSharedProps.ValueList.Appearance				= sourceComboBoxTool.ValueList.Appearance.Clone();
 				this.ExtraSharedProps.ValueList.DisplayStyle			= sourceComboBoxTool.ValueList.DisplayStyle;
 				this.ExtraSharedProps.ValueList.DrawMode				= sourceComboBoxTool.ValueList.DrawMode;
 				this.ExtraSharedProps.ValueList.DropDownListAlignment	= sourceComboBoxTool.ValueList.DropDownListAlignment;
@@ -1057,7 +1057,7 @@ namespace Infragistics.Win.UltraWinToolbars
                             // DropDown style, and otherwise the editor value stays unchanged.
                             if (this.ValueList != null)
                             {
-                                IValueList valueList = this.ValueList as IValueList;
+                                IValueList valueList = this.ValueList;
                                 int index = this.ValueList.SelectedIndex;
                                 object value = valueList.GetValue(txt, ref index);
                                 if (value != null)
@@ -1083,7 +1083,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
                             if (this.ValueList != null)
                             {
-                                IValueList valueList = this.ValueList as IValueList;
+                                IValueList valueList = this.ValueList;
                                 int index = this.ValueList.SelectedIndex;
                                 object value = valueList.GetValue(val, ref index);
                                 if (value != null)

@@ -113,10 +113,10 @@ namespace Infragistics.Win.UltraWinToolbars
 		private bool ExcludeProperty( PropertyDescriptor propDescriptor )
 		{
 			// Hidden properties and the internal ones named below are left out of the grid.
-			if ( !((MemberDescriptor)propDescriptor).IsBrowsable )
+			if ( !propDescriptor.IsBrowsable )
 				return true;
 
-			switch( ((MemberDescriptor)propDescriptor).DisplayName )
+			switch( propDescriptor.DisplayName )
 			{
 				case "InstanceProps":
 				case "Key":
@@ -156,12 +156,12 @@ namespace Infragistics.Win.UltraWinToolbars
 		#endregion // Constructor
 
 		#region Properties
-		public override string Category { get { return ((MemberDescriptor)this.underlyingDescriptor).Category; } }
+		public override string Category { get { return this.underlyingDescriptor.Category; } }
 		public override Type ComponentType { get { return underlyingDescriptor.ComponentType; } }
 		public override bool IsReadOnly { get { return underlyingDescriptor.IsReadOnly; } }
 		public override Type PropertyType { get { return underlyingDescriptor.PropertyType; } }
 		public override TypeConverter Converter { get { return underlyingDescriptor.Converter; } }
-		public override AttributeCollection Attributes { get { return ((MemberDescriptor)this.underlyingDescriptor).Attributes; } }
+		public override AttributeCollection Attributes { get { return this.underlyingDescriptor.Attributes; } }
 		#endregion // Properties
 
 		#region Methods

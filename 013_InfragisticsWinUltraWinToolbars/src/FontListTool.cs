@@ -197,7 +197,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				FontNameEditor embedd = this.Editor as FontNameEditor;
 
 				if ( embedd != null )
-					return embedd.ValueList as ValueList;
+					return embedd.ValueList;
 
 				return null;
 			}

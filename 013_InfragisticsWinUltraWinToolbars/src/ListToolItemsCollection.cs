@@ -506,7 +506,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			if ( index >= this.Count || index < 0 )
 				throw new System.ArgumentException( Shared.SR.GetString("LE_V2_Exception_8") );
 
-			ListToolItem listToolItem = (ListToolItem) this[ index ];
+			ListToolItem listToolItem = this[ index ];
 
 			if ( listToolItem != null )
 				this.InternalRemove( listToolItem );

@@ -184,7 +184,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			this.InternalClear();
 
-			this.NotifyPropChange( (Enum)PropertyIds.MenuItems );
+			this.NotifyPropChange( PropertyIds.MenuItems );
 		}
 
 		#endregion	// Clear
@@ -324,7 +324,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			// Listeners are notified only after the base add has finished, so they see the new
 			// count.
-			this.NotifyPropChange( (Enum)PropertyIds.MenuItems );
+			this.NotifyPropChange( PropertyIds.MenuItems );
 
 			return returnValue;
 		}
@@ -345,7 +345,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			menuItem.SubObjectPropChanged -= new SubObjectPropChangeEventHandler( this.SubObjectPropChangeHandler );
 
-			this.NotifyPropChange( (Enum)PropertyIds.MenuItems );
+			this.NotifyPropChange( PropertyIds.MenuItems );
 		}
 
 		#endregion // InternalRemove
@@ -383,7 +383,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			// Every change inside an item is passed on as a MenuItems change, with the item's
 			// change info nested inside it.
-			this.NotifyPropChange( (Enum)PropertyIds.MenuItems, propChange );
+			this.NotifyPropChange( PropertyIds.MenuItems, propChange );
 		}
 
 

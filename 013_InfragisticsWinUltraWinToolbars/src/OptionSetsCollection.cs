@@ -425,7 +425,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// remove the event listeners
 				optionSet.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 
-				((DisposableObject)optionSet).Dispose();
+				optionSet.Dispose();
 			}                
         
 			// clear the list

@@ -447,7 +447,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			// color box.
 			if ( null != this.colorControl )
 			{
-				( (Control)this.colorControl ).Disposed -= new EventHandler( this.OnControlDisposed );
+				this.colorControl.Disposed -= new EventHandler( this.OnControlDisposed );
 				this.colorControl.ColorChanged -= new EventHandler( this.OnColorChange );
 				this.colorControl.BeforeShowMoreColorsDialog -= new CancelEventHandler( this.OnBeforeShowMoreColorsDialog );
 
@@ -494,7 +494,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					this.colorControl = new CustomColorBox( );
 					this.colorControl.ColorChanged += new EventHandler( this.OnColorChange );
-					( (Control)this.colorControl ).Disposed += new EventHandler( this.OnControlDisposed );
+					this.colorControl.Disposed += new EventHandler( this.OnControlDisposed );
 
 					this.colorControl.BeforeShowMoreColorsDialog += new CancelEventHandler( this.OnBeforeShowMoreColorsDialog );
 					
@@ -676,7 +676,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			if (null != this.colorControl)
 			{
-				( (Control)this.colorControl ).Disposed -= new EventHandler( this.OnControlDisposed );
+				this.colorControl.Disposed -= new EventHandler( this.OnControlDisposed );
 				// The BeforeShowMoreColorsDialog handler is not removed here.
 				this.colorControl.ColorChanged -= new EventHandler( this.OnColorChange );
 

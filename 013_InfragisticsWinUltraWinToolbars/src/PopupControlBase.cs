@@ -293,7 +293,7 @@ namespace Infragistics.Win.UltraWinToolbars
         {
             get
             {
-                return (ControlUIElementBase) this.ControlUIElement;
+                return this.ControlUIElement;
             }
         }
         #endregion ControlElement

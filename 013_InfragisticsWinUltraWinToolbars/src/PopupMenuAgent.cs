@@ -121,7 +121,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				popupMenuControl.Size = this.CalculateRequiredDropDownSize( );
 			}
 
-			return popupMenuControl as PopupControlBase;
+			return popupMenuControl;
 		}
 
 		#endregion //GetPopupControl

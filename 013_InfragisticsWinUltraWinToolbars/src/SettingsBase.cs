@@ -144,15 +144,15 @@ namespace Infragistics.Win.UltraWinToolbars
 			// and only the first match is reported. Changes that match no holder are not passed
 			// on.
 			if ( this.HasAppearance && this.appearanceHolder.RootAppearance == propChange.Source )
-				this.NotifyPropChange( (Enum)PropertyIds.Appearance, propChange );
+				this.NotifyPropChange( PropertyIds.Appearance, propChange );
 			else if ( this.HasEditAppearance && this.editAppearanceHolder.RootAppearance == propChange.Source )
-				this.NotifyPropChange( (Enum)PropertyIds.EditAppearance, propChange );
+				this.NotifyPropChange( PropertyIds.EditAppearance, propChange );
 			else if ( this.HasHotTrackAppearance && this.hotTrackAppearanceHolder.RootAppearance == propChange.Source )
-				this.NotifyPropChange( (Enum)PropertyIds.HotTrackAppearance, propChange );
+				this.NotifyPropChange( PropertyIds.HotTrackAppearance, propChange );
 			else if ( this.HasPressedAppearance && this.pressedAppearanceHolder.RootAppearance == propChange.Source )
-				this.NotifyPropChange( (Enum)PropertyIds.PressedAppearance, propChange );
+				this.NotifyPropChange( PropertyIds.PressedAppearance, propChange );
 			else if ( this.HasToolAppearance && this.toolAppearanceHolder.RootAppearance == propChange.Source )
-				this.NotifyPropChange( (Enum)PropertyIds.ToolAppearance, propChange );
+				this.NotifyPropChange( PropertyIds.ToolAppearance, propChange );
 		}
 		
 		#endregion //OnSubObjectPropChanged

@@ -1267,7 +1267,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// if its mouse down and over set the drawAsPressed flag
 				//
-				if ( ((ButtonUIElementBase)element).IsMouseDownAndOver )
+				if ( element.IsMouseDownAndOver )
 					drawAsPressed = true;
 
 				element.InitializeElement ( tool ); 

@@ -1434,47 +1434,47 @@ namespace Infragistics.Win.UltraWinToolbars
 				// Appearance
 				//
 				if ( source.HasAppearance )
-					this.Appearance = (AppearanceBase)source.Appearance.Clone();
+					this.Appearance = source.Appearance.Clone();
 
 				// AppearanceOnMenu
 				//
 				if ( source.HasAppearanceOnMenu )
-					this.AppearanceOnMenu = (AppearanceBase)source.AppearanceOnMenu.Clone();
+					this.AppearanceOnMenu = source.AppearanceOnMenu.Clone();
 
 				// AppearanceOnToolbar
 				//
 				if ( source.HasAppearanceOnToolbar )
-					this.AppearanceOnToolbar = (AppearanceBase)source.AppearanceOnToolbar.Clone();
+					this.AppearanceOnToolbar = source.AppearanceOnToolbar.Clone();
 
 				// HotTrackAppearance
 				//
 				if ( source.HasHotTrackAppearance )
-					this.HotTrackAppearance = (AppearanceBase)source.HotTrackAppearance.Clone();
+					this.HotTrackAppearance = source.HotTrackAppearance.Clone();
 
 				// HotTrackAppearanceOnMenu
 				//
 				if ( source.HasHotTrackAppearanceOnMenu )
-					this.HotTrackAppearanceOnMenu = (AppearanceBase)source.HotTrackAppearanceOnMenu.Clone();
+					this.HotTrackAppearanceOnMenu = source.HotTrackAppearanceOnMenu.Clone();
 
 				// HotTrackAppearanceOnToolbar
 				//
 				if ( source.HasHotTrackAppearanceOnToolbar )
-					this.HotTrackAppearanceOnToolbar = (AppearanceBase)source.HotTrackAppearanceOnToolbar.Clone();
+					this.HotTrackAppearanceOnToolbar = source.HotTrackAppearanceOnToolbar.Clone();
 
 				// PressedAppearance
 				//
 				if ( source.HasPressedAppearance )
-					this.PressedAppearance = (AppearanceBase)source.PressedAppearance.Clone();
+					this.PressedAppearance = source.PressedAppearance.Clone();
 
 				// PressedAppearanceOnMenu
 				//
 				if ( source.HasPressedAppearanceOnMenu )
-					this.PressedAppearanceOnMenu = (AppearanceBase)source.PressedAppearanceOnMenu.Clone();
+					this.PressedAppearanceOnMenu = source.PressedAppearanceOnMenu.Clone();
 
 				// PressedAppearanceOnToolbar
 				//
 				if ( source.HasPressedAppearanceOnToolbar )
-					this.PressedAppearanceOnToolbar = (AppearanceBase)source.PressedAppearanceOnToolbar.Clone();
+					this.PressedAppearanceOnToolbar = source.PressedAppearanceOnToolbar.Clone();
 
 			}
 			finally

@@ -2207,7 +2207,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			if ( embeddableElement != null )
 			{
-				this.Editor.EnterEditMode( embeddableElement as EmbeddableUIElementBase );
+				this.Editor.EnterEditMode( embeddableElement );
 				return this.Editor.IsInEditMode;
 			}
 
@@ -2722,7 +2722,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			{
 				// Exit edit mode only if the element being edited belongs to this tool. The editor
 				// may be shared with other tools.
-				EmbeddableUIElementBase embeddableElement = this.Editor.ElementBeingEdited as EmbeddableUIElementBase;
+				EmbeddableUIElementBase embeddableElement = this.Editor.ElementBeingEdited;
 
 				if ( embeddableElement != null )
 				{
@@ -2863,7 +2863,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			// the event.
 			if ( Editor != null && Editor.IsInEditMode == true )
 			{
-				EmbeddableUIElementBase embeddableElement = Editor.ElementBeingEdited as EmbeddableUIElementBase;
+				EmbeddableUIElementBase embeddableElement = Editor.ElementBeingEdited;
 
 				if ( embeddableElement != null )
 				{
@@ -2879,7 +2879,7 @@ namespace Infragistics.Win.UltraWinToolbars
 							// The text is pushed before the value so the text box reflects what
 							// the user typed.
 							if ( comboTool is TextBoxTool )
-								((TextBoxTool)comboTool).InternalSetText( this.Editor.CurrentEditText ) ;
+								comboTool.InternalSetText( this.Editor.CurrentEditText ) ;
 
 							comboTool.Value = this.Editor.Value;
 						}
@@ -4955,7 +4955,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				string str = this.CaptionResolved;
 
 				if (str==null)
-					return (string)null;
+					return null;
 
 				// Captions shorter than two characters are returned unstripped.
 				if (str.Length < 2)
@@ -6089,7 +6089,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					}
 
 					if ( ( flags & AccessibleSelection.RemoveSelection ) != 0 && this.tool.IsActiveTool )
-						manager.InternalSetActiveTool( (ToolBase)null, false, true );
+						manager.InternalSetActiveTool( null, false, true );
 				}
 			}
 

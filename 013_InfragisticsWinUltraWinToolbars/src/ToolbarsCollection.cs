@@ -273,7 +273,7 @@ namespace Infragistics.Win.UltraWinToolbars {
 				throw new ArgumentException(SR.GetString("LE_V2_Exception_8"));
 			}
 
-			UltraToolbar toolbar = (UltraToolbar)this[index];
+			UltraToolbar toolbar = this[index];
 			if ( toolbar != null )
 			{
 				this.InternalRemove( toolbar);

@@ -280,14 +280,14 @@ namespace Infragistics.Win.UltraWinToolbars
 					{
 						// A placeholder goes before the child tool it stands for, so it receives
 						// that tool's contents.
-						MergeToolData td = ((SubObjectBase)objX).Tag as MergeToolData;
+						MergeToolData td = objX.Tag as MergeToolData;
 						if ( null != td && td.ParentTool == objY )
 							return 1;
 					}
 
 					if ( objY is MdiMergePlaceholderTool )
 					{
-						MergeToolData td = ((SubObjectBase)objY).Tag as MergeToolData;
+						MergeToolData td = objY.Tag as MergeToolData;
 						if ( null != td && td.ParentTool == objX )
 							return -1;
 					}
@@ -2057,8 +2057,8 @@ namespace Infragistics.Win.UltraWinToolbars
 						ToolBase newTool = mergedTools[ n ];
 
 						base.InternalAdd( newTool );
-						newTool.InternalSetUnderlyingTool( ((MergeToolData)((SubObjectBase)newTool).Tag).ChildTool );
-						((SubObjectBase)newTool).Tag = null;
+						newTool.InternalSetUnderlyingTool( ((MergeToolData)newTool.Tag).ChildTool );
+						newTool.Tag = null;
 					}
 
 					this.List.Clear( );
@@ -2087,9 +2087,9 @@ namespace Infragistics.Win.UltraWinToolbars
 						// A replacement is placed straight after the tool it replaces; any other
 						// new tool is placed after the nearest visible tool that comes before it
 						// in the unmerged order.
-						if ( ((MergeToolData)((SubObjectBase)newTool).Tag).IsToolBeingReplaced )
+						if ( ((MergeToolData)newTool.Tag).IsToolBeingReplaced )
 						{
-							anchorIndexToUse = ((MergeToolData)((SubObjectBase)newTool).Tag).ParentTool.Index;
+							anchorIndexToUse = ((MergeToolData)newTool.Tag).ParentTool.Index;
 						}
 						else
 						{
@@ -2115,8 +2115,8 @@ namespace Infragistics.Win.UltraWinToolbars
 						else
 							base.InternalInsert( anchorIndexToUse, newTool );
 
-						newTool.InternalSetUnderlyingTool( ((MergeToolData)((SubObjectBase)newTool).Tag).ChildTool );
-						((SubObjectBase)newTool).Tag = null;
+						newTool.InternalSetUnderlyingTool( ((MergeToolData)newTool.Tag).ChildTool );
+						newTool.Tag = null;
 					}
 				}
 
@@ -2140,7 +2140,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			// A menu that is not the root resets its root, then clears its own cached positions
 			// and state.
-			if ( this.OwnerIsPopupMenu &&  ! ((PopupMenuTool)this.OwningPopupMenu).IsRootTool )
+			if ( this.OwnerIsPopupMenu &&  ! this.OwningPopupMenu.IsRootTool )
 			{
 				PopupMenuTool rootMenu = this.OwningPopupMenu.SharedProps.RootTool as PopupMenuTool;
 				if (null != rootMenu)
@@ -2879,7 +2879,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					PropertyDescriptor [] properties = new PropertyDescriptor[ tools.Count ];
 
 					int n = 0;
-					int maxIndexLen = ((int)(tools.Count - 1)).ToString().Length;
+					int maxIndexLen = (tools.Count - 1).ToString().Length;
 					foreach ( ToolBase tool in tools )
 					{
 						StringBuilder sb = new StringBuilder( );

@@ -2692,7 +2692,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// Equals is called on the tool, so a null excludeTool is allowed.
 				if(!tool.Equals(excludeTool) && tool.PopupTool != null)
 				{
-					PopupToolBase popupTool = tool.PopupTool as PopupToolBase;
+					PopupToolBase popupTool = tool.PopupTool;
 
 					if( popupTool.IsMenuAgentCreated )
 						popupTool.MenuAgent.CloseDropDown( false );
@@ -2860,7 +2860,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			for ( int i = 0; i < this.Tools.Count; i++ )
 			{
-				toolInstance = this.Tools[i] as ToolBase;
+				toolInstance = this.Tools[i];
 
 				// see if it already exist in our global list of tools
 				toolfromGlobal = this.ToolbarsManager.GetRootTool( toolInstance );
@@ -2875,7 +2875,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				try
 				{
 					// create the new tool
-					ToolBase newTool = toolInstance.Clone(true) as ToolBase;
+					ToolBase newTool = toolInstance.Clone(true);
 
 					// add the tool to our list of tools
 					this.ToolbarsManager.Tools.Add(newTool);
@@ -3550,7 +3550,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					// close the open submenu of the tool that had the focus, if any
 					//
 					PopupToolBase submenuTool = toolWithFocus == null ? 
-						null : toolWithFocus.PopupTool as PopupToolBase;
+						null : toolWithFocus.PopupTool;
 
 					if( submenuTool != null && submenuTool.IsOpen )
 						submenuTool.CloseDropDown();

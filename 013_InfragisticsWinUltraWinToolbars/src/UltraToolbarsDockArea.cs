@@ -1311,7 +1311,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 			// Recalculate the positions of the toolbars and their elements.
 			//
-			((UIElement)this.ControlUIElement).DirtyChildElements( );
+			this.ControlUIElement.DirtyChildElements( );
 		}
 
 		/// <summary>
@@ -1691,7 +1691,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				// to at least the toolbar's height plus padding on both sides plus 2. For example,
 				// a height of 25 with padding 2 gives 25 + 4 + 2 = 31 pixels.
 				if ( this.dockedPosition == DockedPosition.Left || this.dockedPosition == DockedPosition.Bottom )
-					extraPixels = Math.Max( extraPixels, toolbarBeingDragged.Height + (int)this.toolbarsManager.DefaultToolBarPadding * 2 + 2 );
+					extraPixels = Math.Max( extraPixels, toolbarBeingDragged.Height + this.toolbarsManager.DefaultToolBarPadding * 2 + 2 );
 			}
 			
 			switch ( this.dockedPosition )
