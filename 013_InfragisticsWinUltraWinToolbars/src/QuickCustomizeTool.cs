@@ -842,8 +842,7 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					// Only Selectable is reported, never focused or selected, whatever the tool's
 					// state.
-					AccessibleStates state =  AccessibleStates.Selectable;
-					return state;
+					return AccessibleStates.Selectable;
 				}
 			}
 

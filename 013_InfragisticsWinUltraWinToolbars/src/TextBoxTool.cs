@@ -451,9 +451,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		{
 			get
 			{
-                int selStart = this.Editor.SelectionStart;
-
-                return selStart;
+                return this.Editor.SelectionStart;
 			}
 			set
 			{

@@ -1223,8 +1223,7 @@ namespace Infragistics.Win.UltraWinToolbars
                     if ( null != res && !res.IsDisposed && !res.Disposing )
                     {
                         Point ptControl = res.PointToClient(point);
-                        UIElement elem = dockAreaElem.ElementFromPoint( ptControl );
-                        return elem;
+                        return dockAreaElem.ElementFromPoint( ptControl );
                     }
                 }
 
@@ -1239,8 +1238,7 @@ namespace Infragistics.Win.UltraWinToolbars
                         if ( null != res && !res.IsDisposed && !res.Disposing )
                         {
                             Point ptControl = res.PointToClient( point );
-                            UIElement elem = ctrlElem.ElementFromPoint( ptControl );
-                            return elem;
+                            return ctrlElem.ElementFromPoint( ptControl );
                         }
                     }
                 }
