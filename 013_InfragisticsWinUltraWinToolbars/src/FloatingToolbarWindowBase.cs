@@ -813,12 +813,12 @@ namespace Infragistics.Win.UltraWinToolbars
 
 				// Puts the window at the top of the z-order and shows it with SW_SHOWNA, so the
 				// window that currently has focus keeps it.
-				NativeWindowMethods.SetWindowPosApi( this.Handle.ToInt32(), 0,			//	Handle & where to insert the window (HWND_TOP)
+				NativeWindowMethods.SetWindowPosApi( this.Handle.ToInt32(), NativeWindowMethods.HWND_TOP,			//	Handle & where to insert the window
 					this.Location.X, this.Location.Y,		//	X / Y position
 					0, 0,									//	width / height
 					NativeWindowMethods.SWP_NOSIZE | NativeWindowMethods.SWP_NOACTIVATE ); //	flags
 
-				NativeWindowMethods.ShowWindowApi( this.Handle.ToInt32(), 8 );	//	SW_SHOWNA
+				NativeWindowMethods.ShowWindowApi( this.Handle.ToInt32(), NativeWindowMethods.SW_SHOWNA );
 			}
 			catch (System.Exception)
 			{

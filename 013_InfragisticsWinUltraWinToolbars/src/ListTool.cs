@@ -516,10 +516,9 @@ namespace Infragistics.Win.UltraWinToolbars
             // with what the menu shows.
             if ( this.ListToolItems.Count > maxItems )
             {
-                // The -2 index marks the "more items" entry. DoDefaultActionForItem and
-                // GetItemText recognise it through ListToolItem.MORE_ITEMS_INDEX, so the two
-                // values must stay equal.
-                menuItem = new ListToolMenuItem( toolInMenu, -2 );
+                // ListToolItem.MORE_ITEMS_INDEX marks the "more items" entry, which DoDefaultActionForItem
+                // and GetItemText recognise.
+                menuItem = new ListToolMenuItem( toolInMenu, ListToolItem.MORE_ITEMS_INDEX );
                 menuAgent.MenuItems.Add( menuItem );
 
                 this.moreToolsItemAddedToAgent = true;

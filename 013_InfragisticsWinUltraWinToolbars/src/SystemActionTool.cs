@@ -50,16 +50,16 @@ namespace Infragistics.Win.UltraWinToolbars
 			// Menu IDs other than these four don't touch the cache.
 			switch ( this.menuID )
 			{
-				case 61536 /* Close */:
+				case NativeWindowMethods.SC_CLOSE:
 					this.MaintainCaptionCache( CLOSE_WINDOW, caption );
 					break;
-				case 61728 /* Restore */:
+				case NativeWindowMethods.SC_RESTORE:
 					this.MaintainCaptionCache( RESTORE_WINDOW, caption );
 					break;
-				case 61472 /* Minimize */:
+				case NativeWindowMethods.SC_MINIMIZE:
 					this.MaintainCaptionCache( MINIMIZE_WINDOW, caption );
 					break;
-				case 61488 /* Maximize */:
+				case NativeWindowMethods.SC_MAXIMIZE:
 					this.MaintainCaptionCache( MAXIMIZE_WINDOW, caption );
 					break;
 			}
@@ -386,7 +386,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			
 				// Restore, minimize and maximize go straight to the child; close and next window
 				// need menus restored first.
-				if ( this.menuID != NativeWindowMethods.SC_CLOSE && this.menuID != 61504 /* Next window */ )
+				if ( this.menuID != NativeWindowMethods.SC_CLOSE && this.menuID != NativeWindowMethods.SC_NEXTWINDOW )
 				{
 					NativeWindowMethods.SendMessageApi(mdiChild.Handle, NativeWindowMethods.WM_SYSCOMMAND, new IntPtr( this.menuID ), (IntPtr)0);
 					return;
@@ -394,7 +394,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
 				// Check to see if there are at least two MDI child forms in the MDI parent.
 				//
-				if ( 61504 /* Next window */ == this.menuID )
+				if ( NativeWindowMethods.SC_NEXTWINDOW == this.menuID )
 				{
 					int formsCount = 0;
 

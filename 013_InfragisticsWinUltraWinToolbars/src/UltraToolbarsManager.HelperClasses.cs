@@ -193,13 +193,13 @@ namespace Infragistics.Win.UltraWinToolbars
 				{
 					// Only key messages and button-down messages are routed; moves, button-ups and
 					// all other messages pass straight through.
-					case 256:	// WM_KEYDOWN
-					case 257:	// WM_KEYUP
-					case 260:	// WM_SYSKEYDOWN
-					case 261:	// WM_SYSKEYUP
-					case 513:	// WM_LBUTTONDOWN
-					case 516:	// WM_RBUTTONDOWN
-					case 519:	// WM_MBUTTONDOWN
+					case NativeWindowMethods.WM_KEYDOWN:
+					case NativeWindowMethods.WM_KEYUP:
+					case NativeWindowMethods.WM_SYSKEYDOWN:
+					case NativeWindowMethods.WM_SYSKEYUP:
+					case NativeWindowMethods.WM_LBUTTONDOWN:
+					case NativeWindowMethods.WM_RBUTTONDOWN:
+					case NativeWindowMethods.WM_MBUTTONDOWN:
 						return this.ProcessMessage( ref msg );
 				}
 
