@@ -436,7 +436,8 @@ namespace Infragistics.Win.UltraWinToolbars
 				NativeWindowMethods.SendMessageApi(parentForm.Handle, NativeWindowMethods.WM_SETREDRAW,
 					NativeWindowMethods.TRUE, (IntPtr)0);
 				NativeWindowMethods.RedrawWindowApi(parentForm.Handle, IntPtr.Zero, IntPtr.Zero, 
-					0x0687u /* RDW_INVALIDATE | RDW_INTERNALPAINT | RDW_ERASE | RDW_ALLCHILDREN | RDW_ERASENOW | RDW_FRAME */);
+					NativeWindowMethods.RDW_INVALIDATE | NativeWindowMethods.RDW_INTERNALPAINT | NativeWindowMethods.RDW_ERASE |
+					NativeWindowMethods.RDW_ALLCHILDREN | NativeWindowMethods.RDW_ERASENOW | NativeWindowMethods.RDW_FRAME);
 			}
 			catch (Exception)
 			{

@@ -230,7 +230,7 @@ namespace Infragistics.Win.UltraWinToolbars
 
             // The item is disabled when either low state bit is set (the grayed or the
             // disabled state).
-            menuItemTool.SharedProps.Enabled = ( mii.fState & 3 ) == 0;
+            menuItemTool.SharedProps.Enabled = ( mii.fState & NativeWindowMethods.MFS_GRAYED ) == 0;
 
             menuItemTool.InstanceProps.IsFirstInGroup = separatorFound;
 
@@ -244,10 +244,10 @@ namespace Infragistics.Win.UltraWinToolbars
             // must not be passed to FromHbitmap.
             switch ( mii.hbmpItem.ToInt32() )
             {
-                case 8:		// HBMMENU_POPUP_CLOSE
-                case 9:		// HBMMENU_POPUP_RESTORE
-                case 10:	// HBMMENU_POPUP_MAXIMIZE
-                case 11:	// HBMMENU_POPUP_MINIMIZE
+                case NativeWindowMethods.HBMMENU_POPUP_CLOSE:
+                case NativeWindowMethods.HBMMENU_POPUP_RESTORE:
+                case NativeWindowMethods.HBMMENU_POPUP_MAXIMIZE:
+                case NativeWindowMethods.HBMMENU_POPUP_MINIMIZE:
                     // predefined popup bitmaps have no image to take over
                     return;
                 default:

@@ -871,8 +871,8 @@ namespace Infragistics.Win.UltraWinToolbars
 						if ( !this.processingSysCommand )
 						{
 							NativeWindowMethods.SendMessageApi(parentForm.Handle, NativeWindowMethods.WM_SETREDRAW, NativeWindowMethods.TRUE, IntPtr.Zero); 
-							// RDW_FRAME | RDW_ERASENOW | RDW_ALLCHILDREN | RDW_ERASE | RDW_INTERNALPAINT | RDW_INVALIDATE
-							NativeWindowMethods.RedrawWindowApi(parentForm.Handle, IntPtr.Zero, IntPtr.Zero, 0x0400 | 0x0200 | 0x0080 | 0x0004 | 0x0002 | 0x0001);
+							NativeWindowMethods.RedrawWindowApi(parentForm.Handle, IntPtr.Zero, IntPtr.Zero, NativeWindowMethods.RDW_FRAME | NativeWindowMethods.RDW_ERASENOW |
+								NativeWindowMethods.RDW_ALLCHILDREN | NativeWindowMethods.RDW_ERASE | NativeWindowMethods.RDW_INTERNALPAINT | NativeWindowMethods.RDW_INVALIDATE);
 						}
 					}
 				}

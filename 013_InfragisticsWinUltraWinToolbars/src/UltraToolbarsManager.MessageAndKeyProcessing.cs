@@ -1115,9 +1115,9 @@ namespace Infragistics.Win.UltraWinToolbars
 				// knows controls are still frozen; it is cleared when redraw is turned back on.
 				this.setRedrawPending = false == setRedrawOn;
 
-				// RDW_INVALIDATE | RDW_INTERNALPAINT | RDW_ERASE | RDW_ALLCHILDREN | RDW_UPDATENOW | RDW_ERASENOW | RDW_FRAME
 				if ( setRedrawOn )
-					NativeWindowMethods.RedrawWindowApi( this.DockWithinContainer.Handle, IntPtr.Zero, IntPtr.Zero, 0x0787u );
+					NativeWindowMethods.RedrawWindowApi( this.DockWithinContainer.Handle, IntPtr.Zero, IntPtr.Zero, NativeWindowMethods.RDW_INVALIDATE | NativeWindowMethods.RDW_INTERNALPAINT |
+						NativeWindowMethods.RDW_ERASE | NativeWindowMethods.RDW_ALLCHILDREN | NativeWindowMethods.RDW_UPDATENOW | NativeWindowMethods.RDW_ERASENOW | NativeWindowMethods.RDW_FRAME );
 			}
 			catch ( System.Security.SecurityException )
 			{
