@@ -580,7 +580,7 @@ namespace Infragistics.Win.UltraWinToolbars
 			int childIndex;
 			Infragistics.Win.UIElementsCollection elements;
 			Infragistics.Win.UIElement nextToLocalElement;
-			Infragistics.Win.UltraWinToolbars.ToolBase toolTemp2;
+			Infragistics.Win.UltraWinToolbars.ToolBase nextTool;
 			VirtualTool vToolContainingInsertionPoint = vToolUnderPoint;
 
 			bool pointIsInFarHalf = false;
@@ -606,7 +606,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					elements = localElement.Parent.ChildElements;
 
 					nextToLocalElement = null;
-					toolTemp2 = null;
+					nextTool = null;
 
 					if ((childIndex + 1) < elements.Count)
 					{
@@ -614,15 +614,15 @@ namespace Infragistics.Win.UltraWinToolbars
 						if (nextToLocalElement.GetType() != typeof(QuickCustomizeToolUIElement))
 						{
 							if (nextToLocalElement.GetContext().GetType().IsSubclassOf(typeof(ToolBase)))
-								toolTemp2 = nextToLocalElement.GetContext() as ToolBase;
+								nextTool = nextToLocalElement.GetContext() as ToolBase;
 
 							else if (nextToLocalElement.GetContext().GetType().IsSubclassOf(typeof(MenuItemBase)))
-								toolTemp2 = ((MenuItemBase)nextToLocalElement.GetContext()).Tool;
+								nextTool = ((MenuItemBase)nextToLocalElement.GetContext()).Tool;
 						}
 					}
 
-					if (toolTemp2 != null)
-						vToolContainingInsertionPoint = new VirtualTool(toolTemp2);
+					if (nextTool != null)
+						vToolContainingInsertionPoint = new VirtualTool(nextTool);
 					else
 					{
 						drawInsertionPointAtFarEnd = true;
