@@ -301,46 +301,46 @@ namespace Infragistics.Win.UltraWinExplorerBar
 							break;
 					}
 
-					SeparatorUIElement infSepElem = null;
-					ItemUIElement infItemElem = null;
+					SeparatorUIElement separatorElement = null;
+					ItemUIElement itemElement = null;
 
 					// Depending on whether the item is a separator or an item, use the corresponding UIElement
 					if ( item.SettingsResolved.Style == ItemStyle.Separator )
 					{
 						// Check to see if we can reuse an existing element from the passed in collection
-						infSepElem = UIElement.ExtractExistingElement( oldElements, typeof( SeparatorUIElement ), true ) as SeparatorUIElement;
+						separatorElement = UIElement.ExtractExistingElement( oldElements, typeof( SeparatorUIElement ), true ) as SeparatorUIElement;
 						// if no element is available, create a new one
-						if ( infSepElem == null )
-							infSepElem = new SeparatorUIElement( this, item );
+						if ( separatorElement == null )
+							separatorElement = new SeparatorUIElement( this, item );
 						else
 							// Otherwise, initialize the old element
-							infSepElem.InitializeElement( item );
+							separatorElement.InitializeElement( item );
 					}
 					else
 					{
 						// Check to see if we can reuse an existing element from the passed in collection
-						infItemElem = UIElement.ExtractExistingElement( oldElements, typeof( ItemUIElement ), true ) as ItemUIElement;
+						itemElement = UIElement.ExtractExistingElement( oldElements, typeof( ItemUIElement ), true ) as ItemUIElement;
 						// if no element is available, create a new one
-						if ( infItemElem == null )
-							infItemElem = new ItemUIElement( this, item );
+						if ( itemElement == null )
+							itemElement = new ItemUIElement( this, item );
 						else
 							// Otherwise, initialize the old element
-							infItemElem.InitializeElement( item );
+							itemElement.InitializeElement( item );
 
-						infItemElem.Enabled = item.SettingsResolved.Enabled;
+						itemElement.Enabled = item.SettingsResolved.Enabled;
 
 						if ( item.IsDropHighlightItem )
 						{
-							dropHighlightItem = infItemElem;
+							dropHighlightItem = itemElement;
 						}
 					}
 
 					UIElement item_element  = null;
 
-					if ( infItemElem != null )
-						item_element = infItemElem;
+					if ( itemElement != null )
+						item_element = itemElement;
 					else
-						item_element = infSepElem;
+						item_element = separatorElement;
 
 					// Get the virtual rect
 					Rectangle elementRect = item.VirtualRect;
@@ -384,16 +384,16 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				if( dropHighlightItem != null )
 				{
 					// Check to see if we can reuse an existing element from the passed in collection
-					ItemDropHighlightUIElement isue = UIElement.ExtractExistingElement( oldElements, typeof( ItemDropHighlightUIElement ), true ) as ItemDropHighlightUIElement;
+					ItemDropHighlightUIElement dropHighlightElement = UIElement.ExtractExistingElement( oldElements, typeof( ItemDropHighlightUIElement ), true ) as ItemDropHighlightUIElement;
 					// if no element is available, create a new one
-					if ( isue == null )
-						isue = new ItemDropHighlightUIElement( this, dropHighlightItem );
+					if ( dropHighlightElement == null )
+						dropHighlightElement = new ItemDropHighlightUIElement( this, dropHighlightItem );
 					else
 						// Otherwise, initialize the old element
-						isue.Initialize( dropHighlightItem );
+						dropHighlightElement.Initialize( dropHighlightItem );
 
 					// Finally, add the element as a child element of this control UIElement
-					this.ChildElements.Add( isue );
+					this.ChildElements.Add( dropHighlightElement );
 				}
 			}
 		}
