@@ -1113,7 +1113,7 @@ namespace Infragistics.Win.UltraWinTree
 		#endregion
 
 		#region GetObjectData
-		#region Obout Seri
+		#region ISerializable
 		/// <summary>
 		/// Implements the ISerializable contract to provide custom serialization.
 		/// </summary>
@@ -1349,7 +1349,7 @@ namespace Infragistics.Win.UltraWinTree
 			// the names written here.
 			this.GetObjectData( info, context );
 		}
-        #endregion // Obout Seri
+        #endregion // ISerializable
 		#endregion // GetObjectData
 
 		#region NodeStyle

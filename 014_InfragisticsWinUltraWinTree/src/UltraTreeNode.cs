@@ -1036,7 +1036,7 @@ namespace Infragistics.Win.UltraWinTree
 			
             Size result;
 			
-            string songAndDance = null;
+            string editPadding = null;
 			
             bool isEditing = this.IsEditing;
 			
@@ -1067,7 +1067,7 @@ namespace Infragistics.Win.UltraWinTree
                     // Add extra spaces while in edit mode to account for the editing rectangle.
                     // Not using "i", because the wide characters should be used for filling the space.
                     // Using "Wj" to get some space for the tall character.
-                    songAndDance = "Wj";
+                    editPadding = "Wj";
 
                     // For multiline text, add the extra characters to the text so that
                     // the whole text is measured at once.
@@ -1075,11 +1075,11 @@ namespace Infragistics.Win.UltraWinTree
                     if ( this.multilineCached )
                     {
                         if ( text == null || text.Length == 0 )
-                            text = songAndDance;
+                            text = editPadding;
                         else
-                            text = text + songAndDance;
+                            text = text + editPadding;
 
-                        songAndDance = null;
+                        editPadding = null;
                     }
                 }
             }
@@ -1136,17 +1136,17 @@ namespace Infragistics.Win.UltraWinTree
                 {
                     if ( null == resolvedEditor || resolvedEditor is EditorWithText )
                     {
-                        // Add space for the extra semi-songAndDance character at the end.
-                        if ( null != songAndDance )
+                        // Add space for the extra padding characters at the end.
+                        if ( null != editPadding )
                         {
-                            // For a single line, the width of songAndDance is added and the height
+                            // For a single line, the width of editPadding is added and the height
                             // becomes the larger of the two. This keeps the text from shifting
                             // vertically when edit mode starts.
-                            Size songAndDanceSize = Size.Ceiling( gr.MeasureString( songAndDance, font ) );
-                            result.Width += songAndDanceSize.Width;
+                            Size editPaddingSize = Size.Ceiling( gr.MeasureString( editPadding, font ) );
+                            result.Width += editPaddingSize.Width;
                             // Use the max height so that the text doesn't move at all. This ensures 
                             // that the text stays in the same place in edit mode as in non edit mode.
-                            result.Height = Math.Max( result.Height, songAndDanceSize.Height );
+                            result.Height = Math.Max( result.Height, editPaddingSize.Height );
                         }
                     }
 
@@ -1155,7 +1155,7 @@ namespace Infragistics.Win.UltraWinTree
                     if ( this.multilineCached && null == resolvedEditor )
                     {
                         // Make room for wrapping
-                        if ( this.textRectangle.IsEmpty || null == songAndDance )
+                        if ( this.textRectangle.IsEmpty || null == editPadding )
                             result.Height += 4;
                     }
                 }
@@ -5017,11 +5017,11 @@ namespace Infragistics.Win.UltraWinTree
 
                 // Adjust the spacing after so that the node top positions fall on odd units so that
                 // the ConnectingLines are rendered properly.
-                int totalStuff = this.NodeSpacingBeforeResolved + 
+                int totalHeight = this.NodeSpacingBeforeResolved + 
                                  this.ItemHeightResolved + 
                                  nodeSpacingAfterResolved;
 
-                if ( totalStuff % 2 > 0 )
+                if ( totalHeight % 2 > 0 )
                     nodeSpacingAfterResolved += 1;
 
                 return nodeSpacingAfterResolved;
