@@ -170,7 +170,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			// Existing children are detached here and then reused by type through
 			// ExtractExistingElement. Anything not extracted in this pass is left out of the
 			// rebuilt collection.
-			UIElementsCollection oldElements =  this.ChildElements as UIElementsCollection;
+			UIElementsCollection oldElements =  this.ChildElements;
 			this.childElementsCollection = null;
 			Rectangle rect = this.RectInsideBorders;
 			
@@ -728,7 +728,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				return;
 			
 			// Remove the border properties
-			requestedProps = requestedProps & (~ (AppearancePropFlags.BorderColor | AppearancePropFlags.BorderColor3DBase | (AppearancePropFlags)(UIElement.BorderThicknessProperties) ) );
+			requestedProps = requestedProps & (~ (AppearancePropFlags.BorderColor | AppearancePropFlags.BorderColor3DBase | UIElement.BorderThicknessProperties ) );
 			
 			// Resolve all other appearance properties. Pass in 
 			// the darkest group area color, image background and
@@ -750,7 +750,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			// the group
 			Rectangle rect = this.RectInsideBorders; 
 			Rectangle innerRect = new Rectangle (0, 0, 0, 0);
-			UIElementsCollection oldElements =  this.ChildElements as UIElementsCollection;
+			UIElementsCollection oldElements =  this.ChildElements;
 			this.childElementsCollection = null;
 
 			// Get the previously allocated inner item area element

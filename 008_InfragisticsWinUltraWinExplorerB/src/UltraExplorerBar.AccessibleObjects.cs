@@ -264,7 +264,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 										// When the selected group is not the last visible one, the
 										// second button is searched for under the following
 										// group's element, found by its visible index plus one.
-										UltraExplorerBarGroup nextGroup = this.ExplorerBar.VisibleGroups[ this.ExplorerBar.SelectedGroup.VisibleIndex + 1 ] as UltraExplorerBarGroup;
+										UltraExplorerBarGroup nextGroup = this.ExplorerBar.VisibleGroups[ this.ExplorerBar.SelectedGroup.VisibleIndex + 1 ];
 										scrollButtonElementToReturn = (ListbarScrollButtonUIElement)nextGroup.UIElement.GetDescendant( typeof ( ListbarScrollButtonUIElement ) );
 									}
 									else

@@ -310,7 +310,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					Bitmap controlBitmap = new Bitmap( control.Size.Width, control.Size.Height );
 					Graphics controlBitmapGraphics = Graphics.FromImage( controlBitmap );
 
-					( ( UIElement )( ( IUltraControlElement )control ).MainUIElement ).Draw( controlBitmapGraphics, new Rectangle( 0, 0, control.Size.Width, control.Size.Height ), false, AlphaBlendMode.Optimized );
+					( ( IUltraControlElement )control ).MainUIElement.Draw( controlBitmapGraphics, new Rectangle( 0, 0, control.Size.Width, control.Size.Height ), false, AlphaBlendMode.Optimized );
 
 					g.DrawImageUnscaled( controlBitmap, control.Location.X, control.Location.Y, control.Size.Width, control.Size.Height );
 					controlBitmap.Dispose();

@@ -647,13 +647,13 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 if (tempGroup != activeGroup)
                 {
                     if (tempGroup.IsActivateable)
-                        return (object)tempGroup;
+                        return tempGroup;
                 }
 
                 if (this.ActiveGroup != null || (this.ActiveItem != null && this.ActiveItem.Group != tempGroup))
                 {
                     if (tempGroup.ActivateableItems.Count > 0)
-                        return (object)tempGroup.ActivateableItems[0];
+                        return tempGroup.ActivateableItems[0];
                 }
 
                 if (tempGroup.VisibleIndex < this.VisibleGroups.Count - 1)
@@ -690,14 +690,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     (this.ActiveItem != null && this.ActiveItem.Group != tempGroup))
                 {
                     if (tempGroup.ActivateableItems.Count > 0)
-                        return (object)tempGroup.ActivateableItems[tempGroup.ActivateableItems.Count - 1];
+                        return tempGroup.ActivateableItems[tempGroup.ActivateableItems.Count - 1];
                 }
 
                 if ((tempGroup == activeGroup && this.ActiveGroup == null) ||
                     (tempGroup != activeGroup))
                 {
                     if (tempGroup.IsActivateable)
-                        return (object)tempGroup;
+                        return tempGroup;
                 }
 
                 if (tempGroup.VisibleIndex > 0)
@@ -816,14 +816,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
             // THIS ALLOWS US TO SWAP OUT ENMESHED OBJECTS
             //
             if (this.groups != null)
-                ((SubObjectBase)this.groups).SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+                this.groups.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 
             this.groups = streamer.groups;
 
             // hook newly restored object
             //
             if (streamer.groups != null)
-                ((SubObjectBase)this.groups).SubObjectPropChanged += this.SubObjectPropChangeHandler;
+                this.groups.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 
             //----
@@ -880,14 +880,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
             // THIS ALLOWS US TO SWAP OUT ENMESHED OBJECTS
             //
             if (this.margins != null)
-                ((SubObjectBase)this.margins).SubObjectPropChanged -= this.SubObjectPropChangeHandler;
+                this.margins.SubObjectPropChanged -= this.SubObjectPropChangeHandler;
 
             this.margins = streamer.margins;
 
             // hook newly restored object
             //
             if (streamer.margins != null)
-                ((SubObjectBase)this.margins).SubObjectPropChanged += this.SubObjectPropChangeHandler;
+                this.margins.SubObjectPropChanged += this.SubObjectPropChangeHandler;
 
 
             //----
@@ -1212,7 +1212,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
                 // THIRD, capture the current bits of the control as a bitmap
                 //
-                this.animationImageBefore = new Bitmap((int)this.Width, (int)this.Height);
+                this.animationImageBefore = new Bitmap(this.Width, this.Height);
 
                 Graphics graphics = Graphics.FromImage(this.animationImageBefore);
 
@@ -1223,7 +1223,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 PerformListbarPreAnimationTasks(newSelectedGroup);
 
                 // then grab the after image
-                this.animationImageAfter = new Bitmap((int)this.Width, (int)this.Height);
+                this.animationImageAfter = new Bitmap(this.Width, this.Height);
 
                 graphics = Graphics.FromImage(this.animationImageAfter);
                 GetControlAsBitmap(graphics);

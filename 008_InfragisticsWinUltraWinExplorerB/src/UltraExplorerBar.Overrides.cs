@@ -314,7 +314,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     // any later ones take the non-animated path.
                     this.animationType = AnimationTypes.None;
 
-                    ( this.ControlUIElement as UIElement ).DirtyChildElements( false );
+                    this.ControlUIElement.DirtyChildElements( false );
                     this.Invalidate( true );
                     base.OnPaint( pe );
 
@@ -356,12 +356,12 @@ namespace Infragistics.Win.UltraWinExplorerBar
                         // we need to iterate all the child elements to get
                         // the elements associated with clipped group items
                         //
-                        ( this.ControlUIElement as UIElement ).DirtyChildElements( false );
+                        this.ControlUIElement.DirtyChildElements( false );
 
                         // now that the descendants are dirty force a verify
                         // so that the forecolor can get set.
                         //
-                        ( this.ControlUIElement as UIElement ).VerifyChildElements( true );
+                        this.ControlUIElement.VerifyChildElements( true );
                     }
                         // In the finally always reset the hasPainted flag
                         //
@@ -402,7 +402,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 this.VisibleGroupsManager.VisibleGroupsDirty = true;
                 this.VisibleGroupsManager.VerifyVisibleGroups();
 
-                ( this.UIElement as UIElement ).DirtyChildElements( false );
+                this.UIElement.DirtyChildElements( false );
             }
 
             this.ResetScrollbarMetrics( );
@@ -421,7 +421,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
             // Do a final full dirty so every element is rebuilt for the new bounds.
             if ( null != this.UIElement )
-                ( this.UIElement as UIElement ).DirtyChildElements( true );
+                this.UIElement.DirtyChildElements( true );
         }
 
         #endregion // OnResize
@@ -567,7 +567,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         protected override void OnEnabledChanged( EventArgs e )
         {
             if ( null != this.UIElement )
-                ( this.UIElement as UIElement ).DirtyChildElements( true );
+                this.UIElement.DirtyChildElements( true );
 
             base.OnEnabledChanged( e );
         }
@@ -597,7 +597,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             {	
                 case PropertyIds.Appearance:
                     if ( null != this.UIElement )
-                        ( this.UIElement as UIElement ).DirtyChildElements( true );
+                        this.UIElement.DirtyChildElements( true );
                     break;
                 case PropertyIds.ActiveGroup:
                 case PropertyIds.ActiveItem:
@@ -624,7 +624,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 							this.VisibleGroupsManager.GroupPositionsDirty = true;
                             this.VisibleGroupsManager.VisibleGroupsDirty = true;
                             this.VisibleGroupsManager.VerifyVisibleGroups();
-                            ( this.UIElement as UIElement ).DirtyChildElements( true );
+                            this.UIElement.DirtyChildElements( true );
                         }
                     }
 
@@ -646,7 +646,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
                 case PropertyIds.ScrollBarLook:
                     if ( null != this.UIElement )
-                        (this.UIElement as UIElement).DirtyChildElements( true );
+                        this.UIElement.DirtyChildElements( true );
                     break;
 
 				case PropertyIds.NavigationOverflowButtonAreaAppearance:
@@ -657,7 +657,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
 				case PropertyIds.NavigationSplitterAppearance:
 					if ( this.IsOutlookNavigationPaneStyle && null != this.UIElement )
-						( this.UIElement as UIElement ).DirtyChildElements( true );   
+						this.UIElement.DirtyChildElements( true );   
 					break;
             }
 
@@ -669,7 +669,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				//
 				this.AllContainerControlsNeedRefresh = true;
 				if ( null != this.UIElement )
-					( this.UIElement as UIElement ).DirtyChildElements( true );
+					this.UIElement.DirtyChildElements( true );
             }
         }
 
@@ -707,7 +707,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     }
 
                     this.AllContainerControlsNeedRefresh = true;
-                    ( this.ControlUIElement as UIElement ).DirtyChildElements( );
+                    this.ControlUIElement.DirtyChildElements( );
                 }
                 else if ( propChangeInfo.Source == this.groupSettings )
                 {
@@ -745,7 +745,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     this.BumpItemPositionsVersion( );
 
                     this.AllContainerControlsNeedRefresh = true;
-                    ( this.ControlUIElement as UIElement ).DirtyChildElements( );
+                    this.ControlUIElement.DirtyChildElements( );
 
                     this.AccessibilityNotifyClientsInternal(System.Windows.Forms.AccessibleEvents.Reorder, -1);
                 }
@@ -765,7 +765,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                         this.BumpItemPositionsVersion( );
                     }
 
-                    ( this.ControlUIElement as UIElement ).DirtyChildElements( );
+                    this.ControlUIElement.DirtyChildElements( );
 
                     this.AccessibilityNotifyClientsInternal(System.Windows.Forms.AccessibleEvents.Reorder, -1);
                 }
@@ -802,7 +802,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                         this.BumpItemPositionsVersion( );
                     }
 
-                    ( this.ControlUIElement as UIElement ).DirtyChildElements( );
+                    this.ControlUIElement.DirtyChildElements( );
 
                     this.AccessibilityNotifyClientsInternal(System.Windows.Forms.AccessibleEvents.Reorder, -1);
                 }
@@ -815,7 +815,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
 					this.VisibleGroupsManager.GroupPositionsDirty = true;
 
-                    ( this.ControlUIElement as UIElement ).DirtyChildElements( );
+                    this.ControlUIElement.DirtyChildElements( );
                 }
                 else if ( propChangeInfo.Source == this.scrollBarLook )
                 {
@@ -896,7 +896,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     // re-applied.
                     VerifySelectableControlStyleSetting( );
 
-                    (this.ControlUIElement as UIElement).DirtyChildElements();
+                    this.ControlUIElement.DirtyChildElements();
 
                     this.NotifyPropChange( PropertyIds.AcceptsFocus );
                 }
@@ -1037,7 +1037,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                             }
                         }
 
-                        ( this.ControlUIElement as UIElement ).DirtyChildElements( );
+                        this.ControlUIElement.DirtyChildElements( );
 
                         this.NotifyPropChange( PropertyIds.ActiveGroup );
 
@@ -1117,7 +1117,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                         this.activeGroup = null;
                         this.isQuickCustomizeButtonActive = false;
 
-                        ( this.ControlUIElement as UIElement ).DirtyChildElements( );
+                        this.ControlUIElement.DirtyChildElements( );
 
                         this.NotifyPropChange( PropertyIds.ActiveItem );
 
@@ -1180,7 +1180,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public void ResetAnimationEnabled()
         {
-            this.AnimationEnabled = (bool)true;
+            this.AnimationEnabled = true;
         }
         #endregion AnimationEnabled
 

@@ -780,7 +780,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     throw new ArgumentException(Shared.SR.GetString("LE_V2_Exception_36"));
 
                 // Validate the group instance being passed
-                UltraExplorerBarGroup group = (UltraExplorerBarGroup)value;
+                UltraExplorerBarGroup group = value;
                 // Because value was already checked for null, this check only matters if the cast
                 // could produce null, which it cannot for a non-null value.
                 if (group == null)

@@ -1133,7 +1133,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                     if ( this.ExplorerBar.UIElement == null )
                         return null;
                     else
-                        return ( (UIElement)( this.ExplorerBar.UIElement ) ).GetDescendant( typeof( GroupUIElement ), this ) as GroupUIElement;
+                        return this.ExplorerBar.UIElement.GetDescendant( typeof( GroupUIElement ), this ) as GroupUIElement;
                 }
 
 				
@@ -1424,7 +1424,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					if ( headerElement == null )
 						return false;
 
-					return ((ButtonUIElementBase)headerElement).IsMouseOver && this.SettingsResolved.HotTracking;
+					return headerElement.IsMouseOver && this.SettingsResolved.HotTracking;
 				}
 
 				return false;
@@ -1478,7 +1478,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					if ( scrollButtonElement == null )
 						return false;
 
-					return ((ButtonUIElementBase)scrollButtonElement).IsMouseOver && this.SettingsResolved.HotTracking;
+					return scrollButtonElement.IsMouseOver && this.SettingsResolved.HotTracking;
 				}
 
 				return false;
@@ -2817,9 +2817,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			if ( this.virtualRect == Rectangle.Empty )
 				return;
 
-			Rectangle controlRect = ((UIElement)this.ExplorerBar.UIElement).RectInsideBorders;
+			Rectangle controlRect = this.ExplorerBar.UIElement.RectInsideBorders;
 
-			GroupAreaUIElement groupArea = ((UIElement)this.ExplorerBar.UIElement).GetDescendant( typeof( GroupAreaUIElement ) ) as GroupAreaUIElement;
+			GroupAreaUIElement groupArea = this.ExplorerBar.UIElement.GetDescendant( typeof( GroupAreaUIElement ) ) as GroupAreaUIElement;
 
 			if ( groupArea == null )
 				return;
@@ -2872,9 +2872,9 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			if ( this.VirtualRect == Rectangle.Empty )
 				return;
 
-			Rectangle controlRect = ((UIElement)this.ExplorerBar.UIElement).RectInsideBorders;
+			Rectangle controlRect = this.ExplorerBar.UIElement.RectInsideBorders;
 
-			GroupAreaUIElement groupArea = ((UIElement)this.ExplorerBar.UIElement).GetDescendant( typeof( GroupAreaUIElement ) ) as GroupAreaUIElement;
+			GroupAreaUIElement groupArea = this.ExplorerBar.UIElement.GetDescendant( typeof( GroupAreaUIElement ) ) as GroupAreaUIElement;
 
 			if ( groupArea == null )
 				return;
@@ -4955,7 +4955,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			if ( notify )
 			{
 				if ( dirtyChildElements )
-					((UIElement)this.ExplorerBar.UIElement).DirtyChildElements( true );					
+					this.ExplorerBar.UIElement.DirtyChildElements( true );					
 			}		
 		}
 
@@ -5023,7 +5023,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					return null;
 				}
 					
-				return ((UltraExplorerBarItem)VisibleItems[ ( this.ItemScrollPosition ) ]);
+				return VisibleItems[ ( this.ItemScrollPosition ) ];
 			}
 		}
 		#endregion //FirstVisibleItem
@@ -5246,7 +5246,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 						this.Settings.ContainerHeight = container.Height;
 
 						if ( null != this.ExplorerBar && null != this.ExplorerBar.UIElement)
-							((UIElement)this.ExplorerBar.UIElement).DirtyChildElements( true );
+							this.ExplorerBar.UIElement.DirtyChildElements( true );
 				}
 			}
 		}
@@ -6027,7 +6027,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 
 					// get the opened group and image area
 					UltraExplorerBarGroupHeaderUIElement headerUIElement = 
-						(UltraExplorerBarGroupHeaderUIElement)((UIElement)Group.ExplorerBar.UIElement).GetDescendant(typeof(UltraExplorerBarGroupHeaderUIElement));
+						(UltraExplorerBarGroupHeaderUIElement)Group.ExplorerBar.UIElement.GetDescendant(typeof(UltraExplorerBarGroupHeaderUIElement));
 					
 					if(headerUIElement == null)
 						return Rectangle.Empty;

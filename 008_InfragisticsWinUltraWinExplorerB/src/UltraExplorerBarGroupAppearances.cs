@@ -1877,52 +1877,52 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			    // Only appearances the source has set are copied. Any appearance the source lacks
 			    // is left as it is on the target.
 			    if ( source.HasAppearance )
-				    this.Appearance = (AppearanceBase)source.Appearance.Clone();
+				    this.Appearance = source.Appearance.Clone();
 			
 			    if ( source.HasActiveAppearance )
-				    this.ActiveAppearance = (AppearanceBase)source.ActiveAppearance.Clone();
+				    this.ActiveAppearance = source.ActiveAppearance.Clone();
 			
 			    if ( source.HasActiveHeaderAppearance )
-				    this.ActiveHeaderAppearance = (AppearanceBase)source.ActiveHeaderAppearance.Clone();
+				    this.ActiveHeaderAppearance = source.ActiveHeaderAppearance.Clone();
 
 			    if ( source.HasEditAppearance )
-				    this.EditAppearance = (AppearanceBase)source.EditAppearance.Clone();
+				    this.EditAppearance = source.EditAppearance.Clone();
 			
 			    if ( source.HasHeaderAppearance )
-				    this.HeaderAppearance = (AppearanceBase)source.HeaderAppearance.Clone();
+				    this.HeaderAppearance = source.HeaderAppearance.Clone();
 			
 			    if ( source.HasHeaderHotTrackAppearance )
-				    this.HeaderHotTrackAppearance = (AppearanceBase)source.HeaderHotTrackAppearance.Clone();
+				    this.HeaderHotTrackAppearance = source.HeaderHotTrackAppearance.Clone();
 
 			    if ( source.HasHotTrackAppearance )
-				    this.HotTrackAppearance = (AppearanceBase)source.HotTrackAppearance.Clone();
+				    this.HotTrackAppearance = source.HotTrackAppearance.Clone();
 
 			    if ( source.HasItemAreaAppearance )
-				    this.ItemAreaAppearance = (AppearanceBase)source.ItemAreaAppearance.Clone();
+				    this.ItemAreaAppearance = source.ItemAreaAppearance.Clone();
 
                 if ( source.HasNavigationOverflowButtonAppearance )
-                    this.NavigationOverflowButtonAppearance = (AppearanceBase)source.NavigationOverflowButtonAppearance.Clone();
+                    this.NavigationOverflowButtonAppearance = source.NavigationOverflowButtonAppearance.Clone();
 
                 if ( source.HasNavigationOverflowButtonHotTrackAppearance )
-                    this.NavigationOverflowButtonHotTrackAppearance = (AppearanceBase)source.NavigationOverflowButtonHotTrackAppearance.Clone();
+                    this.NavigationOverflowButtonHotTrackAppearance = source.NavigationOverflowButtonHotTrackAppearance.Clone();
 			
                 if ( source.HasNavigationOverflowButtonSelectedAppearance )
-                    this.NavigationOverflowButtonSelectedAppearance = (AppearanceBase)source.NavigationOverflowButtonSelectedAppearance.Clone();
+                    this.NavigationOverflowButtonSelectedAppearance = source.NavigationOverflowButtonSelectedAppearance.Clone();
 
                 if ( source.HasNavigationPaneHeaderAppearance )
-                    this.NavigationPaneHeaderAppearance = (AppearanceBase)source.NavigationPaneHeaderAppearance.Clone();
+                    this.NavigationPaneHeaderAppearance = source.NavigationPaneHeaderAppearance.Clone();
 			
 			    if ( source.HasSelectedAppearance )
-				    this.SelectedAppearance = (AppearanceBase)source.SelectedAppearance.Clone();
+				    this.SelectedAppearance = source.SelectedAppearance.Clone();
 			
 			    if ( source.HasSelectedHeaderAppearance )
-				    this.SelectedHeaderAppearance = (AppearanceBase)source.SelectedHeaderAppearance.Clone();
+				    this.SelectedHeaderAppearance = source.SelectedHeaderAppearance.Clone();
 
 			    if ( source.HasScrollButtonAppearance )
-				    this.ScrollButtonAppearance = (AppearanceBase)source.ScrollButtonAppearance.Clone();
+				    this.ScrollButtonAppearance = source.ScrollButtonAppearance.Clone();
 
 			    if ( source.HasScrollButtonHotTrackAppearance )
-				    this.ScrollButtonHotTrackAppearance = (AppearanceBase)source.ScrollButtonHotTrackAppearance.Clone();
+				    this.ScrollButtonHotTrackAppearance = source.ScrollButtonHotTrackAppearance.Clone();
             }
             finally
             {

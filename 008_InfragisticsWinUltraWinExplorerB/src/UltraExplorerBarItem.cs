@@ -1486,7 +1486,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 					return true;
 
 				AppearanceData tmpAppearance = new AppearanceData();
-				AppearancePropFlags tmpFlags = (AppearancePropFlags)(AppearancePropFlags.Image);
+				AppearancePropFlags tmpFlags = AppearancePropFlags.Image;
 
 				// Inside appearance resolution this call returns without resolving anything
 				// (re-entrancy guard), so the image check below is false there.

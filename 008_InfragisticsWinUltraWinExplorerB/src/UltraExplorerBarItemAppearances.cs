@@ -872,28 +872,28 @@ namespace Infragistics.Win.UltraWinExplorerBar
 			{
                     // The source appearance is cloned and not shared, so later edits to either
                     // object do not affect the other.
-                    this.Appearance = (AppearanceBase)source.Appearance.Clone();
+                    this.Appearance = source.Appearance.Clone();
 			}
 
                 if (source.HasActiveAppearance)
 			{
-                    this.ActiveAppearance = (AppearanceBase)source.ActiveAppearance.Clone();
+                    this.ActiveAppearance = source.ActiveAppearance.Clone();
 			}
 
                 if (source.HasEditAppearance)
 			{
-                    this.EditAppearance = (AppearanceBase)source.EditAppearance.Clone();
+                    this.EditAppearance = source.EditAppearance.Clone();
 			}
 
                 if (source.HasHotTrackAppearance)
 			{
-                    this.HotTrackAppearance = (AppearanceBase)source.HotTrackAppearance.Clone();
+                    this.HotTrackAppearance = source.HotTrackAppearance.Clone();
 			}
 
 				// AS 5/28/03 WTB980
 				if (source.HasCheckedAppearance)
 				{
-					this.CheckedAppearance = (AppearanceBase)source.CheckedAppearance.Clone();
+					this.CheckedAppearance = source.CheckedAppearance.Clone();
 				}
             }
             finally
