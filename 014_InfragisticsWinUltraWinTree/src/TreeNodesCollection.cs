@@ -1186,8 +1186,8 @@ namespace Infragistics.Win.UltraWinTree
 		{
 			for( int i = nodeNumber; i<this.Count; i++ )
 			{
-				if( ((UltraTreeNode)(this[i])).VisibleResolved )
-					return (UltraTreeNode)(this[i]);
+				if( this[i].VisibleResolved )
+					return this[i];
 			}
 
 			//recursively call this routine for this parents sibling nodes
@@ -1209,8 +1209,8 @@ namespace Infragistics.Win.UltraWinTree
 				// Find any VisibleResolved nodes from the end
 				for ( int i=this.Count-1; i>=0; i-- )
 				{
-					if ( ((UltraTreeNode)(this[i])).VisibleResolved )
-						return (UltraTreeNode)(this[i]);
+					if ( this[i].VisibleResolved )
+						return this[i];
 				}
 
 				return null;

@@ -89,7 +89,7 @@ namespace Infragistics.Win.UltraWinTree
 
 							// The tip is recorded only when the node reports that it showed one,
 							// for example when its text is truncated.
-							if ( ((UltraTreeNode)node).TipStyleNodeResolved != TipStyleNode.Hide && ((UltraTreeNode)node).ShowTooltipIfNeeded() )
+							if ( node.TipStyleNodeResolved != TipStyleNode.Hide && node.ShowTooltipIfNeeded() )
 							{
 								this.showingTipForNode = node;
 							}
@@ -651,7 +651,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			for ( int i = 0; i < count; i++ )
 			{
-				UltraTreeNode node = this.nodes[i] as UltraTreeNode;
+				UltraTreeNode node = this.nodes[i];
 
 				if ( level > 0 )
 					node.ResetForceSuppresionOfExpansionIndicator( level );
@@ -680,7 +680,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			for ( int i = 0; i < count; i++ )
 			{
-				UltraTreeNode node = nodesCollection[i] as UltraTreeNode;
+				UltraTreeNode node = nodesCollection[i];
 
 				// resetAllDescendants clears the whole subtree. Otherwise only the nodes directly
 				// in the collection are cleared.

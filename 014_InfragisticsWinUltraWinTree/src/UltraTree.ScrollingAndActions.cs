@@ -351,7 +351,7 @@ namespace Infragistics.Win.UltraWinTree
 
 			this.Nodes.ExpandAll(expand);
 			
-			((UltraTreeUIElement)this.UIElement).DirtyChildElements(true);
+			this.UIElement.DirtyChildElements(true);
 			this.Update();
 				// Update the position of the scrollbars and spinbuttons to
 				// keep them aligned with the treeview.
@@ -672,7 +672,7 @@ namespace Infragistics.Win.UltraWinTree
 			// Don't bother dirtying the child elements the second time around
 			// while scrolling vertically.
 			//
-			((UltraTreeUIElement)this.UIElement).DirtyChildElements( ! this.IsScrollingVertically );
+			this.UIElement.DirtyChildElements( ! this.IsScrollingVertically );
 		}
 
 		Rectangle IScrollableControl.RectInsideBorders

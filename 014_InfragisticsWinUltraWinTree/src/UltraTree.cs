@@ -246,7 +246,7 @@ namespace Infragistics.Win.UltraWinTree
 								// Marking the visible-nodes list dirty makes it rebuild its cached
 								// summary of visible rows on the next use.
 								this.VisibleNodesManager.IsDirty = true;
-								((UIElement)this.UIElement).DirtyChildElements(true);
+								this.UIElement.DirtyChildElements(true);
 							}
 							break;
 						
@@ -261,7 +261,7 @@ namespace Infragistics.Win.UltraWinTree
 
 						case PropertyIds.HideSelection:
 						{
-							((UIElement)this.UIElement).Invalidate();
+							this.UIElement.Invalidate();
 						}
 						break;
 
@@ -273,7 +273,7 @@ namespace Infragistics.Win.UltraWinTree
 							// - ItemHeight etc.
 							//
 							this.VisibleNodesManager.IsDirty = true;
-							((UIElement)this.UIElement).DirtyChildElements(true);
+							this.UIElement.DirtyChildElements(true);
 						}
 						break;
 
@@ -281,7 +281,7 @@ namespace Infragistics.Win.UltraWinTree
 				}
 				else
 				{
-					((UIElement)this.UIElement).DirtyChildElements(true);
+					this.UIElement.DirtyChildElements(true);
 				}
 			}
 			base.OnPropertyChanged( e );
@@ -310,7 +310,7 @@ namespace Infragistics.Win.UltraWinTree
 				this.ScrollNodeIntoView( this.ActiveNode, false );
 			}
 
-            ((UIElement)this.UIElement).DirtyChildElements(true);
+            this.UIElement.DirtyChildElements(true);
         }
             #endregion OnSortCriteriaChanged
 

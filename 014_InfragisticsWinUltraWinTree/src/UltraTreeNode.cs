@@ -809,7 +809,7 @@ namespace Infragistics.Win.UltraWinTree
                 if ( null == this.owningControl )
                     return 0;
 
-                int top = ((UIElement)owningControl.UIElement).RectInsideBorders.Top;
+                int top = owningControl.UIElement.RectInsideBorders.Top;
                 
                 UltraTreeNode topNode = owningControl.TopNode;
                 

@@ -594,7 +594,7 @@ namespace Infragistics.Win.UltraWinTree
 
 				while( enumerator.MoveNext() )
 				{
-					selectedRow = (UltraTreeNode)enumerator.Current;
+					selectedRow = enumerator.Current;
 
 					selectedRows.InternalAdd( selectedRow );
 				}
@@ -753,7 +753,7 @@ namespace Infragistics.Win.UltraWinTree
 
 				while( enumerator.MoveNext() )
 				{
-					Infragistics.Shared.ISelectableItem selectedNode = (Infragistics.Shared.ISelectableItem)enumerator.Current;
+					Infragistics.Shared.ISelectableItem selectedNode = enumerator.Current;
 
 					// mark the element to be redrawn if something is unselected
 					//
@@ -767,7 +767,7 @@ namespace Infragistics.Win.UltraWinTree
 			NodeEnumerator enumerator1 = selected.GetEnumerator();
 			while( enumerator1.MoveNext() )
 			{
-				Infragistics.Shared.ISelectableItem selectedNode1 = (Infragistics.Shared.ISelectableItem)enumerator1.Current;
+				Infragistics.Shared.ISelectableItem selectedNode1 = enumerator1.Current;
 
 				// mark the element to be redrawn
 				if( ((UltraTreeNode)selectedNode1).InternalSelect( true ) )
@@ -800,7 +800,7 @@ namespace Infragistics.Win.UltraWinTree
 			NodeEnumerator enumerator2 = selected.GetEnumerator();
 			while( enumerator2.MoveNext() )
 			{
-				UltraTreeNode selectedNode = (UltraTreeNode)enumerator2.Current;
+				UltraTreeNode selectedNode = enumerator2.Current;
 
 				// mark the element to be redrawn
 				if( selectedNode.HasSelectedNodeAppearance )
