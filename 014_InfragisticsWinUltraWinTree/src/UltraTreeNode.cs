@@ -4717,7 +4717,7 @@ namespace Infragistics.Win.UltraWinTree
 				// return the default size of a 16X16 square when reserving image space
 				//
 				if ( this.ReserveImageSpaceResolved )
-					return new Size( 16, 16);
+					return new Size( UltraTree.DEFAULT_IMAGES_SIZE, UltraTree.DEFAULT_IMAGES_SIZE );
 
 				// No image size is set, so use the actual image.
 				//            
