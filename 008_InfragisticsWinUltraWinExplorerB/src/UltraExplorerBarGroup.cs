@@ -1972,10 +1972,8 @@ namespace Infragistics.Win.UltraWinExplorerBar
 				if ( this.ExplorerBar == null || this.UIElement == null )
 					return null;
 
-                UltraExplorerBarGroupHeaderUIElement groupHeaderUIElement =
-                    this.UIElement.GetDescendant(
+                return this.UIElement.GetDescendant(
                     typeof(UltraExplorerBarGroupHeaderUIElement)) as UltraExplorerBarGroupHeaderUIElement;
-				return groupHeaderUIElement;
 			}
 		}
 

@@ -259,9 +259,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
 		{
 			get 
 			{ 
-                UltraExplorerBar explorerBar = this.Control as UltraExplorerBar;
-
-                return explorerBar;                
+                return this.Control as UltraExplorerBar;
             }
 		}
 		#endregion ExplorerBar
