@@ -186,8 +186,7 @@ namespace Infragistics.Win.UltraWinTree
 		private int AddOverrideHelper(Override overrideObj)
 		{
 			overrideObj.SubObjectPropChanged += new PropChangeEventHandler(this.SubObjectPropChangeHandler);						
-			int added = this.InternalAdd( overrideObj );
-			return added;			
+			return this.InternalAdd( overrideObj );
 		}
 		
 		/// <summary>

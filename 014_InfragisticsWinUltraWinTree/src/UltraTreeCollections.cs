@@ -130,8 +130,7 @@ namespace Infragistics.Win.UltraWinTree
 		/// <returns></returns>
 		public int Add(object value)
 		{
-			int retVal = this.AddImageHelper(value);
-			return retVal;
+			return this.AddImageHelper(value);
 		}
 
 		void System.Collections.IList.Remove(object value)
