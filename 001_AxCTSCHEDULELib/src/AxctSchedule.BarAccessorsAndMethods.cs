@@ -27,8 +27,7 @@ namespace AxCTSCHEDULELib
             }
             // Row and bar positions are 16-bit shorts, so no index passed through this class can
             // exceed 32767.
-            short retVal = this.ocx.get_BarTextAlign(nIndex, nBar);
-            return retVal;
+            return this.ocx.get_BarTextAlign(nIndex, nBar);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -52,8 +51,7 @@ namespace AxCTSCHEDULELib
             }
             // nIndex selects the row whose bars are counted; the count comes back as the control
             // reports it.
-            short retVal = this.ocx.get_BarCount(nIndex);
-            return retVal;
+            return this.ocx.get_BarCount(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -65,8 +63,7 @@ namespace AxCTSCHEDULELib
             }
             // The key string is returned as the control gives it; this wrapper does not replace a
             // null or empty key with anything else.
-            string retVal = this.ocx.get_BarKeyID(nIndex, nBar);
-            return retVal;
+            return this.ocx.get_BarKeyID(nIndex, nBar);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -90,8 +87,7 @@ namespace AxCTSCHEDULELib
             }
             // Cargo is per-row text kept by the control; this wrapper neither copies nor validates
             // it.
-            string retVal = this.ocx.get_ItemCargo(nIndex);
-            return retVal;
+            return this.ocx.get_ItemCargo(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -111,8 +107,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_StyleTextXOffset", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.get_StyleTextXOffset(nIndex);
-            return retVal;
+            return this.ocx.get_StyleTextXOffset(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -132,8 +127,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_StyleTextYOffset", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.get_StyleTextYOffset(nIndex);
-            return retVal;
+            return this.ocx.get_StyleTextYOffset(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -153,8 +147,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_CellText", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = this.ocx.get_CellText(nIndex, nColumn);
-            return retVal;
+            return this.ocx.get_CellText(nIndex, nColumn);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -176,8 +169,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_StyleVOffset", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.get_StyleVOffset(nIndex);
-            return retVal;
+            return this.ocx.get_StyleVOffset(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -197,8 +189,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_StyleBarHeight", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.get_StyleBarHeight(nIndex);
-            return retVal;
+            return this.ocx.get_StyleBarHeight(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -219,8 +210,7 @@ namespace AxCTSCHEDULELib
                 throw new AxHost.InvalidActiveXStateException("get_StyleMilestone", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Only a getter is exposed for StyleMilestone in this class.
-            bool retVal = this.ocx.get_StyleMilestone(nIndex);
-            return retVal;
+            return this.ocx.get_StyleMilestone(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -232,8 +222,7 @@ namespace AxCTSCHEDULELib
             }
             // File success or failure comes back as the control's bool. This wrapper raises no
             // exception for a bad path; it throws only when ocx is null.
-            bool retVal = this.ocx.WriteFile(strFileName, nFileInfo);
-            return retVal;
+            return this.ocx.WriteFile(strFileName, nFileInfo);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -245,8 +234,7 @@ namespace AxCTSCHEDULELib
             }
             // The return value is the only signal of a failed read, so callers must check it.
             // nFileInfo is passed to the control unchanged.
-            bool retVal = this.ocx.ReadFile(strFileName, nFileInfo);
-            return retVal;
+            return this.ocx.ReadFile(strFileName, nFileInfo);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -258,8 +246,7 @@ namespace AxCTSCHEDULELib
             }
             // nWidth and nHeight are shorts, so the image size asked for cannot exceed 32767
             // pixels on either side. The bool result reports whether the file was produced.
-            bool retVal = this.ocx.CreateJPG(strFileName, nWidth, nHeight);
-            return retVal;
+            return this.ocx.CreateJPG(strFileName, nWidth, nHeight);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -271,8 +258,7 @@ namespace AxCTSCHEDULELib
             }
             // The parameter is named strFileInfo but is a short, handed over as-is; the XML text
             // comes back as a string.
-            string retVal = this.ocx.ReadXMLString(strFileInfo);
-            return retVal;
+            return this.ocx.ReadXMLString(strFileInfo);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -282,8 +268,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_ColumnWidth", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.get_ColumnWidth(nIndex);
-            return retVal;
+            return this.ocx.get_ColumnWidth(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -303,8 +288,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_ItemText", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            string retVal = this.ocx.get_ItemText(nIndex);
-            return retVal;
+            return this.ocx.get_ItemText(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -327,8 +311,7 @@ namespace AxCTSCHEDULELib
             // Times and dates are ints kept separately from each other. A bar's span is set
             // through four accessors, start and end time plus start and end date, and no one call
             // sets them together.
-            int retVal = this.ocx.get_BarTimeStart(nIndex, nBar);
-            return retVal;
+            return this.ocx.get_BarTimeStart(nIndex, nBar);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -350,8 +333,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_BarTimeEnd", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.get_BarTimeEnd(nIndex, nBar);
-            return retVal;
+            return this.ocx.get_BarTimeEnd(nIndex, nBar);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -371,8 +353,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_BarDateEnd", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.get_BarDateEnd(nIndex, nBar);
-            return retVal;
+            return this.ocx.get_BarDateEnd(nIndex, nBar);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -392,8 +373,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_BarDateStart", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.get_BarDateStart(nIndex, nBar);
-            return retVal;
+            return this.ocx.get_BarDateStart(nIndex, nBar);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -413,8 +393,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_MaxTimeBars", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.get_MaxTimeBars(nIndex);
-            return retVal;
+            return this.ocx.get_MaxTimeBars(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -436,8 +415,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_BarStyle", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.get_BarStyle(nIndex, nBar);
-            return retVal;
+            return this.ocx.get_BarStyle(nIndex, nBar);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -556,8 +534,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_StyleStartImage", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.get_StyleStartImage(nIndex);
-            return retVal;
+            return this.ocx.get_StyleStartImage(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -577,8 +554,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("get_StyleStartYOffset", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.get_StyleStartYOffset(nIndex);
-            return retVal;
+            return this.ocx.get_StyleStartYOffset(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -599,8 +575,7 @@ namespace AxCTSCHEDULELib
                 throw new AxHost.InvalidActiveXStateException("Undo", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // The control reports through the bool whether there was something to undo.
-            bool retVal = this.ocx.Undo();
-            return retVal;
+            return this.ocx.Undo();
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -622,8 +597,7 @@ namespace AxCTSCHEDULELib
             }
             // FindFirstItem starts a search and FindNextItem continues it. The search state is
             // held by the control, so the next call depends on an earlier first call.
-            short retVal = this.ocx.FindFirstItem(nIndex, nBar);
-            return retVal;
+            return this.ocx.FindFirstItem(nIndex, nBar);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -633,8 +607,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("FindNextItem", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.FindNextItem(nIndex, nBar);
-            return retVal;
+            return this.ocx.FindNextItem(nIndex, nBar);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -646,8 +619,7 @@ namespace AxCTSCHEDULELib
             }
             // The Bar search works like the Item search: call FindFirstBar before FindNextBar,
             // with the same arguments.
-            short retVal = this.ocx.FindFirstBar(nIndex, nBar, nItem);
-            return retVal;
+            return this.ocx.FindFirstBar(nIndex, nBar, nItem);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -657,8 +629,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("FindNextBar", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.FindNextBar(nIndex, nBar, nItem);
-            return retVal;
+            return this.ocx.FindNextBar(nIndex, nBar, nItem);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -680,8 +651,7 @@ namespace AxCTSCHEDULELib
                 throw new AxHost.InvalidActiveXStateException("KeyIDItem", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Looks up a row by its key text and returns the control's short result unchanged.
-            short retVal = this.ocx.KeyIDItem(strText);
-            return retVal;
+            return this.ocx.KeyIDItem(strText);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -692,8 +662,7 @@ namespace AxCTSCHEDULELib
                 throw new AxHost.InvalidActiveXStateException("KeyIDBar", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // Looks up a bar by key text within row nIndex.
-            short retVal = this.ocx.KeyIDBar(strText, nIndex);
-            return retVal;
+            return this.ocx.KeyIDBar(strText, nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -703,8 +672,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("BarIsMilestone", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.BarIsMilestone(nIndex, nBar);
-            return retVal;
+            return this.ocx.BarIsMilestone(nIndex, nBar);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -717,8 +685,7 @@ namespace AxCTSCHEDULELib
             // clrTimeColor is the raw uint the control expects, so it takes the same OLE colour
             // value as the bar and style setters, not a Color. The short returned is whatever the
             // control reports for the new band.
-            short retVal = this.ocx.AddColorBar(lTimeStart, lTimeEnd, lDateStart, lDateEnd, clrTimeColor, nIndex);
-            return retVal;
+            return this.ocx.AddColorBar(lTimeStart, lTimeEnd, lDateStart, lDateEnd, clrTimeColor, nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -738,8 +705,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("DeleteColorBar", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.DeleteColorBar(nIndex);
-            return retVal;
+            return this.ocx.DeleteColorBar(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -773,8 +739,7 @@ namespace AxCTSCHEDULELib
             // first and then cast to StdPicture. This conversion must happen before the call. The
             // short returned is the control's own result, handed back unchanged.
             stdole.StdPicture pPicturePic = ((stdole.StdPicture)(AxHost.GetIPictureFromPicture(picImage)));
-            short retVal = this.ocx.AddImage(pPicturePic);
-            return retVal;
+            return this.ocx.AddImage(pPicturePic);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -784,8 +749,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("RemoveImage", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.RemoveImage(nIndex);
-            return retVal;
+            return this.ocx.RemoveImage(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -795,8 +759,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("FirstLine", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.FirstLine(nLine);
-            return retVal;
+            return this.ocx.FirstLine(nLine);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -808,8 +771,7 @@ namespace AxCTSCHEDULELib
             }
             // Positions are shorts. DragOver and ctDragOver are separate members that forward to
             // separate control methods with the same parameters.
-            short retVal = this.ocx.DragOver(nxPosn, nyPosn, nState);
-            return retVal;
+            return this.ocx.DragOver(nxPosn, nyPosn, nState);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -820,8 +782,7 @@ namespace AxCTSCHEDULELib
                 throw new AxHost.InvalidActiveXStateException("DragDrop", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // The drop result is the control's short value, passed back unchanged.
-            short retVal = this.ocx.DragDrop(nxPosn, nyPosn);
-            return retVal;
+            return this.ocx.DragDrop(nxPosn, nyPosn);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -831,8 +792,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("ctDragOver", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.ctDragOver(nxPosn, nyPosn, nState);
-            return retVal;
+            return this.ocx.ctDragOver(nxPosn, nyPosn, nState);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -842,8 +802,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("ctDragDrop", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.ctDragDrop(nxPosn, nyPosn);
-            return retVal;
+            return this.ocx.ctDragDrop(nxPosn, nyPosn);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -855,8 +814,7 @@ namespace AxCTSCHEDULELib
             }
             // Maps a horizontal pixel position to the control's int date; TimeAt below does the
             // same for time. A position wider than 32767 cannot be passed.
-            int retVal = this.ocx.DateAt(nxPoint);
-            return retVal;
+            return this.ocx.DateAt(nxPoint);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -866,8 +824,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("TimeAt", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            int retVal = this.ocx.TimeAt(nxPoint);
-            return retVal;
+            return this.ocx.TimeAt(nxPoint);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -879,8 +836,7 @@ namespace AxCTSCHEDULELib
             }
             // Returns the control's short for the new column. InsertColumn takes an explicit
             // position through nIndex.
-            short retVal = this.ocx.AddColumn(strCaption, nWidth);
-            return retVal;
+            return this.ocx.AddColumn(strCaption, nWidth);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -890,8 +846,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("InsertColumn", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.InsertColumn(strCaption, nWidth, nIndex);
-            return retVal;
+            return this.ocx.InsertColumn(strCaption, nWidth, nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -901,8 +856,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("RemoveColumn", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool retVal = this.ocx.RemoveColumn(nIndex);
-            return retVal;
+            return this.ocx.RemoveColumn(nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -913,8 +867,7 @@ namespace AxCTSCHEDULELib
                 throw new AxHost.InvalidActiveXStateException("ColumnCount", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // ColumnCount is a method here, not a property, so every read is a separate COM call.
-            short retVal = this.ocx.ColumnCount();
-            return retVal;
+            return this.ocx.ColumnCount();
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -925,8 +878,7 @@ namespace AxCTSCHEDULELib
                 throw new AxHost.InvalidActiveXStateException("ClearColumns", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
             // ClearColumns reports a bool, while ClearSchedule and ClearColumnBars return nothing.
-            bool retVal = this.ocx.ClearColumns();
-            return retVal;
+            return this.ocx.ClearColumns();
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -938,8 +890,7 @@ namespace AxCTSCHEDULELib
             }
             // nDteStart is spelled as it stands. All five values go to the control in the order
             // given, and the control's short result is returned.
-            short retVal = this.ocx.SetView(nTimeStart, nTimeEnd, nDteStart, nDateEnd, nMinSize);
-            return retVal;
+            return this.ocx.SetView(nTimeStart, nTimeEnd, nDteStart, nDateEnd, nMinSize);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -951,8 +902,7 @@ namespace AxCTSCHEDULELib
             }
             // The current date in the control's own int form, so it can be passed straight to the
             // date parameters of the other members.
-            int retVal = this.ocx.Today();
-            return retVal;
+            return this.ocx.Today();
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -964,8 +914,7 @@ namespace AxCTSCHEDULELib
             }
             // InsertItem places a row at nIndex, while AddItem appends one. Both return the
             // control's short.
-            short retVal = this.ocx.InsertItem(strText, nIndex);
-            return retVal;
+            return this.ocx.InsertItem(strText, nIndex);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -987,8 +936,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("AddItem", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            short retVal = this.ocx.AddItem(strText);
-            return retVal;
+            return this.ocx.AddItem(strText);
         }
         
         [DebuggerNonUserCodeAttribute()]
@@ -1001,8 +949,7 @@ namespace AxCTSCHEDULELib
             // The argument order is row, time start, time end, date start, date end. It differs
             // from AddColorBar, which puts its row index last, so swapping the two calls silently
             // misplaces values.
-            short retVal = this.ocx.AddTimeBar(nIndex, lTimeStart, lTimeEnd, lDateStart, lDateEnd);
-            return retVal;
+            return this.ocx.AddTimeBar(nIndex, lTimeStart, lTimeEnd, lDateStart, lDateEnd);
         }
     }
 }

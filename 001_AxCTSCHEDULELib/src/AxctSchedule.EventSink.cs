@@ -22,8 +22,7 @@ namespace AxCTSCHEDULELib
             }
             // Hands back the control's own boolean result unchanged. The wrapper adds no check of
             // its own on nIndex or nBar.
-            bool returnValue = ocx.DeleteTimeBar(nIndex, nBar);
-            return returnValue;
+            return ocx.DeleteTimeBar(nIndex, nBar);
         }
         
         /// <summary>
@@ -49,8 +48,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("AddBarStyle", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            System.Int16 returnValue = ocx.AddBarStyle(nHeight, nVOffset);
-            return returnValue;
+            return ocx.AddBarStyle(nHeight, nVOffset);
         }
         
         public virtual void ClearBarStyles()
@@ -71,8 +69,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("SendToBack", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = ocx.SendToBack(nIndex, nBar);
-            return returnValue;
+            return ocx.SendToBack(nIndex, nBar);
         }
         
         public virtual bool BringToFront(System.Int16 nIndex, System.Int16 nBar)
@@ -81,8 +78,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("BringToFront", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = ocx.BringToFront(nIndex, nBar);
-            return returnValue;
+            return ocx.BringToFront(nIndex, nBar);
         }
         
         /// <summary>
@@ -107,8 +103,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("AddKeyTimeBar", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            System.Int16 returnValue = ocx.AddKeyTimeBar(nIndex, lTimeStart, lTimeEnd, lDateStart, lDateEnd, cKeyID);
-            return returnValue;
+            return ocx.AddKeyTimeBar(nIndex, lTimeStart, lTimeEnd, lDateStart, lDateEnd, cKeyID);
         }
         
         public virtual void CancelSelect()
@@ -142,8 +137,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("PrintSchedule", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = ocx.PrintSchedule();
-            return returnValue;
+            return ocx.PrintSchedule();
         }
         
         /// <summary>
@@ -167,8 +161,7 @@ namespace AxCTSCHEDULELib
             {
                 throw new AxHost.InvalidActiveXStateException("DeleteItem", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            bool returnValue = ocx.DeleteItem(nIndex);
-            return returnValue;
+            return ocx.DeleteItem(nIndex);
         }
         
         /// <summary>
