@@ -241,7 +241,7 @@ namespace Infragistics.Win.UltraWinTabControl
 					{
 						// The wizard box is the 84-pixel page number width plus room for two ear
 						// marks, pinned to the top right corner. It only appears in the designer.
-						r.Width  = 84 + 2*TabControl.NotePageEarMarkTopRight.Size.Width;
+						r.Width  = UltraTabControlBase.TabPageNumberUIElementWidth + 2*TabControl.NotePageEarMarkTopRight.Size.Width;
 						r.Height = 15;
 						r.Y = insideBorders.Y;
 						r.X = insideBorders.Right - r.Width;
@@ -260,8 +260,8 @@ namespace Infragistics.Win.UltraWinTabControl
 						// Pinned to the top right. The right ear mark below is shifted 86 pixels
 						// left, which is this 84-pixel width plus a 2-pixel gap, so the two do not
 						// overlap.
-						r.Width  = 84;
-						r.Height = 15;
+						r.Width  = UltraTabControlBase.TabPageNumberUIElementWidth;
+						r.Height = UltraTabControlBase.TabPageNumberUIElementHeight;
 						r.Y = insideBorders.Y;
 						r.X = insideBorders.Right - r.Width;
 

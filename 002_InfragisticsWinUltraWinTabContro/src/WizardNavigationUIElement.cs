@@ -46,7 +46,7 @@ namespace Infragistics.Win.UltraWinTabControl
 			Rectangle rightArrowRect = this.Rect;
 
 			// the two arrow elements should be 15 wide
-			leftArrowRect.Width = 15;
+			leftArrowRect.Width = UltraTabControlBase.WizardButtonUIElementWidth;
 			this.LeftArrowElement.Rect = leftArrowRect;
 			base.ChildElements.Add(this.LeftArrowElement);
 
