@@ -496,7 +496,7 @@ namespace Infragistics.Excel
 			currentFontIndex = 0;
 			for (; currentFontIndex < wb.Formats.Count; currentFontIndex++)
 			{
-				int formatIndex = currentFontIndex + 164; // first format is with id 164
+				int formatIndex = currentFontIndex + WorkbookFormatCollection.formatTableOffset;
 				brs.Add(new FORMAT((ushort)formatIndex, wb.Formats[formatIndex]));
 			}
 
