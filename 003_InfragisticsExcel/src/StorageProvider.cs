@@ -178,7 +178,7 @@ internal class Header {
 	/// <summary>
 	/// Endianess
 	/// </summary>
-	private short	uk6 =   -2;						// = 0xfffe;
+	private short	byteOrder =   -2;						// = 0xfffe;
 
 	/// <summary>
 	/// The base-2 log of the block size. Usually 9.
@@ -362,7 +362,7 @@ internal class Header {
 		System.BitConverter.GetBytes(this.version ).CopyTo(headerBlock, 26);
 		
 		// Byte order identifier
-		System.BitConverter.GetBytes(this.uk6 ).CopyTo(headerBlock, 28);
+		System.BitConverter.GetBytes(this.byteOrder ).CopyTo(headerBlock, 28);
 
         // The size of a block is 1 << bigBlockSizeLog2 - obviously
         // Both member variables. We make this write a value of 0x09.
