@@ -187,7 +187,7 @@ namespace AxCTSCHEDULELib {
                     }
                     // Each read builds a new Image from the control's IPicture. Expect a fresh
                     // object per call, so do not compare it by reference with an earlier result.
-                    return ((System.Drawing.Image)(System.Windows.Forms.AxHost.GetPictureFromIPicture(ocx.PreColumnPicture)));
+                    return System.Windows.Forms.AxHost.GetPictureFromIPicture(ocx.PreColumnPicture);
                 }
                 set {
                     if ((ocx == null)) {
@@ -212,7 +212,7 @@ namespace AxCTSCHEDULELib {
                     }
                     // Each read builds a Font from the control's IFont, so the caller gets a new
                     // Font object per call and it is never the instance that was assigned.
-                    return ((System.Drawing.Font)(System.Windows.Forms.AxHost.GetFontFromIFont(ocx.PreColumnFont)));
+                    return System.Windows.Forms.AxHost.GetFontFromIFont(ocx.PreColumnFont);
                 }
                 set {
                     if ((ocx == null)) {
@@ -302,7 +302,7 @@ namespace AxCTSCHEDULELib {
                     if ((ocx == null)) {
                         throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("FontIndex1", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
                     }
-                    return ((System.Drawing.Font)(System.Windows.Forms.AxHost.GetFontFromIFont(ocx.FontIndex1)));
+                    return System.Windows.Forms.AxHost.GetFontFromIFont(ocx.FontIndex1);
                 }
                 set {
                     if ((ocx == null)) {
@@ -317,7 +317,7 @@ namespace AxCTSCHEDULELib {
                     if ((ocx == null)) {
                         throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("FontIndex2", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
                     }
-                    return ((System.Drawing.Font)(System.Windows.Forms.AxHost.GetFontFromIFont(ocx.FontIndex2)));
+                    return System.Windows.Forms.AxHost.GetFontFromIFont(ocx.FontIndex2);
                 }
                 set {
                     if ((ocx == null)) {
@@ -332,7 +332,7 @@ namespace AxCTSCHEDULELib {
                     if ((ocx == null)) {
                         throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("FontIndex3", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
                     }
-                    return ((System.Drawing.Font)(System.Windows.Forms.AxHost.GetFontFromIFont(ocx.FontIndex3)));
+                    return System.Windows.Forms.AxHost.GetFontFromIFont(ocx.FontIndex3);
                 }
                 set {
                     if ((ocx == null)) {
@@ -347,7 +347,7 @@ namespace AxCTSCHEDULELib {
                     if ((ocx == null)) {
                         throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("FontIndex4", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
                     }
-                    return ((System.Drawing.Font)(System.Windows.Forms.AxHost.GetFontFromIFont(ocx.FontIndex4)));
+                    return System.Windows.Forms.AxHost.GetFontFromIFont(ocx.FontIndex4);
                 }
                 set {
                     if ((ocx == null)) {
@@ -583,7 +583,7 @@ namespace AxCTSCHEDULELib {
                     if ((ocx == null)) {
                         throw new System.Windows.Forms.AxHost.InvalidActiveXStateException("BackImage", System.Windows.Forms.AxHost.ActiveXInvokeKind.PropertyGet);
                     }
-                    return ((System.Drawing.Image)(System.Windows.Forms.AxHost.GetPictureFromIPicture(ocx.BackImage)));
+                    return System.Windows.Forms.AxHost.GetPictureFromIPicture(ocx.BackImage);
                 }
                 set {
                     if ((ocx == null)) {

@@ -267,7 +267,7 @@ namespace AxCTSCHEDULELib {
                 // GetFontFromIFont builds a managed Font from the OLE font each time the getter
                 // runs, so two reads do not give back the same instance, and changing one of them
                 // does not alter the chart.
-                return ((System.Drawing.Font)(GetFontFromIFont(this.ocx.TipsFont)));
+                return GetFontFromIFont(this.ocx.TipsFont);
             }
             set {
                 if ((this.ocx == null)) {
@@ -619,7 +619,7 @@ namespace AxCTSCHEDULELib {
                 if ((this.ocx == null)) {
                     throw new AxHost.InvalidActiveXStateException("PrintTitleFont", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return ((System.Drawing.Font)(GetFontFromIFont(this.ocx.PrintTitleFont)));
+                return GetFontFromIFont(this.ocx.PrintTitleFont);
             }
             set {
                 if ((this.ocx == null)) {

@@ -212,7 +212,7 @@ namespace AxCTSCHEDULELib
                 }
                 // GetFontFromIFont builds a managed Font from the component's IFont on every read.
                 // Repeated reads can return distinct Font instances rather than one shared object.
-                return (System.Drawing.Font)AxHost.GetFontFromIFont(this.ocx.ItemHeaderFont);
+                return AxHost.GetFontFromIFont(this.ocx.ItemHeaderFont);
             }
             set
             {
@@ -848,7 +848,7 @@ namespace AxCTSCHEDULELib
                 // GetPictureFromIPicture creates a managed Image from the component's picture on
                 // each read. Callers get a fresh object each time rather than one that tracks
                 // later changes.
-                return (System.Drawing.Image)AxHost.GetPictureFromIPicture(this.ocx.CheckPicDown);
+                return AxHost.GetPictureFromIPicture(this.ocx.CheckPicDown);
             }
             set
             {
@@ -873,7 +873,7 @@ namespace AxCTSCHEDULELib
                 {
                     throw new AxHost.InvalidActiveXStateException("CheckPicUp", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (System.Drawing.Image)AxHost.GetPictureFromIPicture(this.ocx.CheckPicUp);
+                return AxHost.GetPictureFromIPicture(this.ocx.CheckPicUp);
             }
             set
             {
@@ -896,7 +896,7 @@ namespace AxCTSCHEDULELib
                 {
                     throw new AxHost.InvalidActiveXStateException("CheckPicDisabled", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return (System.Drawing.Image)AxHost.GetPictureFromIPicture(this.ocx.CheckPicDisabled);
+                return AxHost.GetPictureFromIPicture(this.ocx.CheckPicDisabled);
             }
             set
             {

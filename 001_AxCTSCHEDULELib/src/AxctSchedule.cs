@@ -344,7 +344,7 @@ namespace AxCTSCHEDULELib
 				// The native control keeps fonts as OLE font objects. GetFontFromIFont turns one
 				// into a System.Drawing.Font, and the result is cast because the helper's declared
 				// return type is more general.
-				return (System.Drawing.Font) GetFontFromIFont( ocx.TitleFont );
+				return GetFontFromIFont( ocx.TitleFont );
 			}
 			set
 			{
@@ -434,7 +434,7 @@ namespace AxCTSCHEDULELib
 				if( ocx == null )
 					throw new InvalidActiveXStateException("ListFont", ActiveXInvokeKind.PropertyGet);
 				// The font is converted in the same way as TitleFont, in both directions.
-				return (System.Drawing.Font) GetFontFromIFont( ocx.ListFont );
+				return GetFontFromIFont( ocx.ListFont );
 			}
 			set
 			{
