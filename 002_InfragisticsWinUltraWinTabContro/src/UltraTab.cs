@@ -1436,7 +1436,7 @@ namespace Infragistics.Win.UltraWinTabControl
 						{
 							// The page is created on first read and added to the control's
 							// Controls. That makes even a read of TabPage create a child control.
-							this.tabPage = (UltraTabPageControl)this.tabControl.CreateTabPage(this);
+							this.tabPage = this.tabControl.CreateTabPage(this);
 
 							if (null != this.tabPage)
 							{

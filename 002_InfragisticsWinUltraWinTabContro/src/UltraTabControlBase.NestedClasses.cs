@@ -44,7 +44,7 @@ namespace Infragistics.Win.UltraWinTabControl
 				// Eight slots cover every candidate added below: the normal font plus at most
 				// seven state combinations of Selected, Active and HotTrack.
 				const int FONT_CACHING_ARRAY_LENGTH = 8;
-				Font[]  fonts = new Font[ (int)FONT_CACHING_ARRAY_LENGTH ];
+				Font[]  fonts = new Font[ FONT_CACHING_ARRAY_LENGTH ];
 				int fontCount = 0;
 
 				// Resolve font using tab control's font.

@@ -1354,9 +1354,9 @@ namespace Infragistics.Win.UltraWinTabControl
 			if ( this.List.Count > 0 )
 			{
 				if ( index > 0 )
-					visibleIndex = ((UltraTab)this.InternalGetTab( Math.Min( index - 1, this.List.Count - 1) )).VisibleIndex + 1;
+					visibleIndex = this.InternalGetTab( Math.Min( index - 1, this.List.Count - 1) ).VisibleIndex + 1;
 				else
-					visibleIndex = ((UltraTab)this.InternalGetTab( 0 )).VisibleIndex;
+					visibleIndex = this.InternalGetTab( 0 ).VisibleIndex;
 			}
 	            
 			// attach prop change notifications to the new UltraTab
