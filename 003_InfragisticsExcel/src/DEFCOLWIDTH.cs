@@ -27,7 +27,7 @@ namespace Infragistics.Excel
 		public override void WriteData(BinaryWriter bw)
 		{
 			// A single 16-bit width, as DataSize = 2 requires.
-			bw.Write((ushort) colWidth);
+			bw.Write(colWidth);
 		}
 	}
 }

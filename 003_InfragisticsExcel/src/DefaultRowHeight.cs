@@ -29,7 +29,7 @@ namespace Infragistics.Excel
 			// The first word holds the option flags and is always 0x0001. It is followed by the
 			// height.
 			bw.Write((ushort) 0x0001);
-			bw.Write((ushort) rowHeight);
+			bw.Write(rowHeight);
 		}
 	}
 }

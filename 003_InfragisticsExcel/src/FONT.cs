@@ -34,7 +34,7 @@ namespace Infragistics.Excel
 				options |= 0x0002;	// bit 2
 			if (wsFont.Strikeout == ExcelDefaultableBoolean.True)
 				options |= 0x0008;	// bit 4
-            bw.Write( (ushort) options );
+            bw.Write( options );
 
 			bw.Write( (ushort) wsFont.ColorIndex );
 

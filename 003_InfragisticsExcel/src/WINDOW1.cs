@@ -54,15 +54,15 @@ namespace Infragistics.Excel
 		/// </summary>
 		public override void WriteData(BinaryWriter bw)
 		{
-			bw.Write( (ushort) xWn );		// xWn
-			bw.Write( (ushort) yWn );		// yWn
-			bw.Write( (ushort) dxWn );		// dxWn
-			bw.Write( (ushort) dyWn );		// dyWn
+			bw.Write( xWn );		// xWn
+			bw.Write( yWn );		// yWn
+			bw.Write( dxWn );		// dxWn
+			bw.Write( dyWn );		// dyWn
 			bw.Write( (ushort) grBit );		// grBit
-			bw.Write( (ushort) itabCur );	// itabCur
-			bw.Write( (ushort) itabFirst );	// itabFirst
-			bw.Write( (ushort) ctabSel );	// ctabSel
-			bw.Write( (ushort) wTabRatio );	// wTabRatio
+			bw.Write( itabCur );	// itabCur
+			bw.Write( itabFirst );	// itabFirst
+			bw.Write( ctabSel );	// ctabSel
+			bw.Write( wTabRatio );	// wTabRatio
 		}
 	}
 
