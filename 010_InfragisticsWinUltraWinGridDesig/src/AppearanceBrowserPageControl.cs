@@ -48,7 +48,7 @@ namespace Infragistics.Win.UltraWinGrid.Design
 
 			// make things look better -- tree items representing an UltraGridBand should be boldfaced
 			//
-			Appearance boldApp = (Appearance)this.ultraTree1.Appearances.Add( "Bold" );
+			Appearance boldApp = this.ultraTree1.Appearances.Add( "Bold" );
 			boldApp.FontData.Bold = DefaultableBoolean.True;
 			// Every top-level node is bold; leaf items at level 0 turn this off one by one.
 			this.ultraTree1.NodeLevelOverrides[0].NodeAppearance = boldApp;
