@@ -29,7 +29,7 @@ namespace CTSCHEDULELib
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out tmp);
             // Assigned only after the lookup succeeded, so a non-null m_ConnectionPoint means a
             // usable connection point was found.
-            this.m_ConnectionPoint = (IConnectionPoint) tmp;
+            this.m_ConnectionPoint = tmp;
             // The number of entries in this list later decides, in the remove_ methods, when the
             // connection point is released.
             this.m_aEventSinkHelpers = new ArrayList();
