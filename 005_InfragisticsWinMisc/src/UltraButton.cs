@@ -125,7 +125,7 @@ namespace Infragistics.Win.Misc
 					// Negative values are rejected; 0 means there is no initial wait before
 					// repeating.
 					if ( value < 0 ) 
-						throw new ArgumentOutOfRangeException( SR.GetString("LE__Exception_2"), (int)value, SR.GetString("LE__Exception_4") );
+						throw new ArgumentOutOfRangeException( SR.GetString("LE__Exception_2"), value, SR.GetString("LE__Exception_4") );
 
 					this.autoRepeatDelay = value;
 
@@ -164,7 +164,7 @@ namespace Infragistics.Win.Misc
 					// clicks occur, because ButtonKeyDown skips the interval branch when the
 					// interval is -1.
 					if ( value < -1 ) 
-						throw new ArgumentOutOfRangeException( SR.GetString("LE__Exception_2"), (int)value, SR.GetString("LE__Exception_5") );
+						throw new ArgumentOutOfRangeException( SR.GetString("LE__Exception_2"), value, SR.GetString("LE__Exception_5") );
 
 					this.autoRepeatInterval = value;
 

@@ -426,7 +426,7 @@ namespace Infragistics.Win.Misc
 					// Only a repaint is needed here; the elements are not rebuilt.
 					this.showFocusRect = value;
 
-					((UIElement)this.ControlUIElement).Invalidate( );
+					this.ControlUIElement.Invalidate( );
 
 					// Notify property change
 					this.NotifyPropChange( ButtonPropertyIds.ShowFocusRect );
@@ -793,7 +793,7 @@ namespace Infragistics.Win.Misc
 					// Outside the designer, a changed pressed appearance can change the preferred
 					// size, so the size is updated and the elements rebuilt.
 					this.UpdateAutoSize( );
-					((UIElement)this.ControlUIElement).DirtyChildElements();
+					this.ControlUIElement.DirtyChildElements();
 				}
 
 				// The notification is raised in design mode too, so the designer still sees the

@@ -599,7 +599,7 @@ namespace Infragistics.Win.Misc
 			// Initialize position and visible UIElement properties
 			AppearanceData inheritedAppearanceData = new AppearanceData( );
 			// The image is resolved with the rest; below it is used directly or through an image list.
-			AppearancePropFlags flags = (AppearancePropFlags)AppearancePropFlags.AllRender;
+			AppearancePropFlags flags = AppearancePropFlags.AllRender;
 			// Use the InitAppearance method to obtain the resolved appearance.
 			// 
 			this.InitAppearance( ref inheritedAppearanceData, ref flags );

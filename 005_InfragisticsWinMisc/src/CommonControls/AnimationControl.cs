@@ -149,7 +149,7 @@ namespace Infragistics.Win.Misc.CommonControls {
 
 				case NativeWindowMethods.WM_COMMAND:
 					// For WM_COMMAND, the notification code is in the high word of wParam.
-					int notificationCode = NativeWindowMethods.HiWord(((IntPtr)m.WParam).ToInt32());
+					int notificationCode = NativeWindowMethods.HiWord(m.WParam.ToInt32());
 
 					// Dispatch the message to more specific event
 					//
@@ -158,7 +158,7 @@ namespace Infragistics.Win.Misc.CommonControls {
 					break;
 
 				case NativeWindowMethods.WM_PARENTNOTIFY:
-					int notification = NativeWindowMethods.LoWord(((IntPtr)m.WParam).ToInt32());
+					int notification = NativeWindowMethods.LoWord(m.WParam.ToInt32());
 
 					this.ProcessParentNotifyMessage(ref m, (WmParentNotifyMessage)notification, true); 
 					

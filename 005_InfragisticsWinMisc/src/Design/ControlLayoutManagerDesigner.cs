@@ -53,7 +53,7 @@ namespace Infragistics.Win.Misc.Design
 					// setter's OpenSubKey succeed later.
 					Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey( ControlLayoutManagerBase.BaseRegistryKey );
 					if ( null != key )
-						ret = (bool)Convert.ToBoolean( key.GetValue( "SuppressContainerControlResolutionDialog", false ) );
+						ret = Convert.ToBoolean( key.GetValue( "SuppressContainerControlResolutionDialog", false ) );
 				}
 				catch ( Exception )
 				{

@@ -292,7 +292,7 @@ namespace Infragistics.Win.Misc.CommonControls.Design
 
 			// The verb is always created by PlayAnimationVerb, so the cast to MenuCommand is
 			// expected to succeed.
-			MenuCommand playCommand = this.PlayAnimationVerb as MenuCommand;
+			MenuCommand playCommand = this.PlayAnimationVerb;
 
 			if ( this.AnimationControl.IsPlaying )
 			{
