@@ -1781,7 +1781,7 @@ namespace Infragistics.Win.UltraWinDataSource
 					switch ( entry.Name )
 					{
 						case "Tag":
-							this.tag = (object)Utils.DeserializeObjectProperty( entry );
+							this.tag = Utils.DeserializeObjectProperty( entry );
 							break;
 					}
 				}
