@@ -62,7 +62,7 @@ namespace Infragistics.Win
 					throw new InvalidEnumArgumentException("Invalid value for " + "UltraLabelEx" + " Style!", (int)value, typeof(UIElementBorderStyle));
 
 				this.style = value;
-				(this.ControlUIElement as UIElement).DirtyChildElements(true);
+				this.ControlUIElement.DirtyChildElements(true);
 			}
 		}
 

@@ -89,7 +89,7 @@ namespace Infragistics.Win.UltraWinDataSource.Design
 
 		private void BeginTransaction() 
 		{
-			IServiceProvider provider = this.ultraDataSource.Site as IServiceProvider;
+			IServiceProvider provider = this.ultraDataSource.Site;
 
 			// Get necessary services
 			if( provider != null ) 
@@ -144,7 +144,7 @@ namespace Infragistics.Win.UltraWinDataSource.Design
 
 		private void CancelTransaction() 
 		{
-			IDataSourceDesignInfo data = this.ultraDataSource as IDataSourceDesignInfo;
+			IDataSourceDesignInfo data = this.ultraDataSource;
 			bool wasInitializing = data.Initializing;
 			// Setting Initializing for the duration of the reset and cancel; the finally block
 			// restores the earlier value even if Reset or Cancel throws.
