@@ -42,7 +42,7 @@ internal class NativeWindowMethods
 
 		// Returns the character index where the given line starts, or -1 when there is no rich
 		// text box.
-		return ((IntPtr)SendMessage(richText.Handle, EM_LINEINDEX, lineNumber, 0)).ToInt32();
+		return SendMessage(richText.Handle, EM_LINEINDEX, lineNumber, 0).ToInt32();
 	}
 
 	internal static int StartContainerResize(Control container)

@@ -359,9 +359,9 @@ namespace Infragistics.Win.UltraWinStatusBar
 				{
 					ProgressBarUIElement progressElement = UIElement.ExtractExistingElement( oldElements, typeof(ProgressBarUIElement) , true) as ProgressBarUIElement;
 					if ( progressElement == null )
-						progressElement = new ProgressBarUIElement( this, (IProgressBarInfo)panel.ProgressBarInfo );
+						progressElement = new ProgressBarUIElement( this, panel.ProgressBarInfo );
 					else
-						progressElement.Initialize( (IProgressBarInfo)panel.ProgressBarInfo );
+						progressElement.Initialize( panel.ProgressBarInfo );
 
 					progressElement.Rect = workRect;
 

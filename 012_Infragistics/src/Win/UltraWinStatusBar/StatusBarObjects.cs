@@ -475,7 +475,7 @@ namespace Infragistics.Win.UltraWinStatusBar
 			//
 			if (msg.Msg == WM_KEYDOWN)
 			{
-				int wpInt = ((IntPtr)msg.WParam).ToInt32();
+				int wpInt = msg.WParam.ToInt32();
 				// Only the low word of wParam carries the virtual-key code.
 				Keys key = (Keys)(wpInt & 0xffff);
 

@@ -117,7 +117,7 @@ namespace Infragistics.Win.UltraWinStatusBar {
 				PanelsEnumerator panels = statusbar.Panels.GetEnumerator();
 				while( panels.MoveNext() ) 
 				{
-					UltraStatusPanel aPanel = (UltraStatusPanel) panels.Current;
+					UltraStatusPanel aPanel = panels.Current;
 					aPanel.SetCustomControlVisibility( false );
 				}
 
@@ -128,7 +128,7 @@ namespace Infragistics.Win.UltraWinStatusBar {
 				return;
 			}
 
-			UltraStatusBar ssBar = (UltraStatusBar) this.UltraStatusBar;
+			UltraStatusBar ssBar = this.UltraStatusBar;
 			UltraStatusPanelsCollection panelsCol = ssBar.Panels;
 
 			// With no panels there is nothing more to position; the grip, if any, is already
