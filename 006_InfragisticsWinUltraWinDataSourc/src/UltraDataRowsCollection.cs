@@ -1297,7 +1297,7 @@ namespace Infragistics.Win.UltraWinDataSource
                 // constructor with the current rows and Tag.
                 if ( destinationType == typeof( System.ComponentModel.Design.Serialization.InstanceDescriptor ) && value is UltraDataRowsCollection )
                 {
-                    UltraDataRowsCollection table = value as UltraDataRowsCollection;
+                    UltraDataRowsCollection rowsCollection = value as UltraDataRowsCollection;
 
                     // Get the constructor that takes the rows array and the tag as parameters.
                     ConstructorInfo ci = typeof( UltraDataRowsCollection ).GetConstructor( new Type[ ] { typeof( UltraDataRow[ ] ), typeof( object ) } );
@@ -1306,9 +1306,9 @@ namespace Infragistics.Win.UltraWinDataSource
                     {
 						// Copies the sparse array's contents into a typed array; empty slots are
 						// not allocated for this.
-						UltraDataRow[ ] rows = (UltraDataRow[ ])table.arrayList.ToArray( typeof( UltraDataRow ) );
+						UltraDataRow[ ] rows = (UltraDataRow[ ])rowsCollection.arrayList.ToArray( typeof( UltraDataRow ) );
 
-                        return new System.ComponentModel.Design.Serialization.InstanceDescriptor( ci, new object[ ] { rows, table.Tag }, true );
+                        return new System.ComponentModel.Design.Serialization.InstanceDescriptor( ci, new object[ ] { rows, rowsCollection.Tag }, true );
                     }
                 }
 

@@ -676,10 +676,10 @@ namespace Infragistics.Win.UltraWinDataSource
 			{
 				// Process the delayed binding notification for each control ...
 				//
-				IDictionaryEnumerator index = this.notificationsSuspended_RowCollections.GetEnumerator();
-				while( index.MoveNext() )
+				IDictionaryEnumerator enumerator = this.notificationsSuspended_RowCollections.GetEnumerator();
+				while( enumerator.MoveNext() )
 				{
-					UltraDataRowsCollection rowCollection = index.Key as UltraDataRowsCollection;
+					UltraDataRowsCollection rowCollection = enumerator.Key as UltraDataRowsCollection;
 
 					// ... but only if the band is still valid
 					//
