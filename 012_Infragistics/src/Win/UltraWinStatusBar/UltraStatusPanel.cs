@@ -2302,9 +2302,9 @@ namespace Infragistics.Win.UltraWinStatusBar
 					// Large placeholder values produce the widest likely string for this format,
 					// so an auto-sized panel does not grow as the caret moves. Line is the first
 					// argument here, in the order of FormatCharacterPosition's signature.
-					string text1 = this.FormatCharacterPosition( 9999, 999999, 9999999, 999999 );
+					string widestText = this.FormatCharacterPosition( 9999, 999999, 9999999, 999999 );
 
-					size = Size.Ceiling( g.MeasureString(text1, f, new PointF(0,0), sf) );
+					size = Size.Ceiling( g.MeasureString(widestText, f, new PointF(0,0), sf) );
 				}
 					break;
 
@@ -2312,19 +2312,19 @@ namespace Infragistics.Win.UltraWinStatusBar
 				{
 					// Four-digit placeholder coordinates reserve enough width that the panel does
 					// not resize on every mouse move.
-					string text1 = this.FormatCursorPosition( 9999, 9999 );
+					string widestText = this.FormatCursorPosition( 9999, 9999 );
 
-					size = Size.Ceiling( g.MeasureString(text1, f, new PointF(0,0), sf) );
+					size = Size.Ceiling( g.MeasureString(widestText, f, new PointF(0,0), sf) );
 				}
 					break;
 
 				case PanelStyle.KeyState:
 				{
 
-					SizeF size1 = g.MeasureString( this.KeyStateInfo.OnTextResolved, f, new PointF(0,0), sf );
-					SizeF size2 = g.MeasureString( this.KeyStateInfo.OffTextResolved, f, new PointF(0,0), sf );
+					SizeF onTextSize = g.MeasureString( this.KeyStateInfo.OnTextResolved, f, new PointF(0,0), sf );
+					SizeF offTextSize = g.MeasureString( this.KeyStateInfo.OffTextResolved, f, new PointF(0,0), sf );
 					
-					SizeF newSize = new SizeF( Math.Max( size1.Width, size2.Width ), Math.Max( size1.Height, size2.Height ) );
+					SizeF newSize = new SizeF( Math.Max( onTextSize.Width, offTextSize.Width ), Math.Max( onTextSize.Height, offTextSize.Height ) );
 
 					size = Size.Ceiling( newSize );
 				}
@@ -2343,28 +2343,28 @@ namespace Infragistics.Win.UltraWinStatusBar
 						return Size.Empty;
 
 
-					SizeF size1 = SizeF.Empty;
+					SizeF maxSize = SizeF.Empty;
 
 					// Each dimension takes the largest value from any status text, so width and
 					// height may come from different strings.
 					foreach ( object o in texts)
 					{
-						string text1 = o as string;
+						string statusText = o as string;
 
-						if (text1 != null)
+						if (statusText != null)
 						{
 							// match to the longest string in the list
-							SizeF list = g.MeasureString( text1, f, new PointF(0,0), sf );
+							SizeF textSize = g.MeasureString( statusText, f, new PointF(0,0), sf );
 							
-							if (list.Width > size1.Width)
-								size1.Width = list.Width;
+							if (textSize.Width > maxSize.Width)
+								maxSize.Width = textSize.Width;
 
-							if (list.Height > size1.Height)
-								size1.Height = list.Height;						
+							if (textSize.Height > maxSize.Height)
+								maxSize.Height = textSize.Height;						
 						}
 					}
 
-					size = Size.Ceiling(size1);
+					size = Size.Ceiling(maxSize);
 
 				}
 					break;
@@ -2383,15 +2383,15 @@ namespace Infragistics.Win.UltraWinStatusBar
 						{							
 							DateTime dt = new DateTime( year, month, 21 + day, 0, 59, 59);
 
-							string text1 = this.FormatDateTime( dt );
+							string dateText = this.FormatDateTime( dt );
 							
-							SizeF size1 = g.MeasureString( text1, f, new PointF(0,0), sf );
+							SizeF textSize = g.MeasureString( dateText, f, new PointF(0,0), sf );
 
-							if (size1.Width > maxSize.Width)
-								maxSize.Width = size1.Width;
+							if (textSize.Width > maxSize.Width)
+								maxSize.Width = textSize.Width;
 
-							if (size1.Height > maxSize.Height)
-								maxSize.Height = size1.Height;
+							if (textSize.Height > maxSize.Height)
+								maxSize.Height = textSize.Height;
 
 						}
 					}
