@@ -1168,7 +1168,7 @@ namespace Infragistics.Win.Misc.CommonControls {
 		/// <param name="repetitions">Number of repetitions; -1 plays indefinitely</param>
 		public void Play(string filename, int repetitions)
 		{
-			this.Play(filename, repetitions, 0, -1);
+			this.Play(filename, repetitions, StartFrameDefault, EndFrameDefault);
 		}
 
 		/// <summary>
@@ -1196,7 +1196,7 @@ namespace Infragistics.Win.Misc.CommonControls {
 		/// <param name="repetitions">Number of repetitions; -1 plays indefinitely</param>
 		public void Play(int repetitions) 
 		{
-			this.Play(repetitions, 0, -1);
+			this.Play(repetitions, StartFrameDefault, EndFrameDefault);
 		}
 		
 		/// <summary>
@@ -1204,7 +1204,7 @@ namespace Infragistics.Win.Misc.CommonControls {
 		/// </summary>
 		public void Play() 
 		{
-			this.Play(IndefiniteRepetitions, 0, -1);
+			this.Play(IndefiniteRepetitions, StartFrameDefault, EndFrameDefault);
 		}
 		#endregion // Play
 		#endregion // Public Methods
