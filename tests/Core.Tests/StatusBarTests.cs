@@ -62,9 +62,9 @@ namespace Core.Tests
 					Assert.True(inked, "no text drawn in the text panel");
 
 					// Half of the bar is filled with the fill colour, the other half is not.
-					ProgressBarUIElement bar2 = (ProgressBarUIElement)progressElement.GetDescendant(typeof(ProgressBarUIElement));
-					Rectangle inside = bar2.RectInsideBorders;
-					Rectangle fill = bar2.FillRect;
+					ProgressBarUIElement progressBar = (ProgressBarUIElement)progressElement.GetDescendant(typeof(ProgressBarUIElement));
+					Rectangle inside = progressBar.RectInsideBorders;
+					Rectangle fill = progressBar.FillRect;
 					Assert.InRange(fill.Width, inside.Width / 2 - 1, inside.Width / 2 + 1);
 					int midY = inside.Top + inside.Height / 2;
 					Assert.Equal(SystemColors.Highlight.ToArgb(), bitmap.GetPixel(fill.Left + 2, midY).ToArgb());
