@@ -1,3 +1,0 @@
-namespace Infragistics.Win.UltraWinGrid.ExcelExport
-{
-}

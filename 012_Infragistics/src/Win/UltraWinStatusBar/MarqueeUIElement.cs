@@ -1,5 +1,0 @@
-using Infragistics.Win;
-
-namespace Infragistics.Win.UltraWinStatusBar
-{
-}
