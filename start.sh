@@ -40,7 +40,7 @@ try {
   }
 } catch (Exception e) { Console.Error.WriteLine(e); Environment.Exit(1); }
 CS
-mono "$helper/csharp.exe" -r:"$bin/Propraxis.Framework.dll" -r:"$bin/EltaRia.DatabaseScripts.dll" \
+mono "$helper/csharp.exe" -r:"$bin/Csla.dll" -r:"$bin/EltaRia.DatabaseScripts.dll" \
   -r:"$bin/EltaRia.BusinessLayer.dll" -r:System.Data "$helper/practice.cs"
 rm -rf "$helper"
 

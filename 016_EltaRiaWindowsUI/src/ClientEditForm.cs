@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Propraxis.Framework;
+using Csla;
 using EltaRia.BusinessLayer;
 using EltaRia.WindowsUI.Properties;
 

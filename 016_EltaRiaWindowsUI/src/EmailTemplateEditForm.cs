@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 using EltaRia.BusinessLayer.EmailTemplates;
-using Propraxis.Framework;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Validation;
 
 
 namespace EltaRia.WindowsUI

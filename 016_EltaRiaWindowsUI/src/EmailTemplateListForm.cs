@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using EltaRia.BusinessLayer.EmailTemplates;
 using EltaRia.WindowsUI.Properties;
-using Propraxis.Framework;
+using Csla;
 
 
 namespace EltaRia.WindowsUI

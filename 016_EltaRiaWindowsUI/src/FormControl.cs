@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.Settings;
-using Propraxis.Framework; 
+using Csla; 
 
 namespace EltaRia.WindowsUI
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using EltaRia.WindowsUI.Properties;
 
 using EltaRia.BusinessLayer.Utilities;
-using Propraxis.Framework;
+using Csla;
 using EltaRia.WindowsControls;
 
 namespace EltaRia.WindowsUI
@@ -118,7 +118,7 @@ namespace EltaRia.WindowsUI
                 mappingBindingSource.DataSource = mappings;
                 mappings.BeginEdit();
             }
-            catch (Propraxis.Framework.DataPortalException ex)
+            catch (Csla.DataPortalException ex)
             {
                 // The portal wraps the real error, so the inner business exception is shown.
                 MessageBox.Show(ex.BusinessException.ToString(),

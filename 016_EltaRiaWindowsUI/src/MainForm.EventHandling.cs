@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Propraxis.Framework;
+using Csla;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Security;
 using EltaRia.Settings;
@@ -752,7 +752,7 @@ namespace EltaRia.WindowsUI {
 
       if (frm.ShowDialog(this) == DialogResult.OK) {
 
-        System.Security.Principal.IPrincipal user = Propraxis.Framework.ApplicationContext.User;
+        System.Security.Principal.IPrincipal user = Csla.ApplicationContext.User;
         if (user.Identity.IsAuthenticated) {
           return true;
         } else {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using Infragistics.Win.UltraWinEditors;
 
-using Propraxis.Framework;
+using Csla;
 
 using Infragistics.Win.Misc;
 
@@ -555,7 +555,7 @@ namespace EltaRia.WindowsUI
                     }
                 }
             }
-            catch (Propraxis.Framework.DataPortalException ex)
+            catch (Csla.DataPortalException ex)
             {
                 MessageBox.Show(ex.BusinessException.ToString(),
                     Properties.Resources.DataPortalLoadlException, MessageBoxButtons.OK,
@@ -598,7 +598,7 @@ namespace EltaRia.WindowsUI
                     }
                 }
             }
-            catch (Propraxis.Framework.DataPortalException ex)
+            catch (Csla.DataPortalException ex)
             {
                 MessageBox.Show(ex.BusinessException.ToString(),
                     Properties.Resources.DataPortalLoadlException, MessageBoxButtons.OK,
@@ -1014,7 +1014,7 @@ namespace EltaRia.WindowsUI
 
             // Panels[3] needs a status bar with at least four panels. The user identity comes from
             // the principal set during login, so this must run after DoLogin or Logout succeeds.
-            this.StatusBar.Panels[3].Text = "Logged in as: " + Propraxis.Framework.ApplicationContext.User.Identity.Name;
+            this.StatusBar.Panels[3].Text = "Logged in as: " + Csla.ApplicationContext.User.Identity.Name;
         }
         #endregion
     }

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using System.Collections.Generic;
-using Propraxis.Framework;
+using Csla;
 using EltaRia.WindowsControls;
 using EltaRia.Settings;
 using EltaRia.WindowsUI.Properties;

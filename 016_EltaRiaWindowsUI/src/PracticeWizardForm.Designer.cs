@@ -63,7 +63,7 @@ namespace EltaRia.WindowsUI
             this.openCasewareFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog();
             this.practiceErrorProvider = new System.Windows.Forms.ErrorProvider(this.components);
-            this.practiceBindingSourceRefresh = new Propraxis.Framework.Windows.BindingSourceRefresh(this.components);
+            this.practiceBindingSourceRefresh = new Csla.Windows.BindingSourceRefresh(this.components);
             this.practiceWizard.SuspendLayout();
             this.practiceDetailsWizardPage.SuspendLayout();
             this.casewareGroupBox.SuspendLayout();
@@ -653,7 +653,7 @@ namespace EltaRia.WindowsUI
         private System.Windows.Forms.ProgressBar databaseProgressBar;
         private System.Windows.Forms.Label statusDescriptionLabel;
         private System.Windows.Forms.ErrorProvider practiceErrorProvider;
-        private Propraxis.Framework.Windows.BindingSourceRefresh practiceBindingSourceRefresh;
+        private Csla.Windows.BindingSourceRefresh practiceBindingSourceRefresh;
         private System.Windows.Forms.CheckBox windowsIntegratedCheckBox;
         private System.Windows.Forms.TextBox summaryDetailsTextBox;
         private System.Windows.Forms.GroupBox practiceDetailsGroupBox;

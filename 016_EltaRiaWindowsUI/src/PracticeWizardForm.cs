@@ -10,7 +10,7 @@ namespace EltaRia.WindowsUI
 
     using EltaRia.BusinessLayer;
     using EltaRia.Settings;
-    using Propraxis.Framework;
+    using Csla;
 
     #endregion
 

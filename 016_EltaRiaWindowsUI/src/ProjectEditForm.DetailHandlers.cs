@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Infragistics.Win;
-using Propraxis.Framework.Core;
+using Csla.Core;
 using EltaRia.BusinessLayer;
 using EltaRia.WindowsControls;
 

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Propraxis.Framework;
+using Csla;
 using EltaRia.BusinessLayer;
 using EltaRia.WindowsControls;
 using EltaRia.Settings;

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using Propraxis.Framework.Windows;
+using Csla.Windows;
 
 using EltaRia.WindowsControls;
 
@@ -171,8 +171,8 @@ namespace EltaRia.WindowsUI
 			this.okButton = new System.Windows.Forms.Button();
 			this.projectErrorProvider = new System.Windows.Forms.ErrorProvider(this.components);
 			this.projectReportButton = new System.Windows.Forms.Button();
-			this.projectBindingSourceRefresh = new Propraxis.Framework.Windows.BindingSourceRefresh(this.components);
-			this.projectReadWriteAuthorization = new Propraxis.Framework.Windows.ReadWriteAuthorization(this.components);
+			this.projectBindingSourceRefresh = new Csla.Windows.BindingSourceRefresh(this.components);
+			this.projectReadWriteAuthorization = new Csla.Windows.ReadWriteAuthorization(this.components);
 			this.deleteButton = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.invoiceTypeCombo)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.invoiceTypeBindingSource)).BeginInit();

@@ -2,8 +2,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EltaRia.Settings;
 using EltaRia.BusinessLayer;
-using Propraxis.Framework.Windows;
-using Propraxis.Framework.Collections;
+using Csla.Windows;
+using Csla.Collections;
 using Infragistics.Win.UltraWinGrid;
 using EltaRia.WindowsControls;
 using EltaRia.Utility;
@@ -39,8 +39,8 @@ namespace EltaRia.WindowsUI
 		/// reach them. Narrowing their access can break such callers.
 		/// </summary>
 		internal System.Windows.Forms.ErrorProvider projectErrorProvider;
-		internal Propraxis.Framework.Windows.BindingSourceRefresh projectBindingSourceRefresh;
-		internal Propraxis.Framework.Windows.ReadWriteAuthorization projectReadWriteAuthorization;
+		internal Csla.Windows.BindingSourceRefresh projectBindingSourceRefresh;
+		internal Csla.Windows.ReadWriteAuthorization projectReadWriteAuthorization;
 
 		private System.Windows.Forms.BindingSource projectBindingSource;
 		private System.Windows.Forms.BindingSource clientBindingSource;

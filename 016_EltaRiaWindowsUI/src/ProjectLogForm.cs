@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using Propraxis.Framework;
+using Csla;
 using EltaRia.BusinessLayer;
 using EltaRia.WindowsUI.Properties;
 

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Admin;
-using Propraxis.Framework;
+using Csla;
 using System.Data.SqlClient;
 
 

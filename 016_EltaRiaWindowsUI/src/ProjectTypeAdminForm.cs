@@ -7,7 +7,7 @@ using EltaRia.BusinessLayer.Admin;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using EltaRia.WindowsUI.Properties;
-using Propraxis.Framework;
+using Csla;
 
 
 namespace EltaRia.WindowsUI

@@ -4,9 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Windows;
+using Csla;
+using Csla.Core;
+using Csla.Windows;
 using EltaRia.BusinessLayer;
 using EltaRia.WindowsUI.Properties;
 
@@ -56,8 +56,8 @@ namespace EltaRia.WindowsUI
 		private System.Windows.Forms.Button cancelButton;
 		private System.Windows.Forms.Button closeButton;
 		private System.Windows.Forms.Button okButton;
-		internal Propraxis.Framework.Windows.ReadWriteAuthorization resourceReadWriteAuthorization;
-		internal Propraxis.Framework.Windows.BindingSourceRefresh resourceBindingSourceRefresh;
+		internal Csla.Windows.ReadWriteAuthorization resourceReadWriteAuthorization;
+		internal Csla.Windows.BindingSourceRefresh resourceBindingSourceRefresh;
 		internal System.Windows.Forms.ErrorProvider resourceErrorProvider;
 		private EltaRia.WindowsControls.EltaRiaUltraGrid projectGrid;
 		private System.Windows.Forms.Button removeButton;
@@ -231,8 +231,8 @@ namespace EltaRia.WindowsUI
 			this.cancelButton = new System.Windows.Forms.Button();
 			this.closeButton = new System.Windows.Forms.Button();
 			this.okButton = new System.Windows.Forms.Button();
-			this.resourceBindingSourceRefresh = new Propraxis.Framework.Windows.BindingSourceRefresh(this.components);
-			this.resourceReadWriteAuthorization = new Propraxis.Framework.Windows.ReadWriteAuthorization(this.components);
+			this.resourceBindingSourceRefresh = new Csla.Windows.BindingSourceRefresh(this.components);
+			this.resourceReadWriteAuthorization = new Csla.Windows.ReadWriteAuthorization(this.components);
 			this.deleteButton = new System.Windows.Forms.Button();
 			this.resourceErrorProvider = new System.Windows.Forms.ErrorProvider(this.components);
 			this.newPositionButton = new System.Windows.Forms.Button();

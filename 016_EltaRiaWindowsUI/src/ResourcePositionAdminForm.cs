@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using EltaRia.BusinessLayer.Admin;
 using Infragistics.Win.UltraWinGrid;
 using EltaRia.WindowsUI.Properties;
-using Propraxis.Framework;
+using Csla;
 
 
 namespace EltaRia.WindowsUI

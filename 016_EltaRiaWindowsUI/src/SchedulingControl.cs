@@ -8,7 +8,7 @@ using Resources=EltaRia.WindowsUI.Properties.Resources;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Admin;
 using System.ComponentModel;
-using Propraxis.Framework;
+using Csla;
 
 
 namespace EltaRia.WindowsUI

@@ -5,8 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinTree;
 using EltaRia.BusinessLayer.Admin.Security;
-using Propraxis.Framework.Validation;
-using Propraxis.Framework;
+using Csla.Validation;
+using Csla;
 
 namespace EltaRia.WindowsUI
 {

@@ -4,9 +4,9 @@ using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Admin.Security;
 using EltaRia.WindowsControls;
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Core;
+using Csla.Validation;
 using SecurityUser = EltaRia.BusinessLayer.Admin.Security.User;
 
 namespace EltaRia.WindowsUI

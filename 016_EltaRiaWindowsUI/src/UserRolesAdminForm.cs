@@ -13,7 +13,7 @@ namespace EltaRia.WindowsUI
 
 	using EltaRia.WindowsControls;
 	using EltaRia.BusinessLayer;
-	using FW = Propraxis.Framework;	
+	using FW = Csla;	
 	using SW = EltaRia.BusinessLayer.Admin.Security;
 
 

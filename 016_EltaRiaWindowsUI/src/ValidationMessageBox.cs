@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Propraxis.Framework.Validation;
+using Csla.Validation;
 using EltaRia.WindowsUI.Properties;
 
 namespace EltaRia.WindowsUI

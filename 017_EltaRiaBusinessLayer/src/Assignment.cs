@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using EltaRia.BusinessLayer.Admin;
-using Propraxis.Framework;
+using Csla;
 
 namespace EltaRia.BusinessLayer
 {

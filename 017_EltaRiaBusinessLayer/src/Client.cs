@@ -1,12 +1,12 @@
 using System;
 using System.Data.SqlClient;
 using System.Security;
-using Propraxis.Framework;
+using Csla;
 using EltaRia.BusinessLayer.Security;
 using System.ComponentModel;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Security;
-using Propraxis.Framework.Validation;
+using Csla.Data;
+using Csla.Security;
+using Csla.Validation;
 
 
 namespace EltaRia.BusinessLayer

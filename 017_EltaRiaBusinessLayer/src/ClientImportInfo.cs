@@ -3,8 +3,8 @@ using System.Text;
 using System.Data.SqlClient;
 using System.Data;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer
 {

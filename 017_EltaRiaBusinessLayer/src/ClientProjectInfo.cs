@@ -1,7 +1,7 @@
 using System;
 using System.Data;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 using System.Data.SqlClient;
 
 namespace EltaRia.BusinessLayer

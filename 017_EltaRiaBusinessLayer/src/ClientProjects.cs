@@ -1,9 +1,9 @@
 using System.Data.SqlClient;
 using System;
 using EltaRia.BusinessLayer.Security;
-using Propraxis.Framework.Attributes;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Validation;
+using Csla.Attributes;
+using Csla.Data;
+using Csla.Validation;
 
 namespace EltaRia.BusinessLayer
 {
@@ -11,7 +11,7 @@ namespace EltaRia.BusinessLayer
 	/// Child list of client projects keyed by ProjectId; loaded from a parent's reader.
 	/// </summary>
 	[Serializable]
-	public class ClientProjects : Propraxis.Framework.BusinessListBase<ClientProjects, ClientProject>
+	public class ClientProjects : Csla.BusinessListBase<ClientProjects, ClientProject>
 	{
 		/// <summary>
 		/// Returns the project from the collection.

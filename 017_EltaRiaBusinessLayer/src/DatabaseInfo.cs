@@ -1,7 +1,7 @@
 using System;
 using System.Text;
-using Propraxis.Framework;
-using DLS=Propraxis.Framework.Data.SafeDataReader;
+using Csla;
+using DLS=Csla.Data.SafeDataReader;
 
 
 namespace EltaRia.BusinessLayer

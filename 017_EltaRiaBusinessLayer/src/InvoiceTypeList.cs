@@ -1,7 +1,7 @@
 using System;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 using System.Data.SqlClient;
 using System.Data;
 
@@ -46,7 +46,7 @@ namespace EltaRia.BusinessLayer
 		public static InvoiceTypeList GetList()
 		{
 			if (_list == null)
-				_list = Propraxis.Framework.DataPortal.Fetch<InvoiceTypeList>(new Criteria(typeof(InvoiceTypeList)));
+				_list = Csla.DataPortal.Fetch<InvoiceTypeList>(new Criteria(typeof(InvoiceTypeList)));
 
 			return _list;
 		}

@@ -1,9 +1,9 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Propraxis.Framework;
+using Csla;
 using System.Threading;
-using Propraxis.Framework.Data;
+using Csla.Data;
 using System.ComponentModel;
 using System.Security.Permissions;
 using System.Security;

@@ -1,8 +1,8 @@
 using System.ComponentModel;
 using System.Data.SqlClient;
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Core;
+using Csla.Validation;
 
 namespace EltaRia.BusinessLayer
 {

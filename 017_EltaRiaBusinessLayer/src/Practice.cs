@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.SqlClient;
 using System.Security;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Validation;
-using Propraxis.Framework.Core;
+using Csla;
+using Csla.Data;
+using Csla.Validation;
+using Csla.Core;
 
 namespace EltaRia.BusinessLayer
 {

@@ -1,6 +1,6 @@
 using System.Data.SqlClient;
 using System;
-using Propraxis.Framework.Data;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer
 {
@@ -9,7 +9,7 @@ namespace EltaRia.BusinessLayer
     /// Update, never on its own.
     /// </summary>
     [Serializable]
-    public class ProjectHistorys : Propraxis.Framework.BusinessListBase<ProjectHistorys, ProjectHistory>
+    public class ProjectHistorys : Csla.BusinessListBase<ProjectHistorys, ProjectHistory>
     {
         /// <summary>
         /// Gets the item.

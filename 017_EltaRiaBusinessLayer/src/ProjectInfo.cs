@@ -1,7 +1,7 @@
 using System;
 using EltaRia.BusinessLayer.Rules;
-using Propraxis.Framework.Core;
-using Propraxis.Framework;
+using Csla.Core;
+using Csla;
 
 namespace EltaRia.BusinessLayer {
   /// <summary>
@@ -41,7 +41,7 @@ namespace EltaRia.BusinessLayer {
     /// Creates an instance from a DataReader.
     /// </summary>
     /// <param name="dr"></param>
-    internal ProjectInfo(Propraxis.Framework.Data.SafeDataReader dr) {
+    internal ProjectInfo(Csla.Data.SafeDataReader dr) {
       _id = dr.GetInt32("JobID");
       _name = dr.GetString("JobDescription");
       _clientId = dr.GetInt32("ClientID");

@@ -1,8 +1,8 @@
 using System;
 using System.Data.SqlClient;
 
-using DLS = Propraxis.Framework.Data.SafeDataReader;
-using Propraxis.Framework;
+using DLS = Csla.Data.SafeDataReader;
+using Csla;
 
 namespace EltaRia.BusinessLayer
 {

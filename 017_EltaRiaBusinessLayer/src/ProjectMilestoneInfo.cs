@@ -2,8 +2,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer
 {

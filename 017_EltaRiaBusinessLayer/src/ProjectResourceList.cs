@@ -1,5 +1,5 @@
 using System.Data.SqlClient;
-using Propraxis.Framework.Data;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer
 {
@@ -9,7 +9,7 @@ namespace EltaRia.BusinessLayer
     /// Read-only list of project resources filled from a reader supplied by the caller.
     /// </summary>
     [Serializable]
-    public class ProjectResourceList : Propraxis.Framework.ReadOnlyListBase<ProjectResourceList, ProjectResourceInfo>
+    public class ProjectResourceList : Csla.ReadOnlyListBase<ProjectResourceList, ProjectResourceInfo>
     {
         /// <summary>
         /// Returns a new ProjectResourceInfoList.

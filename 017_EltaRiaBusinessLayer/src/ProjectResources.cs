@@ -1,7 +1,7 @@
 using System.Data.SqlClient;
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Core;
+using Csla.Data;
 using System;
 using System.Net.Mail;
 

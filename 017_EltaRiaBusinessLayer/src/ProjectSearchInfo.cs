@@ -1,7 +1,7 @@
 using System;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 
 
 namespace EltaRia.BusinessLayer

@@ -3,9 +3,9 @@ using System.Text;
 using System.Data;
 using System.Data.SqlClient;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Core;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer
 {

@@ -2,8 +2,8 @@ using System;
 using System.Data.SqlClient;
 using System.Threading;
 
-using Propraxis.Framework;
-using DLS=Propraxis.Framework.Data.SafeDataReader;
+using Csla;
+using DLS=Csla.Data.SafeDataReader;
 
 namespace EltaRia.BusinessLayer
 {

@@ -1,7 +1,7 @@
 using System;
 using EltaRia.BusinessLayer.Rules;
-using Propraxis.Framework.Core;
-using Propraxis.Framework;
+using Csla.Core;
+using Csla;
 
 namespace EltaRia.BusinessLayer {
   /// <summary>
@@ -31,7 +31,7 @@ namespace EltaRia.BusinessLayer {
     /// Creates an instance from a DataReader.
     /// </summary>
     /// <param name="dr"></param>
-    private ResourceAssignmentInfo(Propraxis.Framework.Data.SafeDataReader dr) {
+    private ResourceAssignmentInfo(Csla.Data.SafeDataReader dr) {
       Fetch(dr);
     }
     #endregion
@@ -130,14 +130,14 @@ namespace EltaRia.BusinessLayer {
 
     #region Shared Methods
 
-    internal static ResourceAssignmentInfo GetResourceAssignment(Propraxis.Framework.Data.SafeDataReader dr) {
+    internal static ResourceAssignmentInfo GetResourceAssignment(Csla.Data.SafeDataReader dr) {
       return new ResourceAssignmentInfo(dr);
     }
     #endregion
 
     #region From DataAccess
 
-    private void Fetch(Propraxis.Framework.Data.SafeDataReader dr) {
+    private void Fetch(Csla.Data.SafeDataReader dr) {
       // value properties
       _timeId = dr.GetInt32("TimeID");
       _projectId = dr.GetInt32("JobID");

@@ -1,8 +1,8 @@
 using System;
 using System.Data.SqlClient;
 
-using Propraxis.Framework;
-using DLS=Propraxis.Framework.Data.SafeDataReader;
+using Csla;
+using DLS=Csla.Data.SafeDataReader;
 
 namespace EltaRia.BusinessLayer
 {

@@ -1,7 +1,7 @@
 using System;
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Core;
+using Csla.Data;
 using System.Data.SqlClient;
 
 namespace EltaRia.BusinessLayer {

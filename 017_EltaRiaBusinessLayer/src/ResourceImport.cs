@@ -1,7 +1,7 @@
 using System;
 using System.Text;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 using System.Security;
 using System.ComponentModel;
 using System.Data.SqlClient;

@@ -2,9 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Core;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer
 {

@@ -1,6 +1,6 @@
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Core;
+using Csla.Data;
 using System;
 using System.Data.SqlClient;
 using System.Threading;

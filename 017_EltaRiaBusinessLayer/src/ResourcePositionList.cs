@@ -1,9 +1,9 @@
 using System;
 using System.Text;
-using Propraxis.Framework;
+using Csla;
 using System.Data.SqlClient;
 using System.Data;
-using Propraxis.Framework.Data;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer
 {

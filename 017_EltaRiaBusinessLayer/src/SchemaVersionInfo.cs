@@ -1,6 +1,6 @@
 using System;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer {
 	/// <summary>

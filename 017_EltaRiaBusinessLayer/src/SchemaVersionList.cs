@@ -5,8 +5,8 @@ using System.Data.SqlClient;
 using EltaRia.BusinessLayer.QueryHandler;
 using EltaRia.BusinessLayer.Attributes;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer
 {

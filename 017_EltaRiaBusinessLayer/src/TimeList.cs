@@ -1,5 +1,5 @@
 using System;
-using Propraxis.Framework;
+using Csla;
 
 namespace EltaRia.BusinessLayer
 {

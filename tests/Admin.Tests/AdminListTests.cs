@@ -12,7 +12,7 @@ using EltaRia.BusinessLayer.EmailTemplates;
 using EltaRia.BusinessLayer.Security;
 using EltaRia.WindowsUI;
 using Infragistics.Win.UltraWinGrid;
-using Propraxis.Framework;
+using Csla;
 using Xunit;
 
 namespace AdminTests
@@ -63,7 +63,7 @@ namespace AdminTests
         /// </summary>
         private static void AddRenameDeleteSaveFetch<L, C>(Func<L> fetch, Action<C, string> setName, Func<C, string> name,
             Func<C, int> id, Action<L, int> remove)
-            where L : BusinessListBase<L, C> where C : Propraxis.Framework.Core.IEditableBusinessObject
+            where L : BusinessListBase<L, C> where C : Csla.Core.IEditableBusinessObject
         {
             string tag = typeof(C).Name.Substring(0, 4);
             L list = fetch();

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using EltaRia.BusinessLayer;
-using Propraxis.Framework;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Validation;
 using Xunit;
 
 namespace BusinessLayer.Tests

@@ -7,8 +7,8 @@ using System.Windows.Forms;
 using EltaRia.BusinessLayer;
 using EltaRia.BusinessLayer.Admin;
 using EltaRia.BusinessLayer.Security;
-using Propraxis.Framework;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Validation;
 using Xunit;
 
 namespace ClientsTests

@@ -8,7 +8,7 @@ using EltaRia.BusinessLayer.Admin;
 using EltaRia.BusinessLayer.Admin.Security;
 using EltaRia.BusinessLayer.Security;
 using EltaRia.BusinessLayer.Utilities;
-using Propraxis.Framework;
+using Csla;
 using Xunit;
 
 namespace DatabaseTests

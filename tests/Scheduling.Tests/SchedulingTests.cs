@@ -444,7 +444,7 @@ namespace Scheduling.Tests
             leave.Save();
 
             types.Remove(jury);
-            Propraxis.Framework.DataPortalException refused = Assert.Throws<Propraxis.Framework.DataPortalException>(() => types.Save());
+            Csla.DataPortalException refused = Assert.Throws<Csla.DataPortalException>(() => types.Save());
             Assert.Equal(547, ((SqlException)refused.GetBaseException()).Number);
             Assert.Single(Leave.GetLeave(leave.Id).Resources.Cast<LeaveResource>());
             int duty = LeaveTypes.GetLeaveTypes().Cast<LeaveType>().Single(t => t.Description == "Jury duty").Id;

@@ -64,11 +64,11 @@ namespace WindowsUI.Tests
         public void LoginFormLogsInTheFirstUserWithItsPasswordAndRefusesAWrongOne()
         {
             Assert.False(Login("admin", "wrong"));
-            Assert.False(Propraxis.Framework.ApplicationContext.User.Identity.IsAuthenticated);
+            Assert.False(Csla.ApplicationContext.User.Identity.IsAuthenticated);
 
             Assert.True(Login("admin", "admin"));
-            Assert.True(Propraxis.Framework.ApplicationContext.User.Identity.IsAuthenticated);
-            Assert.Equal("admin", Propraxis.Framework.ApplicationContext.User.Identity.Name);
+            Assert.True(Csla.ApplicationContext.User.Identity.IsAuthenticated);
+            Assert.Equal("admin", Csla.ApplicationContext.User.Identity.Name);
         }
 
         [Fact]
@@ -94,7 +94,7 @@ namespace WindowsUI.Tests
             answer.Dispose();
             Assert.Empty(passwords);
             Assert.True(loggedIn);
-            Assert.Equal("admin", Propraxis.Framework.ApplicationContext.User.Identity.Name);
+            Assert.Equal("admin", Csla.ApplicationContext.User.Identity.Name);
         }
 
         // Fills in and confirms the login form as MainForm shows it; OK closes it either way.
@@ -110,7 +110,7 @@ namespace WindowsUI.Tests
                 Assert.Equal(DialogResult.OK, form.DialogResult);
                 Assert.False(form.Visible);
             }
-            return Propraxis.Framework.ApplicationContext.User.Identity.IsAuthenticated;
+            return Csla.ApplicationContext.User.Identity.IsAuthenticated;
         }
 
         [Fact]

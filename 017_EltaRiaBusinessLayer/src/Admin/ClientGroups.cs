@@ -2,9 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Core;
+using Csla;
+using Csla.Data;
+using Csla.Core;
 
 namespace EltaRia.BusinessLayer.Admin
 {

@@ -1,9 +1,9 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Propraxis.Framework;
-using Propraxis.Framework.Validation;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Validation;
+using Csla.Data;
 using EltaRia.BusinessLayer.Security;
 
 namespace EltaRia.BusinessLayer.Admin

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Data.SqlClient;
-using Propraxis.Framework.Validation;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla.Validation;
+using Csla;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer.Admin
 {

@@ -2,11 +2,11 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Security.Principal;
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Validation;
-using Propraxis.Framework.Authorization;
+using Csla;
+using Csla.Core;
+using Csla.Data;
+using Csla.Validation;
+using Csla.Authorization;
 using EltaRia.BusinessLayer.Security;
 
 namespace EltaRia.BusinessLayer.Admin

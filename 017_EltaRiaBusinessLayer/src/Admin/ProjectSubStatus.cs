@@ -2,12 +2,12 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Threading;
-using Propraxis.Framework;
-using Propraxis.Framework.Security;
-using Propraxis.Framework.Validation;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Security;
+using Csla.Validation;
+using Csla.Data;
 using System.ComponentModel;
-using Propraxis.Framework.Attributes;
+using Csla.Attributes;
 
 namespace EltaRia.BusinessLayer.Admin
 {

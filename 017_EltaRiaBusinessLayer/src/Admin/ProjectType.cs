@@ -6,10 +6,10 @@ using System.Text;
 using System.ComponentModel;
 using System.Drawing;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Security;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Data;
+using Csla.Security;
+using Csla.Validation;
 
 namespace EltaRia.BusinessLayer.Admin
 {

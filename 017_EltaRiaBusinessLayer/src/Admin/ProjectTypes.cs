@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlClient;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 using EltaRia.BusinessLayer.Security;
 
 namespace EltaRia.BusinessLayer.Admin

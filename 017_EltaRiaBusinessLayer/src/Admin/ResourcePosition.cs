@@ -1,8 +1,8 @@
 using System;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Validation;
-using Propraxis.Framework.Authorization;
+using Csla;
+using Csla.Data;
+using Csla.Validation;
+using Csla.Authorization;
 using System.Data;
 using System.Data.SqlClient;
 using System.ComponentModel;

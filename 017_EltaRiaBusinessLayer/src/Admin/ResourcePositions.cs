@@ -1,7 +1,7 @@
 using System;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Core;
+using Csla;
+using Csla.Data;
+using Csla.Core;
 using System.Data;
 using System.Data.SqlClient;
 using EltaRia.BusinessLayer.Security;

@@ -3,9 +3,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.ComponentModel;
 using EltaRia.BusinessLayer.Security;
-using Propraxis.Framework;
-using Propraxis.Framework.Validation;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Validation;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer.EmailTemplates
 {

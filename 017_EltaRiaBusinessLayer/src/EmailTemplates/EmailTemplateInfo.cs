@@ -3,10 +3,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Security.Principal;
 using System.ComponentModel;
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Core;
+using Csla.Data;
+using Csla.Validation;
 using EltaRia.BusinessLayer.Security;
 
 namespace EltaRia.BusinessLayer.EmailTemplates

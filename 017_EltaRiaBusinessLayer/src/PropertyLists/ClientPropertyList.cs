@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 
-using Propraxis.Framework;
+using Csla;
 
 namespace EltaRia.BusinessLayer.PropertyLists
 {

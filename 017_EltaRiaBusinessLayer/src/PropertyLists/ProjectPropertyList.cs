@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlClient;
 
-using Propraxis.Framework;
+using Csla;
 using System.Reflection;
 
 namespace EltaRia.BusinessLayer.PropertyLists

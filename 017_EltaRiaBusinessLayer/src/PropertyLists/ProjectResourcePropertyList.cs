@@ -1,5 +1,5 @@
 using System;
-using Propraxis.Framework;
+using Csla;
 using System.Data.SqlClient;
 using System.Reflection;
 
@@ -10,7 +10,7 @@ namespace EltaRia.BusinessLayer.PropertyLists
     /// every caller in the process.
     /// </summary>
     [Serializable]
-    public class ProjectResourcePropertyList : Propraxis.Framework.NameValueListBase<string, string>
+    public class ProjectResourcePropertyList : Csla.NameValueListBase<string, string>
     {
                #region Methods
 
@@ -36,7 +36,7 @@ namespace EltaRia.BusinessLayer.PropertyLists
         public static ProjectResourcePropertyList GetList()
         {
             if (_list == null)
-                _list = Propraxis.Framework.DataPortal.Fetch<ProjectResourcePropertyList>(new Criteria(typeof(ProjectResourcePropertyList)));
+                _list = Csla.DataPortal.Fetch<ProjectResourcePropertyList>(new Criteria(typeof(ProjectResourcePropertyList)));
 
             return _list;
         }

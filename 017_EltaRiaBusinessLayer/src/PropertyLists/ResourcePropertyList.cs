@@ -1,6 +1,6 @@
 using System;
 using System.Reflection;
-using Propraxis.Framework;
+using Csla;
 
 namespace EltaRia.BusinessLayer.PropertyLists
 {

@@ -1,6 +1,6 @@
 using System;
 
-using Propraxis.Framework;
+using Csla;
 
 namespace EltaRia.BusinessLayer.QueryHandler
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Propraxis.Framework;
+using Csla;
 
 namespace EltaRia.BusinessLayer.QueryHandler
 {

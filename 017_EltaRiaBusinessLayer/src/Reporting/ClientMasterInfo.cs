@@ -1,8 +1,8 @@
 using System;
 using System.Data.SqlClient;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Data;
+using Csla.Validation;
 using EltaRia.BusinessLayer.Admin;
 using EltaRia.BusinessLayer.Admin.Conversion;
 

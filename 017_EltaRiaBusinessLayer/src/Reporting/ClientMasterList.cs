@@ -5,9 +5,9 @@ using System.Data.SqlClient;
 using System.Globalization;
 using System.Text;
 using EltaRia.BusinessLayer.Attributes;
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Core;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer.Reporting {
   /// <summary>

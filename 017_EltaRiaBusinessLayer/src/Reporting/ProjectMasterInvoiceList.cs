@@ -1,8 +1,8 @@
 using System;
 using System.Data.SqlClient;
 using System.Data;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 using EltaRia.BusinessLayer.Attributes;
 using EltaRia.BusinessLayer.QueryHandler;
 

@@ -1,8 +1,8 @@
 using System;
 using System.Text;
 using System.Data;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 using EltaRia.BusinessLayer.Rules;
 using EltaRia.BusinessLayer.Attributes;
 

@@ -3,8 +3,8 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
 using EltaRia.BusinessLayer.Attributes;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer.Reporting
 {

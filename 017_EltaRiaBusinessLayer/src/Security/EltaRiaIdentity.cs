@@ -3,13 +3,13 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
+using Csla;
+using Csla.Data;
 
 namespace EltaRia.BusinessLayer.Security
 {
     [Serializable()]
-    public class EltaRiaIdentity : Propraxis.Framework.ReadOnlyBase<EltaRiaIdentity>, System.Security.Principal.IIdentity
+    public class EltaRiaIdentity : Csla.ReadOnlyBase<EltaRiaIdentity>, System.Security.Principal.IIdentity
     {
         #region Criteria
         [Serializable()]

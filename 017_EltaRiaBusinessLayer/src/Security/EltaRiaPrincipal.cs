@@ -1,8 +1,8 @@
 using System;
 using System.Security.Principal;
-using Propraxis.Framework.Core;
-using Propraxis.Framework;
-using Propraxis.Framework.Security;
+using Csla.Core;
+using Csla;
+using Csla.Security;
 
 namespace EltaRia.BusinessLayer.Security {
     /// <summary>

@@ -1,5 +1,5 @@
 using System;
-using Propraxis.Framework;
+using Csla;
 using System.Security.Principal;
 using EltaRia.BusinessLayer.Admin.Security;
 

@@ -7,9 +7,9 @@ using System.Security.Principal;
 using System.Security;
 using System.Threading;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Data;
+using Csla.Validation;
 
 using EltaRia.BusinessLayer.Security;
 

@@ -1,9 +1,9 @@
 using System;
-using Propraxis.Framework;
-using Propraxis.Framework.Util;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Security;
+using Csla;
+using Csla.Util;
+using Csla.Core;
+using Csla.Data;
+using Csla.Security;
 using System.Data.SqlClient;
 
 namespace EltaRia.BusinessLayer.Admin.Security {

@@ -1,4 +1,4 @@
-using Propraxis.Framework;
+using Csla;
 using System;
 using System.Data.SqlClient;
 using System.Security;
@@ -145,7 +145,7 @@ namespace EltaRia.BusinessLayer.Admin.Security
 				{
 					cm.CommandType = System.Data.CommandType.StoredProcedure;
 					cm.CommandText = "spSchedule_Function_SelectAll";
-					using(Propraxis.Framework.Data.SafeDataReader dr= new Propraxis.Framework.Data.SafeDataReader(cm.ExecuteReader()))
+					using(Csla.Data.SafeDataReader dr= new Csla.Data.SafeDataReader(cm.ExecuteReader()))
 					{
 						while (dr.Read())
                         {

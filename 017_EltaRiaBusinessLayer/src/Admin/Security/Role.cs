@@ -1,9 +1,9 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Data;
+using Csla.Validation;
 using EltaRia.BusinessLayer.Security;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -6,9 +6,9 @@ using System.Runtime.CompilerServices;
 using System.Security.Principal;
 using System.Threading;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Data;
+using Csla.Validation;
 
 using EltaRia.BusinessLayer.Security;
 

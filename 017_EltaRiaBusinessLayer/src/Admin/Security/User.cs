@@ -1,10 +1,10 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using Propraxis.Framework;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Validation;
+using Csla;
+using Csla.Core;
+using Csla.Data;
+using Csla.Validation;
 using EltaRia.BusinessLayer.Security;
 
 namespace EltaRia.BusinessLayer.Admin.Security

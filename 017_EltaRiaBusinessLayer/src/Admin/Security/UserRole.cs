@@ -1,9 +1,9 @@
 using System;
-using Propraxis.Framework;
+using Csla;
 using System.Security;
 using System.Runtime.CompilerServices;
 using System.Data.SqlClient;
-using Propraxis.Framework.Data;
+using Csla.Data;
 using System.Data;
 
 namespace EltaRia.BusinessLayer.Admin.Security

@@ -3,9 +3,9 @@ using System.Data.SqlClient;
 
 using System.Collections.Generic;
 
-using Propraxis.Framework;
-using Propraxis.Framework.Data;
-using Propraxis.Framework.Security;
+using Csla;
+using Csla.Data;
+using Csla.Security;
 
 namespace EltaRia.BusinessLayer.Admin.Security
 {

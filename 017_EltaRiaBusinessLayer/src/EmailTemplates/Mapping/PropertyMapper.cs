@@ -1,4 +1,4 @@
-using Propraxis.Framework;
+using Csla;
 using System;
 using System.Text.RegularExpressions;
 

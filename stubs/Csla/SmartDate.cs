@@ -1,9 +1,9 @@
-// Stand-in for the Propraxis.Framework business-object library: a date that may be empty, read from and
+// Stand-in for the Csla business-object library: a date that may be empty, read from and
 // shown as text, written from the calls in 016 and 017.
 using System;
 using System.Globalization;
 
-namespace Propraxis.Framework
+namespace Csla
 {
     /// <summary>
     /// A date that may be empty. An empty date shows as empty text, goes to the database as NULL and, in

@@ -1,11 +1,11 @@
-// Stand-in for the Propraxis.Framework business-object library: n-level undo (BeginEdit, CancelEdit,
+// Stand-in for the Csla business-object library: n-level undo (BeginEdit, CancelEdit,
 // ApplyEdit) by copying an object's own fields onto a stack, written from the calls in 016 and 017.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using Propraxis.Framework.Attributes;
+using Csla.Attributes;
 
-namespace Propraxis.Framework.Core
+namespace Csla.Core
 {
     /// <summary>An object whose state can be copied and later restored or accepted.</summary>
     public interface IUndoableObject
@@ -121,7 +121,7 @@ namespace Propraxis.Framework.Core
     }
 }
 
-namespace Propraxis.Framework.Attributes
+namespace Csla.Attributes
 {
     /// <summary>A field left out of the undo copy.</summary>
     [AttributeUsage(AttributeTargets.Field)]

@@ -1,11 +1,11 @@
-// Stand-in for the Propraxis.Framework business-object library: validation rules (RuleArgs, RuleHandler,
+// Stand-in for the Csla business-object library: validation rules (RuleArgs, RuleHandler,
 // ValidationRules, BrokenRulesCollection, ValidationException), written from the calls in 016 and 017.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Text;
 
-namespace Propraxis.Framework.Validation
+namespace Csla.Validation
 {
     /// <summary>A rule: returns false when broken, and then puts its message in e.Description.</summary>
     public delegate bool RuleHandler(object target, RuleArgs e);

@@ -1,4 +1,4 @@
-// Stand-in for the Propraxis.Framework business-object library: the editable business object base
+// Stand-in for the Csla business-object library: the editable business object base
 // (new/dirty/valid/deleted state, validation and authorization rules, property change notice, n-level
 // undo, save through the data portal), written from the calls in 016 and 017.
 using System;
@@ -8,12 +8,12 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Security;
-using Propraxis.Framework.Attributes;
-using Propraxis.Framework.Authorization;
-using Propraxis.Framework.Util;
-using Propraxis.Framework.Validation;
+using Csla.Attributes;
+using Csla.Authorization;
+using Csla.Util;
+using Csla.Validation;
 
-namespace Propraxis.Framework.Util
+namespace Csla.Util
 {
     /// <summary>Deep copies through binary serialization.</summary>
     public static class ObjectCloner
@@ -31,7 +31,7 @@ namespace Propraxis.Framework.Util
     }
 }
 
-namespace Propraxis.Framework.Core
+namespace Csla.Core
 {
     [Serializable]
     public abstract class BusinessBase : UndoableBase, IEditableBusinessObject, IDataPortalTarget, INotifyPropertyChanged,
@@ -399,7 +399,7 @@ namespace Propraxis.Framework.Core
     }
 }
 
-namespace Propraxis.Framework
+namespace Csla
 {
     [Serializable]
     public abstract class BusinessBase<T> : Core.BusinessBase where T : BusinessBase<T>

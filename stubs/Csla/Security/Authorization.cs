@@ -1,10 +1,10 @@
-// Stand-in for the Propraxis.Framework business-object library: per-property read and write roles
+// Stand-in for the Csla business-object library: per-property read and write roles
 // (AuthorizationRules) and the principal base, written from the calls in 016 and 017.
 using System;
 using System.Collections.Generic;
 using System.Security.Principal;
 
-namespace Propraxis.Framework.Authorization
+namespace Csla.Authorization
 {
     /// <summary>An object that answers whether the current user may read or write a property.</summary>
     public interface IAuthorizeReadWrite
@@ -68,7 +68,7 @@ namespace Propraxis.Framework.Authorization
     }
 }
 
-namespace Propraxis.Framework.Security
+namespace Csla.Security
 {
     /// <summary>Base of the program's principal: holds its identity; role checks are the subclass's.</summary>
     [Serializable]

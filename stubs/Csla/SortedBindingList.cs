@@ -1,11 +1,11 @@
-// Stand-in for the Propraxis.Framework business-object library: a sorted view of a list, written from
+// Stand-in for the Csla business-object library: a sorted view of a list, written from
 // the calls in 016 (new SortedBindingList<T>(list), ApplySort(property, direction), enumeration,
 // binding).
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-namespace Propraxis.Framework
+namespace Csla
 {
     /// <summary>
     /// The items of a list in the order of one of their properties; the list itself keeps its order.

@@ -1,4 +1,4 @@
-// Stand-in for the Propraxis.Framework business-object library: the data portal, run in process. It
+// Stand-in for the Csla business-object library: the data portal, run in process. It
 // calls the business object's own DataPortal_* method whose parameter fits the criteria, inside a
 // System.Transactions scope where the method asks for one; written from the calls in 016 and 017.
 using System;
@@ -7,7 +7,7 @@ using System.Security.Principal;
 using System.Threading;
 using System.Transactions;
 
-namespace Propraxis.Framework
+namespace Csla
 {
     /// <summary>Where code runs: on the client, or inside a data portal call (the server side).</summary>
     public enum DataPortalExecutionLocation

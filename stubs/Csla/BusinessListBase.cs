@@ -1,15 +1,15 @@
-// Stand-in for the Propraxis.Framework business-object library: the editable list of child business
+// Stand-in for the Csla business-object library: the editable list of child business
 // objects (removed children kept in DeletedList, dirty/valid from the children, n-level undo, save through
 // the data portal), written from the calls in 016 and 017.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.Serialization;
-using Propraxis.Framework.Core;
-using Propraxis.Framework.Util;
-using Propraxis.Framework.Validation;
+using Csla.Core;
+using Csla.Util;
+using Csla.Validation;
 
-namespace Propraxis.Framework
+namespace Csla
 {
     [Serializable]
     public abstract class BusinessListBase<T, C> : BindingList<C>, IUndoableObject, IDataPortalTarget, ICloneable

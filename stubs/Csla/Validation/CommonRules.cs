@@ -1,9 +1,9 @@
-// Stand-in for the Propraxis.Framework business-object library: the common rules that 017 adds
+// Stand-in for the Csla business-object library: the common rules that 017 adds
 // (required text, maximum length, required and minimum integers), written from those calls.
 using System;
 using System.Reflection;
 
-namespace Propraxis.Framework.Validation
+namespace Csla.Validation
 {
     public static class CommonRules
     {

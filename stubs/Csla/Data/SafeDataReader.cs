@@ -1,9 +1,9 @@
-// Stand-in for the Propraxis.Framework business-object library: a data reader wrapper whose getters give
+// Stand-in for the Csla business-object library: a data reader wrapper whose getters give
 // an empty value (empty text, zero, false, an empty SmartDate) for NULL, written from the calls in 017.
 using System;
 using System.Data;
 
-namespace Propraxis.Framework.Data
+namespace Csla.Data
 {
     public class SafeDataReader : IDataReader
     {

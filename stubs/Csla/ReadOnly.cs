@@ -1,14 +1,14 @@
-// Stand-in for the Propraxis.Framework business-object library: read-only objects and lists, name/value
+// Stand-in for the Csla business-object library: read-only objects and lists, name/value
 // lists and commands, written from the calls in 016 and 017.
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Security;
-using Propraxis.Framework.Authorization;
-using Propraxis.Framework.Collections;
-using Propraxis.Framework.Util;
+using Csla.Authorization;
+using Csla.Collections;
+using Csla.Util;
 
-namespace Propraxis.Framework.Collections
+namespace Csla.Collections
 {
     /// <summary>A binding list that refuses every change while IsReadOnly is true.</summary>
     [Serializable]
@@ -98,7 +98,7 @@ namespace Propraxis.Framework.Collections
     }
 }
 
-namespace Propraxis.Framework
+namespace Csla
 {
     [Serializable]
     public abstract class ReadOnlyListBase<T, C> : ReadOnlyBindingList<C>

@@ -1,11 +1,11 @@
-// Stand-in for the Propraxis.Framework business-object library: the two Windows Forms extender components
+// Stand-in for the Csla business-object library: the two Windows Forms extender components
 // that 016's forms place (ReadWriteAuthorization, BindingSourceRefresh), written from those forms' calls.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace Propraxis.Framework.Windows
+namespace Csla.Windows
 {
     /// <summary>Records, per control, whether authorization applies to it (set by the forms' designer code).</summary>
     [ProvideProperty("ApplyAuthorization", typeof(Control))]
