@@ -1,5 +1,5 @@
 #!/usr/bin/env bash
-# Starts EltaRia (016_EltaRiaWindowsUI/bin/Debug/EltaRia.WindowsUI.exe) under Mono on $DISPLAY, with the
+# Starts EltaRia (EltaRia.WindowsUI/bin/Debug/EltaRia.WindowsUI.exe) under Mono on $DISPLAY, with the
 # SQL Server stand-in (stubs/SqlServer) running for it, and stops the stand-in when the program ends.
 # Builds nothing but the ODBC text driver stand-in (stubs/TextOdbc) that File > Import reads CSV files
 # through: build the rest first with `dotnet build EltaRia.sln`.
@@ -9,7 +9,7 @@
 # password admin.
 set -euo pipefail
 cd "$(dirname "$0")"
-bin="$PWD/016_EltaRiaWindowsUI/bin/Debug"
+bin="$PWD/EltaRia.WindowsUI/bin/Debug"
 data="${XDG_DATA_HOME:-$HOME/.local/share}/EltaRia"
 export MONO_IOMAP=all
 bash stubs/TextOdbc/build.sh

@@ -1,6 +1,6 @@
 // Stand-in for the Csla business-object library: the editable list of child business
 // objects (removed children kept in DeletedList, dirty/valid from the children, n-level undo, save through
-// the data portal), written from the calls in 016 and 017.
+// the data portal), written from the calls in EltaRia.WindowsUI and EltaRia.BusinessLayer.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,6 +1,6 @@
 // Stand-in for the Csla business-object library: the data portal, run in process. It
 // calls the business object's own DataPortal_* method whose parameter fits the criteria, inside a
-// System.Transactions scope where the method asks for one; written from the calls in 016 and 017.
+// System.Transactions scope where the method asks for one; written from the calls in EltaRia.WindowsUI and EltaRia.BusinessLayer.
 using System;
 using System.Reflection;
 using System.Security.Principal;

@@ -1,5 +1,5 @@
 // Stand-in for the Csla business-object library: read-only objects and lists, name/value
-// lists and commands, written from the calls in 016 and 017.
+// lists and commands, written from the calls in EltaRia.WindowsUI and EltaRia.BusinessLayer.
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,5 @@
 // Stand-in for the Csla business-object library: a date that may be empty, read from and
-// shown as text, written from the calls in 016 and 017.
+// shown as text, written from the calls in EltaRia.WindowsUI and EltaRia.BusinessLayer.
 using System;
 using System.Globalization;
 

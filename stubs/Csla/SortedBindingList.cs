@@ -1,5 +1,5 @@
 // Stand-in for the Csla business-object library: a sorted view of a list, written from
-// the calls in 016 (new SortedBindingList<T>(list), ApplySort(property, direction), enumeration,
+// the calls in EltaRia.WindowsUI (new SortedBindingList<T>(list), ApplySort(property, direction), enumeration,
 // binding).
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the GNWizardFrameWork wizard control: a wizard page, written from 016's PracticeWizardForm
+// Stand-in for the GNWizardFrameWork wizard control: a wizard page, written from EltaRia.WindowsUI's PracticeWizardForm
 // and its designer. The page says which of the wizard's buttons it shows and the captions of the
 // wizard's header; the wizard follows changes to these while the page is shown.
 using System;

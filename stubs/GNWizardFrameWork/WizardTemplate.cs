@@ -1,4 +1,4 @@
-// Stand-in for the GNWizardFrameWork wizard control, written from 016's PracticeWizardForm and its
+// Stand-in for the GNWizardFrameWork wizard control, written from EltaRia.WindowsUI's PracticeWizardForm and its
 // designer: a header with the shown page's captions and banner image, the shown page, and a bar of
 // Back, Next, Cancel and Finish buttons. Back and Next move between the pages; Next raises OnMoveNext
 // with the page moved to, once it is shown; Cancel and Finish raise CancelClick and FinishClick.

@@ -1,4 +1,4 @@
-// Stand-in for the GvS.Controls HTML text box, written from 016's EmailForm and AttachFilesForm. There is
+// Stand-in for the GvS.Controls HTML text box, written from EltaRia.WindowsUI's EmailForm and AttachFilesForm. There is
 // no HTML renderer here: the box edits the HTML itself, and its toolbar wraps the selected text in
 // formatting tags (bold, italic, underline, the chosen font; lists too in the full toolbar). Text that
 // matches one of the IllegalPatterns is taken out of the HTML as it is set and read.

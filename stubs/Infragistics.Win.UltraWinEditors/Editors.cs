@@ -1,7 +1,7 @@
 // Stand-in for the editor controls of the suite's editors library (Infragistics.Win.UltraWinEditors): each
 // wraps the WinForms control that does the same job (text box, combo box, check box, radio buttons, colour
 // button), shows and edits its Value/Text/Checked and raises ValueChanged. Written from the callers in the
-// program's forms (016) and the grid designer (010).
+// program's forms and the grid designer.
 using System;
 using System.ComponentModel;
 using System.Drawing;

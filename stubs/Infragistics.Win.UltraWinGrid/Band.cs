@@ -1,6 +1,6 @@
 // Stand-in for the bands, columns and headers of the suite's grid library (Infragistics.Win.UltraWinGrid).
 // A band stands for one list level of the data source; its columns for the list items' properties
-// (bound) or for columns a designer added (unbound). Written from the callers in 016, 009 and 010.
+// (bound) or for columns a designer added (unbound). Written from the callers in EltaRia.WindowsUI, Infragistics.Win.UltraWinGrid.ExcelExport and Infragistics.Win.UltraWinGrid.Design.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 // Stand-in for the column of the suite's grid library (Infragistics.Win.UltraWinGrid): a property of the
 // band's list items (or an unbound column a designer added), with its header, width, activation, format
-// and value list. Written from the callers in 016, 009 and 010.
+// and value list. Written from the callers in EltaRia.WindowsUI, Infragistics.Win.UltraWinGrid.ExcelExport and Infragistics.Win.UltraWinGrid.Design.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

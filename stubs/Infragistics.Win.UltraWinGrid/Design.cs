@@ -1,6 +1,6 @@
 // Stand-in for the design information of the suite's grid library (Infragistics.Win.UltraWinGrid.Design):
 // the grid-bag layouts of a band's header, cell and summary areas in row-layout mode, as the Excel
-// exporter (009) reads them.
+// exporter reads them.
 using System.Drawing;
 using Infragistics.Win.Layout;
 

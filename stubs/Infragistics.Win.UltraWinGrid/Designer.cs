@@ -1,8 +1,8 @@
 // Stand-in for the parts of the suite's grid library (Infragistics.Win.UltraWinGrid) that its designer
-// dialog (010) uses: the design information of a grid (design mode, taking a data source's structure
+// dialog uses: the design information of a grid (design mode, taking a data source's structure
 // without its data), presets, the layout's reset, copy and clone, the group-by box and scroll bar look
 // settings, the column enumerator, the designer's prompt area element, and the designer that a design
-// surface gives the grid. Written from 010's callers.
+// surface gives the grid. Written from Infragistics.Win.UltraWinGrid.Design's callers.
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -27,7 +27,7 @@ namespace Infragistics.Win.UltraWinGrid
 {
 	using Infragistics.Win.UltraWinGrid.Design;
 
-	/// <summary>The designer (010's) that a design surface gives the grid.</summary>
+	/// <summary>The designer (Infragistics.Win.UltraWinGrid.Design's) that a design surface gives the grid.</summary>
 	[Designer("Infragistics.Win.UltraWinGrid.Design.UltraGridDesigner, Infragistics.Win.UltraWinGrid.Design")]
 	public partial class UltraGrid
 	{

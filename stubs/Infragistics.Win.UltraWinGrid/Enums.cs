@@ -1,5 +1,5 @@
 // Stand-in for the enumerations of the suite's grid library (Infragistics.Win.UltraWinGrid) that the
-// program's forms, the Excel exporter (009) and the grid designer (010) name.
+// program's forms, the Excel exporter and the grid designer name.
 namespace Infragistics.Win.UltraWinGrid
 {
 	public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }

@@ -1,5 +1,5 @@
 // Stand-in for the events and the export interface of the suite's grid library
-// (Infragistics.Win.UltraWinGrid) that the program's forms and the Excel exporter (009) use.
+// (Infragistics.Win.UltraWinGrid) that the program's forms and the Excel exporter use.
 using System;
 using System.ComponentModel;
 

@@ -1,7 +1,7 @@
 // Stand-in for the layout objects of the suite's grid library (Infragistics.Win.UltraWinGrid): the
 // layout with its bands, overrides and add-new box, the bands with their columns and headers, and the
 // row-layout and card settings that the program's designers set. Written from the callers in the
-// program's forms (016), the Excel exporter (009) and the grid designer (010).
+// program's forms, the Excel exporter and the grid designer.
 using System;
 using System.Collections;
 using System.ComponentModel;

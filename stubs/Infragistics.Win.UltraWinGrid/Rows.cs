@@ -1,6 +1,6 @@
 // Stand-in for the rows, cells and child bands of the suite's grid library (Infragistics.Win.UltraWinGrid):
 // each row stands for one item of its band's list; its cells read and write the item's properties; its
-// child bands hold the rows of the item's child lists. Written from the callers in 016, 009 and 010.
+// child bands hold the rows of the item's child lists. Written from the callers in EltaRia.WindowsUI, Infragistics.Win.UltraWinGrid.ExcelExport and Infragistics.Win.UltraWinGrid.Design.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 // Stand-in for the drop-down and combo controls of the suite's grid library (Infragistics.Win.UltraWinGrid):
 // a bound list whose rows give the display text (DisplayMember) for a data value (ValueMember). The
 // drop-down serves a grid column as its value list; the combo shows the rows' texts in a WinForms ComboBox
-// and edits its Value. Written from the callers in 016.
+// and edits its Value. Written from the callers in EltaRia.WindowsUI.
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -1,7 +1,7 @@
 // Stand-in for the grid control of the suite's grid library (Infragistics.Win.UltraWinGrid): shows its
 // first band's rows in a WinForms DataGridView (in virtual mode, reading the cells from the grid's rows),
 // keeps the selection and active row in step with it, and raises DoubleClickRow and the control's mouse
-// events. Written from the callers in 016, 009 and 010.
+// events. Written from the callers in EltaRia.WindowsUI, Infragistics.Win.UltraWinGrid.ExcelExport and Infragistics.Win.UltraWinGrid.Design.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

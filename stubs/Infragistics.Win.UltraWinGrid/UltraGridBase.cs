@@ -1,7 +1,7 @@
 // Stand-in for the grid controls of the suite's grid library (Infragistics.Win.UltraWinGrid): the grid
 // binds to its DataSource (a BindingSource, a business list, a DataTable, an UltraDataSource or any list),
 // builds its bands, columns and rows from it, shows the first band's rows in a WinForms DataGridView, and
-// raises the events the program's forms handle. Written from the callers in 016, 009 and 010.
+// raises the events the program's forms handle. Written from the callers in EltaRia.WindowsUI, Infragistics.Win.UltraWinGrid.ExcelExport and Infragistics.Win.UltraWinGrid.Design.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for pieces of the suite's core library (Infragistics.Win) that the explorer bar part (008)
+// Stand-in for pieces of the suite's core library (Infragistics.Win) that the explorer bar part
 // calls: the owner notifications of embeddable editor elements, the tool tip item of an element, the
 // suite's menu and panel controls, the designers of parent and scrollable controls, and the interface
 // through which a control tells a dock manager whether it may be docked.

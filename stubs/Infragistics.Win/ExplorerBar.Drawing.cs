@@ -1,5 +1,5 @@
 // Stand-in for the drawing pieces of the suite's core library (Infragistics.Win) that the explorer bar
-// part (008) calls: the Office 2003 navigation pane colours, the explorer theme entry points (no theme
+// part calls: the Office 2003 navigation pane colours, the explorer theme entry points (no theme
 // is drawn here, so they answer false and the elements draw themselves), the back colour, background
 // image and image helpers of DrawUtility, the image and text element settings, the context menu style
 // and the panel's transparent background.

@@ -1,4 +1,4 @@
-// Stand-in for the members of the core library (Infragistics.Win) that the data source part (006) names:
+// Stand-in for the members of the core library (Infragistics.Win) that the data source part names:
 // the interface its rows collection implements, and the property editor that picks a column's data type.
 using System;
 using System.ComponentModel;

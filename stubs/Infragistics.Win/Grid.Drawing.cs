@@ -1,4 +1,4 @@
-// Stand-in for the members of the core library (Infragistics.Win) that the grid part's Excel exporter (009)
+// Stand-in for the members of the core library (Infragistics.Win) that the grid part's Excel exporter
 // calls: a graphics object for measuring (of a control, or of the screen when none is given), and whether
 // any of a set of appearance properties is set on resolved appearance data.
 using System.Drawing;

@@ -1,6 +1,6 @@
 // Stand-in for the members of the core library's grid-bag layout (Infragistics.Win.Layout) that the grid
 // part calls: the column widths and row heights that the layout gives its items' cells, as the Excel
-// exporter (009) reads them for a band in row-layout mode.
+// exporter reads them for a band in row-layout mode.
 using System.Collections;
 using System.Drawing;
 

@@ -1,6 +1,6 @@
-// Stand-in for the members of the suite's core library (Infragistics.Win) that the grid designer (010)
+// Stand-in for the members of the suite's core library (Infragistics.Win) that the grid designer
 // calls: the element enter/leave events of the controls, the designer's switch for change
-// notifications, and inserting a value list item. Written from 010's callers.
+// notifications, and inserting a value list item. Written from Infragistics.Win.UltraWinGrid.Design's callers.
 using System;
 
 namespace Infragistics.Win

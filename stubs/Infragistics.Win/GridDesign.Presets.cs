@@ -1,7 +1,7 @@
 // Stand-in for the presets of the suite's core library (Infragistics.Win): a control that supports presets
 // hands out the object that holds its settings, and a preset is the part of those settings (the visual
 // ones, reached through an appearance, or the layout ones, the rest) that differs from a new object's,
-// saved to and read from an XML file and applied back. Written from the grid designer's (010) callers.
+// saved to and read from an XML file and applied back. Written from the grid designer's callers.
 using System;
 using System.Collections;
 using System.ComponentModel;

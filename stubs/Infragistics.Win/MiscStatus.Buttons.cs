@@ -1,4 +1,4 @@
-// Stand-in for members of the suite's core library (Infragistics.Win) that the misc controls (005) call
+// Stand-in for members of the suite's core library (Infragistics.Win) that the misc controls call
 // for their buttons and components: the image region of a button element, button borders on chosen
 // sides with the default-button frame, an arrow moved by the pressed offset, the toolbar-button theme
 // (no theme is drawn here), button border widths, aligning a rectangle inside another, text measuring

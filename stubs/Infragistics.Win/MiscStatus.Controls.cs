@@ -1,4 +1,4 @@
-// Stand-in for pieces of the suite's core library (Infragistics.Win) that the misc controls (005) call
+// Stand-in for pieces of the suite's core library (Infragistics.Win) that the misc controls call
 // on the control base and beside it: the update batching of UltraControlBase (no painting between
 // BeginUpdate and EndUpdate), ImageRegion (the region of a control shaped by the opaque pixels of an
 // image), the change notice of Margins, the multi-line text editor of the designer, and a button-up

@@ -1,5 +1,5 @@
-// Stand-in for drawing helpers of the suite's core library (Infragistics.Win) that the status bar (012)
-// and the misc controls (005) call: DrawCache (pens kept by kind and colour, the shift of a pressed
+// Stand-in for drawing helpers of the suite's core library (Infragistics.Win) that the status bar
+// and the misc controls call: DrawCache (pens kept by kind and colour, the shift of a pressed
 // button's image and text), more of DrawUtility (darker shades, scaled images, border and button
 // styles as drawn here, where no operating-system themes are drawn), the theme state of XPThemes and
 // the general helpers of Utilities (timers, mnemonics).

@@ -1,4 +1,4 @@
-// Stand-in for members of the suite's core library (Infragistics.Win) that the status bar (012) calls
+// Stand-in for members of the suite's core library (Infragistics.Win) that the status bar calls
 // on the element tree and the control base: the tab stops of a text element and the count of its
 // characters that fitted when it was drawn, the accessible object at a screen point, the accessible
 // object of a wrapper, the property-change notice and theme switch of UltraControlBase, the property ids

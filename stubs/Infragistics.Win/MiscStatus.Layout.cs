@@ -1,5 +1,5 @@
 // Stand-in for the layout engine of the suite's core library (Infragistics.Win.Layout) that the layout
-// manager components of the misc part (005) hand their container's controls to: the item and container
+// manager components of the misc part hand their container's controls to: the item and container
 // interfaces, the list of items with their constraints, a flow layout (items in lines, wrapped at the
 // container's edge, aligned near, centred or far) and a grid-bag layout (items in cells of a grid given
 // by their GridBagConstraint, extra or missing space shared out by weight).

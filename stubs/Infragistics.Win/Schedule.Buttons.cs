@@ -1,5 +1,5 @@
 // Stand-in for button and header elements of the suite's core library (Infragistics.Win) that the
-// schedule part (011) derives from: the spin buttons (up and down arrows that spin a value), the
+// schedule part derives from: the spin buttons (up and down arrows that spin a value), the
 // drop-down button, the drop-down button of an editor's element (drops the editor down) and the base of
 // header elements.
 using System;

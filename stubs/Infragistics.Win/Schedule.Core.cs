@@ -1,7 +1,7 @@
-// Stand-in for members of the suite's core library (Infragistics.Win) that the schedule part (011)
+// Stand-in for members of the suite's core library (Infragistics.Win) that the schedule part
 // calls: reuse of child elements by context, typed element enumeration, font property ids, text and
 // button element settings, tool tip colours, drawing helpers, editor conversions and the element
-// filters of a control. Written from 011's callers.
+// filters of a control. Written from Infragistics.Win.UltraWinSchedule's callers.
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -1,5 +1,5 @@
 // Stand-in for the type converters of the suite's core library (Infragistics.Win.Design) that the
-// schedule part (011) names: a sub-object and a collection of sub-objects show as expandable entries in
+// schedule part names: a sub-object and a collection of sub-objects show as expandable entries in
 // a property grid.
 using System.ComponentModel;
 

@@ -1,5 +1,5 @@
 // Stand-in for the drop-down part of the suite's core library (Infragistics.Win) that the schedule
-// part (011) calls: shows a control in a borderless top-level window below (or at) a point for an owner
+// part calls: shows a control in a borderless top-level window below (or at) a point for an owner
 // control, closes it when the window loses activation or the owner asks, and calls the close-up handler.
 using System;
 using System.Collections;

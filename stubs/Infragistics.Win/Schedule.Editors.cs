@@ -1,5 +1,5 @@
 // Stand-in for the embeddable editors of the suite's core library (Infragistics.Win) that the schedule
-// part (011) calls: an owner supplies an editor's value, appearance and settings for an owner context; the
+// part calls: an owner supplies an editor's value, appearance and settings for an owner context; the
 // editor creates the element that shows the value, and edits it in place in a text box over that element
 // (EditorWithText), with an optional drop-down.
 using System;

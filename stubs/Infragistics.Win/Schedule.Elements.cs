@@ -1,5 +1,5 @@
 // Stand-in for element members of the suite's core library (Infragistics.Win) that the schedule part
-// (011) overrides: print mode and colour mode of an element tree, vertical panning, the descendant search
+// overrides: print mode and colour mode of an element tree, vertical panning, the descendant search
 // filter, whether an element was drawn, the text rectangle adjustment, escape cancelling a capture and the
 // arrow size of scroll buttons.
 using System;

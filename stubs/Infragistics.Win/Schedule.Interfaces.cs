@@ -1,5 +1,5 @@
 // Stand-in for interfaces and small elements of the suite's core library (Infragistics.Win) that the
-// schedule part (011) calls: the text provider of dependent text elements, the silent text box owner,
+// schedule part calls: the text provider of dependent text elements, the silent text box owner,
 // the value list owner, active borders, draw and creation filters, and the margins of a print page.
 using System;
 using System.Drawing;

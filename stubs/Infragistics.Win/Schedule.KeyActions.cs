@@ -1,5 +1,5 @@
 // Stand-in for the key action mappings of the suite's core library (Infragistics.Win) that the schedule
-// part (011) calls: a mapping ties a key, under state and modifier-key conditions, to an action code; the
+// part calls: a mapping ties a key, under state and modifier-key conditions, to an action code; the
 // control element looks the pressed key up in its control's mappings and performs the action.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for the print document of the suite's core library (Infragistics.Win.Printing) that the
-// schedule part (011) derives from: a PrintDocument whose pages are printed as page-printing, page body
+// schedule part derives from: a PrintDocument whose pages are printed as page-printing, page body
 // and page-printed steps (a page-printed handler may ask for the page to be printed again), with a page
 // body section (margins, padding, borders) and property serialization through an ObjectStreamer.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the scroll bar of the suite's core library (Infragistics.Win.UltraWinScrollBar) that the
-// schedule part (011) calls: the scroll bar's range and value (ScrollBarInfo) and the element that draws
+// schedule part calls: the scroll bar's range and value (ScrollBarInfo) and the element that draws
 // it with arrows, track and thumb and scrolls it by arrow, page and thumb drag. Values run from Minimum to
 // Maximum; LargeChange is the page the thumb stands for.
 using System;

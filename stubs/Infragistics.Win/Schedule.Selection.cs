@@ -1,5 +1,5 @@
 // Stand-in for the selection pieces of the suite's core library (Infragistics.Win) that the schedule
-// part (011) calls: selectable items, the selection manager a control implements, and the selection
+// part calls: selectable items, the selection manager a control implements, and the selection
 // strategies that turn clicks, drags and keys on an element's selectable item into calls on the manager.
 using System;
 using System.Drawing;

@@ -1,5 +1,5 @@
 // Stand-in for the value list of the suite's core library (Infragistics.Win) that the schedule part
-// (011) calls: a list of data values with display texts that an owner drops down under a rectangle; the
+// calls: a list of data values with display texts that an owner drops down under a rectangle; the
 // owner is told when the user commits a choice and when the list closes.
 using System;
 using System.Collections;

@@ -1,7 +1,7 @@
 // Stand-in for the tab elements of the suite's core library (Infragistics.Win.UltraWinTabs): the tab
 // area (TabGroupUIElement) that places a TabItemUIElement for each tab the TabManager lays out, the
 // tab element that draws the tab with its resolved appearance and selects it on a click, and the
-// scroll buttons of a single row. Written from the tab control part's (002) callers.
+// scroll buttons of a single row. Written from the tab control part's callers.
 using System;
 using System.Collections;
 using System.Drawing;

@@ -1,10 +1,10 @@
 // Stand-in for the tab manager of the suite's core library (Infragistics.Win.UltraWinTabs) that the tab
-// control part (002) builds on. The manager lays out the provider's tabs in rows along one edge
+// control part builds on. The manager lays out the provider's tabs in rows along one edge
 // (measured with the provider's metrics font, sized by the layout style, wrapped into rows or scrolled
 // in one row), keeps the selected, hot-tracked and first displayed tab, answers the navigation
 // questions (next/previous selectable tab, tab of the next row), moves tabs and raises the change and
 // scroll events that the provider's control turns into its own. The elements it creates
-// (Tabs.Elements.cs) draw the tabs and hand clicks back to it. Written from 002's callers.
+// (Tabs.Elements.cs) draw the tabs and hand clicks back to it. Written from Infragistics.Win.UltraWinTabControl's callers.
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -1,11 +1,11 @@
 // Stand-in for the tab manager's types in the suite's core library (Infragistics.Win, namespace
-// Infragistics.Win.UltraWinTabs) that the tab control part (002) is written against: the interfaces of
+// Infragistics.Win.UltraWinTabs) that the tab control part is written against: the interfaces of
 // a tab provider (the control that owns the tabs) and of a tab item, the enums of the tab layout and the
-// scroll events; and, beside them, pieces of the core that 002 calls: DefaultableInteger, the value
+// scroll events; and, beside them, pieces of the core that Infragistics.Win.UltraWinTabControl calls: DefaultableInteger, the value
 // property descriptor and DataBindingUtils of data binding, the control's accessible object and
 // designer notice, a three-argument ControlUIElementBase constructor, UIElement.GetBorderWidths,
 // AppearanceBase.CreateFont, a sides-only DrawButtonBorders and the (themeless) XPThemes.Tab.
-// Written from 002's callers.
+// Written from Infragistics.Win.UltraWinTabControl's callers.
 using System;
 using System.Collections;
 using System.ComponentModel;

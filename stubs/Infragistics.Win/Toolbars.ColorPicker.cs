@@ -1,5 +1,5 @@
 // Stand-in for the colour picker control of the suite's core library (Infragistics.Win) that the
-// toolbars part's (013) colour picker tool drops down: a grid of standard colours and a More Colors
+// toolbars part's colour picker tool drops down: a grid of standard colours and a More Colors
 // button that opens the WinForms colour dialog, keeping the custom colours chosen there.
 using System;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Stand-in for the colour schemes of the suite's core library that the toolbars part (013) paints its
+// Stand-in for the colour schemes of the suite's core library that the toolbars part paints its
 // Office XP and Office 2003 styles with: each colour is a blend of the current system colours.
 using System.Drawing;
 

@@ -1,5 +1,5 @@
 // Stand-in for the designer bases of the suite's core library (Infragistics.Win.Design) that the
-// toolbars part (013) builds its designers on.
+// toolbars part builds its designers on.
 using System.ComponentModel.Design;
 
 namespace Infragistics.Win.Design

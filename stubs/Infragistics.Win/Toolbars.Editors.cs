@@ -1,5 +1,5 @@
 // Stand-in for the pieces of the suite's embeddable editors (Infragistics.Win) that the toolbars part
-// (013) calls beyond the editors the other parts share: the owner's answers about lists, images and
+// calls beyond the editors the other parts share: the owner's answers about lists, images and
 // limits, the combo editor that drops the owner's value list down below the edited element, and the
 // font name editor that lists the installed font families.
 using System;

@@ -1,5 +1,5 @@
 // Stand-in for the image and button elements of the suite's core library (Infragistics.Win) that the
-// toolbars part (013) derives its elements from: an element that draws one image through image
+// toolbars part derives its elements from: an element that draws one image through image
 // attributes, a plain button, and a button showing an image and a text that it holds itself.
 using System;
 using System.Drawing;

@@ -1,5 +1,5 @@
 // Stand-in for the suite's dialog controls in its core library (Infragistics.Win.IGControls) that the
-// toolbars part's (013) customize dialogs lay out: plain WinForms buttons and option buttons.
+// toolbars part's customize dialogs lay out: plain WinForms buttons and option buttons.
 namespace Infragistics.Win.IGControls
 {
 	/// <summary>A push button of the suite's dialogs.</summary>

@@ -1,5 +1,5 @@
 // Stand-in for the base of the suite's component managers in its core library (Infragistics.Win), as
-// the toolbars part (013) calls it: a component that owns controls it creates on a form, passes its
+// the toolbars part calls it: a component that owns controls it creates on a form, passes its
 // Enabled and Visible on to them, and raises property change notifications.
 using System;
 using System.ComponentModel;

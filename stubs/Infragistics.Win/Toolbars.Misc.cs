@@ -1,4 +1,4 @@
-// Stand-in for smaller pieces of the suite's core library (Infragistics.Win) that the toolbars part (013)
+// Stand-in for smaller pieces of the suite's core library (Infragistics.Win) that the toolbars part
 // calls: hatch and tool tip settings, the theme notice, the ordering of docking areas in their
 // container, image background and alignment helpers, pens, brushes, message filters, shortcut
 // texts, drop-down placement, text and image element switches, and the alpha blending of controls.

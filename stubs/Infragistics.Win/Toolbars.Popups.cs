@@ -1,5 +1,5 @@
 // Stand-in for the popup pieces of the suite's core library (Infragistics.Win) that the toolbars part
-// (013) calls: where a drop-down goes relative to its point or exclusion rectangle, the popup item and
+// calls: where a drop-down goes relative to its point or exclusion rectangle, the popup item and
 // provider interfaces with the request they are shown with, and the drop shadow of a menu.
 using System;
 using System.Drawing;

@@ -1,5 +1,5 @@
 // Stand-in for the suite's progress bar control (Infragistics.Win.UltraWinProgressBar) that the toolbars
-// part's (013) import dialogs show: the WinForms progress bar.
+// part's import dialogs show: the WinForms progress bar.
 namespace Infragistics.Win.UltraWinProgressBar
 {
 	/// <summary>A progress bar; TextVisible is kept for the dialogs that set it.</summary>

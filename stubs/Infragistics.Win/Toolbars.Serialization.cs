@@ -1,5 +1,5 @@
 // Stand-in for the serialization binder of the suite's core library (Infragistics.Win.Serialization)
-// that the toolbars part (013) derives its layout binder from.
+// that the toolbars part derives its layout binder from.
 using System;
 using System.Reflection;
 using System.Runtime.Serialization;

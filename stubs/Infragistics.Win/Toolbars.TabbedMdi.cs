@@ -1,5 +1,5 @@
 // Stand-in for the tabbed MDI lookup of the suite's core library (Infragistics.Win.UltraWinTabs) that the
-// toolbars part (013) asks whether an MDI parent shows its children as tabs.
+// toolbars part asks whether an MDI parent shows its children as tabs.
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinTabs

@@ -1,5 +1,5 @@
 // Stand-in for hooks and helpers of the suite's core element tree (Infragistics.Win) that the toolbars
-// part's (013) elements, designers and manager use: the element's hit-test region and resize cursor,
+// part's elements, designers and manager use: the element's hit-test region and resize cursor,
 // the control element's lost focus and current cursor, a button's state change, click event and check
 // state, drawing an appearance's background, borders and part of an image, accessible objects by role,
 // a positioned tool tip, a designer's context menu switch, and batched updates of a component manager.

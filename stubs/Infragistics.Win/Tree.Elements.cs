@@ -1,4 +1,4 @@
-// Stand-in for elements of the suite's core library (Infragistics.Win) that the tree part (014) builds
+// Stand-in for elements of the suite's core library (Infragistics.Win) that the tree part builds
 // on: the check box and option button elements (a box or circle drawn with the system look, whose click
 // changes the check state), the expansion indicator (a +/- box toggled by a click), the ink provider
 // interface and the font, panning and ink hooks of the control element.

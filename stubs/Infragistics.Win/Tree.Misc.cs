@@ -1,4 +1,4 @@
-// Stand-in for members of the suite's core library (Infragistics.Win) that the tree part (014) calls:
+// Stand-in for members of the suite's core library (Infragistics.Win) that the tree part calls:
 // the scroll bar's last drag value and auto-disable flag, resetting a scroll bar element, the tool tip's
 // delays, margin and the Show forms that place it at a point or over a rectangle, the theme entry point
 // of the tree view, the graphics caching brackets of DrawUtility, the control helpers of Utilities, the

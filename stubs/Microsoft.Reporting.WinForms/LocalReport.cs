@@ -1,4 +1,4 @@
-// Stand-in for the report viewer's local report (Microsoft.Reporting.WinForms), written from 016's
+// Stand-in for the report viewer's local report (Microsoft.Reporting.WinForms), written from EltaRia.WindowsUI's
 // ReportControl and ReportForm: a report definition (.rdlc) read from a file or an embedded resource,
 // and the data sources handed to its data sets by name. Of the definition only the title (the
 // report's Description) and each data set's name and fields are read.

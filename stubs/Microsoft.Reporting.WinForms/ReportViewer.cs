@@ -1,4 +1,4 @@
-// Stand-in for the report viewer control (Microsoft.Reporting.WinForms), written from 016's ReportControl
+// Stand-in for the report viewer control (Microsoft.Reporting.WinForms), written from EltaRia.WindowsUI's ReportControl
 // and ReportForm. It lays out no report body: RefreshReport shows the report's title, then each data
 // set as a table of its fields, one row per item of the data source handed to it.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the ctSchedule ActiveX scheduling control that AxctSchedule (001) wraps, written from
+// Stand-in for the ctSchedule ActiveX scheduling control that AxctSchedule wraps, written from
 // EltaRia's SchedulingControl and the wrapper. It draws plainly: a list column with one row per item,
 // a date ruler over the visible dates, colour bands, and each row's time bars in their styles. Bars are
 // drawn, moved and resized with the mouse, and the control's events go to the sinks handed to Advise.

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-	// The misc controls (005) on the core's element tree: the button clicked and pressed through it, the
+	// The misc controls on the core's element tree: the button clicked and pressed through it, the
 	// label's image and text laid out in it; the drop-down button's popup; the layout managers.
 	public class MiscTests
 	{

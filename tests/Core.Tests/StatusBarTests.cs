@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Core.Tests
 {
-	// The status bar (012) on the core's element tree: panels laid out, drawn and clicked through it.
+	// The status bar on the core's element tree: panels laid out, drawn and clicked through it.
 	public class StatusBarTests
 	{
 		private static UltraStatusBar CreateBar(Form form)

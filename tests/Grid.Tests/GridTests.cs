@@ -23,7 +23,7 @@ namespace Grid.Tests
 		public string Place { get; set; }
 	}
 
-	// The Excel exporter (009) over a grid: the rows and headers it writes to a workbook.
+	// The Excel exporter over a grid: the rows and headers it writes to a workbook.
 	public class GridTests
 	{
 		private static BindingList<Person> People()

@@ -1,6 +1,6 @@
 // Stand-in for the Csla business-object library: the editable business object base
 // (new/dirty/valid/deleted state, validation and authorization rules, property change notice, n-level
-// undo, save through the data portal), written from the calls in 016 and 017.
+// undo, save through the data portal), written from the calls in EltaRia.WindowsUI and EltaRia.BusinessLayer.
 using System;
 using System.ComponentModel;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stand-in for the Csla business-object library: n-level undo (BeginEdit, CancelEdit,
-// ApplyEdit) by copying an object's own fields onto a stack, written from the calls in 016 and 017.
+// ApplyEdit) by copying an object's own fields onto a stack, written from the calls in EltaRia.WindowsUI and EltaRia.BusinessLayer.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

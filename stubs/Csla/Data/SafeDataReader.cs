@@ -1,5 +1,5 @@
 // Stand-in for the Csla business-object library: a data reader wrapper whose getters give
-// an empty value (empty text, zero, false, an empty SmartDate) for NULL, written from the calls in 017.
+// an empty value (empty text, zero, false, an empty SmartDate) for NULL, written from the calls in EltaRia.BusinessLayer.
 using System;
 using System.Data;
 

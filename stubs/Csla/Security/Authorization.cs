@@ -1,5 +1,5 @@
 // Stand-in for the Csla business-object library: per-property read and write roles
-// (AuthorizationRules) and the principal base, written from the calls in 016 and 017.
+// (AuthorizationRules) and the principal base, written from the calls in EltaRia.WindowsUI and EltaRia.BusinessLayer.
 using System;
 using System.Collections.Generic;
 using System.Security.Principal;

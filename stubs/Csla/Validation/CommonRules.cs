@@ -1,4 +1,4 @@
-// Stand-in for the Csla business-object library: the common rules that 017 adds
+// Stand-in for the Csla business-object library: the common rules that EltaRia.BusinessLayer adds
 // (required text, maximum length, required and minimum integers), written from those calls.
 using System;
 using System.Reflection;

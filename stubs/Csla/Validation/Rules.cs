@@ -1,5 +1,5 @@
 // Stand-in for the Csla business-object library: validation rules (RuleArgs, RuleHandler,
-// ValidationRules, BrokenRulesCollection, ValidationException), written from the calls in 016 and 017.
+// ValidationRules, BrokenRulesCollection, ValidationException), written from the calls in EltaRia.WindowsUI and EltaRia.BusinessLayer.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

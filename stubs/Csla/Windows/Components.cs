@@ -1,5 +1,5 @@
 // Stand-in for the Csla business-object library: the two Windows Forms extender components
-// that 016's forms place (ReadWriteAuthorization, BindingSourceRefresh), written from those forms' calls.
+// that EltaRia.WindowsUI's forms place (ReadWriteAuthorization, BindingSourceRefresh), written from those forms' calls.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
