@@ -66,9 +66,11 @@ namespace Infragistics.Excel
 					lastRow + " lastColumn:" + lastColumn);
 			}
 
+			// An overlap is refused before anything is added or any cell is changed.
+			if (IsOverlappingWithMergedRegion(firstRow, firstColumn, lastRow, lastColumn))
+				throw new Exception(SR.GetString("LER_Exception_MergedRegionsOverlap"));
+
 			WorksheetMergedCellsRegion wsMergedCellsRegion = new WorksheetMergedCellsRegion(firstRow, firstColumn, lastRow, lastColumn, parentWorksheet.Workbook.CellFormats);
-			// The region is added before the overlap scan. If a later cell throws for overlap, the
-			// region stays in the collection and cells already visited keep pointing at it.
 			internalCollection.Add(wsMergedCellsRegion);
 
 		        // Iterate over the merged region bounding rectangle and for each non-null cell see if
@@ -80,8 +82,7 @@ namespace Infragistics.Excel
 			        {
 				        WorksheetCell wsCell = parentWorksheet.Rows[row].Cells[col];
 
-				        // Overlap is found cell by cell during the copy, not by a scan beforehand,
-				        // so cells before the clashing one have already been changed.
+				        // The scan above has already refused any overlap.
 				        if (wsCell.AssociatedMergedCellsRegion != null)
 					        throw new Exception(SR.GetString("LER_Exception_MergedRegionsOverlap"));
 

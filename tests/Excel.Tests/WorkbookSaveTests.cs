@@ -224,5 +224,20 @@ namespace Excel.Tests
 			Exception refused = Assert.ThrowsAny<Exception>(() => sheet.MergedCellsRegions.Add(1, 1, 2, 2));
 			Assert.Contains("overlaps", refused.Message);
 		}
+
+		[Fact]
+		public void MergedRegionRefusedAtALaterCellLeavesTheSheetAsItWas()
+		{
+			Workbook workbook = new Workbook();
+			Worksheet sheet = workbook.Worksheets.Add("Merged");
+			sheet.MergedCellsRegions.Add(1, 1, 2, 2);
+			sheet.Rows[0].Cells[0].Value = "a";
+
+			// the first cell is free, the last one lies in the existing region
+			Assert.ThrowsAny<Exception>(() => sheet.MergedCellsRegions.Add(0, 0, 1, 1));
+			Assert.Equal(1, sheet.MergedCellsRegions.Count);
+			sheet.Rows[0].Cells[1].Value = "b";
+			Assert.Equal("a", sheet.Rows[0].Cells[0].Value);
+		}
 	}
 }
