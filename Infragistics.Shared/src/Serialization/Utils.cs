@@ -497,8 +497,8 @@ namespace Infragistics.Shared.Serialization
 			}
 			else if (value is Cursor)
 			{
-				// Cursor is wrapped in a CursorWrapper; DeserializeProperty passes the wrapper
-				// back when the target type is Cursor.
+				// Cursor is wrapped in a CursorWrapper; DeserializeProperty hands back the
+				// wrapper's cursor when the target type is Cursor.
 				info.AddValue(name, new CursorWrapper(value as Cursor));
 			}
 			else
@@ -578,9 +578,7 @@ namespace Infragistics.Shared.Serialization
 				else if (entry.Value is CursorWrapper &&
 						destinationType == typeof(Cursor))
 				{
-					// The CursorWrapper is returned as stored, not as a Cursor; the caller gets
-					// the wrapper object.
-					result = entry.Value;
+					result = ((CursorWrapper)entry.Value).Cursor;
 				}
 				else
 				{
