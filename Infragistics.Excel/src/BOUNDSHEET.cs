@@ -49,8 +49,8 @@ namespace Infragistics.Excel
 		public override void WriteData(BinaryWriter bw)
 		{
 			bw.Write(filePtrToSheet);
-			bw.Write((byte)sheet);
 			bw.Write((byte)hidden);
+			bw.Write((byte)sheet);
 			bw.Write((ushort)sheetName.Length);
 			char ch;
 			CharEnumerator cEnum = sheetName.GetEnumerator();
