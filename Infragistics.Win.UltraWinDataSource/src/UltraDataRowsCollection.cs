@@ -590,10 +590,11 @@ namespace Infragistics.Win.UltraWinDataSource
 					this.lastAddedRow = null;
 
 				// Any change in count raises one Reset rather than per-item notifications. A call
-				// with an unchanged count raises nothing, and forceNotifyListReset is not read
-				// here.
+				// with an unchanged count raises one only when forceNotifyListReset asks for it.
 				this.FireBindingList_Reset( );
 			}
+			else if ( forceNotifyListReset )
+				this.FireBindingList_Reset( );
 		}
 
 		#endregion // SetCount
