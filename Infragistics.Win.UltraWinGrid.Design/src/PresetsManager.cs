@@ -268,10 +268,9 @@ namespace Infragistics.Win.UltraWinGrid.Design
 				// for other controls that share the folder are left out.
 				if (file != null && IsValidXmlFile(file.FullName))
 				{
-					presetSerializer = Win.PresetSerializer.FromXml(file.FullName);
-
 					try
 					{
+						presetSerializer = Win.PresetSerializer.FromXml(file.FullName);
 						// Include the target type name comparison too.
 						if (presetSerializer.PresetType == requestedPresetType &&
 							0 == string.Compare(presetSerializer.TargetTypeName, requestedTargetTypeName, true))
