@@ -161,13 +161,13 @@ namespace Infragistics.Win.UltraWinToolbars
                     switch (this.OwningToolbar.SettingsResolved.CaptionPlacementResolved)
                     {
                         case TextPlacement.Left:
-                            // Text placed left of the image hugs the left edge, so the image and
+                            // Text placed left of the image hugs the image's side, so the image and
                             // caption sit together rather than drifting apart when the tool is
                             // widened.
-                            return HAlign.Left;
+                            return HAlign.Right;
 
                         case TextPlacement.Right:
-                            return HAlign.Right;
+                            return HAlign.Left;
                     }
                 }
                 // Top, Bottom, and any placement without a toolbar fall through to centered text.

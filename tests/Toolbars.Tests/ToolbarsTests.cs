@@ -201,6 +201,39 @@ namespace Toolbars.Tests
 		}
 
 		[Fact]
+		public void AWidenedLabelWithItsCaptionLeftOfTheImageKeepsTheCaptionAgainstTheImage( )
+		{
+			using ( ToolbarForm form = new ToolbarForm( ) )
+			{
+				ImageList images = new ImageList( );
+				images.Images.Add( new Bitmap( 16, 16 ) );
+				form.Manager.ImageListSmall = images;
+				LabelTool root = new LabelTool( "status" );
+				root.SharedProps.Caption = "Status";
+				root.SharedProps.DisplayStyle = ToolDisplayStyle.ImageAndText;
+				root.SharedProps.AppearancesSmall.Appearance.Image = 0;
+				root.SharedProps.Width = 200;
+				form.Manager.Tools.Add( root );
+				UltraToolbar navigation = form.Manager.Toolbars[ "Navigation" ];
+				navigation.Tools.AddTool( "status" );
+				navigation.Settings.CaptionPlacement = TextPlacement.Left;
+				form.Show( );
+				Application.DoEvents( );
+
+				UIElement label = navigation.Tools[ "status" ].UIElement;
+				UIElement image = label.GetDescendant( typeof( ImageUIElement ) );
+				UIElement text = label.GetDescendant( typeof( TextUIElement ) );
+				AppearanceData appearance = new AppearanceData( );
+				AppearancePropFlags requested = AppearancePropFlags.TextHAlign;
+				text.ResolveAppearance( ref appearance, ref requested );
+
+				// The image sits at the right end, so the caption is drawn at the right of its room.
+				Assert.True( image.Rect.Left > Center( text.Rect ).X );
+				Assert.Equal( HAlign.Right, appearance.TextHAlign );
+			}
+		}
+
+		[Fact]
 		public void PressingTheArrowOfASegmentedPopupOpensItsMenu( )
 		{
 			using ( ToolbarForm form = new ToolbarForm( ) )
