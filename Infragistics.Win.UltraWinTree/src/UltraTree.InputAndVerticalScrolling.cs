@@ -1145,15 +1145,12 @@ namespace Infragistics.Win.UltraWinTree
 				if ( this.Appearance.ImageBackground != null )
 					return false;
 
-				// Vertical gradients are ruled out unless the code below the switch allows them.
-				// Any other gradient is allowed only when it has no second color, so it draws as a
-				// solid fill.
+				// A horizontal gradient looks the same after a vertical move. Any other gradient is
+				// allowed only when it has no second color, so it draws as a solid fill.
 				switch ( this.Appearance.BackGradientStyle )
 				{
 					case GradientStyle.None:
-					case GradientStyle.Vertical:
-					case GradientStyle.VerticalEncapsulating:
-					case GradientStyle.VerticalBump:
+					case GradientStyle.Horizontal:
 						return true;
 					default:
 						return this.Appearance.BackColor2 == Color.Empty;
