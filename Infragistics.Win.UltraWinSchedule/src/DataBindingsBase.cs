@@ -662,10 +662,11 @@ namespace Infragistics.Win.UltraWinSchedule
 
 					// Store this CalendarInfo in its properly aligned position so that new
 					// object creation can discern between old and new objects within
-					// the BoundList collection.
+					// the BoundList collection. The item is dirtied first, so that the
+					// copy kept re-reads its values from the list object.
 					//
-					repository[position]	= CurrentItem.CloneItem();
 					CurrentItem.DirtyItem(false);
+					repository[position]	= CurrentItem.CloneItem();
 				}
 			}
 

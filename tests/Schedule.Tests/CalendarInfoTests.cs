@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
 using Infragistics.Win.UltraWinSchedule;
 using Xunit;
 
@@ -158,6 +160,33 @@ namespace Schedule.Tests
 				Assert.Equal( 1, loaded.Holidays.Count );
 				Assert.False( loaded.Holidays[0].Visible );
 			}
+		}
+
+		public class Visit
+		{
+			public DateTime Start { get; set; }
+			public DateTime End { get; set; }
+			public string Subject { get; set; }
+		}
+
+		[Fact]
+		public void RefreshingTheBoundListRereadsTheAppointmentsItStillHolds( )
+		{
+			List<Visit> visits = new List<Visit> { new Visit { Start = Monday.AddHours( 9 ), End = Monday.AddHours( 10 ), Subject = "Site visit" } };
+			AppointmentsDataBinding binding = this.info.DataBindingsForAppointments;
+			binding.BindingContext = new BindingContext( );
+			binding.StartDateTimeMember = "Start";
+			binding.EndDateTimeMember = "End";
+			binding.SubjectMember = "Subject";
+			binding.SetDataBinding( visits, string.Empty );
+			binding.RefreshData( );
+			Assert.Equal( "Site visit", this.info.Appointments[0].Subject );
+
+			visits[0].Subject = "Site visit, moved";
+			binding.RefreshData( );
+
+			Assert.Equal( 1, this.info.Appointments.Count );
+			Assert.Equal( "Site visit, moved", this.info.Appointments[0].Subject );
 		}
 
 		[Fact]
