@@ -178,12 +178,11 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				}
 			}
 
-			// BorderColor is cleared only after the base class has resolved, so the base never
-			// sees a border-colour request from this element.
-			base.InitAppearance( ref appearance, ref requestedProps );
-
-			// Unset the AppearancePropFlags.BorderColor flag
+			// Unset the AppearancePropFlags.BorderColor flag before the base class resolves, so
+			// the base never sees a border-colour request from this element.
 			requestedProps = requestedProps & ~AppearancePropFlags.BorderColor;
+
+			base.InitAppearance( ref appearance, ref requestedProps );
 		}
 
 		#region GetDefaultAppearancePropertyValues

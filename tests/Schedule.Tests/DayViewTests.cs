@@ -1,0 +1,68 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design.Serialization;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+using Infragistics.Win;
+using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinSchedule.DayView;
+using Xunit;
+
+namespace Schedule.Tests
+{
+	// The day view on a form: its time slots, the time labels of a second time zone and the
+	// designer's conversion of that zone's offset.
+	public class DayViewTests : IDisposable
+	{
+		readonly Form form = new Form( );
+		readonly UltraCalendarInfo info = new UltraCalendarInfo( );
+		readonly UltraDayView view = new UltraDayView( );
+
+		public DayViewTests( )
+		{
+			this.view.CalendarInfo = this.info;
+			this.view.Size = new Size( 500, 400 );
+			this.form.Controls.Add( this.view );
+			this.form.ClientSize = new Size( 520, 420 );
+			this.form.Show( );
+			Application.DoEvents( );
+		}
+
+		public void Dispose( )
+		{
+			this.form.Dispose( );
+			this.info.Dispose( );
+		}
+
+		static void Collect<T>( UIElement element, List<T> found ) where T : UIElement
+		{
+			element.VerifyChildElements( );
+			if ( element is T )
+				found.Add( (T)element );
+			foreach ( UIElement child in element.ChildElements )
+				Collect( child, found );
+		}
+
+		List<T> Elements<T>( UIElement element ) where T : UIElement
+		{
+			List<T> found = new List<T>( );
+			Collect( element, found );
+			return found;
+		}
+
+		[Fact]
+		public void ATimeSlotDrawsItsOwnLinesWhateverBorderTheDayAppearanceHas( )
+		{
+			this.view.CalendarLook.DayAppearance.BorderColor = Color.Red;
+
+			TimeSlotUIElement slot = this.Elements<TimeSlotUIElement>( this.view.UIElement )[0];
+			AppearanceData appearance = new AppearanceData( );
+			AppearancePropFlags requested = AppearancePropFlags.BorderColor;
+			slot.ResolveAppearance( ref appearance, ref requested );
+
+			Assert.NotEqual( Color.Red, appearance.BorderColor );
+		}
+	}
+}
