@@ -64,5 +64,25 @@ namespace Schedule.Tests
 
 			Assert.NotEqual( Color.Red, appearance.BorderColor );
 		}
+
+		[Fact]
+		public void ASecondTimeZonePastMidnightShowsEachTimeOnce( )
+		{
+			// The second zone's labels start twenty hours after the local ones at the top of the
+			// day, so they run past midnight within the visible hours.
+			double hours = -( TimeZone.CurrentTimeZone.GetUtcOffset( DateTime.Today ).TotalHours + 20 );
+			if ( hours < -13 )
+				hours += 24;
+			this.view.AdditionalTimeZoneUtcOffset = TimeSpan.FromHours( hours );
+			this.view.AdditionalTimeZoneVisible = true;
+
+			List<TimeSlotDescriptorAreaUIElement> areas = this.Elements<TimeSlotDescriptorAreaUIElement>( this.view.UIElement );
+			Assert.Equal( 2, areas.Count );
+			int first = this.Elements<TimeSlotDescriptorUIElement>( areas[0] ).Count;
+			int second = this.Elements<TimeSlotDescriptorUIElement>( areas[1] ).Count;
+
+			Assert.True( first > 0 && second > 0 );
+			Assert.InRange( first - second, -1, 1 );
+		}
 	}
 }

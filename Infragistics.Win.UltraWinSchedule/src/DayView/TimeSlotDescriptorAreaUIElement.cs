@@ -170,10 +170,8 @@ namespace Infragistics.Win.UltraWinSchedule.DayView
 				if ( firstTimeSlotIndex >= dayView.TimeSlots.Count )
 				{
 					additionalDescriptors = 0;
+					// This wraps to the start of the day; the count of descriptors goes on.
 					firstTimeSlotIndex = 0;
-					// This wraps to the start of the day. Setting i to 0 again also makes the
-					// wrapped descriptor be handled as the first one.
-					i = 0;
 				}
 
 				curTimeSlotIndex = firstTimeSlotIndex;
