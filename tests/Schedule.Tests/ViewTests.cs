@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
+using Infragistics.Win.UltraWinSchedule.MonthViewMulti;
 using Xunit;
 
 namespace Schedule.Tests
@@ -13,8 +14,14 @@ namespace Schedule.Tests
 	{
 		readonly Form form = new Form( );
 		readonly UltraCalendarInfo info = new UltraCalendarInfo( );
-		readonly UltraMonthViewMulti monthView = new UltraMonthViewMulti( );
+		readonly MonthView monthView = new MonthView( );
 		readonly UltraCalendarCombo combo = new UltraCalendarCombo( );
+
+		// The month view with the month popup that it drops down from a month's header.
+		public class MonthView : UltraMonthViewMulti
+		{
+			public UltraMonthPopupControl Popup { get { return this.MonthPopupControl; } }
+		}
 
 		public ViewTests( )
 		{
@@ -101,6 +108,28 @@ namespace Schedule.Tests
 
 			Assert.True( this.info.SelectedDateRanges.Exists( target ) );
 			Assert.False( exceeded );
+		}
+
+		[Fact]
+		public void TheMonthPopupsItemsTakeTheImageOfTheMonthViewsAppearance( )
+		{
+			Bitmap image = new Bitmap( 4, 4 );
+			this.monthView.Appearance.ImageBackground = image;
+			ControlUIElementBase element = (ControlUIElementBase)this.monthView.UIElement;
+			element.VerifyChildElements( );
+			Rectangle rect = element.GetDescendant( typeof( MonthHeaderAreaUIElement ) ).Rect;
+			MouseEventArgs e = new MouseEventArgs( MouseButtons.Right, 1, rect.X + rect.Width / 2, rect.Y + rect.Height / 2, 0 );
+			element.ProcessMouseDown( e );
+
+			UltraMonthPopupControl popup = this.monthView.Popup;
+			popup.UIElement.VerifyChildElements( );
+			UIElement item = popup.UIElement.GetDescendant( typeof( MonthPopupItemUIElement ) );
+			AppearanceData appearance = new AppearanceData( );
+			AppearancePropFlags requested = AppearancePropFlags.ImageBackground;
+			( (IUIElementProvider)popup ).InitElementAppearance( item, ref appearance, ref requested );
+			popup.ClosePopup( );
+
+			Assert.Same( image, appearance.ImageBackground );
 		}
 
 		[Fact]

@@ -641,14 +641,14 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewMulti
 			}
 
             // These bits are stripped from the request and then resolved only from the calendar
-            // appearance. flags & ~flags is always zero, so after line 620 flags holds the
-            // stripped bits that were actually requested.
+            // appearance. flags & ~flags is always zero, so flags keeps the stripped bits that
+            // were actually requested; it is taken before they are removed.
             flags = (AppearancePropFlags)0x03E00008L;
+
+            flags = flags & requestedProps | flags & ~flags;
 
             // Remove the flags.
             requestedProps = requestedProps & ~flags;
-
-            flags = flags & requestedProps | flags & ~flags;
 
             // Resolve the Month's Cell appearance first.
             this.MonthViewMulti.ResolveCalendarAppearance( ref appearance, ref flags );
