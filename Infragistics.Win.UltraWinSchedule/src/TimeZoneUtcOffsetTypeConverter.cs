@@ -53,14 +53,14 @@ namespace Infragistics.Win.UltraWinSchedule
 				throw new ArgumentNullException( SR.GetString( "LE_V2_Exception_0" ) );
 
 			// If we are converting to InstanceDescriptor and value is a TimeSpan,
-			// look up a parameterless constructor to describe it.
+			// describe it by the TimeSpan constructor that takes its ticks.
 			if ( destinationType == typeof( InstanceDescriptor ) && value is TimeSpan )
 			{
 				ConstructorInfo info = 
-					typeof( IFormatProvider ).GetConstructor( new Type[] { } );
+					typeof( TimeSpan ).GetConstructor( new Type[] { typeof( long ) } );
 
 				if ( info != null )
-					return new InstanceDescriptor( info, new object[] { }, false );
+					return new InstanceDescriptor( info, new object[] { ( (TimeSpan)value ).Ticks }, true );
 			}
 
 			// Returns the GMT offset text for the TimeSpan

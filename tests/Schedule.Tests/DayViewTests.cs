@@ -84,5 +84,17 @@ namespace Schedule.Tests
 			Assert.True( first > 0 && second > 0 );
 			Assert.InRange( first - second, -1, 1 );
 		}
+
+		[Fact]
+		public void TheSecondTimeZonesOffsetIsWrittenAsCodeThatRebuildsIt( )
+		{
+			TypeConverter converter = TypeDescriptor.GetProperties( this.view )["AdditionalTimeZoneUtcOffset"].Converter;
+			TimeSpan offset = new TimeSpan( -5, -30, 0 );
+
+			Assert.True( converter.CanConvertTo( typeof( InstanceDescriptor ) ) );
+			InstanceDescriptor descriptor = (InstanceDescriptor)converter.ConvertTo( null, CultureInfo.InvariantCulture, offset, typeof( InstanceDescriptor ) );
+
+			Assert.Equal( offset, descriptor.Invoke( ) );
+		}
 	}
 }
