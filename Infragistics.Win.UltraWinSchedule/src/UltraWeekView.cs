@@ -1534,8 +1534,11 @@ namespace Infragistics.Win.UltraWinSchedule
 						diff = trimmedDate.Subtract( firstVisibleDate );
 					}
 
-					// Scroll!
-					numWeeks = diff.Days / 7 - 1;
+					// Scroll! A week that MinDate or MaxDate cuts is not shown, so the nearest
+					// whole week, one short of it, is taken instead.
+					numWeeks = diff.Days / 7;
+					if ( !this.IsWeekInAllowableRange( this.CalendarInfo.GetWeek( trimmedDate ) ) )
+						numWeeks--;
 					// Events are not fired here, because BeforeScroll was already raised at the
 					// top of this method for First and Last.
 					this.ScrollControl( numWeeks, backward, args.Type, false );
