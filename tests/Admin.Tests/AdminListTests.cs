@@ -788,6 +788,28 @@ namespace AdminTests
         }
 
         /// <summary>
+        /// A user whose role holds no security rights may not give a function to a role, nor add one.
+        /// </summary>
+        [Fact]
+        public void FunctionsAreChangedOnlyWithTheSecurityRoleRights()
+        {
+            Role role = AdminRuleTests.SavedRoleWith("Planner", "View Projects");
+            User user = User.NewUser();
+            user.Username = "planner";
+            user.Password = "secret";
+            user.ConfirmPassword = "secret";
+            user.Roles.Assign(role.Id);
+            user.Save();
+
+            Assert.True(EltaRiaPrincipal.Login("planner", "secret"));
+            Function function = Function.GetFunction("Import Data");
+            function.Roles.Assign(role.Id);
+            Assert.Throws<System.Security.SecurityException>(() => function.Save());
+            Assert.Throws<System.Security.SecurityException>(() => ((IBindingList)Functions.GetFunctions()).AddNew());
+            Assert.False(Function.GetFunction("Import Data").Roles.Cast<FunctionRole>().Any(r => r.RoleDescription == "Planner"));
+        }
+
+        /// <summary>
         /// A new user given a role before its first save holds it from the first login; a role that may
         /// add resource positions but not delete them has a removal refused on save.
         /// </summary>

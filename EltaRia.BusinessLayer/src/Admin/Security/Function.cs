@@ -144,7 +144,7 @@ namespace EltaRia.BusinessLayer.Admin.Security
 
         public static bool CanAddObject()
         {
-            return true;
+            return RoleAccess.HasRoleAccess("Add Security Roles");
         }
 
         public static bool CanGetObject()
@@ -154,12 +154,12 @@ namespace EltaRia.BusinessLayer.Admin.Security
 
         public static bool CanDeleteObject()
         {
-            return true;
+            return RoleAccess.HasRoleAccess("Delete Security Roles");
         }
 
         public static bool CanEditObject()
         {
-            return true;
+            return CanAddObject() || RoleAccess.HasRoleAccess("Edit Security Roles");
         }
 
         #endregion

@@ -2,6 +2,7 @@ using Csla;
 using System;
 using System.Data.SqlClient;
 using System.Security;
+using EltaRia.BusinessLayer.Security;
 
 namespace EltaRia.BusinessLayer.Admin.Security
 {
@@ -61,22 +62,22 @@ namespace EltaRia.BusinessLayer.Admin.Security
 
         public static bool CanAddObject()
         {
-            return true;
+            return RoleAccess.HasRoleAccess("Add Security Roles");
         }
 
         public static bool CanGetObject()
         {
-            return true;
+            return RoleAccess.HasRoleAccess("View Security Roles");
         }
 
         public static bool CanDeleteObject()
         {
-            return true;
+            return RoleAccess.HasRoleAccess("Delete Security Roles");
         }
 
         public static bool CanEditObject()
         {
-            return true;
+            return CanAddObject() || RoleAccess.HasRoleAccess("Edit Security Roles");
         }
 
         /// <summary>
@@ -97,9 +98,6 @@ namespace EltaRia.BusinessLayer.Admin.Security
 
         #region Save Overrides
 
-        /// <summary>
-        /// The check always passes, because CanEditObject always returns true.
-        /// </summary>
         public override Functions Save()
         {
             if (!CanEditObject() || (DeletedList.Exists(item => !item.IsNew) && !CanDeleteObject()))
