@@ -36,7 +36,7 @@ namespace EltaRia.BusinessLayer
                 if (IsWorkDay(startDate))
                 {
                     // if the period lies entirely outside the lunch break, then just return the time between start and end
-                    if (endDate.TimeOfDay.TotalMinutes < breakStartTime || startDate.TimeOfDay.TotalMinutes >= breakEndTime)
+                    if (endDate.TimeOfDay.TotalMinutes <= breakStartTime || startDate.TimeOfDay.TotalMinutes >= breakEndTime)
                     {
                         // not worrying about lunch
                         return endDate.Subtract(startDate).TotalHours;
@@ -50,16 +50,16 @@ namespace EltaRia.BusinessLayer
                     if (startDate.TimeOfDay.TotalMinutes > breakStartTime
                         && startDate.TimeOfDay.TotalMinutes < breakEndTime)
                     {
-                        double hoursMins = breakEndTime - startDate.TimeOfDay.TotalMinutes;
+                        double hoursMins = startDate.TimeOfDay.TotalMinutes - breakStartTime;
                         double hoursFraction = hoursMins / 60;
                         hours += hoursFraction;
                     }
 
-                    // If they finish during lunch, add back the part of the break before the end
+                    // If they finish during lunch, add back the part of the break after the end
                     if (endDate.TimeOfDay.TotalMinutes > breakStartTime
                         && endDate.TimeOfDay.TotalMinutes < breakEndTime)
                     {
-                        double hoursMins = endDate.TimeOfDay.TotalMinutes - breakStartTime;
+                        double hoursMins = breakEndTime - endDate.TimeOfDay.TotalMinutes;
                         double hoursFraction = hoursMins / 60;
                         hours += hoursFraction;
                     }
@@ -124,7 +124,7 @@ namespace EltaRia.BusinessLayer
                 {
                     // if they're beginning during the lunch break then
                     // add the lunch time to their total hours.
-                    double hoursMins = breakEndTime - timeOnDay;
+                    double hoursMins = timeOnDay - breakStartTime;
                     double hoursFraction = hoursMins / 60;
                     hours += hoursFraction;
                 }
@@ -144,7 +144,7 @@ namespace EltaRia.BusinessLayer
                 {
                     // if they're finishing during the lunch break then
                     // add the lunch time to their total hours.
-                    double hoursMins = timeOnDay - breakStartTime;
+                    double hoursMins = breakEndTime - timeOnDay;
                     double hoursFraction = hoursMins / 60;
                     hours += hoursFraction;
                 }

@@ -176,6 +176,29 @@ namespace DatabaseTests
                 p => p.ClientName == "Beta plc" && p.InChargeName == "Ann Smith" && p.ProjectStatus == "Scheduled");
         }
 
+        /// <summary>
+        /// An assignment's hours on a weekday leave out only the part of the 12:00 to 13:00 break
+        /// that the period covers.
+        /// </summary>
+        [Fact]
+        public void AssignmentHoursLeaveOutOnlyThePartOfTheBreakThatThePeriodCovers()
+        {
+            Resource resource = Resource.NewResource();
+            resource.Code = "R003";
+            resource.FirstName = "Bo";
+            resource.LastName = "Lund";
+            resource = resource.Save();
+            DateTime monday = new DateTime(2026, 3, 2);
+            Func<double, double, decimal> hours = (start, end) => Math.Round(ProjectResource.NewProjectResource(resource.Id,
+                monday.AddHours(start), monday.AddHours(end)).WorkingHours, 2);
+
+            Assert.Equal(2m, hours(12.25, 15));
+            Assert.Equal(3m, hours(9, 12.25));
+            Assert.Equal(3m, hours(9, 12));
+            Assert.Equal(7m, hours(12.25, 24 + 11));
+            Assert.Equal(6m, hours(15, 24 + 12.25));
+        }
+
         [Fact]
         public void ClientsAreImportedFromACsvTableThroughTheStagingTable()
         {
