@@ -61,7 +61,16 @@ namespace Infragistics.Excel
 			// bytes to the compound document writer.
 			TemporaryWriterData wd = new TemporaryWriterData(workbook);
 
-			WorkbookToBIFF(wd);
+			try
+			{
+				WorkbookToBIFF(wd);
+			}
+			catch
+			{
+				// a save that fails midway leaves no tags for the next save to reuse
+				EraseTemporaryData(wd);
+				throw;
+			}
 
 			// Offsets between records can only be filled in once every record is present, so this
 			// must follow WorkbookToBIFF and precede Write.
@@ -215,7 +224,15 @@ namespace Infragistics.Excel
 			// the Ole2 provider.
 			TemporaryWriterData wd = new TemporaryWriterData(workbook);
 
-			WorkbookToBIFF(wd);
+			try
+			{
+				WorkbookToBIFF(wd);
+			}
+			catch
+			{
+				EraseTemporaryData(wd);
+				throw;
+			}
 
 			wd.MainBIFFStream.FixInternalFilePointers();
 

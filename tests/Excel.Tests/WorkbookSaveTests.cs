@@ -175,6 +175,24 @@ namespace Excel.Tests
 		}
 
 		[Fact]
+		public void SaveThatFailsMidwayLeavesTheNextSaveWithAllItsFormatRecords()
+		{
+			Workbook workbook = new Workbook();
+			WorksheetCell cell = workbook.Worksheets.Add("Formats").Rows[0].Cells[0];
+			cell.CellFormat.Font.Bold = ExcelDefaultableBoolean.True;
+			cell.Value = Guid.Empty;
+			string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+			Assert.ThrowsAny<Exception>(() => workbook.Save(path));
+
+			cell.Value = "bold";
+			workbook.Save(path);
+			List<KeyValuePair<int, byte[]>> records = XlsFile.Records(XlsFile.WorkbookStream(path));
+			File.Delete(path);
+			Assert.Equal(22, XlsFile.OfType(records, 0xE0).Count);
+			Assert.Equal(700, XlsFile.FontWeight(records, XlsFile.XfIndex(records, 0, 0)));
+		}
+
+		[Fact]
 		public void LargeWorkbookSpansSeveralAllocationBlocksAndStringTableRecords()
 		{
 			Workbook workbook = new Workbook();
