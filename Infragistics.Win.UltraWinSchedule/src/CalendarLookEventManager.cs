@@ -139,8 +139,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 // list does not depend on the instance.
                 if (null == CalendarLookEventManager.afterEventIndexes)
                 {
-                    // LookChanged is listed as both a before and an after event, so switching
-                    // either group affects it.
+                    // LookChanged is an after event, so only the after group switches it.
                     int[] list = 
 	                {
                         (int)CalendarLookEventIds.CalendarLookChanged,
@@ -163,7 +162,6 @@ namespace Infragistics.Win.UltraWinSchedule
                 {
                     int[] list = 
 	                {
-                        (int)CalendarLookEventIds.CalendarLookChanged,
 	                };
 
                     CalendarLookEventManager.beforeEventIndexes = list;

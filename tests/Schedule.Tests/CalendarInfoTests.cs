@@ -190,6 +190,19 @@ namespace Schedule.Tests
 		}
 
 		[Fact]
+		public void SwitchingTheBeforeEventsOfACalendarLookLeavesItsLookChangedEventAlone( )
+		{
+			using ( UltraCalendarLook look = new UltraCalendarLook( ) )
+			{
+				look.EventManager.SetEnabled( CalendarLookEventGroups.BeforeEvents, false );
+				Assert.True( look.EventManager.IsEnabled( CalendarLookEventIds.CalendarLookChanged ) );
+
+				look.EventManager.SetEnabled( CalendarLookEventGroups.AfterEvents, false );
+				Assert.False( look.EventManager.IsEnabled( CalendarLookEventIds.CalendarLookChanged ) );
+			}
+		}
+
+		[Fact]
 		public void AWeeklyRecurrenceNeedsADayOfTheWeek( )
 		{
 			this.info.AllowRecurringAppointments = true;
