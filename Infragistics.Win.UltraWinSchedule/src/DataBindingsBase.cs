@@ -443,17 +443,17 @@ namespace Infragistics.Win.UltraWinSchedule
 							// add the indicated row
 							//
 							item = this.DataBoundItemCreator( e.NewIndex, this.CurrencyManagerList[e.NewIndex], out isValidItem );
+							foreach ( IDataBoundItem existingItem in this.ItemList )
+							{
+								if ( existingItem.ListIndex >= e.NewIndex )
+								{
+									existingItem.ListIndex++;
+									existingItem.ListObject = this.CurrencyManagerList[existingItem.ListIndex];
+								}
+							}
+
 							if ( isValidItem )
 							{
-								foreach ( IDataBoundItem existingItem in this.ItemList )
-								{
-									if ( existingItem.ListIndex >= e.NewIndex )
-									{
-										existingItem.ListIndex++;
-										existingItem.ListObject = this.CurrencyManagerList[existingItem.ListIndex];
-									}
-								}
-
 								this.ItemList.Add( item );
 
 								this.ItemList.DirtyList( false );
@@ -470,15 +470,6 @@ namespace Infragistics.Win.UltraWinSchedule
 						{
 							// find and remove the indicated row
 							//
-							foreach ( IDataBoundItem existingItem in this.ItemList )
-							{
-								if ( existingItem.ListIndex > e.NewIndex )
-								{
-									existingItem.ListIndex--;
-									existingItem.ListObject = this.CurrencyManagerList[existingItem.ListIndex];
-								}
-							}
-
 							for( i = 0; i < this.ItemList.Count; i++ )
 							{
 								item = (IDataBoundItem)this.ItemList[i];
@@ -486,6 +477,16 @@ namespace Infragistics.Win.UltraWinSchedule
 								if ( item.ListIndex == e.NewIndex )
 								{
 									this.ItemList.RemoveAt( i );
+
+									foreach ( IDataBoundItem existingItem in this.ItemList )
+									{
+										if ( existingItem.ListIndex > e.NewIndex )
+										{
+											existingItem.ListIndex--;
+											existingItem.ListObject = this.CurrencyManagerList[existingItem.ListIndex];
+										}
+									}
+
 									this.ItemList.DirtyList( false );
 									return;
 								}

@@ -166,7 +166,7 @@ namespace Schedule.Tests
 		{
 			public DateTime Start { get; set; }
 			public DateTime End { get; set; }
-			public string Subject { get; set; }
+			public object Subject { get; set; }
 		}
 
 		[Fact]
@@ -187,6 +187,34 @@ namespace Schedule.Tests
 
 			Assert.Equal( 1, this.info.Appointments.Count );
 			Assert.Equal( "Site visit, moved", this.info.Appointments[0].Subject );
+		}
+
+		[Fact]
+		public void RowsInsertedAndDeletedInTheBoundListKeepEachAppointmentOnItsRow( )
+		{
+			System.ComponentModel.BindingList<Visit> visits = new System.ComponentModel.BindingList<Visit>
+			{
+				new Visit { Start = Monday.AddHours( 11 ), End = Monday.AddHours( 12 ), Subject = "Late" },
+				new Visit { Start = Monday.AddHours( 9 ), End = Monday.AddHours( 10 ), Subject = "Early" },
+			};
+			AppointmentsDataBinding binding = this.info.DataBindingsForAppointments;
+			binding.BindingContext = new BindingContext( );
+			binding.StartDateTimeMember = "Start";
+			binding.EndDateTimeMember = "End";
+			binding.SubjectMember = "Subject";
+			binding.SetDataBinding( visits, string.Empty );
+			binding.RefreshData( );
+
+			// A row without a subject makes no appointment, yet moves the rows after it down.
+			visits.Insert( 0, new Visit { Start = Monday.AddHours( 8 ), End = Monday.AddHours( 9 ), Subject = DBNull.Value } );
+			Assert.Equal( 2, this.info.Appointments.Count );
+			foreach ( Appointment appointment in this.info.Appointments )
+				Assert.Same( visits[appointment.BindingListIndex], appointment.BindingListObject );
+
+			// The appointments run in time order, so the later row's comes first.
+			visits.RemoveAt( 1 );
+			Assert.Equal( 1, this.info.Appointments.Count );
+			Assert.Equal( "Early", this.info.Appointments[0].Subject );
 		}
 
 		[Fact]
