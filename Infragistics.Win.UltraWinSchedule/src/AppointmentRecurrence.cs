@@ -2744,6 +2744,10 @@ namespace Infragistics.Win.UltraWinSchedule
 						if (this.variances != null)
 							this.variances.InitRecurrence(this);
 						break;
+
+					case "Tag":
+						this.DeserializeTag(serializationEntry);
+						break;
 				}
 			}
 		}

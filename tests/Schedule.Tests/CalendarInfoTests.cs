@@ -218,6 +218,26 @@ namespace Schedule.Tests
 		}
 
 		[Fact]
+		public void ARecurrenceKeepsItsTagAfterSaveAndLoad( )
+		{
+			this.info.AllowRecurringAppointments = true;
+			Appointment standup = this.info.Appointments.Add( Monday.AddHours( 9 ), Monday.AddHours( 9.5 ), "Stand-up" );
+			AppointmentRecurrence recurrence = new AppointmentRecurrence( );
+			recurrence.PatternFrequency = RecurrencePatternFrequency.Daily;
+			recurrence.Tag = "Team series";
+			standup.Recurrence = recurrence;
+			using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( ) )
+			using ( UltraCalendarInfo loaded = new UltraCalendarInfo( ) )
+			{
+				this.info.Save( stream, CalendarInfoCategories.Appointments );
+				stream.Position = 0;
+				loaded.Load( stream, CalendarInfoCategories.Appointments );
+
+				Assert.Equal( "Team series", loaded.Appointments[0].Recurrence.Tag );
+			}
+		}
+
+		[Fact]
 		public void SwitchingTheBeforeEventsOfACalendarLookLeavesItsLookChangedEventAlone( )
 		{
 			using ( UltraCalendarLook look = new UltraCalendarLook( ) )
