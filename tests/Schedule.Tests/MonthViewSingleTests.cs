@@ -76,5 +76,19 @@ namespace Schedule.Tests
 			Assert.Equal( DayOfWeekEnum.Sunday, headers[0].DayOfWeek.DayOfTheWeek );
 			Assert.Equal( System.DayOfWeek.Sunday, this.Elements<DayElement>( )[0].Date.DayOfWeek );
 		}
+
+		[Fact]
+		public void AHolidayNameTooWideForItsDayIsLeftAligned( )
+		{
+			this.view.CalendarLook.HolidayAppearance.TextHAlign = HAlign.Center;
+			this.info.Holidays.Add( this.Elements<DayElement>( )[10].Date, "Founders' day of the practice and of all its partners" );
+			this.view.UIElement.DirtyChildElements( );
+
+			TextUIElement text = this.Elements<TextUIElement>( ).Find( t => t.Parent is Infragistics.Win.UltraWinSchedule.MonthViewSingle.SingleDayHolidayUIElement );
+			AppearanceData appearance = new AppearanceData( );
+			AppearancePropFlags requested = AppearancePropFlags.TextHAlign;
+			text.ResolveAppearance( ref appearance, ref requested );
+			Assert.Equal( HAlign.Left, appearance.TextHAlign );
+		}
 	}
 }

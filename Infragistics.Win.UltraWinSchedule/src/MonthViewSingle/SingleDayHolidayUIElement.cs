@@ -105,6 +105,14 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 		protected override void InitAppearance(ref AppearanceData appearance, ref AppearancePropFlags requestedProps)
 		{
 			UltraMonthViewSingleBase mvs = (UltraMonthViewSingleBase)this.Control;
+			// A name that does not fit between the padding on both sides is left-aligned, so the
+			// text element, which resolves through this element, shows its start.
+			if ((requestedProps & AppearancePropFlags.TextHAlign) != 0 &&
+				mvs.MeasureString(this.Holiday.Name, this.Holiday).Width >= this.Rect.Width - mvs.HolidayPadding * 2)
+			{
+				appearance.TextHAlign = HAlign.Left;
+				requestedProps &= ~AppearancePropFlags.TextHAlign;
+			}
 			mvs.ResolveHolidayAppearance(this.Holiday, ref appearance, ref requestedProps);
 		}
 
@@ -152,7 +160,8 @@ namespace Infragistics.Win.UltraWinSchedule.MonthViewSingle
 
 			Size textSize = mvs.MeasureString(this.Holiday.Name, this.Holiday);
 			// Text that does not fit between the padding on both sides is left-aligned, so its
-			// start stays visible; this change is made to a local copy of the appearance.
+			// start stays visible; this copy is local, so the text element gets the alignment
+			// through InitAppearance.
 			if (textSize.Width >= Rect.Width - mvs.HolidayPadding * 2)
 				appearance.TextHAlign = HAlign.Left;
 
