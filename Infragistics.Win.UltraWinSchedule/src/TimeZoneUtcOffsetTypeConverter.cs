@@ -132,12 +132,14 @@ namespace Infragistics.Win.UltraWinSchedule
 			edSvc = (IWindowsFormsEditorService)provider.GetService( typeof( IWindowsFormsEditorService ) );
 
 			ListBox lb = this.TimeZonesListBox;
+			// The list box is reused, so the entry chosen in an earlier edit is cleared first.
+			lb.SelectedIndex = -1;
 			
 			edSvc.DropDownControl( lb );
 			TimeZoneInfo info = lb.SelectedItem as TimeZoneInfo;
-			// If nothing is selected when the drop-down closes, the result is TimeSpan.Zero, which
-			// displays as "(GMT)". Any value passed in is discarded.
-			value = info != null ? info.BaseUtcOffset : TimeSpan.Zero;
+			// If nothing is selected when the drop-down closes, the value passed in is kept.
+			if ( info != null )
+				value = info.BaseUtcOffset;
 			return value;
 		}
 

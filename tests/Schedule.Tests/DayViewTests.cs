@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing;
+using System.Drawing.Design;
 using System.Globalization;
 using System.Windows.Forms;
+using System.Windows.Forms.Design;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinSchedule;
 using Infragistics.Win.UltraWinSchedule.DayView;
@@ -12,8 +14,8 @@ using Xunit;
 
 namespace Schedule.Tests
 {
-	// The day view on a form: its time slots, the time labels of a second time zone and the
-	// designer's conversion of that zone's offset.
+	// The day view on a form: its time slots, the time labels of a second time zone, the
+	// designer's conversion and drop-down of that zone's offset, and its days' work hours.
 	public class DayViewTests : IDisposable
 	{
 		readonly Form form = new Form( );
@@ -95,6 +97,35 @@ namespace Schedule.Tests
 			InstanceDescriptor descriptor = (InstanceDescriptor)converter.ConvertTo( null, CultureInfo.InvariantCulture, offset, typeof( InstanceDescriptor ) );
 
 			Assert.Equal( offset, descriptor.Invoke( ) );
+		}
+
+		// The property grid's drop-down service: DropDownControl returns when the list closes,
+		// after Pick has chosen an entry or, with no Pick, when the list is dismissed.
+		class DropDownService : IServiceProvider, IWindowsFormsEditorService
+		{
+			public Action<ListBox> Pick;
+
+			public object GetService( Type serviceType ) { return this; }
+			public void DropDownControl( Control control ) { if ( this.Pick != null ) this.Pick( (ListBox)control ); }
+			public void CloseDropDown( ) { }
+			public DialogResult ShowDialog( Form dialog ) { return DialogResult.Cancel; }
+		}
+
+		[Fact]
+		public void DismissingTheTimeZoneListKeepsTheSecondTimeZonesOffset( )
+		{
+			UITypeEditor editor = (UITypeEditor)TypeDescriptor.GetProperties( this.view )["AdditionalTimeZoneUtcOffset"].GetEditor( typeof( UITypeEditor ) );
+			DropDownService service = new DropDownService( );
+			TimeSpan offset = new TimeSpan( 5, 30, 0 );
+
+			Assert.Equal( offset, editor.EditValue( null, service, offset ) );
+
+			// An entry chosen in one edit is not taken again by a later edit that is dismissed.
+			TimeZoneInfo zone = TimeZoneInfo.CreateCustomTimeZone( "Test", new TimeSpan( -3, 0, 0 ), "Test", "Test" );
+			service.Pick = list => { list.Items.Add( zone ); list.SelectedItem = zone; };
+			Assert.Equal( zone.BaseUtcOffset, editor.EditValue( null, service, offset ) );
+			service.Pick = null;
+			Assert.Equal( offset, editor.EditValue( null, service, offset ) );
 		}
 	}
 }
