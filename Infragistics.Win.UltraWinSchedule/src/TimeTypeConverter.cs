@@ -111,9 +111,8 @@ namespace Infragistics.Win.UltraWinSchedule
 			}
 			else if (value is System.DateTime)
 			{
-				// A DateTime source is converted to its short time string ("t"), so the date part
-				// is dropped.
-				return ((System.DateTime)value).ToString("t");
+				// A DateTime source is already a time; it is returned as it is.
+				return (System.DateTime)value;
 			}
 			
 			return base.ConvertFrom(context, culture, value); 

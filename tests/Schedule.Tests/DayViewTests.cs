@@ -127,5 +127,17 @@ namespace Schedule.Tests
 			service.Pick = null;
 			Assert.Equal( offset, editor.EditValue( null, service, offset ) );
 		}
+
+		[Fact]
+		public void AWorkDayTimeConvertedFromADateTimeIsSetOnTheDay( )
+		{
+			Infragistics.Win.UltraWinSchedule.DayOfWeek monday = this.info.DaysOfWeek[DayOfWeekEnum.Monday];
+			PropertyDescriptor property = TypeDescriptor.GetProperties( monday )["WorkDayStartTime"];
+			DateTime time = new DateTime( 2026, 12, 21, 7, 30, 0 );
+
+			property.SetValue( monday, property.Converter.ConvertFrom( time ) );
+
+			Assert.Equal( time.TimeOfDay, monday.WorkDayStartTime.TimeOfDay );
+		}
 	}
 }
