@@ -148,10 +148,9 @@ namespace Infragistics.Win.UltraWinSchedule
 		/// </summary>
         protected UltraMonthViewMultiBase()
         {
-            // The constructor builds MetricInfo, which reads metricsVersion and calls
-            // UpdateSizeCache. Field initializers have already run, so the version is set.
-            // Overrides and properties reached from UpdateSizeCache still run before the derived
-            // constructor body.
+            // MetricInfo measures on its first read, as its version differs from metricsVersion;
+            // measuring here would run overrides and properties before the derived constructor
+            // body.
             this.mi = new MetricInfo(this);
             
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
@@ -5313,10 +5312,6 @@ namespace Infragistics.Win.UltraWinSchedule
                     throw new ArgumentNullException();
 
                 this.multiMonthCtrl = multiMonthCtrl;
-
-                this.metricsVersion = this.multiMonthCtrl.metricsVersion;
-
-                this.UpdateSizeCache();
             }
 
             #endregion // Constructor

@@ -210,5 +210,12 @@ namespace Schedule.Tests
 			Assert.True( this.combo.Value == null || this.combo.Value is DBNull );
 			Assert.Equal( this.combo.NullDateLabel, this.combo.Text );
 		}
+
+		[Fact]
+		public void ANewMonthViewMeasuresItsMonthsBeforeAnyPropertyIsSet( )
+		{
+			using ( UltraMonthViewMulti view = new UltraMonthViewMulti( ) )
+				Assert.NotEqual( Size.Empty, view.MonthDimensionsResolved );
+		}
 	}
 }
