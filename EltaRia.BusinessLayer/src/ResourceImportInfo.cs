@@ -183,6 +183,7 @@ namespace EltaRia.BusinessLayer
 		internal ResourceImportInfo(SafeDataReader dr)
 		{
 			_id = dr.GetInt32("ResourceID");
+			_resourceTypeId = dr.GetString("ResourceTypeID");
 			_code = dr.GetString("StaffIntegrationLink");
 			_preName = dr.GetString("PreName");
 			_lastName = dr.GetString("LastName");

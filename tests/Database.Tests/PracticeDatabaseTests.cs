@@ -237,6 +237,17 @@ namespace DatabaseTests
         }
 
         [Fact]
+        public void StagedImportRowsAreReadWholeFoundByCodeAndDeleted()
+        {
+            ResourceImport staff = ResourceImport.NewResourceImport();
+            staff.Code = "S700";
+            staff.ResourceTypeId = "2";
+            staff = staff.Save();
+            Assert.Equal("2", ResourceImportList.GetResourceImportList().Cast<ResourceImportInfo>().Single(r => r.Id == staff.Id).ResourceTypeId);
+            ResourceImport.DeleteResourceImport(staff.Id);
+        }
+
+        [Fact]
         public void ASaveThatFailsPartWayLeavesNothingBehind()
         {
             Resource resource = Resource.NewResource();
