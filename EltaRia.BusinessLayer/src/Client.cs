@@ -1538,7 +1538,7 @@ namespace EltaRia.BusinessLayer
                     using (var cm = cn.CreateCommand())
                     {
                         cm.CommandType = System.Data.CommandType.StoredProcedure;
-                        cm.CommandText = "existsResource";
+                        cm.CommandText = "existsClient";
                         cm.Parameters.AddWithValue("@id", _id);
                         // The scalar is cast straight to int, so the procedure must return a
                         // single integer value; a null result would make this cast throw.
@@ -1553,7 +1553,7 @@ namespace EltaRia.BusinessLayer
         #region Static Methods
 
         /// <summary>
-        /// Asks the database, through the existsResource procedure, whether any row matches the
+        /// Asks the database, through the existsClient procedure, whether any row matches the
         /// given string id; a count greater than zero counts as existing.
         /// </summary>
         public static bool Exists(string id)

@@ -1475,6 +1475,17 @@ namespace EltaRia.BusinessLayer {
 				[Transactional(TransactionalTypes.Manual)]
 				private void DataPortal_Delete(Criteria criteria)
 				{
+				    using (SqlConnection cn = new SqlConnection(Database.SWConnection))
+				    {
+				        cn.Open();
+				        using (SqlCommand cm = cn.CreateCommand())
+				        {
+				            cm.CommandType = CommandType.StoredProcedure;
+				            cm.CommandText = "deleteClientImport";
+				            cm.Parameters.AddWithValue("@id", criteria.Id);
+				            cm.ExecuteNonQuery();
+				        }
+				    }
 				}
 				
 
@@ -1512,7 +1523,7 @@ namespace EltaRia.BusinessLayer {
 				            using (SqlCommand cm = cn.CreateCommand())
 				            {
 				                cm.CommandType = CommandType.StoredProcedure;
-				                cm.CommandText = "existsResource";
+				                cm.CommandText = "existsClientImport";
 				                cm.Parameters.AddWithValue("@id", _id);
 				                // The procedure is expected to return an integer count; any
 				                // positive count means the id exists and zero means it does not.

@@ -245,6 +245,24 @@ namespace DatabaseTests
             staff = staff.Save();
             Assert.Equal("2", ResourceImportList.GetResourceImportList().Cast<ResourceImportInfo>().Single(r => r.Id == staff.Id).ResourceTypeId);
             ResourceImport.DeleteResourceImport(staff.Id);
+
+            Client client = Client.NewClient();
+            client.Code = "C700";
+            client.Name = "Exists Ltd";
+            client.Email = "exists@example.com";
+            client.Save();
+            ClientImport staged = ClientImport.NewClientImport();
+            staged.Code = "S701";
+            staged.Name = "Staged Ltd";
+            staged = staged.Save();
+            Assert.True(Client.Exists("C700"));
+            Assert.False(Client.Exists("S701"));
+            Assert.True(ClientImport.Exists("S701"));
+            Assert.False(ClientImport.Exists("C700"));
+
+            ClientImport.DeleteClientImport(staged.Id);
+            Assert.False(ClientImport.Exists("S701"));
+            Assert.DoesNotContain(ClientImportList.GetClientImportList().Cast<ClientImportInfo>(), c => c.Id == staged.Id);
         }
 
         [Fact]

@@ -227,4 +227,17 @@ BEGIN
   IF NOT FOUND THEN RAISE EXCEPTION 'The imported client has been changed or deleted by another user.'; END IF;
 END $$;
 
+CREATE FUNCTION deleteclientimport(id int) RETURNS void LANGUAGE sql AS $$
+  DELETE FROM schedule_clientimport WHERE clientid = id;
+$$;
+
+-- The number of clients, and of imported clients, with the given code.
+CREATE FUNCTION existsclient(id varchar) RETURNS TABLE (count int) LANGUAGE sql AS $$
+  SELECT count(*)::int FROM schedule_client c WHERE c.clientintegrationlink = $1;
+$$;
+
+CREATE FUNCTION existsclientimport(id varchar) RETURNS TABLE (count int) LANGUAGE sql AS $$
+  SELECT count(*)::int FROM schedule_clientimport c WHERE c.clientintegrationlink = $1;
+$$;
+
 INSERT INTO _schemaversion (majorversion, minorversion, pointversion, scriptname) VALUES ('1', '0', '0', '004_Clients.sql');
