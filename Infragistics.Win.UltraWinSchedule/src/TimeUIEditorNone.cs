@@ -51,7 +51,7 @@ namespace Infragistics.Win.UltraWinSchedule
 				if (converter != null)
 				{
 					// A string becomes a DateTime, or null if it cannot be parsed, while a
-					// DateTime becomes its short time string.
+					// DateTime stays as it is.
 					value = converter.ConvertFrom(value);
 				}
 			}
