@@ -94,6 +94,10 @@ namespace AdminTests
         {
             AddRenameDeleteSaveFetch<LeaveTypes, LeaveType>(EltaRia.BusinessLayer.Admin.LeaveTypes.GetLeaveTypes,
                 (c, n) => c.Description = n, c => c.Description, c => c.Id, (l, i) => l.Remove(i));
+            // The renamed type's leave takes its new description.
+            string[] leave = LeaveList.GetLeaveList().Cast<LeaveInfo>().Select(l => l.Name).ToArray();
+            Assert.Contains("Leav renamed", leave);
+            Assert.DoesNotContain("Leav one", leave);
         }
 
         [Fact]

@@ -74,12 +74,11 @@ namespace Scheduling.Tests
 
             LeaveTypes leaveTypes = LeaveTypes.GetLeaveTypes();
             LeaveType leaveType = (LeaveType)((System.ComponentModel.IBindingList)leaveTypes).AddNew();
-            leaveType.Description = "Holiday";
+            leaveType.Description = "Annual leave";
             leaveTypes = leaveTypes.Save();
-            Leave leave = Leave.NewLeave();
-            leave.Name = "Annual leave";
-            leave.TypeId = leaveTypes.Cast<LeaveType>().Single(t => t.Description == "Holiday").Id;
-            Holiday = leave.Save();
+            // The type's own leave, which its save makes under its name.
+            int typeId = leaveTypes.Cast<LeaveType>().Single(t => t.Description == "Annual leave").Id;
+            Holiday = Leave.GetLeave(LeaveList.GetLeaveList(typeId).Cast<LeaveInfo>().Single().Id);
         }
 
         /// <summary>A project of the client with the resource booked on it today (or so many days on) from 9:00 to 12:00.</summary>

@@ -251,6 +251,7 @@ namespace EltaRia.BusinessLayer.Admin
                         if (allLeave.Count > 0)
                         {
                             leave = Leave.GetLeave(allLeave[0].Id);
+                            leave.Name = leavetype.Description;
                             leave.Save();
                         }
                         else
