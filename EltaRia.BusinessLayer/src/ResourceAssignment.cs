@@ -147,7 +147,7 @@ namespace EltaRia.BusinessLayer
 
         protected override object GetIdValue()
         {
-            return _projectId;
+            return _timeId;
         }
 
         #endregion
