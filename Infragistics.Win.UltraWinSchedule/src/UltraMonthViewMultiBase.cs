@@ -2177,8 +2177,8 @@ namespace Infragistics.Win.UltraWinSchedule
         #region ISelectionManager Implementation
 
         /// <summary>
-        /// Gives focus to the calendar when asked, then makes a Day the active day. It returns
-        /// false when nothing changed or the change did not hold.
+        /// Gives focus to the calendar when asked, then makes a Day the active day. As with the
+        /// other selection members, true means the change was cancelled: the day did not hold.
         /// </summary>
         bool ISelectionManager.ActivateItem(ISelectableItem item)
         {
@@ -2222,8 +2222,7 @@ namespace Infragistics.Win.UltraWinSchedule
 
             this.CalendarInfo.ActiveDay = day;
 
-            // If ActiveDay still equals the item after it is set, false is returned, even though
-            // the assignment took effect.
+            // The change held when ActiveDay equals the item after it is set: not cancelled.
             if (this.CalendarInfo.ActiveDay == (Day)item)
                 return false;
 
