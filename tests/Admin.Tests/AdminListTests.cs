@@ -683,6 +683,18 @@ namespace AdminTests
             return role.Save();
         }
 
+        /// <summary>A new user given the role before its first save (password "secret"), logged in.</summary>
+        internal static void LogInAsNewUserWith(string username, Role role)
+        {
+            User user = User.NewUser();
+            user.Username = username;
+            user.Password = "secret";
+            user.ConfirmPassword = "secret";
+            user.Roles.Assign(role.Id);
+            user.Save();
+            Assert.True(EltaRiaPrincipal.Login(username, "secret"));
+        }
+
         private static int SqlErrorNumber(Action save)
         {
             DataPortalException e = Assert.Throws<DataPortalException>(save);
@@ -798,14 +810,8 @@ namespace AdminTests
         public void FunctionsAreChangedOnlyWithTheSecurityRoleRights()
         {
             Role role = AdminRuleTests.SavedRoleWith("Planner", "View Projects");
-            User user = User.NewUser();
-            user.Username = "planner";
-            user.Password = "secret";
-            user.ConfirmPassword = "secret";
-            user.Roles.Assign(role.Id);
-            user.Save();
+            AdminRuleTests.LogInAsNewUserWith("planner", role);
 
-            Assert.True(EltaRiaPrincipal.Login("planner", "secret"));
             Function function = Function.GetFunction("Import Data");
             function.Roles.Assign(role.Id);
             Assert.Throws<System.Security.SecurityException>(() => function.Save());
@@ -824,14 +830,8 @@ namespace AdminTests
             ((ResourcePosition)((IBindingList)positions).AddNew()).Description = "Junior";
             positions.Clone().Save();
             Role role = AdminRuleTests.SavedRoleWith("Adder", "Add Resource Positions");
-            User user = User.NewUser();
-            user.Username = "adder";
-            user.Password = "secret";
-            user.ConfirmPassword = "secret";
-            user.Roles.Assign(role.Id);
-            user.Save();
+            AdminRuleTests.LogInAsNewUserWith("adder", role);
 
-            Assert.True(EltaRiaPrincipal.Login("adder", "secret"));
             Assert.True(ResourcePositions.CanEditObject());
             positions = ResourcePositions.GetResourcePositions();
             positions.Remove(positions.Single(p => p.Description == "Junior").Id);

@@ -150,13 +150,8 @@ namespace Schedule.Tests
 		public void AHiddenHolidayStaysHiddenAfterSaveAndLoad( )
 		{
 			this.info.Holidays.Add( Monday, "Closed" ).Visible = false;
-			using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( ) )
-			using ( UltraCalendarInfo loaded = new UltraCalendarInfo( ) )
+			using ( UltraCalendarInfo loaded = this.SavedAndLoaded( CalendarInfoCategories.Holidays ) )
 			{
-				this.info.Save( stream, CalendarInfoCategories.Holidays );
-				stream.Position = 0;
-				loaded.Load( stream, CalendarInfoCategories.Holidays );
-
 				Assert.Equal( 1, loaded.Holidays.Count );
 				Assert.False( loaded.Holidays[0].Visible );
 			}
@@ -169,10 +164,9 @@ namespace Schedule.Tests
 			public object Subject { get; set; }
 		}
 
-		[Fact]
-		public void RefreshingTheBoundListRereadsTheAppointmentsItStillHolds( )
+		// The calendar's appointments bound to the visits, by their Start, End and Subject.
+		AppointmentsDataBinding Bind( object visits )
 		{
-			List<Visit> visits = new List<Visit> { new Visit { Start = Monday.AddHours( 9 ), End = Monday.AddHours( 10 ), Subject = "Site visit" } };
 			AppointmentsDataBinding binding = this.info.DataBindingsForAppointments;
 			binding.BindingContext = new BindingContext( );
 			binding.StartDateTimeMember = "Start";
@@ -180,6 +174,27 @@ namespace Schedule.Tests
 			binding.SubjectMember = "Subject";
 			binding.SetDataBinding( visits, string.Empty );
 			binding.RefreshData( );
+			return binding;
+		}
+
+		// A new calendar info that loaded what this one saved of the given categories.
+		UltraCalendarInfo SavedAndLoaded( CalendarInfoCategories categories )
+		{
+			using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( ) )
+			{
+				this.info.Save( stream, categories );
+				stream.Position = 0;
+				UltraCalendarInfo loaded = new UltraCalendarInfo( );
+				loaded.Load( stream, categories );
+				return loaded;
+			}
+		}
+
+		[Fact]
+		public void RefreshingTheBoundListRereadsTheAppointmentsItStillHolds( )
+		{
+			List<Visit> visits = new List<Visit> { new Visit { Start = Monday.AddHours( 9 ), End = Monday.AddHours( 10 ), Subject = "Site visit" } };
+			AppointmentsDataBinding binding = this.Bind( visits );
 			Assert.Equal( "Site visit", this.info.Appointments[0].Subject );
 
 			visits[0].Subject = "Site visit, moved";
@@ -197,13 +212,7 @@ namespace Schedule.Tests
 				new Visit { Start = Monday.AddHours( 11 ), End = Monday.AddHours( 12 ), Subject = "Late" },
 				new Visit { Start = Monday.AddHours( 9 ), End = Monday.AddHours( 10 ), Subject = "Early" },
 			};
-			AppointmentsDataBinding binding = this.info.DataBindingsForAppointments;
-			binding.BindingContext = new BindingContext( );
-			binding.StartDateTimeMember = "Start";
-			binding.EndDateTimeMember = "End";
-			binding.SubjectMember = "Subject";
-			binding.SetDataBinding( visits, string.Empty );
-			binding.RefreshData( );
+			this.Bind( visits );
 
 			// A row without a subject makes no appointment, yet moves the rows after it down.
 			visits.Insert( 0, new Visit { Start = Monday.AddHours( 8 ), End = Monday.AddHours( 9 ), Subject = DBNull.Value } );
@@ -226,13 +235,8 @@ namespace Schedule.Tests
 			recurrence.PatternFrequency = RecurrencePatternFrequency.Daily;
 			recurrence.Tag = "Team series";
 			standup.Recurrence = recurrence;
-			using ( System.IO.MemoryStream stream = new System.IO.MemoryStream( ) )
-			using ( UltraCalendarInfo loaded = new UltraCalendarInfo( ) )
+			using ( UltraCalendarInfo loaded = this.SavedAndLoaded( CalendarInfoCategories.Appointments ) )
 			{
-				this.info.Save( stream, CalendarInfoCategories.Appointments );
-				stream.Position = 0;
-				loaded.Load( stream, CalendarInfoCategories.Appointments );
-
 				Assert.Equal( "Team series", loaded.Appointments[0].Recurrence.Tag );
 			}
 		}

@@ -16,50 +16,14 @@ namespace Schedule.Tests
 {
 	// The day view on a form: its time slots, the time labels of a second time zone, the
 	// designer's conversion and drop-down of that zone's offset, and its days' work hours.
-	public class DayViewTests : IDisposable
+	public class DayViewTests : ViewOnAForm<UltraDayView>
 	{
-		readonly Form form = new Form( );
-		readonly UltraCalendarInfo info = new UltraCalendarInfo( );
-		readonly UltraDayView view = new UltraDayView( );
-
-		public DayViewTests( )
-		{
-			this.view.CalendarInfo = this.info;
-			this.view.Size = new Size( 500, 400 );
-			this.form.Controls.Add( this.view );
-			this.form.ClientSize = new Size( 520, 420 );
-			this.form.Show( );
-			Application.DoEvents( );
-		}
-
-		public void Dispose( )
-		{
-			this.form.Dispose( );
-			this.info.Dispose( );
-		}
-
-		static void Collect<T>( UIElement element, List<T> found ) where T : UIElement
-		{
-			element.VerifyChildElements( );
-			if ( element is T )
-				found.Add( (T)element );
-			foreach ( UIElement child in element.ChildElements )
-				Collect( child, found );
-		}
-
-		List<T> Elements<T>( UIElement element ) where T : UIElement
-		{
-			List<T> found = new List<T>( );
-			Collect( element, found );
-			return found;
-		}
-
 		[Fact]
 		public void ATimeSlotDrawsItsOwnLinesWhateverBorderTheDayAppearanceHas( )
 		{
 			this.view.CalendarLook.DayAppearance.BorderColor = Color.Red;
 
-			TimeSlotUIElement slot = this.Elements<TimeSlotUIElement>( this.view.UIElement )[0];
+			TimeSlotUIElement slot = Elements<TimeSlotUIElement>( this.view.UIElement )[0];
 			AppearanceData appearance = new AppearanceData( );
 			AppearancePropFlags requested = AppearancePropFlags.BorderColor;
 			slot.ResolveAppearance( ref appearance, ref requested );
@@ -78,10 +42,10 @@ namespace Schedule.Tests
 			this.view.AdditionalTimeZoneUtcOffset = TimeSpan.FromHours( hours );
 			this.view.AdditionalTimeZoneVisible = true;
 
-			List<TimeSlotDescriptorAreaUIElement> areas = this.Elements<TimeSlotDescriptorAreaUIElement>( this.view.UIElement );
+			List<TimeSlotDescriptorAreaUIElement> areas = Elements<TimeSlotDescriptorAreaUIElement>( this.view.UIElement );
 			Assert.Equal( 2, areas.Count );
-			int first = this.Elements<TimeSlotDescriptorUIElement>( areas[0] ).Count;
-			int second = this.Elements<TimeSlotDescriptorUIElement>( areas[1] ).Count;
+			int first = Elements<TimeSlotDescriptorUIElement>( areas[0] ).Count;
+			int second = Elements<TimeSlotDescriptorUIElement>( areas[1] ).Count;
 
 			Assert.True( first > 0 && second > 0 );
 			Assert.InRange( first - second, -1, 1 );

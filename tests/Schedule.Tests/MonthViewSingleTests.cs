@@ -12,42 +12,11 @@ namespace Schedule.Tests
 {
 	// The single-month view's weekend rule: compressed weekends share the last column and no row
 	// starts on Saturday or Sunday; full weekends take a column each.
-	public class MonthViewSingleTests : IDisposable
+	public class MonthViewSingleTests : ViewOnAForm<UltraMonthViewSingle>
 	{
-		readonly Form form = new Form( );
-		readonly UltraCalendarInfo info = new UltraCalendarInfo( );
-		readonly UltraMonthViewSingle view = new UltraMonthViewSingle( );
-
-		public MonthViewSingleTests( )
-		{
-			this.view.CalendarInfo = this.info;
-			this.view.Size = new Size( 500, 400 );
-			this.form.Controls.Add( this.view );
-			this.form.ClientSize = new Size( 520, 420 );
-			this.form.Show( );
-			Application.DoEvents( );
-		}
-
-		public void Dispose( )
-		{
-			this.form.Dispose( );
-			this.info.Dispose( );
-		}
-
-		static void Collect<T>( UIElement element, List<T> found ) where T : UIElement
-		{
-			element.VerifyChildElements( );
-			if ( element is T )
-				found.Add( (T)element );
-			foreach ( UIElement child in element.ChildElements )
-				Collect( child, found );
-		}
-
 		List<T> Elements<T>( ) where T : UIElement
 		{
-			List<T> found = new List<T>( );
-			Collect( this.view.UIElement, found );
-			return found;
+			return Elements<T>( this.view.UIElement );
 		}
 
 		[Fact]
@@ -89,6 +58,47 @@ namespace Schedule.Tests
 			AppearancePropFlags requested = AppearancePropFlags.TextHAlign;
 			text.ResolveAppearance( ref appearance, ref requested );
 			Assert.Equal( HAlign.Left, appearance.TextHAlign );
+		}
+	}
+
+	// A schedule view of TView on a shown form, with its own calendar info, for one test.
+	public abstract class ViewOnAForm<TView> : IDisposable where TView : UltraScheduleControlBase, new( )
+	{
+		protected readonly Form form = new Form( );
+		protected readonly UltraCalendarInfo info = new UltraCalendarInfo( );
+		protected readonly TView view = new TView( );
+
+		protected ViewOnAForm( )
+		{
+			this.view.CalendarInfo = this.info;
+			this.view.Size = new Size( 500, 400 );
+			this.form.Controls.Add( this.view );
+			this.form.ClientSize = new Size( 520, 420 );
+			this.form.Show( );
+			Application.DoEvents( );
+		}
+
+		public void Dispose( )
+		{
+			this.form.Dispose( );
+			this.info.Dispose( );
+		}
+
+		static void Collect<T>( UIElement element, List<T> found ) where T : UIElement
+		{
+			element.VerifyChildElements( );
+			if ( element is T )
+				found.Add( (T)element );
+			foreach ( UIElement child in element.ChildElements )
+				Collect( child, found );
+		}
+
+		// The elements of type T in the element's tree, the element included.
+		protected static List<T> Elements<T>( UIElement element ) where T : UIElement
+		{
+			List<T> found = new List<T>( );
+			Collect( element, found );
+			return found;
 		}
 	}
 }

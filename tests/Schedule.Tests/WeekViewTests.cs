@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinScrollBar;
@@ -9,28 +8,8 @@ using Xunit;
 namespace Schedule.Tests
 {
 	// The week view's scroll bar: its thumb spans 26 weeks on each side of the week first shown.
-	public class WeekViewTests : IDisposable
+	public class WeekViewTests : ViewOnAForm<UltraWeekView>
 	{
-		readonly Form form = new Form( );
-		readonly UltraCalendarInfo info = new UltraCalendarInfo( );
-		readonly UltraWeekView view = new UltraWeekView( );
-
-		public WeekViewTests( )
-		{
-			this.view.CalendarInfo = this.info;
-			this.view.Size = new Size( 500, 400 );
-			this.form.Controls.Add( this.view );
-			this.form.ClientSize = new Size( 520, 420 );
-			this.form.Show( );
-			Application.DoEvents( );
-		}
-
-		public void Dispose( )
-		{
-			this.form.Dispose( );
-			this.info.Dispose( );
-		}
-
 		[Fact]
 		public void FirstAndLastOnTheScrollBarReachTheFirstAndLastWeek( )
 		{
