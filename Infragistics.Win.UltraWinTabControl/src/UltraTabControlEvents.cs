@@ -108,8 +108,7 @@ namespace Infragistics.Win.UltraWinTabControl
 		private static int[] afterEventIndexes = null;
 
 		/// <summary>
-		/// The "ed" events that report a change after it happens; TabCloseButtonPressed also counts
-		/// here for group enabling.
+		/// The "ed" events that report a change after it happens.
 		/// </summary>
 		private int[] AfterEventIndexes
 		{
