@@ -28,6 +28,9 @@ namespace EltaRia.BusinessLayer
             workEndTime = p.ResourceEnd;
             breakStartTime = p.ResourceBreakStart;
             breakEndTime = p.ResourceBreakEnd;
+            // Time before the working day's start or after its end is not working time.
+            startDate = startDate.Date.AddMinutes(Math.Min(Math.Max(startDate.TimeOfDay.TotalMinutes, workStartTime), workEndTime));
+            endDate = endDate.Date.AddMinutes(Math.Min(Math.Max(endDate.TimeOfDay.TotalMinutes, workStartTime), workEndTime));
 
             // if the period is on a single day, then just get the end date/time minus the start date/time
             if (startDate.Date == endDate.Date)
@@ -131,8 +134,8 @@ namespace EltaRia.BusinessLayer
             }
             else // else it is the end date
             {
-                // Starting after the day's end, or finishing before its start, gives negative
-                // hours; nothing here clamps them.
+                // GetWorkHours has already kept the moment within the working day, so this is
+                // never negative.
                 hours = (timeOnDay - workStartTime) / 60;
                 if (timeOnDay > breakStartTime)
                 {

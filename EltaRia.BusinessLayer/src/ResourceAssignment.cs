@@ -220,6 +220,7 @@ namespace EltaRia.BusinessLayer
             _scheduledEnd = dr.GetSmartDate("ScheduleEndDate");
             _workingHours = dr.GetDecimal("WorkingHours");
             _workingValue = dr.GetDecimal("WorkingValue");
+            dr.GetBytes("LastChanged", 0, _timestamp, 0, 8);
             MarkOld();
         }
 
@@ -228,7 +229,7 @@ namespace EltaRia.BusinessLayer
             // if we're not dirty then don't update the database
             if (!this.IsDirty) return;
 
-            Assignment.AddAssignment(cn, _projectId, resource.Id, _scheduledStart, _scheduledEnd, _workingHours, _workingValue, _timestamp, out _timeId);
+            _timestamp = Assignment.AddAssignment(cn, _projectId, resource.Id, _scheduledStart, _scheduledEnd, _workingHours, _workingValue, _timestamp, out _timeId);
             MarkOld();
         }
 
@@ -237,7 +238,7 @@ namespace EltaRia.BusinessLayer
             // if we're not dirty then don't update the database
             if (!this.IsDirty) return;
 
-            Assignment.UpdateAssignment(cn, TimeId, _projectId, resource.Id, _scheduledStart, _scheduledEnd, _workingHours, _workingValue, _timestamp);
+            _timestamp = Assignment.UpdateAssignment(cn, TimeId, _projectId, resource.Id, _scheduledStart, _scheduledEnd, _workingHours, _workingValue, _timestamp);
             MarkOld();
         }
 

@@ -227,6 +227,7 @@ namespace EltaRia.BusinessLayer {
       _scheduledEnd = dr.GetSmartDate("ScheduleEndDate");
       _workingHours = dr.GetDecimal("WorkingHours");
       _workingValue = dr.GetDecimal("WorkingValue");
+      dr.GetBytes("LastChanged", 0, _timestamp, 0, 8);
 
       // Marked old so a fetched row counts as clean and existing until it is edited.
       MarkOld();
@@ -236,7 +237,7 @@ namespace EltaRia.BusinessLayer {
       if (!IsDirty) return;
 
       // insert calls sproc
-      Assignment.AddAssignment(cn, _leaveId, resource.Id, _scheduledStart, _scheduledEnd,
+      _timestamp = Assignment.AddAssignment(cn, _leaveId, resource.Id, _scheduledStart, _scheduledEnd,
         _workingHours, _workingValue, _timestamp, out _timeId);
 
       MarkOld();
@@ -246,7 +247,7 @@ namespace EltaRia.BusinessLayer {
       if (!IsDirty) return;
 
       // update calls sproc
-      Assignment.UpdateAssignment(cn, TimeId, _leaveId, resource.Id, _scheduledStart, _scheduledEnd,
+      _timestamp = Assignment.UpdateAssignment(cn, TimeId, _leaveId, resource.Id, _scheduledStart, _scheduledEnd,
         _workingHours, _workingValue, _timestamp);
 
       MarkOld();

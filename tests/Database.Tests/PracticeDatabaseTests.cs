@@ -178,7 +178,7 @@ namespace DatabaseTests
 
         /// <summary>
         /// An assignment's hours on a weekday leave out only the part of the 12:00 to 13:00 break
-        /// that the period covers.
+        /// that the period covers, and count no time outside the 08:00 to 17:00 working day.
         /// </summary>
         [Fact]
         public void AssignmentHoursLeaveOutOnlyThePartOfTheBreakThatThePeriodCovers()
@@ -197,6 +197,11 @@ namespace DatabaseTests
             Assert.Equal(3m, hours(9, 12));
             Assert.Equal(7m, hours(12.25, 24 + 11));
             Assert.Equal(6m, hours(15, 24 + 12.25));
+            Assert.Equal(1m, hours(7, 9));
+            Assert.Equal(0m, hours(18, 24 + 7));
+            // Plain dates: Monday to Saturday, and Saturday to the next Friday.
+            Assert.Equal(40m, hours(0, 5 * 24));
+            Assert.Equal(32m, hours(-2 * 24, 4 * 24));
         }
 
         [Fact]
