@@ -779,7 +779,7 @@ namespace Infragistics.Excel
 					// is written blank with the region's format.
 					if (cell.Value != null && row == region.FirstRow && column == region.FirstColumn)
 					{
-						typeName = cell.Value.GetType().FullName;
+						typeName = cell.Value is Enum ? "System.Enum" : cell.Value.GetType().FullName;
 					}
 
 				}

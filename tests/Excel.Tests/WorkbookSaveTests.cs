@@ -33,6 +33,8 @@ namespace Excel.Tests
 			people.Columns[0].Width = 20 * 256;
 			totals.Rows[0].Cells[0].Value = "Total";
 			totals.Rows[0].Cells[1].Value = 45.25m;
+			totals.MergedCellsRegions.Add(1, 0, 1, 1);
+			totals.Rows[1].Cells[0].Value = DayOfWeek.Friday;
 
 			string path = XlsFile.Save(workbook);
 			using (IExcelDataReader reader = Open(path))
@@ -59,6 +61,8 @@ namespace Excel.Tests
 				Assert.True(reader.Read());
 				Assert.Equal("Total", reader.GetValue(0));
 				Assert.Equal(45.25, reader.GetValue(1));
+				Assert.True(reader.Read());
+				Assert.Equal("Friday", reader.GetValue(0));
 			}
 
 			List<KeyValuePair<int, byte[]>> records = XlsFile.Records(XlsFile.WorkbookStream(path));
