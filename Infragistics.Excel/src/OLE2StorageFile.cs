@@ -5,7 +5,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 /// <summary>
 /// Writes a compound document through the system's OLE structured storage (ole32, Windows
-/// only); used for streams too large for the managed allocation table.
+/// only); used by WriteWorkbookToFile for streams above its size limit.
 /// </summary>
 internal class OLE2StorageFile : OLE2StructuredStorage
 {

@@ -330,8 +330,18 @@ internal class Header {
 		// add another block to account for it
 		if (((this.batCount + batCnt) % entriesPerBlock) <= batCnt)
 			batCnt += ((batCnt - 1) / entriesPerBlock) + 1;
+		// the XBAT blocks and the property blocks take BAT entries too
+		while (batCnt * entriesPerBlock < this.batCount + batCnt + this.CalculateXBATBlocks(batCnt) + this.CalculatePropertyBlocks(blockSize))
+			batCnt++;
 
 		return batCnt;
+	}
+
+	internal int CalculateXBATBlocks(int batBlocks)
+	{
+		// The header lists the first 109 BAT blocks; each XBAT block lists 127 more and the
+		// next XBAT block.
+		return (batBlocks - 109 + 126) / 127;
 	}
 
 	#endregion //Private Methods
@@ -348,6 +358,10 @@ internal class Header {
 		// This recomputes the count on the final batCount, which may differ from the values used
 		// in Add.
 		int batBlockCount = this.CalculateBATBlocks(blockSize);
+		// The XBAT blocks, if any, come right after the BAT blocks.
+		this.xbatCount = this.CalculateXBATBlocks(batBlockCount);
+		if (this.xbatCount > 0)
+			this.startXbat = batBlockCount;
 
 		int propBlockCount = this.CalculatePropertyBlocks(blockSize);
 
@@ -373,9 +387,9 @@ internal class Header {
 		System.BitConverter.GetBytes(this.uk8 ).CopyTo(headerBlock, 40);
 		// Offset 44 holds the BAT block count.
 		System.BitConverter.GetBytes(batBlockCount).CopyTo(headerBlock, 44);			// Write the number of BAT blocks
-		// Offset 48 holds batCount plus the BAT blocks, which is used as the start of the property
-		// table that is written after the data.
-		System.BitConverter.GetBytes(this.batCount + batBlockCount).CopyTo(headerBlock, 48);	// Write the total number of blocks
+		// Offset 48 holds batCount plus the BAT and XBAT blocks, which is used as the start of the
+		// property table that is written after the data.
+		System.BitConverter.GetBytes(this.batCount + batBlockCount + this.xbatCount).CopyTo(headerBlock, 48);	// Write the total number of blocks
 		System.BitConverter.GetBytes(this.uk9 ).CopyTo(headerBlock, 52);
 		System.BitConverter.GetBytes(this.uk10 ).CopyTo(headerBlock, 56);
 		System.BitConverter.GetBytes(this.startSbat ).CopyTo(headerBlock, 60);
@@ -386,8 +400,8 @@ internal class Header {
 		// Write the chains of numbers pointing to the BAT
 		int offSet = 76;	// Have already written 76 bytes in the header
 		// The BAT blocks are listed as blocks 0 through n-1, right after the header; only 109 of
-		// them fit in the header block.
-		for(int i = 0; i < batBlockCount; i++) 
+		// them fit in the header block, the rest are listed in the XBAT blocks.
+		for(int i = 0; i < batBlockCount && i < 109; i++) 
 		{
 			System.BitConverter.GetBytes(i).CopyTo(headerBlock, offSet);	
 			offSet += 4;
@@ -418,12 +432,18 @@ internal class Header {
 			System.BitConverter.GetBytes((int)-3).CopyTo(paddingBlock, padOffSet);	
 			padOffSet += 4;
 		}
+		// Then the XBAT blocks
+		for(int i = 0; i < this.xbatCount; i++) 
+		{
+			System.BitConverter.GetBytes((int)-4).CopyTo(paddingBlock, padOffSet);	
+			padOffSet += 4;
+		}
 		// Now we pad out the space between the end of the BAT and the first properties block
 		for(int i = 1; i <= this.batCount; i++)
 		{
-			// Entry i points to block i + batBlockCount, the next data block; the last data
-			// block ends the chain with -2.
-			System.BitConverter.GetBytes(i == this.batCount ? -2 : i + batBlockCount).CopyTo(paddingBlock, padOffSet);	
+			// Entry i points to block i + batBlockCount + xbatCount, the next data block; the last
+			// data block ends the chain with -2.
+			System.BitConverter.GetBytes(i == this.batCount ? -2 : i + batBlockCount + this.xbatCount).CopyTo(paddingBlock, padOffSet);	
 			padOffSet += 4;
 		}
 
@@ -443,11 +463,22 @@ internal class Header {
 			padOffSet += 4;
 		}
 		
+		// The XBAT blocks list BAT block 109 on, 127 to a block; each block's last entry is the
+		// next XBAT block, -2 in the last one.
+		byte[] xbatBlock = new byte[blockSize * this.xbatCount];
+		for(int i = 0; i < xbatBlock.Length; i += 4)
+			System.BitConverter.GetBytes((int)-1).CopyTo(xbatBlock, i);
+		for(int i = 109; i < batBlockCount; i++)
+			System.BitConverter.GetBytes(i).CopyTo(xbatBlock, ((i - 109) / 127 * 128 + (i - 109) % 127) * 4);
+		for(int i = 1; i <= this.xbatCount; i++)
+			System.BitConverter.GetBytes(i == this.xbatCount ? -2 : batBlockCount + i).CopyTo(xbatBlock, i * blockSize - 4);
+
 		// Write out the header
         sink.Write(headerBlock);
 
 		// Write out the BAT
 		sink.Write(paddingBlock);
+		sink.Write(xbatBlock);
 	}
 
 	#endregion // Write Methods
@@ -721,9 +752,10 @@ internal class PseudoFileSystem
 		int fileBlocks = this.head.CalculateFileBlocks(fileLen);
 		this.head.Add(fileBlocks);
 
-		// The data blocks follow the BAT blocks. For example, the first 1000-byte file has 2
-		// blocks and 1 BAT block, so it starts at 2 - 2 + 1 = 1.
-		int startBlock = this.head.batCount - fileBlocks + this.head.CalculateBATBlocks(1 << this.head.bigBlockSizeLog2);
+		// The data blocks follow the BAT and XBAT blocks. For example, the first 1000-byte file
+		// has 2 blocks and 1 BAT block, so it starts at 2 - 2 + 1 = 1.
+		int batBlocks = this.head.CalculateBATBlocks(1 << this.head.bigBlockSizeLog2);
+		int startBlock = this.head.batCount - fileBlocks + batBlocks + this.head.CalculateXBATBlocks(batBlocks);
 		return this.props.AddProperty(fileName, PropertyType.File, 0, startBlock, fileLen);
 	}
 

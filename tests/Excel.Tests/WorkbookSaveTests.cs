@@ -217,6 +217,21 @@ namespace Excel.Tests
 				Assert.False(reader.Read());
 			}
 			File.Delete(path);
+
+			// past 7 MB the header cannot list all the allocation blocks; a stream is always
+			// written by the managed writer
+			string text = new string('x', 2400);
+			for (int row = 0; row < 3000; row++)
+				sheet.Rows[row].Cells[1].Value = row + text;
+			MemoryStream large = new MemoryStream();
+			BIFF8Writer.WriteWorkbookToStreamEx(workbook, large);
+			Assert.True(large.Length > 110 * 128 * 512);
+			using (IExcelDataReader reader = ExcelReaderFactory.CreateBinaryReader(new MemoryStream(large.ToArray())))
+				for (int row = 0; row < 3000; row++)
+				{
+					Assert.True(reader.Read());
+					Assert.Equal(row + text, reader.GetValue(1));
+				}
 		}
 
 		[Fact]
