@@ -931,15 +931,12 @@ namespace Infragistics.Win.UltraWinSchedule
                     activeDay = ci.ActiveDay.Date;
                     m = activeDay.Month;
                     y = activeDay.Year;
-                    // The day count comes from the current culture's calendar, but DateTime uses
-                    // the Gregorian calendar. The two agree only when the culture's calendar is
-                    // Gregorian.
-                    System.Globalization.Calendar calendar = CultureInfo.CurrentCulture.Calendar;
+                    // DateTime uses the Gregorian calendar, so the day count comes from the
+                    // invariant culture's Gregorian calendar, whatever the current culture's is.
+                    System.Globalization.Calendar calendar = CultureInfo.InvariantCulture.Calendar;
                     newDate = new DateTime(y, m, calendar.GetDaysInMonth(y, m) );
                     Day lastDayInMonth = null;
-                    // The search uses OnOrAfter from the month's last date, so it can land in the
-                    // next month when the last day is not selectable.
-                    found = ci.GetClosestSelectableDate( newDate, ClosestDayToReturn.OnOrAfter, ref newDate );
+                    found = ci.GetClosestSelectableDate( newDate, ClosestDayToReturn.OnOrBefore, ref newDate );
 					DateTime maxDate = ci.MaxDate;
 
                     // The mirror of the first-day case: when already on the last selectable day,
@@ -956,7 +953,7 @@ namespace Infragistics.Win.UltraWinSchedule
                             m++;
                         }
 
-                        found = ci.GetClosestSelectableDate( new DateTime(y, m, calendar.GetDaysInMonth(y, m) ), ClosestDayToReturn.OnOrAfter, ref newDate );
+                        found = ci.GetClosestSelectableDate( new DateTime(y, m, calendar.GetDaysInMonth(y, m) ), ClosestDayToReturn.OnOrBefore, ref newDate );
                     }
 
                     if (!found)
@@ -1640,8 +1637,6 @@ namespace Infragistics.Win.UltraWinSchedule
 
             pattern = pattern.Replace("/", string.Empty);
 
-			// A custom description is placed in the format pattern unquoted, so any letters in it
-			// that are format specifiers are also formatted by ToString.
 			DateTime testMonth = new DateTime(year, (int)monthOfYear.MonthOfTheYear, 1);
 
             return testMonth.ToString(pattern);
@@ -1656,13 +1651,14 @@ namespace Infragistics.Win.UltraWinSchedule
 		{
             // When the style has no description set, a token longer than two letters becomes the
             // culture's full or short month name. M and MM are kept as they are.
+            // A description is quoted, so that ToString writes its letters as they are.
             if ( match.Value.IndexOf( 'M' ) >= 0 )
             {
                 if ( this.monthHeaderCaptionStyle == MonthHeaderCaptionStyle.LongDescription )
                 {
                     if ( null != this.currentMonthOfYear.LongDescription &&
                         this.currentMonthOfYear.LongDescription.Length > 0)
-                        return this.currentMonthOfYear.LongDescription;
+                        return "'" + this.currentMonthOfYear.LongDescription.Replace( "\\", "\\\\" ).Replace( "'", "\\'" ) + "'";
                     else if ( match.Length > 2 )
                         return "MMMM";
                 }
@@ -1670,7 +1666,7 @@ namespace Infragistics.Win.UltraWinSchedule
                 {
                     if ( null != this.currentMonthOfYear.ShortDescription &&
                         this.currentMonthOfYear.ShortDescription.Length > 0 )
-                        return this.currentMonthOfYear.ShortDescription;
+                        return "'" + this.currentMonthOfYear.ShortDescription.Replace( "\\", "\\\\" ).Replace( "'", "\\'" ) + "'";
                     else if ( match.Length > 2 )
                         return "MMM";
                 }

@@ -111,6 +111,45 @@ namespace Schedule.Tests
 		}
 
 		[Fact]
+		public void AMonthHeaderShowsTheMonthsOwnDescriptionAsWritten( )
+		{
+			Month month = this.monthView.VisibleMonths[0].Month;
+			this.info.MonthsOfYear[month.MonthNumber].LongDescription = "Midyear";
+			ControlUIElementBase element = (ControlUIElementBase)this.monthView.UIElement;
+			element.DirtyChildElements( );
+			element.VerifyChildElements( );
+
+			UIElement header = element.GetDescendant( typeof( MonthHeaderAreaUIElement ) );
+			string caption = ( (TextUIElement)header.GetDescendant( typeof( TextUIElement ) ) ).Text;
+			Assert.Contains( "Midyear", caption );
+			Assert.Contains( month.Year.YearNumber.ToString( ), caption );
+		}
+
+		// The end-of-month key goes to the month's last selectable day, whatever the culture's calendar.
+		[Fact]
+		public void TheLastDayOfMonthKeyGoesToTheMonthsLastSelectableDay( )
+		{
+			this.info.ActiveDay = this.info.GetDay( new DateTime( 2024, 2, 10 ), true );
+			this.info.GetDay( new DateTime( 2024, 2, 29 ), true ).Enabled = false;
+			Assert.True( this.monthView.PerformKeyAction( MonthViewMultiAction.LastDayOfMonth, false, false ) );
+			Assert.Equal( new DateTime( 2024, 2, 28 ), this.info.ActiveDay.Date );
+
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo( "th-TH" );
+			try
+			{
+				this.info.GetDay( new DateTime( 2024, 2, 29 ), true ).Enabled = true;
+				this.info.ActiveDay = this.info.GetDay( new DateTime( 2024, 2, 10 ), true );
+				this.monthView.PerformKeyAction( MonthViewMultiAction.LastDayOfMonth, false, false );
+				Assert.Equal( new DateTime( 2024, 2, 29 ), this.info.ActiveDay.Date );
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
+
+		[Fact]
 		public void TheMonthPopupsItemsTakeTheImageOfTheMonthViewsAppearance( )
 		{
 			Bitmap image = new Bitmap( 4, 4 );
