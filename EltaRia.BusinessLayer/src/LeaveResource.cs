@@ -292,6 +292,7 @@ namespace EltaRia.BusinessLayer
             _scheduledTimeEnd = dr.GetSmartDate("ScheduleEndDate");
             _workingHours = dr.GetDecimal("WorkingHours");
             _workingValue = dr.GetDecimal("WorkingValue");
+            dr.GetBytes("LastChanged", 0, _timestamp, 0, 8);
             // Marks the object as loaded and unchanged so a save without edits does nothing.
             MarkOld();
         }

@@ -308,6 +308,7 @@ namespace EltaRia.BusinessLayer
             this._scheduledTimeEnd = dr.GetSmartDate("ScheduleEndDate");
             this._workingHours = dr.GetDecimal("WorkingHours");
             this._workingValue = dr.GetDecimal("WorkingValue");
+            dr.GetBytes("LastChanged", 0, _timestamp, 0, 8);
             MarkOld();
         }
         #endregion
